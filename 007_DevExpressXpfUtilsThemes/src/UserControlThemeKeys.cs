@@ -1,0 +1,8 @@
+namespace DevExpress.Xpf.Utils.Themes{
+	/// <summary>
+	/// Single key for the user control's template.
+	/// </summary>
+	public enum UserControlThemeKeys{
+		ControlTemplate
+	}
+}

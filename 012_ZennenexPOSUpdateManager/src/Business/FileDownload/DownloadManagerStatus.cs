@@ -1,0 +1,15 @@
+namespace Zennenex.POS.UpdateManager.Business.FileDownload
+{
+    /// <summary>
+    /// Values match CustomFileManagerStatus one for one.
+    /// </summary>
+    public enum DownloadManagerStatus : int
+    {
+        NoFile = 0,
+        NotStarted,
+        InProgress,
+        Canceled,
+        Finished,
+        Failed
+    }
+}

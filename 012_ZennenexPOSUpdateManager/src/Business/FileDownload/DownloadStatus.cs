@@ -1,0 +1,14 @@
+namespace Zennenex.POS.UpdateManager.Business.FileDownload
+{
+    /// <summary>
+    /// Default NotStarted is zero.
+    /// </summary>
+    public enum DownloadStatus : int
+    {
+        NotStarted = 0,
+        InProgress,
+        Finished,
+        Failed,
+        Canceled
+    }
+}

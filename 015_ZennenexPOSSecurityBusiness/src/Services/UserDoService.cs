@@ -1,0 +1,14 @@
+using Zennenex.Infrastructure.BusinessLogic;
+using Zennenex.POS.Model.Security.EntityModels;
+using Zennenex.POS.Security.Business.Shared;
+using Zennenex.POS.Security.Data.Shared;
+
+namespace Zennenex.POS.Security.Business.Services
+{
+    public class UserDoService : GenericEntityService<UserDo, IUserDoRepository>, IUserDoService
+    {
+        public UserDoService(IUserDoRepository repository) : base(repository)
+        {
+        }
+    }
+}

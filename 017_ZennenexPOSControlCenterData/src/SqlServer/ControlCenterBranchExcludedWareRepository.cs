@@ -1,0 +1,16 @@
+using Zennenex.Infrastructure.Data;
+using Zennenex.POS.ControlCenter.Data;
+using Zennenex.POS.ControlCenter.Data.Shared;
+using Zennenex.POS.Model.ControlCenter.EntityModels;
+
+namespace Zennenex.POS.ControlCenter.Data.SqlServer
+{
+    /// <summary>
+    /// Repository for branch excluded wares, built only on the generic entity operations.
+    /// </summary>
+    public class ControlCenterBranchExcludedWareRepository
+        : GenericEntityRepository<ControlCenterBranchExcludedWare, ControlCenterContext>,
+        IControlCenterBranchExcludedWareRepository
+    {
+    }
+}

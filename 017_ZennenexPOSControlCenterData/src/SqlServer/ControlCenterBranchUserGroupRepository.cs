@@ -1,0 +1,16 @@
+using Zennenex.Infrastructure.Data;
+using Zennenex.POS.ControlCenter.Data;
+using Zennenex.POS.ControlCenter.Data.Shared;
+using Zennenex.POS.Model.ControlCenter.EntityModels;
+
+namespace Zennenex.POS.ControlCenter.Data.SqlServer
+{
+    /// <summary>
+    /// Repository for branch user groups, built only on the generic entity operations.
+    /// </summary>
+    public class ControlCenterBranchUserGroupRepository
+        : GenericEntityRepository<ControlCenterBranchUserGroup, ControlCenterContext>,
+        IControlCenterBranchUserGroupRepository
+    {
+    }
+}

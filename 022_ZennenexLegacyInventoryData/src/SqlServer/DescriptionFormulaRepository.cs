@@ -1,0 +1,13 @@
+using Zennenex.Infrastructure.Data;
+using Zennenex.LegacyInventory.Data.Shared;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
+
+namespace Zennenex.LegacyInventory.Data.SqlServer
+{
+    /// <summary>
+    /// Repository for DescriptionFormula rows; all behaviour is inherited from the generic base.
+    /// </summary>
+    public class DescriptionFormulaRepository : GenericEntityRepository<DescriptionFormula, LegacyInventoryContext>, IDescriptionFormulaRepository
+    {
+    }
+}

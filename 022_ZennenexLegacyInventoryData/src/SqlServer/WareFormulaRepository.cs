@@ -1,0 +1,13 @@
+using Zennenex.Infrastructure.Data;
+using Zennenex.LegacyInventory.Data.Shared;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
+
+namespace Zennenex.LegacyInventory.Data.SqlServer
+{
+    /// <summary>
+    /// Adds nothing to the generic base; ware formulas go through the inherited members.
+    /// </summary>
+    public class WareFormulaRepository : GenericEntityRepository<WareFormula, LegacyInventoryContext>, IWareFormulaRepository
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace Tortevio.ColumnStyles
+{
+	/// <summary>
+	/// Data format types.
+	/// </summary>
+	public enum ULDataType
+	{
+		Boolean,
+		Char, 
+		String,
+		Integer,
+		Custom
+	}
+}

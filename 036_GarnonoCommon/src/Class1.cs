@@ -1,0 +1,9 @@
+namespace Garnono.Common
+{
+    /// <summary>
+    /// Empty class with no members.
+    /// </summary>
+    public class Class1
+    {
+    }
+}

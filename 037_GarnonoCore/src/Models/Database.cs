@@ -1,0 +1,12 @@
+using Garnono.Core.Enums;
+
+namespace Garnono.Core.Models
+{
+    /// <summary>
+    /// Holds only the Id and Name inherited from EntityBase.
+    /// </summary>
+    public class Database : EntityBase
+    {
+
+    }
+}

@@ -1,0 +1,6 @@
+namespace Garnono.Core.Models
+{
+    public class SalesCenter : EntityBase
+    {
+    }
+}

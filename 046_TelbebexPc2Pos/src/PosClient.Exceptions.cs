@@ -1,0 +1,3 @@
+namespace Telbebex.Pc2Pos
+{
+}

@@ -1,0 +1,15 @@
+using System;
+using Zennenex.Infrastructure.BusinessLogic;
+using Zennenex.POS.Model.Accounting.EntityModels;
+
+namespace Zennenex.Accounting.Business.Shared
+{
+    public interface IPaymentBillService : IEntityService<PaymentBill>
+    {
+        /// <summary>
+        /// Total payment bills, limited by date, user or member only when the matching flag is
+        /// true.
+        /// </summary>
+        int GetTotalPaymentBill(bool hasDateLim, DateTime fromDate, DateTime toDate, bool hasUserLim, int userId, bool hasMemberLim, int memberId);
+    }
+}

@@ -1,0 +1,13 @@
+using Zennenex.Accounting.Data.Shared;
+using Zennenex.Infrastructure.Data;
+using Zennenex.POS.Model.Accounting.EntityModels;
+
+namespace Zennenex.Accounting.Data.SqlServer
+{
+    /// <summary>
+    /// Repository for FullInfoAccount rows, relying only on the generic base.
+    /// </summary>
+    public class FullInfoAccountRepository : GenericEntityRepository<FullInfoAccount, AccountingContext>, IFullInfoAccountRepository
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using Zennenex.BaseInventory.Model;
+using Zennenex.Infrastructure.BusinessLogic;
+
+namespace Zennenex.BaseInventory.Business.Shared
+{
+    public interface IInventoryItemService : IEntityService<InventoryItem>
+    {
+        /// <summary>
+        /// Adds an item and returns the stored entity.
+        /// </summary>
+        InventoryItem AddWithIdentity(InventoryItem entity);
+    }
+}

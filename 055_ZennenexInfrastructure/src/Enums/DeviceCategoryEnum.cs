@@ -1,0 +1,70 @@
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+
+namespace Zennenex.Infrastructure.Enums
+{
+    public enum DeviceCategoryEnum
+    {
+        Undefined,
+        Pc,
+        Waiter,
+        DigitalMenu,
+        DigitalMenuManager
+    }
+
+    public enum LorviroButtonCategory
+    {
+        Category,
+        Ware,
+        Functional,
+        FunctionalSmall,
+        Custom
+    }
+
+    public enum LorviroButtonState
+    {
+        Normal,
+        Selected,
+        Disabled
+    }
+
+    public enum LorviroButtonType
+    {
+        LorviroButton,
+        LorviroRadioButton,
+        LorviroCheckBox
+    }
+
+    public enum WareStatusEnum
+    {
+        /// <summary>
+        /// Values are explicit, so they can be stored as integers; keep these numbers when
+        /// reordering or adding members.
+        /// </summary>
+        [Description("فعال")] Active = 0,
+        [Description("غیر فعال موقت")] Deactive = 1,
+        [Description("غیر فعال دائم")] DeactiveForever= 2
+    }
+
+
+    /// <summary>
+    /// Members have implicit values 0 to 2, so inserting a member in the middle shifts the numbers
+    /// of all later members.
+    /// </summary>
+    public enum SessionCloseTypeEnum
+    {
+        Logout,
+        Expired,
+        Killed,
+    }
+
+    /// <summary>
+    /// None is 0, the default for an unset field.
+    /// </summary>
+    public enum OnlinePayType
+    {
+        None,
+        BistPay,
+        Parsian
+    }
+}

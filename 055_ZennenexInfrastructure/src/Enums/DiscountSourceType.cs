@@ -1,0 +1,65 @@
+namespace Zennenex.Infrastructure.Enums
+{
+    /// <summary>
+    /// Numbering starts at 1, so default(DiscountSourceType) (0) matches no member; the rest are
+    /// sequential, e.g. DiscountCard = 6 and OnlineSmartWifi = 11. Inserting a member shifts every
+    /// value after it, which changes the meaning of any stored number.
+    /// </summary>
+    public enum DiscountSourceType
+    {
+        /// <summary>
+        ///     تخفیف دستی
+        /// </summary>
+        Manual = 1,
+
+        /// <summary>
+        ///     تخفیف بر اساس تاریخ فاکتور
+        /// </summary>
+        ByFactureDate,
+
+        /// <summary>
+        ///     تخفیف بر اساس قیمت فاکتور
+        /// </summary>
+        ByFacturePrice,
+
+        /// <summary>
+        ///     تخفیف پیش فرض عضویت
+        /// </summary>
+        MemberDefaultDiscount,
+
+        /// <summary>
+        ///     تخفیف مرکب عضویت
+        /// </summary>
+        MemberCompoundDiscount,
+
+        /// <summary>
+        ///     تخفیف کارت تخفیف
+        /// </summary>
+        DiscountCard,
+
+        /// <summary>
+        ///     تخفیف گروه تخفیف
+        /// </summary>
+        DiscountGroup,
+
+        /// <summary>
+        ///     تخفیف هدیه جدید
+        /// </summary>
+        NewGiftDiscount,
+
+        /// <summary>
+        ///     تخفیف پیش فرض طبقه کالا
+        /// </summary>
+        WareCategoryDefaultDiscount,
+
+        /// <summary>
+        ///     تخفیف آنلاین
+        /// </summary>
+        OnlineDiscount,
+
+        /// <summary>
+        ///     تخفیف آنلاین سمارت وای فای
+        /// </summary>
+        OnlineSmartWifi
+    }
+}

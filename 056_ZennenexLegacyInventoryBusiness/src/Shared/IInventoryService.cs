@@ -1,0 +1,16 @@
+using Zennenex.Infrastructure.BusinessLogic;
+using Zennenex.LegacyInventory.Model;
+
+namespace Zennenex.LegacyInventory.Business.Shared
+{
+    /// <summary>
+    /// Entity service for inventories.
+    /// </summary>
+    public interface IInventoryService : IEntityService<Inventory>
+    {
+        /// <summary>
+        /// Adds the entity and returns it with its generated key.
+        /// </summary>
+        Inventory AddWithIdentity(Inventory entity);
+    }
+}

@@ -1,0 +1,24 @@
+using Zennenex.Infrastructure.BusinessLogic;
+using Zennenex.LegacyInventory.Business.Shared.AccountingOperations;
+using Zennenex.LegacyInventory.Business.Shared.InventoryOperations;
+using Zennenex.LegacyInventory.Model;
+using System.Collections.Generic;
+
+namespace Zennenex.LegacyInventory.Business.Shared
+{
+    /// <summary>
+    /// Purchase invoices both change stock and post accounting entries.
+    /// </summary>
+    public interface IPurchaseFactureService : IEntityService<PurchaseFacture>,
+        IInventoryOperationService,
+        IAccountingOperationService
+    {
+        void DeleteContainers(int id);
+        /// <summary>
+        /// Returns the next serial number; serials are counted per financial year.
+        /// </summary>
+        int GetNewSerialNumber(int financialYearId);
+        void UpdateContainers(int p, List<PurchaseFactureContainer> containers);
+        IEnumerable<PurchaseFactureContainer> GetPurchaseFactureContainers(int p);
+    }
+}

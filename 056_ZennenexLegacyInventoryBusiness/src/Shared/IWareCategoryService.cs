@@ -1,0 +1,17 @@
+using Zennenex.Infrastructure.BusinessLogic;
+using Zennenex.LegacyInventory.Model;
+
+namespace Zennenex.LegacyInventory.Business.Shared
+{
+    /// <summary>
+    /// Entity service for ware categories.
+    /// </summary>
+    public interface IWareCategoryService : IEntityService<WareCategory>
+    {
+        /// <summary>
+        /// Adds the category and returns it with its generated key.
+        /// </summary>
+        WareCategory AddWithIdentity(WareCategory entity);
+        bool Exists(int id);
+    }
+}

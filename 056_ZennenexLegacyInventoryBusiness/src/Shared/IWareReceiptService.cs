@@ -1,0 +1,16 @@
+using Zennenex.Infrastructure.BusinessLogic;
+using Zennenex.LegacyInventory.Model;
+
+namespace Zennenex.LegacyInventory.Business.Shared
+{
+    /// <summary>
+    /// Entity service for ware receipts.
+    /// </summary>
+    public interface IWareReceiptService : IEntityService<WareReceipt>
+    {
+        /// <summary>
+        /// Saves the receipt together with its container rows.
+        /// </summary>
+        WareReceipt EditWithContainers(WareReceipt existingEntity);
+    }
+}

@@ -1,0 +1,21 @@
+using Zennenex.Infrastructure.BusinessLogic;
+using Zennenex.LegacyInventory.Model;
+using System.Collections.Generic;
+
+namespace Zennenex.LegacyInventory.Business.Shared
+{
+    /// <summary>
+    /// Manages wares together with their formulas and the menus they appear in.
+    /// </summary>
+    public interface IWareService : IEntityService<Ware>
+    {
+        Ware AddWithIdentity(Ware entity);
+        List<Menu> GetMenuList(int id);
+        List<WareFormula> GetWareFormulas(int id);
+        bool Exists(int id);
+        /// <summary>
+        /// Saves the formula rows that belong to the ware.
+        /// </summary>
+        void SaveWareFormulas(int wareId, List<WareFormula> wareFormulas);
+    }
+}

@@ -1,0 +1,23 @@
+namespace Zennenex.LegacyInventory.UserInterface.WinForms.ListViews
+{
+    using System.ComponentModel;
+    using System.Windows.Forms;
+
+    using Zennenex.Infrastructure.UserInterface.WinForms.BaseControls;
+
+    using Zennenex.LegacyInventory.Model;
+
+    public class ucDescriptionList : ucBaseGenericEntityList<Description>
+    {
+        protected override void SetGridColumns()
+        {
+            Columns.Add("Id", new DataGridViewTextBoxColumn { AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells, DataPropertyName = "Id", HeaderText = "کد", DefaultCellStyle = new DataGridViewCellStyle(), ReadOnly = true });
+            Columns.Add("Name", new DataGridViewTextBoxColumn { AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill, DataPropertyName = "Name", HeaderText = "نام", DefaultCellStyle = new DataGridViewCellStyle(), ReadOnly = true });
+            Columns.Add("Price", new DataGridViewTextBoxColumn { AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells, DataPropertyName = "Price", HeaderText = "قیمت", DefaultCellStyle = new DataGridViewCellStyle(), ReadOnly = true });
+        }
+
+        protected override void SetGridProperties()
+        {
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using Zennenex.Infrastructure.UserInterface.WinForms.BaseControls;
+using Zennenex.LegacyInventory.Model;
+using Zennenex.LegacyInventory.Business.Shared;
+using Zennenex.LegacyInventory.UserInterface.WinForms.ListViews;
+using Zennenex.LegacyInventory.UserInterface.WinForms.Forms;
+
+namespace Zennenex.LegacyInventory.UserInterface.WinForms.ManagementControls
+{
+    /// <summary>
+    /// Joins purchase factures with their service, list control and edit form. The generic base
+    /// supplies all behaviour.
+    /// </summary>
+    public class ucPurchaseFactureManagement : ucBaseGenericEntityManagement<PurchaseFacture, IPurchaseFactureService,
+        ucPurchaseFactureList, frmPurchaseFacture>
+    {
+
+    }
+}

@@ -1,0 +1,19 @@
+using System.Windows.Forms;
+using Zennenex.LegacyInventory.Business.Shared;
+using Zennenex.LegacyInventory.Model;
+using Zennenex.Infrastructure.UserInterface.WinForms.BaseControls;
+
+namespace Zennenex.LegacyInventory.UserInterface.WinForms.MiddleForms
+{
+    /// <summary>
+    /// This closes the generic entity form over return purchase factures, so derived forms have a
+    /// concrete base.
+    /// </summary>
+    public class frmReturnPurchaseFactureMiddle : frmBaseGenericEntity<ReturnPurchaseFacture, IReturnPurchaseFactureService>
+    {
+        public frmReturnPurchaseFactureMiddle()
+        {
+        }
+
+    }
+}

@@ -1,0 +1,13 @@
+using Zennenex.POS.Model.BankPos;
+
+namespace Zennenex.POS.Business.Interfaces
+{
+    /// <summary>
+    /// Card-terminal payment for an order, sent to the terminal at terminalAddress.
+    /// </summary>
+    public interface IBankPosPaymentService
+    {
+        PaymentResult DoPayment(int orderId, int price, string terminalAddress);
+        void CancelPayment();
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using Zennenex.Accounting.Business;
+using Zennenex.Accounting.Business.Shared;
+using Zennenex.Accounting.Integration.Shared;
+using Zennenex.Accounting.Model.ViewModels;
+using Zennenex.Accounting.Shared.BLL;
+using Zennenex.Infrastructure.BusinessLogic;
+using Zennenex.Infrastructure.DependencyInjection;
+using Zennenex.Infrastructure.Utilitize;
+using Zennenex.POS.Model.Accounting.EntityModels;
+
+namespace Zennenex.POS.BusinessLogic.Console.Acount
+{
+    public class Account
+    {
+        public static string LogAppenderName = Zennenex.Infrastructure.Setting.Settings.LogAppenderName;
+        private static readonly log4net.ILog Logger = log4net.LogManager.GetLogger(LogAppenderName);
+        /// <summary>
+        /// Returns the account's Name for the given id, despite the method name. A null id compares
+        /// as a lookup for a null Id.
+        /// </summary>
+        public string GetAcountByName( int? acountId)
+        {
+            
+            try
+            {
+                // If GetSingle yields null for an unknown id, reading Name throws, which surfaces
+                // as an ApplicationException with that message.
+                return Controller.GetService<IAccountService>().GetSingle(a => a.Id == acountId).Name;
+            }
+            catch (Exception ex)
+            {
+
+                Logger.Error("WPF-BLL", ex);
+                throw new ApplicationException(ex.Message);
+            }
+        }
+    }
+}

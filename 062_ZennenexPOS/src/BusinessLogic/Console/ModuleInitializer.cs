@@ -1,0 +1,65 @@
+using Ninject;
+using Zennenex.Infrastructure.Data;
+using Zennenex.Infrastructure.DependencyInjection;
+using Zennenex.POS.Delivery.Data.SqlServer;
+using Zennenex.POS.SettingController.Business.Services;
+
+namespace Zennenex.POS.BusinessLogic.Console
+{
+    public class ModuleInitializer
+    {
+        private static string lorviroExePath = @"D:\TFS\output\LORVIRO\debug\LORVIRO.exe";
+
+        private static string connectionString = "Data Source=.;Initial Catalog=SampleDb;Integrated Security=false;User ID=sa;Password=<password>;";
+        public static void Initializer()
+        {
+            var connectionStringProvider = new ConnectionStringProvider();
+
+            // The provider is bound into the container before any module initializer runs, so
+            // anything resolved later sees this connection string.
+            connectionStringProvider.SetConnectionString(BusinessLogic.Console.ModuleInitializer.connectionString);
+            DIContainer.Current.Kernel.Bind<IConnectionStringProvider>().ToConstant(connectionStringProvider);
+
+            // For each module the data-layer initializer runs before the business-layer one. Keep
+            // that pairing and order when adding modules.
+            new Accounting.Data.SqlServer.SqlServerInitializer().Initialize();
+            new Accounting.Business.ModuleInitializer().Initialize();
+
+            new Sales.Data.SqlServer.SqlServerInitializer().Initialize();
+            new Sales.Business.ModuleInitializer().Initialize();
+
+            new BaseInventory.Data.SqlServer.SqlServerInitializer().Initialize();
+            new BaseInventory.Business.ModuleInitializer().Initialize();
+
+            new LegacyInventory.Data.SqlServer.SqlServerInitializer().Initialize();
+            new LegacyInventory.Business.ModuleInitializer().Initialize();
+
+            new SettingController.Data.SqlServer.SqlServerInitializer().Initialize();
+            new SettingController.Business.ModuleInitializer().Initialize();
+
+            new Security.Data.SqlServer.SqlServerInitializer().Initialize();
+            new Security.Business.ModuleInitializer().Initialize();
+
+            new Branching.Data.SqlServer.SqlServerInitializer().Initialize();
+            new Branching.Business.ModuleInitializer().Initialize();
+
+            new Delivery.Data.SqlServer.SqlServerInitializer().Initialize();
+            new Delivery.Business.ModuleInitializer().Initialize();
+
+            new POS.Saloon.Data.SqlServer.SqlServerInitializer().Initialize();
+            new POS.Saloon.Business.ModuleInitializer().Initialize();
+
+            new Members.Data.SqlServer.SqlServerInitializer().Initialize();
+            new Members.Business.ModuleInitializer().Initialize();
+
+            // Runs only after every module above is initialized. User id 1 becomes the current
+            // user for everything that follows.
+            Controller.GetService<Security.Business.Shared.ISecurityService>().SetCurrentUser(1);
+            Controller.GetService<SettingController.Business.Shared.ISettingControllerService>().SetLocalConfigurationPath(lorviroExePath);
+            // Assigned before LoadSettings, which gets the same path passed to the setting service
+            // above.
+            CurrentSettings.ConnectionString= connectionString;
+            CurrentSettings.LoadSettings(lorviroExePath);
+        }
+    }
+}

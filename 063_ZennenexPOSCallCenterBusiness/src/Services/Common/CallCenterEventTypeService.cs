@@ -1,0 +1,20 @@
+using Zennenex.Infrastructure.Data;
+using Zennenex.Infrastructure.BusinessLogic;
+using Zennenex.POS.CallCenter.Business.Shared.Common;
+using Zennenex.POS.CallCenter.Data.Shared;
+using Zennenex.POS.CallCenter.Model;
+using System.Linq.Expressions;
+
+namespace Zennenex.POS.CallCenter.Business.Services.Common
+{
+    /// <summary>
+    /// Plain data access for event types with no extra rules.
+    /// </summary>
+    class CallCenterEventTypeService : GenericEntityService<CallCenterEventType, ICallCenterEventTypeRepository>, ICallCenterEventTypeService
+    {
+        public CallCenterEventTypeService(ICallCenterEventTypeRepository repository)
+            : base(repository)
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace Zennenex.POS.Console.ViewModel.StateMachine
+{
+    /// <summary>
+    /// Triggers for stepping through default actions one by one.
+    /// </summary>
+    public enum DefaultActionCommand
+    {
+        Run,
+        InnerStateMachineAdvance,
+        InnerStateMachineFail,
+        NextAction,
+        MemberReady,
+        EndOfActions
+    }
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+namespace Zennenex.POS.Data.Repository
+{
+    /// <summary>
+    /// Card terminal queries on top of the generic repository.
+    /// </summary>
+    public interface IBankPosRepository : Base.IRepository<DataModel.BANK_POS>
+    {
+        /// <summary>
+        /// Filters terminals by the given status value.
+        /// </summary>
+        IEnumerable<DataModel.BANK_POS> GetBankPosList(int status);
+    }
+}

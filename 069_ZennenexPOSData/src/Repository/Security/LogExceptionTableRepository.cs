@@ -1,0 +1,12 @@
+using Zennenex.POS.Data.Context;
+using Zennenex.POS.Data.DataModel;
+
+namespace Zennenex.POS.Data.Repository.Security
+{
+    public class LogExceptionTableRepository : Base.Repository <LogExceptionTable>,ILogExceptionTableRepository
+    {
+        public LogExceptionTableRepository(ZennenexDbContext context) : base(context)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Zennenex.POS.Data.Context;
+using Zennenex.POS.Data.DataModel;
+
+namespace Zennenex.POS.Data.Repository
+{
+    public class TableRepository : Base.Repository <FACTURE_OUTPUT>,ITableRepository
+    {
+
+        public TableRepository(ZennenexDbContext context) : base(context)
+        {
+        }
+
+
+    }
+}

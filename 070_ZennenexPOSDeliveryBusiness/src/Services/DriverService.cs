@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using Zennenex.Infrastructure.BusinessLogic;
+using Zennenex.POS.Delivery.Business.Shared;
+using Zennenex.POS.Delivery.Data.Shared;
+using Zennenex.POS.Delivery.Model;
+
+namespace Zennenex.POS.Delivery.Business.Services
+{
+    /// <summary>
+    /// Standard lookups restrict couriers to the delivery group; the FactureOutput methods pass
+    /// through to the base service unfiltered.
+    /// </summary>
+    internal class DriverService : GenericEntityService<Driver, IDriverRepository>, IDriverService
+    {
+        public DriverService(IDriverRepository repository) : base(repository)
+        {
+        }
+
+        /// <summary>
+        /// Filtering happens in memory after the base query, so the first courier whose
+        /// DriverCategoryId is 2 is returned, or null when none is.
+        /// </summary>
+        public override Driver GetSingle(Expression<Func<Driver, bool>> filter)
+        {
+            return base.GetMany(filter).Where(dc => dc.DriverCategoryId == 2).FirstOrDefault();
+        }
+
+        public override Driver GetSingle(Expression<Func<Driver, bool>> filter, params string[] includePathes)
+        {
+            return base.GetMany(filter, includePathes).Where(dc => dc.DriverCategoryId == 2).FirstOrDefault();
+        }
+
+        public override List<Driver> GetMany(Expression<Func<Driver, bool>> filter)
+        {
+            return base.GetMany(filter).Where(dc => dc.DriverCategoryId == 2).ToList();
+        }
+
+        public override List<Driver> GetMany(Expression<Func<Driver, bool>> filter, params string[] includePathes)
+        {
+            return base.GetMany(filter, includePathes).Where(dc => dc.DriverCategoryId == 2).ToList();
+        }
+
+        /// <summary>
+        /// GetAll filters on the group's DriverCategoryTypeId being 2, while the GetSingle and
+        /// GetMany overrides above filter on DriverCategoryId being 2; the two can return different
+        /// couriers.
+        /// </summary>
+        public override List<Driver> GetAll()
+        {
+            return base.GetMany(d => (d.DriverCategory.DriverCategoryTypeId == 2));
+        }
+
+        public override List<Driver> GetAll(params string[] includePathes)
+        {
+            return base.GetMany(d => (d.DriverCategory.DriverCategoryTypeId == 2), includePathes);
+        }
+        /// <summary>
+        /// Unfiltered counterpart of GetSingle that returns couriers of any group.
+        /// </summary>
+        public Driver GetSingleFactureOutput(Expression<Func<Driver, bool>> filter)
+        {
+            return base.GetSingle(filter);
+        }
+
+        public Driver GetSingleFactureOutput(Expression<Func<Driver, bool>> filter, params string[] includePathes)
+        {
+            return base.GetSingle(filter, includePathes);
+        }
+
+        public List<Driver> GetManyFactureOutputs(Expression<Func<Driver, bool>> filter)
+        {
+            return base.GetMany(filter);
+        }
+
+        public List<Driver> GetManyFactureOutputs(Expression<Func<Driver, bool>> filter, params string[] includePathes)
+        {
+            return base.GetMany(filter, includePathes);
+        }
+
+        public List<Driver> GetAllFactureOutputs()
+        {
+            return base.GetAll();
+        }
+
+        public List<Driver> GetAllFactureOutputs(params string[] includePathes)
+        {
+            return base.GetAll(includePathes);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using Zennenex.Infrastructure.Data;
+using Zennenex.POS.Delivery.Data.Shared;
+using Zennenex.POS.Model.Delivery.EntityModels;
+
+namespace Zennenex.POS.Delivery.Data.SqlServer
+{
+    /// <summary>
+    /// Traffic-type repository with only the generic operations.
+    /// </summary>
+    public class TrafficTypeRepository : GenericEntityRepository<TrafficType, DeliveryContext>, ITrafficTypeRepository
+    {
+    }
+}

@@ -1,0 +1,31 @@
+using Zennenex.Infrastructure.BusinessLogic;
+using Zennenex.Infrastructure.Data;
+using Zennenex.POS.SettingController.Data.SqlServer;
+
+namespace Zennenex.POS.LicenseManager.UserInterface
+{
+    class ModuleInitializer
+    {
+        public static void Initialize()
+        {
+            string connectionString = @"
+                Data Source=sqlserver.example\mainsql;
+                Initial Catalog=PelakClient;
+                Integrated Security=False;
+                user id=<user>;password=<password>";
+
+            var cnStringProvider = new ConnectionStringProvider();
+            cnStringProvider.SetConnectionString(connectionString);
+            // ToConstant hands this same provider instance to every later resolve of
+            // IConnectionStringProvider.
+            Infrastructure.DependencyInjection.DIContainer.Current.Kernel.Bind<IConnectionStringProvider>().ToConstant(cnStringProvider);
+
+            new SqlServerInitializer().Initialize();
+            ((IServiceInitializer)new SettingController.Business.ModuleInitializer()).Initialize();
+
+            // Runs after both initializers above, and points the setting service at the local
+            // accounting executable.
+            Infrastructure.DependencyInjection.Controller.GetService<SettingController.Business.Shared.ISettingControllerService>().SetLocalConfigurationPath(@"C:\#Zennenex POS Folders\Control Center\Client\Zennenex POS Accounting\LORVIRO.exe");
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using Zennenex.Infrastructure.BusinessLogic;
+using Zennenex.POS.Members.Business.Shared;
+using Zennenex.POS.Members.Data.Shared;
+using Zennenex.POS.Model.Members.EntityModels;
+
+namespace Zennenex.POS.Members.Business.Services
+{
+    /// <summary>
+    /// Plain service for discount group discount types, adding nothing beyond the generic entity
+    /// service.
+    /// </summary>
+    public class DiscountGroupDiscountTypeService : GenericEntityService<DiscountGroupDiscountType, IDiscountGroupDiscountTypeRepository>, IDiscountGroupDiscountTypeService
+    {
+        public DiscountGroupDiscountTypeService(IDiscountGroupDiscountTypeRepository repository)
+            : base(repository)
+        {
+        }
+    }
+}

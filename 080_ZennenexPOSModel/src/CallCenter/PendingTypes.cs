@@ -1,0 +1,12 @@
+namespace Zennenex.POS.Model.CallCenter
+{
+    /// <summary>
+    /// Same values as the sMenu PendingTypes, but it is a separate type.
+    /// </summary>
+    public enum PendingTypes
+    {
+        Add = 1,
+        Edit,
+        Delete
+    }
+}

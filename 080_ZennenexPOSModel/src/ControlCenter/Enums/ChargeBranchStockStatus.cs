@@ -1,0 +1,13 @@
+namespace Zennenex.POS.Model.ControlCenter.Enums
+{
+    /// <summary>
+    /// Draft is 0, so an unset value reads as Draft.
+    /// </summary>
+    public enum ChargeBranchStockStatus
+    {
+        Draft = 0,
+        Sent = 1,
+        Error = 2,
+        ConvertedToPurchaseFacture = 3,
+    }
+}

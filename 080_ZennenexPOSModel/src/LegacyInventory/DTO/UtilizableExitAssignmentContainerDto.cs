@@ -1,0 +1,21 @@
+namespace Zennenex.POS.Model.LegacyInventory.DTO
+{
+    /// <summary>
+    /// One row of a stock issue charged to a cost account, shaped like the other issue rows.
+    /// </summary>
+    public class UtilizableExitAssignmentContainerDto
+    {
+        public int Id { get; set; }
+        public int UtilizableExitAssignmentId { get; set; }
+        public int RowNumber { get; set; }
+        public int ItemId { get; set; }
+        public int PrimaryQuantity { get; set; }
+        public double SecondaryQuantity { get; set; }
+        public string Descriptions { get; set; }
+
+        //#Feature1 : BranchSystem
+        public int? BranchId { get; set; }
+        public int? BranchEntityId { get; set; }
+        //#FeatureEnd1
+    }
+}

@@ -1,0 +1,19 @@
+namespace Zennenex.POS.Model.LegacyInventory.EntityModels
+{
+    /// <summary>
+    /// The numbers do not follow the listed flow. AcceptedAtFactoryReadyToSend is 8, after
+    /// Delivered.
+    /// </summary>
+    public enum ItemRequestStatusTypes
+    {
+        Draft = 0,
+        ReadyToSend = 1,
+        SentWaitingForResult = 2,
+        WaitingForProcess = 3,
+        ProcessedWaitingForFinalAccept = 4,
+        AcceptedAtCentralOfficeWaitingForFactoryProcess = 5,
+        WaitingForDelivery = 6,
+        Delivered = 7,
+        AcceptedAtFactoryReadyToSend = 8,
+    }
+}

@@ -1,0 +1,11 @@
+namespace Zennenex.POS.Model.SettingController.EntityModels
+{
+    /// <summary>
+    /// Starts at 1, so zero is not a valid unit type.
+    /// </summary>
+    public enum ItemUnitType
+    {
+        Primary = 1,
+        Secondary = 2
+    }
+}

@@ -1,0 +1,17 @@
+using System.Data.Entity;
+using Zennenex.POS.Online.Core.Repositories;
+using Zennenex.POS.Online.Lorviro.Models;
+
+namespace Zennenex.POS.Online.Lorviro.Repositories
+{
+    /// <summary>
+    /// Repository for OnlineCauseOfReject rows; behaviour is inherited unchanged from the base
+    /// repository.
+    /// </summary>
+    public class CauseOfRejectRepository : Repository<OnlineCauseOfReject>
+    {
+        public CauseOfRejectRepository(DbContext context) : base(context)
+        {
+        }
+    }
+}

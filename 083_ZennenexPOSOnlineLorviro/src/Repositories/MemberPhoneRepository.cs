@@ -1,0 +1,16 @@
+using System.Data.Entity;
+using Zennenex.POS.Online.Core.Repositories;
+using Zennenex.POS.Online.Lorviro.Models;
+
+namespace Zennenex.POS.Online.Lorviro.Repositories
+{
+    /// <summary>
+    /// Repository for MemberPhone rows; behaviour is inherited unchanged from the base repository.
+    /// </summary>
+    public class MemberPhoneRepository : Repository<MemberPhone>
+    {
+        public MemberPhoneRepository(DbContext context) : base(context)
+        {
+        }
+    }
+}

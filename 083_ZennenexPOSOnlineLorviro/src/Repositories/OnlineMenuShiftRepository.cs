@@ -1,0 +1,17 @@
+using System.Data.Entity;
+using Zennenex.POS.Online.Core.Repositories;
+using Zennenex.POS.Online.Lorviro.Models;
+
+namespace Zennenex.POS.Online.Lorviro.Repositories
+{
+    /// <summary>
+    /// Repository for OnlineMenuShift rows; behaviour is inherited unchanged from the base
+    /// repository.
+    /// </summary>
+    public class OnlineMenuShiftRepository : Repository<OnlineMenuShift>
+    {
+        public OnlineMenuShiftRepository(DbContext context) : base(context)
+        {
+        }
+    }
+}

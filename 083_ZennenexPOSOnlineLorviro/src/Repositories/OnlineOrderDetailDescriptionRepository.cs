@@ -1,0 +1,17 @@
+using System.Data.Entity;
+using Zennenex.POS.Online.Core.Repositories;
+using Zennenex.POS.Online.Lorviro.Models;
+
+namespace Zennenex.POS.Online.Lorviro.Repositories
+{
+    /// <summary>
+    /// Repository for OnlineOrderDetailDescription rows; behaviour is inherited unchanged from the
+    /// base repository.
+    /// </summary>
+    public class OnlineOrderDetailDescriptionRepository : Repository<OnlineOrderDetailDescription>
+    {
+        public OnlineOrderDetailDescriptionRepository(DbContext context) : base(context)
+        {
+        }
+    }
+}

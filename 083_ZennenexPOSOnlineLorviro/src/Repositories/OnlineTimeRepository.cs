@@ -1,0 +1,16 @@
+using System.Data.Entity;
+using Zennenex.POS.Online.Core.Repositories;
+using Zennenex.POS.Online.Lorviro.Models;
+
+namespace Zennenex.POS.Online.Lorviro.Repositories
+{
+    /// <summary>
+    /// Repository for OnlineTime rows; behaviour is inherited unchanged from the base repository.
+    /// </summary>
+    public class OnlineTimeRepository : Repository<OnlineTime>
+    {
+        public OnlineTimeRepository(DbContext context) : base(context)
+        {
+        }
+    }
+}

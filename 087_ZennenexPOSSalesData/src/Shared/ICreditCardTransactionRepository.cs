@@ -1,0 +1,26 @@
+using System;
+using System.Linq.Expressions;
+using Zennenex.Infrastructure.Data;
+using Zennenex.Infrastructure.Extensions;
+using Zennenex.POS.Model.Report.ViewModels;
+using Zennenex.POS.Model.Sales.EntityModels;
+using Zennenex.POS.Settings;
+
+
+namespace Zennenex.POS.Sales.Data.Shared
+{
+    /// <summary>
+    /// Card transaction repository with totals for payoffs and credit.
+    /// </summary>
+    public interface ICreditCardTransactionRepository : IEntityRepository<CreditCardTransaction>
+    {
+        int GetTotalCreditCardPayOff(bool hasTimeLime, DateTime fromDate, DateTime toDate);
+        /// <summary>
+        /// Each has* flag pairs with the range or id arguments after it. The memberTypeId argument
+        /// is nullable.
+        /// </summary>
+        int GetTotalCardCredit(bool hasUserLimit, bool hasMemberLimit, bool hasDateLimit,
+            bool hasFactureIdLimit, int userId, int memberId, int fromFactureId,
+            int toFactureId, DateTime fromDate, DateTime toDate, int? memberTypeId);
+    }
+}

@@ -1,0 +1,14 @@
+using Zennenex.Infrastructure.Data;
+using Zennenex.POS.Model.Sales.EntityModels;
+using Zennenex.POS.Sales.Data.Shared;
+
+namespace Zennenex.POS.Sales.Data.SqlServer
+{
+    /// <summary>
+    /// Adds nothing of its own; all data access comes from the generic base, bound to
+    /// OnlineOrderDetail and SalesContext.
+    /// </summary>
+    public class OnlineOrderDetailRepository : GenericEntityRepository<OnlineOrderDetail, SalesContext>, IOnlineOrderDetailRepository
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using Zennenex.Infrastructure.Data;
+using Zennenex.POS.Model.SMS.EntityModels;
+using Zennenex.POS.Sales.Data.Shared;
+
+namespace Zennenex.POS.Sales.Data.SqlServer
+{
+    /// <summary>
+    /// Generic entity repository for SMSGroup with no extra queries.
+    /// </summary>
+    public class SMSGroupRepository : GenericEntityRepository<SMSGroup, SalesContext>, ISMSGroupRepository
+    {
+
+    }
+}

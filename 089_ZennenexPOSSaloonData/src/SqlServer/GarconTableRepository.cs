@@ -1,0 +1,13 @@
+using Zennenex.Infrastructure.Data;
+using Zennenex.POS.Model.Saloon.EntityModels;
+using Zennenex.POS.Saloon.Data.Shared;
+
+namespace Zennenex.POS.Saloon.Data.SqlServer
+{
+    /// <summary>
+    /// Repository for GarconTable assignments, using only the generic operations.
+    /// </summary>
+    public class GarconTableRepository : GenericEntityRepository<GarconTable, SaloonContext>, IGarconTableRepository
+    {
+    }
+}

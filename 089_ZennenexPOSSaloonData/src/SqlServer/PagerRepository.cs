@@ -1,0 +1,14 @@
+using Zennenex.Infrastructure.Data;
+using Zennenex.POS.Model.Saloon.EntityModels;
+using Zennenex.POS.Saloon.Data.Shared;
+
+namespace Zennenex.POS.Saloon.Data.SqlServer
+{
+    /// <summary>
+    /// Repository for Pager entities, using only the generic operations.
+    /// </summary>
+    public class PagerRepository : GenericEntityRepository<Pager, SaloonContext>, IPagerRepository
+    {
+
+    }
+}

@@ -1,0 +1,17 @@
+using Zennenex.Infrastructure.UserInterface.WinForms.BaseControls;
+using Zennenex.POS.Model.Security.EntityModels;
+using Zennenex.POS.Security.Business.Shared;
+
+
+namespace Zennenex.POS.Security.UserInterface.WinForms.Forms
+{
+    /// <summary>
+    /// Non-generic subclass that fixes the generic entity form to UserGroup and IUserGroupService.
+    /// </summary>
+    public class frmUserGroupMiddle:frmBaseGenericEntity<UserGroup,IUserGroupService>
+    {
+        public frmUserGroupMiddle()
+        {
+        }
+    }
+}

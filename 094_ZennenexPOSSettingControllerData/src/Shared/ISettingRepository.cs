@@ -1,0 +1,18 @@
+using Zennenex.Infrastructure.Data;
+using Zennenex.POS.SettingController.Model;
+
+namespace Zennenex.POS.SettingController.Data.Shared
+{
+    public interface  ISettingRepository : IEntityRepository<Setting>
+    {
+
+        /// <summary>
+        /// Returns 0 when no active year exists.
+        /// </summary>
+        int GetActiveFinancialYearId();
+        /// <summary>
+        /// Returns null when no version row exists.
+        /// </summary>
+        string GetDatabaseVersion();
+    }
+}

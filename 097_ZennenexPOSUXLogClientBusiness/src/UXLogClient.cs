@@ -1,0 +1,22 @@
+using System.ServiceModel;
+using Zennenex.POS.UXLog.Client.Business.WebServiceClients.ZennenexUXLogServer;
+using Zennenex.POS.UXLog.Model.EntityModels;
+
+namespace Zennenex.POS.UXLog.Client.Business
+{
+    public class UXLogClient : IUXLogClient
+    {
+        public void SaveUsageRecord(UsageRecord record)
+        {
+            var endpoint = string.Format("http://{0}:9000/UXLog/UXLogService", Settings.ServerIPAddress);
+
+            BasicHttpBinding bindings = new BasicHttpBinding();
+            // 2147483647 is Int32.MaxValue, so reply size is not limited.
+            bindings.MaxReceivedMessageSize = 2147483647;
+            UXLogServiceClient client = new UXLogServiceClient(bindings, new EndpointAddress(endpoint));
+            client.Open();
+            client.SaveUsageRecord(record);
+            client.Close();
+        }
+    }
+}

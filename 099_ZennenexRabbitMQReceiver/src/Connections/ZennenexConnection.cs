@@ -1,0 +1,39 @@
+using Zennenex.Utility;
+
+namespace Zennenex.RabbitMQ.Receiver.Connections
+{
+    /// <summary>
+    /// Always returns the same user name and password; the host is read on each access.
+    /// </summary>
+    public class ZennenexConnection : IConnection
+    {
+        public ZennenexConnection()
+        {
+        }
+
+
+        public string UserName
+        {
+            get
+            {
+                return "rabbitmq";
+            }
+        }
+
+        public string Password
+        {
+            get
+            {
+                return "<RABBITMQ_PASSWORD>";
+            }
+        }
+
+        public string HostName
+        {
+            get
+            {
+                return ConnectionUtility.ServerName;
+            }
+        }
+    }
+}

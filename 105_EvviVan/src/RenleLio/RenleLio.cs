@@ -1,0 +1,112 @@
+using System;
+using System.Threading.Tasks;
+using Grpc.Core;
+using Grpc.Core.Logging;
+using Grpc.Core.Utils;
+using EvviVan.Protos;
+
+namespace RenleLio
+{
+    public class RenleLio
+    {
+        private readonly string _host;
+        private readonly int _port;
+        private readonly string _username;
+
+        public RenleLio(string host, int port, string username)
+        {
+            AppContext.SetSwitch("System.Net.Http.SocketsHttpHandler.Http2UnencryptedSupport", true);
+
+            _host = host;
+            _port = port;
+            _username = username;
+        }
+        public delegate void UpdateStoreMenuDelegate(storeMenuResponse newOrder);
+        public event UpdateStoreMenuDelegate UpdateStoreMenuEvent;
+        public delegate void ConnectionStatusDelegate(connectionStatusResponse connectionStatus);
+        public event ConnectionStatusDelegate ConnectionStatusEvent;
+        public delegate void NewOrdersDelegate(newOrderResponse newOrder);
+        public event NewOrdersDelegate NewOrderEvent;
+        public delegate void ServerConnectionDoneDelegate(ConnectionType connection);
+        public event ServerConnectionDoneDelegate ServerConnectionDoneEvent;
+        public async Task GetConnectionStatus()
+        {
+            var channel = new Channel(_host, _port, ChannelCredentials.Insecure);
+            var client = new ZennenexStore.ZennenexStoreClient(channel);
+
+            var res = client.GetConnectionStatus(new connectionStatusRequest(){Username = _username});
+            await res.ResponseStream.ForEachAsync(async x => {
+                await Task.Run(() => ConnectionStatusEvent?.Invoke(x));
+            });
+            ServerConnectionDoneEvent?.Invoke(ConnectionType.ConnectionStatus);
+        }
+        
+        public async Task GetNewOrders()
+        {
+            var channel = new Channel(_host, _port, ChannelCredentials.Insecure);
+            var client = new ZennenexStore.ZennenexStoreClient(channel);
+
+            var res = client.GetNewOrders(new newOrderRequest(){Username = _username});
+            await res.ResponseStream.ForEachAsync(async x => {
+                await Task.Run(() => NewOrderEvent?.Invoke(x));
+            });
+            ServerConnectionDoneEvent?.Invoke(ConnectionType.NewOrder);
+        }
+
+        public async Task<productStatusResponse> DisableProduct(long wareId)
+        {
+            var channel = new Channel(_host, _port, ChannelCredentials.Insecure);
+            var client = new ZennenexStore.ZennenexStoreClient(channel);
+            var res = await client.ChangeProductStatusAsync(new productStatusRequest(){Count = 0, Status = false, ClientId = wareId});
+            return res;
+        }
+        
+        public async Task<productStatusResponse> EnableProduct(long wareId, int count)
+        {
+            var channel = new Channel(_host, _port, ChannelCredentials.Insecure);
+            var client = new ZennenexStore.ZennenexStoreClient(channel);
+            var res = await client.ChangeProductStatusAsync(new productStatusRequest(){Count = count, Status = true, ClientId = wareId});
+            return res;
+        }
+        
+        public async Task<storeStatusResponse> DisableOnlineSell()
+        {
+            var channel = new Channel(_host, _port, ChannelCredentials.Insecure);
+            var client = new ZennenexStore.ZennenexStoreClient(channel);
+            var res = await client.ChangeStoreStatusAsync(new storeStatusRequest(){Status = false});
+            return res;
+        }
+        
+        public async Task<storeStatusResponse> EnableOnlineSell()
+        {
+            var channel = new Channel(_host, _port, ChannelCredentials.Insecure);
+            var client = new ZennenexStore.ZennenexStoreClient(channel);
+            var res = await client.ChangeStoreStatusAsync(new storeStatusRequest(){Status = true});
+            return res;
+        }
+        public async Task UpdateStoreMenu()
+        {
+            var channel = new Channel(_host, _port, ChannelCredentials.Insecure);
+            var client = new ZennenexStore.ZennenexStoreClient(channel);
+
+            var res = client.UpdateStoreMenu(new storeMenuRequest());
+            await res.ResponseStream.ForEachAsync(async x =>
+            {
+                await Task.Run(() => UpdateStoreMenuEvent?.Invoke(x));
+            });
+            ServerConnectionDoneEvent?.Invoke(ConnectionType.UpdateMenu);
+        }
+
+        public async Task<orderStatusResponse> ChangeOrderStatus(orderStatusRequest request)
+        {
+            var channel = new Channel(_host, _port, ChannelCredentials.Insecure);
+            var client = new ZennenexStore.ZennenexStoreClient(channel);
+            var res = await client.ChangeOrderStatusAsync(request);
+            return res;
+        }
+    }
+    public enum ConnectionType
+    {
+        ConnectionStatus,NewOrder,UpdateMenu
+    }
+}
