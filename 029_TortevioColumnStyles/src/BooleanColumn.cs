@@ -87,7 +87,7 @@ namespace Tortevio.ColumnStyles
             Tortevio.ColumnStyles.S2.Licenser.Enforce(this);
             
             // create new textbox control
-            textBox1 = new Tortevio.ColumnStyles.S2.BListenerControl();
+            textBox1 = new ALVIRIOLabel();
 
             // set it up the way we want it
             textBox1.BorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -107,7 +107,7 @@ namespace Tortevio.ColumnStyles
             textBox1.VisibleChanged += new EventHandler(textBox1VisibleChanged);
             textBox1.Paint += new PaintEventHandler(textBox1Paint);
             // Space and a left mouse release both advance the state through CommitState.
-            textBox1.SpaceBarPressed += new Tortevio.ColumnStyles.S2.BListenerControl.SpaceBarPressedEventHandler(this.OnSpaceBarPressed);
+            textBox1.SpaceBarPressed += new ALVIRIOLabel.SpaceBarPressedEventHandler(this.OnSpaceBarPressed);
             // These column-level changes share one handler that hides the edit control and
             // repaints.
             this.ReadOnlyChanged += new EventHandler(properties_Change);
@@ -172,7 +172,7 @@ namespace Tortevio.ColumnStyles
         private const int StateTrue = 1;
         private const int StateNull = 2;
 
-        private Tortevio.ColumnStyles.S2.BListenerControl textBox1;
+        private ALVIRIOLabel textBox1;
         private System.Drawing.Color backColor;
         private System.Drawing.Color foreColor;
         private System.Drawing.Color activeBackColor;
@@ -815,7 +815,7 @@ namespace Tortevio.ColumnStyles
                 // Check the data type that we want to us
                 switch (dataType)
                 {
-                    case (int)ULDataType.Bool:
+                    case (int)ULDataType.Boolean:
 
                         // Here we check to see if we are already a bool
                         // or not and parse the input if we aren't
@@ -835,7 +835,7 @@ namespace Tortevio.ColumnStyles
                         convertedValue = System.Convert.ToChar(theValue);
                         break;
 
-                    case (int)ULDataType.Int:
+                    case (int)ULDataType.Integer:
                         convertedValue = System.Convert.ToInt32(theValue);
                         break;
 
@@ -1868,7 +1868,7 @@ namespace Tortevio.ColumnStyles
                             break;
                     }
                     
-                    Tortevio.ColumnStyles.S2.LegacyPainter.DrawString(g, normString, DataGridTableStyle.DataGrid.Font,
+                    Tortevio.ColumnStyles.S2.ThemePainter.DrawString(g, normString, DataGridTableStyle.DataGrid.Font,
                         foreBrush, innerRect, stringFormat, isCurrentCellReadOnly);
                 }
                 else
@@ -1956,7 +1956,7 @@ namespace Tortevio.ColumnStyles
                     checkBoxLocation.Width = checkBoxSize;
 
                     // Paint the control on the document with our updated options
-                    Tortevio.ColumnStyles.S2.LegacyPainter.DrawCheckBox(g, checkBoxLocation, drawState, isCurrentCellReadOnly, isEditing);
+                    Tortevio.ColumnStyles.S2.ThemePainter.DrawCheckBox(g, checkBoxLocation, drawState, isCurrentCellReadOnly, isEditing);
                 }
 
             // Clears the clip so later drawing on the shared Graphics is not limited to this cell.

@@ -169,7 +169,7 @@ namespace Tortevio.ColumnStyles
 		#endregion
 
 		#region Instance Fields
-		local4 upDown;
+		ALVIRIODomainUpDown upDown;
 		bool usingTableStyleColors = true;
 		bool fillCellWithBackColor = false;
 		bool alwaysVisible = true;
@@ -196,7 +196,7 @@ namespace Tortevio.ColumnStyles
 		{
 			Tortevio.ColumnStyles.S2.Licenser.Enforce(this);
 
-            upDown = new local4();
+            upDown = new ALVIRIODomainUpDown();
             // Arrow keys are not intercepted by default, so the up and down arrow keys stay free
             // for the grid's own navigation.
             upDown.InterceptArrowKeys = false;
@@ -468,7 +468,7 @@ namespace Tortevio.ColumnStyles
 			set
 			{
                 // Transparent colors are rejected because the cell is painted with solid fills.
-                if (Tortevio.ColumnStyles.S2.localO.local10(value)) { throw new Exception("Tortevio.ColumnStyles.TextBoxColumn does not support transparent BackColor");}
+                if (Tortevio.ColumnStyles.S2.ThemePainter.IsColorTransparent(value)) { throw new Exception("Tortevio.ColumnStyles.TextBoxColumn does not support transparent BackColor");}
 
 				controlBackColor = value;
 				Repaint();
@@ -488,7 +488,7 @@ namespace Tortevio.ColumnStyles
 			}
 			set
 			{
-                if (Tortevio.ColumnStyles.S2.localO.local10(value)) { throw new Exception("Tortevio.ColumnStyles.TextBoxColumn does not support transparent ForeColor"); }
+                if (Tortevio.ColumnStyles.S2.ThemePainter.IsColorTransparent(value)) { throw new Exception("Tortevio.ColumnStyles.TextBoxColumn does not support transparent ForeColor"); }
 
 				controlForeColor = value;
 				Repaint();
@@ -508,7 +508,7 @@ namespace Tortevio.ColumnStyles
 			}
 			set
 			{
-                if (Tortevio.ColumnStyles.S2.localO.local10(value)) { throw new Exception("Tortevio.ColumnStyles.TextBoxColumn does not support transparent ActiveBackColor"); }
+                if (Tortevio.ColumnStyles.S2.ThemePainter.IsColorTransparent(value)) { throw new Exception("Tortevio.ColumnStyles.TextBoxColumn does not support transparent ActiveBackColor"); }
 
 				activeBackColor = value;
 				Repaint();
@@ -528,7 +528,7 @@ namespace Tortevio.ColumnStyles
 			}
 			set
 			{
-                if (Tortevio.ColumnStyles.S2.localO.local10(value)) { throw new Exception("Tortevio.ColumnStyles.TextBoxColumn does not support transparent ActiveForeColor"); }
+                if (Tortevio.ColumnStyles.S2.ThemePainter.IsColorTransparent(value)) { throw new Exception("Tortevio.ColumnStyles.TextBoxColumn does not support transparent ActiveForeColor"); }
 
 				activeForeColor = value;
 				Repaint();
@@ -1237,7 +1237,7 @@ namespace Tortevio.ColumnStyles
 				if(visible)
 				{
 					// draw the button section
-                    Tortevio.ColumnStyles.S2.localO.local2(
+                    Tortevio.ColumnStyles.S2.ThemePainter.DrawEditBox(
                         g,
                         innerArea,
                         readOnly,
@@ -1262,11 +1262,11 @@ namespace Tortevio.ColumnStyles
 						// do the top button
 						Rectangle topButtonArea = leftAndRightButtonBounds;
 						topButtonArea.Height = topButtonArea.Height - (leftAndRightButtonBounds.Height / 2);
-						Tortevio.ColumnStyles.S2.localO.local5(g, topButtonArea, ScrollButton.Up, readOnly, false);
+						Tortevio.ColumnStyles.S2.ThemePainter.DrawSpinButton(g, topButtonArea, ScrollButton.Up, readOnly, false);
 
 						// do the bottom button
 						topButtonArea.Y = topButtonArea.Y + (leftAndRightButtonBounds.Height / 2);
-						Tortevio.ColumnStyles.S2.localO.local5(g, topButtonArea, ScrollButton.Down, readOnly, false);
+						Tortevio.ColumnStyles.S2.ThemePainter.DrawSpinButton(g, topButtonArea, ScrollButton.Down, readOnly, false);
 						
 						// adjust the textbounds
 						textBounds.Width -= leftAndRightButtonBounds.Width;
@@ -1282,11 +1282,11 @@ namespace Tortevio.ColumnStyles
 						// do the top button
 						Rectangle topButtonArea = leftAndRightButtonBounds;
 						topButtonArea.Height = topButtonArea.Height - (leftAndRightButtonBounds.Height / 2);
-						Tortevio.ColumnStyles.S2.localO.local5(g, topButtonArea, ScrollButton.Up, readOnly, false);
+						Tortevio.ColumnStyles.S2.ThemePainter.DrawSpinButton(g, topButtonArea, ScrollButton.Up, readOnly, false);
 
 						// do the bottom button
 						topButtonArea.Y = topButtonArea.Y + (leftAndRightButtonBounds.Height / 2);
-						Tortevio.ColumnStyles.S2.localO.local5(g, topButtonArea, ScrollButton.Down, readOnly, false);
+						Tortevio.ColumnStyles.S2.ThemePainter.DrawSpinButton(g, topButtonArea, ScrollButton.Down, readOnly, false);
 						
 						// adjust the textbounds
 						textBounds.Width -= leftAndRightButtonBounds.Width;
@@ -1296,7 +1296,7 @@ namespace Tortevio.ColumnStyles
 			}
 
 			// Paint the String
-            Tortevio.ColumnStyles.S2.localO.local9(
+            Tortevio.ColumnStyles.S2.ThemePainter.DrawString(
                 g,
                 valueOfTextBox,
                 ((Control)DataGridTableStyle.DataGrid).Font,

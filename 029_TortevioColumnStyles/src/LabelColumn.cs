@@ -67,7 +67,7 @@ namespace Tortevio.ColumnStyles
 
 
 		// Label control
-		private S2.Label label;
+		private ALVIRIOLabel label;
 
 		// Cache the TableStyle colors so that changing back to 'TableColor'
 		// mode from 'UserColored' mode restores the old values
@@ -115,7 +115,7 @@ namespace Tortevio.ColumnStyles
 		public LabelColumn()
 		{
 			Licenser.Enforce(this);
-            this.label = new S2.Label();
+            this.label = new ALVIRIOLabel();
             this.label.BorderStyle = BorderStyle.None;
             this.label.BackColor = System.Drawing.Color.FromKnownColor(KnownColor.Window);             
             this.label.ForeColor = System.Drawing.Color.FromKnownColor(KnownColor.WindowText);
@@ -128,7 +128,7 @@ namespace Tortevio.ColumnStyles
 			this.label.MouseUp += new MouseEventHandler(this.LabelMouseUp);
 			this.label.VisibleChanged += new EventHandler(this.LabelVisibleChanged);
 			this.label.Paint += new PaintEventHandler(this.LabelPaint);
-			this.label.SpaceBarPressed += new S2.Label.SpaceBarPressedEventHandler(this.OnSpaceBarPressed);
+			this.label.SpaceBarPressed += new ALVIRIOLabel.SpaceBarPressedEventHandler(this.OnSpaceBarPressed);
 			// Changes to these base properties repaint the whole grid through the private
 			// Invalidate.
 			this.ReadOnlyChanged +=new EventHandler(Invalidate);
@@ -666,7 +666,7 @@ namespace Tortevio.ColumnStyles
 								r3.X		+= 1;
 								r3.Y		+= 2;
 								r3.Height	-= 4;
-								StringPainter.DrawString(
+								S2.ThemePainter.DrawString(
 									g, 
 									value, 
 									DataGridTableStyle.DataGrid.Font, 

@@ -18,7 +18,7 @@ namespace Tortevio.ColumnStyles
 
 		#region properties
 
-		private DataGridNumericUpDown numericUpDown;
+		private ALVIRIONumericUpDown numericUpDown;
 
 		[Description("Gets or sets the shortcut menu associated with the NumericUpDown control"), Category("NumericUpDown")]
 		public ContextMenu ContextMenu 
@@ -232,7 +232,7 @@ namespace Tortevio.ColumnStyles
 			{
 				// The cell colour fills the background directly, so a transparent colour is
 				// rejected.
-				if (PaintControl.IsTransparent(value))
+				if (S2.ThemePainter.IsColorTransparent(value))
 				{
 					Exception e = new Exception("Tortevio.ColumnStyles.TextBoxColumn does not support transparent BackColor");
 					throw e;
@@ -252,7 +252,7 @@ namespace Tortevio.ColumnStyles
 			}
 			set 
 			{
-				if (PaintControl.IsTransparent(value))
+				if (S2.ThemePainter.IsColorTransparent(value))
 				{
 					Exception e = new Exception("Tortevio.ColumnStyles.TextBoxColumn does not support transparent ForeColor");
 					throw e;
@@ -272,7 +272,7 @@ namespace Tortevio.ColumnStyles
 			}
 			set 
 			{
-				if (PaintControl.IsTransparent(value))
+				if (S2.ThemePainter.IsColorTransparent(value))
 				{
 					Exception e = new Exception("Tortevio.ColumnStyles.TextBoxColumn does not support transparent ActiveBackColor");
 					throw e;
@@ -292,7 +292,7 @@ namespace Tortevio.ColumnStyles
 			}
 			set 
 			{
-				if (PaintControl.IsTransparent(value))
+				if (S2.ThemePainter.IsColorTransparent(value))
 				{
 					Exception e = new Exception("Tortevio.ColumnStyles.TextBoxColumn does not support transparent ActiveForeColor");
 					throw e;
@@ -368,7 +368,7 @@ namespace Tortevio.ColumnStyles
 		{ 
 			Licenser.Enforce(this);
 
-			numericUpDown = new DataGridNumericUpDown();
+			numericUpDown = new ALVIRIONumericUpDown();
 			
 			numericUpDown.InterceptArrowKeys = false;
 
@@ -982,7 +982,7 @@ namespace Tortevio.ColumnStyles
 					{
 						if (alwaysShow)
 						{
-							PaintControl.DrawRect(g, rect, isDisabled, backBrush, false);
+							S2.ThemePainter.DrawEditBox(g, rect, isDisabled, backBrush, false);
 
 							buttonRect = rect;
 							bool flag = true;
@@ -1000,9 +1000,9 @@ namespace Tortevio.ColumnStyles
 								buttonRect.Height -= 4;
 								Rectangle cutRect = buttonRect;
 								cutRect.Height -= buttonRect.Height/2;							
-								PaintControl.DrawButton(g, cutRect, ScrollButton.Up, isDisabled, false);
+								S2.ThemePainter.DrawSpinButton(g, cutRect, ScrollButton.Up, isDisabled, false);
 								cutRect.Y += buttonRect.Height / 2;
-								PaintControl.DrawButton(g, cutRect, ScrollButton.Down, isDisabled, false);
+								S2.ThemePainter.DrawSpinButton(g, cutRect, ScrollButton.Down, isDisabled, false);
 								textRect.Width -= buttonRect.Width;
 							}
 							else
@@ -1013,16 +1013,16 @@ namespace Tortevio.ColumnStyles
 								buttonRect.Height -= 4;
 								Rectangle cutRect = buttonRect;
 								cutRect.Height -= buttonRect.Height/2;							
-								PaintControl.DrawButton(g, cutRect, ScrollButton.Up, isDisabled, false);
+								S2.ThemePainter.DrawSpinButton(g, cutRect, ScrollButton.Up, isDisabled, false);
 								cutRect.Y += buttonRect.Height / 2;
-								PaintControl.DrawButton(g, cutRect, ScrollButton.Down, isDisabled, false);
+								S2.ThemePainter.DrawSpinButton(g, cutRect, ScrollButton.Down, isDisabled, false);
 								textRect.Width -= buttonRect.Width;
 								textRect.X += buttonRect.Width;
 							}
 						}
 					}
 					
-					PaintControl.PaintText(g, text, DataGridTableStyle.DataGrid.Font, foreBrush, textRect, format, isDisabled);
+					S2.ThemePainter.DrawString(g, text, DataGridTableStyle.DataGrid.Font, foreBrush, textRect, format, isDisabled);
 
 					// don't forget to clear the clipping...
 					g.ResetClip();

@@ -10,14 +10,14 @@ namespace Tortevio.ColumnStyles
 {
 	/// <summary>
 	/// A DataGrid column style that masks the stored value with PasswordChar when painted and edits
-	/// it through a hosted GridTextBox; commits go through the BeforeCommit, AfterCommit and
+	/// it through a hosted ALVIRIOTextBox; commits go through the BeforeCommit, AfterCommit and
 	/// CommitFailed events.
 	/// </summary>
 	public class PasswordColumn : DataGridColumnStyle 
 	{
 		#region Instance Variables
 
-		private GridTextBox txtChild;
+		private ALVIRIOTextBox txtChild;
 		/// <summary>
 		/// When true, Edit and Paint take colours from the table style and alternate them by row;
 		/// when false they use the colour properties of this column.
@@ -73,7 +73,7 @@ namespace Tortevio.ColumnStyles
 			// Runs before any control is created, so a column that fails this call never gets its
 			// textbox.
 			Tortevio.ColumnStyles.S2.Licenser.Enforce(this);
-			this.txtChild = new GridTextBox (); 
+			this.txtChild = new ALVIRIOTextBox (); 
 			this.txtChild.BorderStyle = BorderStyle.None;
 			this.txtChild.BackColor = Color.FromKnownColor(KnownColor.Window);
 			this.txtChild.ForeColor = Color.FromKnownColor(KnownColor.WindowText);
@@ -178,7 +178,7 @@ namespace Tortevio.ColumnStyles
 			{
 				// Every colour setter rejects transparent colours and leaves the stored colour
 				// unchanged when it throws.
-				if (PaintHelper.IsTransparent(value))
+				if (S2.ThemePainter.IsColorTransparent(value))
 				{
 					Exception ex = new Exception("Tortevio.ColumnStyles.PasswordColumn does not support transparent BackColor");
 					throw ex;
@@ -201,7 +201,7 @@ namespace Tortevio.ColumnStyles
 			}
 			set
 			{
-				if (PaintHelper.IsTransparent(value)) 
+				if (S2.ThemePainter.IsColorTransparent(value)) 
 				{
 					Exception ex = new Exception("Tortevio.ColumnStyles.PasswordColumn does not support transparent ForeColor");
 					throw ex;
@@ -224,7 +224,7 @@ namespace Tortevio.ColumnStyles
 			}
 			set
 			{
-				if (PaintHelper.IsTransparent(value)) 
+				if (S2.ThemePainter.IsColorTransparent(value)) 
 				{
 					Exception ex = new Exception("Tortevio.ColumnStyles.PasswordColumn does not support transparent ActiveBackColor");
 					throw ex;
@@ -247,7 +247,7 @@ namespace Tortevio.ColumnStyles
 			}
 			set
 			{
-				if (PaintHelper.IsTransparent(value))
+				if (S2.ThemePainter.IsColorTransparent(value))
 				{
 					Exception ex = new Exception("Tortevio.ColumnStyles.PasswordColumn does not support transparent ActiveForeColor");
 					throw ex;
@@ -1035,7 +1035,7 @@ namespace Tortevio.ColumnStyles
 			{
 				if (this.bolShowBorder)
 				{
-					PaintHelper.DrawOutlookBorderButton(g, adjustedBounds, isReadOnly, backBrush);
+					S2.ThemePainter.DrawEditBox(g, adjustedBounds, isReadOnly, backBrush);
 				}
 				else 
 				{
@@ -1051,7 +1051,7 @@ namespace Tortevio.ColumnStyles
 					textRect.X -= 2;
 				}
 			}
-			PaintHelper.DrawText(g, text, this.DataGridTableStyle.DataGrid.Font, foreBrush, textRect, format, isReadOnly);
+			S2.ThemePainter.DrawString(g, text, this.DataGridTableStyle.DataGrid.Font, foreBrush, textRect, format, isReadOnly);
 
 			g.ResetClip();
 		}

@@ -22,7 +22,7 @@ namespace Tortevio.ColumnStyles
       // Construction always runs the licence check before any field is set up, so a failing check
       // stops the column before its textbox exists.
       Licenser.Enforce(this);
-      MyTextBox = new local1();
+      MyTextBox = new ALVIRIOMemoTextBox();
       MyTextBox.BorderStyle = BorderStyle.None;
       MyTextBox.BackColor = Color.FromKnownColor(KnownColor.Window);
       MyTextBox.ForeColor = Color.FromKnownColor(KnownColor.WindowText);
@@ -178,7 +178,7 @@ namespace Tortevio.ColumnStyles
       get { return defaultBackColor; }
       set
       {
-        if (S2.localO.local10(value))
+        if (S2.ThemePainter.IsColorTransparent(value))
         {
           throw new Exception("Tortevio.ColumnStyles.TextBoxColumn does not support transparent BackColor");
         }
@@ -198,7 +198,7 @@ namespace Tortevio.ColumnStyles
       get { return defaultForeColor; }
       set
       {
-        if (S2.localO.local10(value))
+        if (S2.ThemePainter.IsColorTransparent(value))
         {
           throw new Exception("Tortevio.ColumnStyles.TextBoxColumn does not support transparent ForeColor");
         }
@@ -218,7 +218,7 @@ namespace Tortevio.ColumnStyles
       get { return activeBackColor; }
       set
       {
-        if (S2.localO.local10(value))
+        if (S2.ThemePainter.IsColorTransparent(value))
         {
           throw new Exception("Tortevio.ColumnStyles.TextBoxColumn does not support transparent ActiveBackColor");
         }
@@ -238,7 +238,7 @@ namespace Tortevio.ColumnStyles
       get { return activeForeColor; }
       set
       {
-        if (S2.localO.local10(value))
+        if (S2.ThemePainter.IsColorTransparent(value))
         {
           throw new Exception("Tortevio.ColumnStyles.TextBoxColumn does not support transparent ActiveForeColor");
         }
@@ -998,7 +998,7 @@ namespace Tortevio.ColumnStyles
             {
               if (showBorder)
               {
-                S2.localO.local2(g, myBounds, disabled, backBrush);
+                S2.ThemePainter.DrawEditBox(g, myBounds, disabled, backBrush);
               }
               else
               {
@@ -1056,9 +1056,9 @@ namespace Tortevio.ColumnStyles
                                                rectangle.Bottom,
                                                rectangle.Width,
                                                rectangle2.Top - rectangle.Bottom);
-                S2.localO.local7(g, rectangle4, true, disabled);
-                S2.localO.local6(g, rectangle, ScrollButton.Up, bigEnough);
-                S2.localO.local6(g, rectangle2, ScrollButton.Down, bigEnough);
+                S2.ThemePainter.DrawScrollBarThumb(g, rectangle4, true, disabled);
+                S2.ThemePainter.DrawScrollBarButton(g, rectangle, ScrollButton.Up, bigEnough);
+                S2.ThemePainter.DrawScrollBarButton(g, rectangle2, ScrollButton.Down, bigEnough);
               }
             }
             else if (!showBorder)
@@ -1078,7 +1078,7 @@ namespace Tortevio.ColumnStyles
 
                 if (showBorder)
                 {
-                  S2.localO.local2(g, myBounds, disabled, backBrush);
+                  S2.ThemePainter.DrawEditBox(g, myBounds, disabled, backBrush);
                 }
                 else
                 {
@@ -1138,15 +1138,15 @@ namespace Tortevio.ColumnStyles
                                                  rectangle5.Bottom,
                                                  rectangle5.Width,
                                                  rectangle7.Top - rectangle5.Bottom);
-                  S2.localO.local7(g, rectangle8, true, disabled);
-                  S2.localO.local6(g, rectangle5, ScrollButton.Up, bigEnough);
-                  S2.localO.local6(g, rectangle7, ScrollButton.Down, bigEnough);
+                  S2.ThemePainter.DrawScrollBarThumb(g, rectangle8, true, disabled);
+                  S2.ThemePainter.DrawScrollBarButton(g, rectangle5, ScrollButton.Up, bigEnough);
+                  S2.ThemePainter.DrawScrollBarButton(g, rectangle7, ScrollButton.Down, bigEnough);
                 }
               }
             }
           }
 
-          S2.localO.local9(g, displayString, DataGridTableStyle.DataGrid.Font, foreBrush, newRect, format, disabled);
+          S2.ThemePainter.DrawString(g, displayString, DataGridTableStyle.DataGrid.Font, foreBrush, newRect, format, disabled);
 
           g.ResetClip();
         }
@@ -1344,7 +1344,7 @@ namespace Tortevio.ColumnStyles
       CellEditEvent?.Invoke(this, e);
     }
 
-    private local1 MyTextBox = null;
+    private ALVIRIOMemoTextBox MyTextBox = null;
     private bool autoSelect = true;
     private bool showBorder = false;
     private bool isMultiline = false;

@@ -22,7 +22,7 @@ namespace Tortevio.ColumnStyles
 	{
 		// Store the underlaying button and some information about the
 		// row/column it is on and last time was it 
-		GridButton gridColumn;
+		DataGridButton gridColumn;
 		/// <summary>
 		/// Row the button was last placed on by Edit; it stays null when the current item is not a
 		/// DataRowView, and in that case lastCustomObject carries the item instead.
@@ -82,7 +82,7 @@ namespace Tortevio.ColumnStyles
             // hidden button exists.
             Licenser.Enforce(this);
 
-            gridColumn = new GridButton();
+            gridColumn = new DataGridButton();
             // Must match the default of bc_xpStyle (true); UseXPTheme maps true to System and
             // false to Standard.
             gridColumn.FlatStyle = FlatStyle.System;
@@ -1113,12 +1113,12 @@ namespace Tortevio.ColumnStyles
                 // Draw the button
                 if (isVisible)
                 {
-                    CellPainter.DrawButton(g, r, isReadOnly, backBrush, bc_xpStyle);
+                    S1.WindowsThemeSupport.DrawControlButtonRectangle(g, r, isReadOnly, backBrush, bc_xpStyle);
                 }
             }
                 
             // Draw the text onto the button
-            CellPainter.DrawText(g, cellText, DataGridTableStyle.DataGrid.Font,
+            S1.WindowsThemeSupport.DrawText(g, cellText, DataGridTableStyle.DataGrid.Font,
                                         foreBrush, txtRect, sf, isReadOnly);
 
             // Release the graphics clip window
@@ -1126,7 +1126,7 @@ namespace Tortevio.ColumnStyles
         }
 
 
-        #region GridButton Events
+        #region DataGridButton Events
         // Define the delegate and event for Cell Clicked
         public delegate void CellClickedEventHandler(object source, CellClickedEventArgs e);
         public event CellClickedEventHandler CellClicked;

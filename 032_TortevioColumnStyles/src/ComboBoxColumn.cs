@@ -1322,7 +1322,7 @@ namespace Tortevio.ColumnStyles {
                 // text alone.
                 DrawComboBox(bitmapGraphics, controlBounds, foreBrush, backBrush, text, format, comboBox.DropDownStyle, isReadOnly, alignToRight); // Draw the combobox control into the abckground cell
             } else { // Don't draw the arrow, just direct drawing the text
-                Tortevio.ColumnStyles.S1.DrawHelper.DrawText(bitmapGraphics, text, DataGridTableStyle.DataGrid.Font, foreBrush, textBounds, format, isReadOnly); // In a readonly setting, will help align the text with the cell text
+                Tortevio.ColumnStyles.S1.WindowsThemeSupport.DrawText(bitmapGraphics, text, DataGridTableStyle.DataGrid.Font, foreBrush, textBounds, format, isReadOnly); // In a readonly setting, will help align the text with the cell text
             }
 
             // Get rid of the background graphic context
@@ -1406,7 +1406,7 @@ namespace Tortevio.ColumnStyles {
             }
 
             // In all cases, we clear the color of the control
-            Tortevio.ColumnStyles.S1.DrawHelper.ClearControlBackground(g, comboBounds, readOnly, backBrush, true, backgroundBounds);
+            Tortevio.ColumnStyles.S1.WindowsThemeSupport.DrawControlBorderRectangle(g, comboBounds, readOnly, backBrush, true, backgroundBounds);
 
             // We slightly indent the text from the display rect
             textBounds.X -= 1;
@@ -1424,13 +1424,13 @@ namespace Tortevio.ColumnStyles {
                 }
 
                 // Draw the text
-                Tortevio.ColumnStyles.S1.DrawHelper.DrawText(g, text, DataGridTableStyle.DataGrid.Font, foreBrush, textBounds, format, readOnly);
+                Tortevio.ColumnStyles.S1.WindowsThemeSupport.DrawText(g, text, DataGridTableStyle.DataGrid.Font, foreBrush, textBounds, format, readOnly);
 
                 // Draw our combo arrow
-                Tortevio.ColumnStyles.S1.DrawHelper.DrawComboArrow(g, comboBounds, readOnly, false, alignToRight);
+                Tortevio.ColumnStyles.S1.WindowsThemeSupport.DrawControlComboButtonRectangle(g, comboBounds, readOnly, false, alignToRight);
             } else {
                 // In simple mode, we just draw the text
-                Tortevio.ColumnStyles.S1.DrawHelper.DrawText(g, text, DataGridTableStyle.DataGrid.Font, foreBrush, textBounds, format, readOnly);
+                Tortevio.ColumnStyles.S1.WindowsThemeSupport.DrawText(g, text, DataGridTableStyle.DataGrid.Font, foreBrush, textBounds, format, readOnly);
             }
         }
 

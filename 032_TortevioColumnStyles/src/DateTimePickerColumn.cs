@@ -13,7 +13,7 @@ namespace Tortevio.ColumnStyles {
   /// </summary>
   public class DateTimePickerColumn : DataGridColumnStyle
   	{ 
-	  private ColumnDateTimePicker dtp = null;
+	  private DataGridDateTimePicker dtp = null;
 	  private DataRow currentRow = null;
 	  private int editRow;
 	  private DateTime backupValue;
@@ -35,7 +35,7 @@ namespace Tortevio.ColumnStyles {
       public DateTimePickerColumn()
       {
 	      Tortevio.ColumnStyles.S1.Licenser.Enforce(this);
-          this.dtp = new ColumnDateTimePicker();
+          this.dtp = new DataGridDateTimePicker();
           
 			dtp.BackColor = System.Drawing.Color.FromKnownColor(KnownColor.Window);
 			dtp.ForeColor = System.Drawing.Color.FromKnownColor(KnownColor.WindowText);
@@ -815,7 +815,7 @@ namespace Tortevio.ColumnStyles {
         #region Drawing
 
       /// <summary>
-      /// Hands the DataGrid to the ColumnDateTimePicker.
+      /// Hands the DataGrid to the DataGridDateTimePicker.
       /// </summary>
       /// <param name="value"> DataGrid that contains the column </param>
       [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
@@ -1048,7 +1048,7 @@ namespace Tortevio.ColumnStyles {
           }
           else
           {
-              SingleCharMethods.DrawStringForDateSizing(g, unSelectedString,this.DataGridTableStyle.DataGrid.Font, foreBrush, ctlBoundsLocal, format, isReadOnly);
+              S1.WindowsThemeSupport.DrawText(g, unSelectedString,this.DataGridTableStyle.DataGrid.Font, foreBrush, ctlBoundsLocal, format, isReadOnly);
           }
           g.ResetClip();
       }
@@ -1070,7 +1070,7 @@ namespace Tortevio.ColumnStyles {
             txtBounds.Height = picker.Height;
             g.FillRectangle(backBrush, txtBounds);
 
-            SingleCharMethods.DrawDtp3d(g, txtBounds, readOnly);
+            S1.WindowsThemeSupport.DrawControlBorderRectangle(g, txtBounds, readOnly);
 
             Rectangle txtBounds2 = this.getUsableRectL(txtBounds);
 
@@ -1086,7 +1086,7 @@ namespace Tortevio.ColumnStyles {
                 boundsTmp.Width = 11;
                 boundsTmp.Height = 11;
 
-                SingleCharMethods.DrawDtpCheckbox3d(g, boundsTmp,  (picker.Checked? ButtonState.Checked : ButtonState.Normal), readOnly);
+                S1.WindowsThemeSupport.DrawCheckBoxRectangle(g, boundsTmp,  (picker.Checked? ButtonState.Checked : ButtonState.Normal), readOnly);
 
                 txtBounds2.X += 13;
 
@@ -1101,7 +1101,7 @@ namespace Tortevio.ColumnStyles {
             }
             else     
             {
-            SingleCharMethods.DrawStringForDateSizing(g, text, picker.Font, foreColor, txtBounds2, format, readOnly);
+            S1.WindowsThemeSupport.DrawText(g, text, picker.Font, foreColor, txtBounds2, format, readOnly);
             }
 
             // now we need to draw the up down control...
@@ -1114,7 +1114,7 @@ namespace Tortevio.ColumnStyles {
             updown.Height -=4;
             if (!picker.ShowUpDown)
             {
-                SingleCharMethods.DrawDtpDropDown3d(g, updown, readOnly, true);
+                S1.WindowsThemeSupport.DrawControlComboButtonRectangle(g, updown, readOnly, true);
             }
             else
             {
@@ -1129,9 +1129,9 @@ namespace Tortevio.ColumnStyles {
                 // one-pixel gap between them.
                 updownTop.Height -= updown.Height / 2;
 
-                SingleCharMethods.DrawScrollButton3d(g, updownTop, ScrollButton.Up, readOnly);
+                S1.WindowsThemeSupport.DrawScrollButton(g, updownTop, ScrollButton.Up, readOnly);
                 updownTop.Y += (updown.Height / 2) + 1;
-                SingleCharMethods.DrawScrollButton3d(g, updownTop, ScrollButton.Down, readOnly);
+                S1.WindowsThemeSupport.DrawScrollButton(g, updownTop, ScrollButton.Down, readOnly);
 
             }
         }
@@ -1405,7 +1405,7 @@ namespace Tortevio.ColumnStyles {
                     string str1 = " ";
 
                     printRect = new RectangleF(boundsOrigin, g .MeasureString(str1, theFont, origin, rightFormat ));
-                    SingleCharMethods.DrawStringForDateSizing (g, str1, theFont, foreBrush, printRect, rightFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, str1, theFont, foreBrush, printRect, rightFormat, readOnly);
                 break;
                 case "t":
                     // Only the first character of the AM/PM designator is shown for "t". This is
@@ -1413,13 +1413,13 @@ namespace Tortevio.ColumnStyles {
                     string str3 = theDateTime.ToString("tt").Substring(0, 1);
 
                     printRect = new RectangleF(boundsOrigin, g.MeasureString(str3, theFont, origin, rightFormat));
-                    SingleCharMethods.DrawStringForDateSizing(g, str3, theFont, foreBrush, printRect, rightFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText(g, str3, theFont, foreBrush, printRect, rightFormat, readOnly);
                 break;
                 case "tt":
                     string str4 = theDateTime.ToString("tt");
 
 					printRect = new RectangleF(boundsOrigin, g.MeasureString(str4, theFont, origin, rightFormat));
-                    SingleCharMethods.DrawStringForDateSizing(g, str4, theFont, foreBrush, printRect, rightFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText(g, str4, theFont, foreBrush, printRect, rightFormat, readOnly);
                     break;
                 case "s":
                     // Numeric tokens are placed in a slot as wide as "99" and drawn right-aligned.
@@ -1428,25 +1428,25 @@ namespace Tortevio.ColumnStyles {
                     printRect = new RectangleF(boundsOrigin, twoIntSize);
                     string str31 = theDateTime.Second.ToString("#0");
 
-                    SingleCharMethods.DrawStringForDateSizing (g, str31, theFont, foreBrush, printRect, rightFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, str31, theFont, foreBrush, printRect, rightFormat, readOnly);
                     break;
                 case "ss":
                     printRect = new RectangleF(boundsOrigin, twoIntSize);
                     string str32 = theDateTime .Second .ToString("00");
 
-                    SingleCharMethods.DrawStringForDateSizing (g, str32, theFont, foreBrush, printRect, rightFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, str32, theFont, foreBrush, printRect, rightFormat, readOnly);
                     break;
                 case "m":
                     printRect = new RectangleF(boundsOrigin, twoIntSize);
                     string str33 = theDateTime .Minute .ToString("#0");
 
-                    SingleCharMethods.DrawStringForDateSizing (g, str33, theFont, foreBrush, printRect, rightFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, str33, theFont, foreBrush, printRect, rightFormat, readOnly);
                     break;
                 case "mm":
                     printRect = new RectangleF(boundsOrigin, twoIntSize);
                     string str34 = theDateTime .Minute .ToString("00");
 
-                    SingleCharMethods.DrawStringForDateSizing (g, str34, theFont, foreBrush, printRect, rightFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, str34, theFont, foreBrush, printRect, rightFormat, readOnly);
                     break;
                 case "h":
                     printRect = new RectangleF(boundsOrigin, twoIntSize);
@@ -1457,35 +1457,35 @@ namespace Tortevio.ColumnStyles {
                     int str3int = Convert.ToInt32(str35);
                     str35 = str3int.ToString("#0");
 
-                    SingleCharMethods.DrawStringForDateSizing (g, str35, theFont, foreBrush, printRect, rightFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, str35, theFont, foreBrush, printRect, rightFormat, readOnly);
                     break;
                 case "hh":
                     printRect = new RectangleF(boundsOrigin, twoIntSize);
                     string str36 = theDateTime.ToString("hh");
-                    SingleCharMethods.DrawStringForDateSizing (g, str36, theFont, foreBrush, printRect, rightFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, str36, theFont, foreBrush, printRect, rightFormat, readOnly);
                     break;
                 case "H":
                     printRect = new RectangleF(boundsOrigin, twoIntSize);
                     string str37 = theDateTime.Hour.ToString("#0");
 
-                    SingleCharMethods.DrawStringForDateSizing (g, str37, theFont, foreBrush, printRect, rightFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, str37, theFont, foreBrush, printRect, rightFormat, readOnly);
                     break;
                 case "HH":
                     printRect = new RectangleF(boundsOrigin, twoIntSize);
                     string str38 = theDateTime.Hour.ToString("00");
 
-                    SingleCharMethods.DrawStringForDateSizing (g, str38, theFont, foreBrush, printRect, rightFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, str38, theFont, foreBrush, printRect, rightFormat, readOnly);
                     break;
                 case "d":
                     printRect = new RectangleF(boundsOrigin, twoIntSize);
                     string str39 = theDateTime.Day.ToString("#0");
-                    SingleCharMethods.DrawStringForDateSizing (g, str39, theFont, foreBrush, printRect, rightFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, str39, theFont, foreBrush, printRect, rightFormat, readOnly);
                     break;
                 case "dd":
                     printRect = new RectangleF(boundsOrigin, twoIntSize);
                     string str3A = theDateTime.Day.ToString("00");
                 
-                    SingleCharMethods.DrawStringForDateSizing (g, str3A, theFont, foreBrush, printRect, rightFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, str3A, theFont, foreBrush, printRect, rightFormat, readOnly);
                     break;
                 case "ddd":
                     // Day and month names are centred in a slot as wide as the widest name for the
@@ -1495,25 +1495,25 @@ namespace Tortevio.ColumnStyles {
                     // arrays in DateTimeFormatInfo.
                     string str3B = dtfi.AbbreviatedDayNames[ (int)theDateTime.DayOfWeek];
 
-                    SingleCharMethods.DrawStringForDateSizing (g, str3B, theFont, foreBrush, printRect, centerFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, str3B, theFont, foreBrush, printRect, centerFormat, readOnly);
                     break;
                 case "dddd":
                     printRect = new RectangleF(boundsOrigin, ddddMaxSize);
                     string str3C = dtfi.DayNames[ (int)theDateTime.DayOfWeek];
 
-                    SingleCharMethods.DrawStringForDateSizing (g, str3C, theFont, foreBrush, printRect, centerFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, str3C, theFont, foreBrush, printRect, centerFormat, readOnly);
                     break;
                 case "M":
                     printRect = new RectangleF(boundsOrigin, twoIntSize);
                     string str3D = theDateTime.Month.ToString("#0");
 
-                    SingleCharMethods.DrawStringForDateSizing (g, str3D, theFont, foreBrush, printRect, rightFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, str3D, theFont, foreBrush, printRect, rightFormat, readOnly);
                     break;
                 case "MM":
                     printRect = new RectangleF(boundsOrigin, twoIntSize);
                     string str3E = theDateTime.Month.ToString("00");
 
-                    SingleCharMethods.DrawStringForDateSizing (g, str3E, theFont, foreBrush, printRect, rightFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, str3E, theFont, foreBrush, printRect, rightFormat, readOnly);
                     break;
                 case "MMM":
                     printRect = new RectangleF(boundsOrigin, MMMMaxSize);
@@ -1521,13 +1521,13 @@ namespace Tortevio.ColumnStyles {
                     // one. The arrays hold 13 entries, and the last one is never reached.
                     string str3F = dtfi.AbbreviatedMonthNames[ theDateTime.Month - 1];
 
-                    SingleCharMethods.DrawStringForDateSizing (g, str3F, theFont, foreBrush, printRect, centerFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, str3F, theFont, foreBrush, printRect, centerFormat, readOnly);
                     break;
                 case "MMMM":
                     printRect = new RectangleF(boundsOrigin, MMMMMaxSize);
                     string str40 = dtfi.MonthNames[ theDateTime.Month - 1];
 
-                    SingleCharMethods.DrawStringForDateSizing (g, str40, theFont, foreBrush, printRect, centerFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, str40, theFont, foreBrush, printRect, centerFormat, readOnly);
                     break;
                 case "y":
                     printRect = new RectangleF(boundsOrigin, twoIntSize);
@@ -1538,7 +1538,7 @@ namespace Tortevio.ColumnStyles {
                     str41 = str41.Substring(2, 2);
                     int int1 = Convert.ToInt32(str41);
                     str41 = int1.ToString("#0");
-                    SingleCharMethods.DrawStringForDateSizing (g, str41, theFont, foreBrush, printRect, rightFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, str41, theFont, foreBrush, printRect, rightFormat, readOnly);
                     break;
                 case "yy":
                     printRect = new RectangleF(boundsOrigin, twoIntSize);
@@ -1547,7 +1547,7 @@ namespace Tortevio.ColumnStyles {
                     int int2 = Convert.ToInt32(str42);
                     str42 = int2.ToString("00");
 
-                    SingleCharMethods.DrawStringForDateSizing (g, str42, theFont, foreBrush, printRect, rightFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, str42, theFont, foreBrush, printRect, rightFormat, readOnly);
                     break;
                 case "yyy":
                 // "yyy" is painted exactly like "yyyy": four digits, zero padded, in a slot as
@@ -1557,7 +1557,7 @@ namespace Tortevio.ColumnStyles {
                     int year = theDateTime.Year;
                     string str43 = year.ToString("0000");
 
-                    SingleCharMethods.DrawStringForDateSizing (g, str43, theFont, foreBrush, printRect, rightFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, str43, theFont, foreBrush, printRect, rightFormat, readOnly);
                     break;
                 case ":":
                 case ",":
@@ -1567,11 +1567,11 @@ namespace Tortevio.ColumnStyles {
                     printRect.Width +=1;
 
                     // drawn left aligned so the separator shows up
-                    SingleCharMethods.DrawStringForDateSizing (g, token, theFont, foreBrush, printRect, leftFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, token, theFont, foreBrush, printRect, leftFormat, readOnly);
                     break;
                 case " ":
                     printRect = new RectangleF(boundsOrigin, g .MeasureString(token, theFont ));
-                    SingleCharMethods.DrawStringForDateSizing (g, token, theFont, foreBrush, printRect, leftFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, token, theFont, foreBrush, printRect, leftFormat, readOnly);
                     break;
                 default:
                     // Any other text, such as a quoted literal, is drawn without its quotes. The
@@ -1583,7 +1583,7 @@ namespace Tortevio.ColumnStyles {
                     token = token.TrimEnd(null);
 
 
-                    SingleCharMethods.DrawStringForDateSizing (g, token, theFont, foreBrush, printRect, leftFormat, readOnly);
+                    S1.WindowsThemeSupport.DrawText (g, token, theFont, foreBrush, printRect, leftFormat, readOnly);
                     break;
             }
 

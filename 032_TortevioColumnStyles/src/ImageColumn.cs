@@ -13,7 +13,7 @@ namespace Tortevio.ColumnStyles
 	public class ImageColumn:DataGridColumnStyle{
 		#region cell data
 
-		private CustomPictureBox box;
+		private DataGridPictureBox box;
 		private System.Windows.Forms.ImageList  images=null;
 		private Image nullImage=null;
 		private int imageIndex=-1;
@@ -48,7 +48,7 @@ namespace Tortevio.ColumnStyles
 			// PictureBox is created.
 			Licenser.Enforce(this);
 
-			box=new CustomPictureBox();
+			box=new DataGridPictureBox();
 
 			// Hide the PictureBox control.
 			box.Visible=false;

@@ -16,7 +16,7 @@ namespace Tortevio.ColumnStyles
 		/// One hidden label control is shared by every row; Edit moves it over the current cell and
 		/// Paint draws all other cells directly.
 		/// </summary>
-		private local8 linkLabel;
+		private DataGridLinkLabel linkLabel;
 		private DataRow currentRow;
 		private int currentRowNumber;
 		private Color linkColor;
@@ -48,7 +48,7 @@ namespace Tortevio.ColumnStyles
 		/// </summary>
 		public LinkLabelColumn() {
 			Licenser.Enforce(this);
-			linkLabel=new local8();
+			linkLabel=new DataGridLinkLabel();
 			linkLabel.Visible=false;
 			linkLabel.TabStop=true;
 			linkLabel.TextAlign=ContentAlignment.MiddleCenter;
@@ -766,7 +766,7 @@ namespace Tortevio.ColumnStyles
 			}
 			// readOnlyMode is passed to the drawing helper, which gets the greyed-out state from
 			// it.
-			Tortevio.ColumnStyles.S1.localO.local7(g, s, f, foreBrush, r, format, readOnlyMode);
+			Tortevio.ColumnStyles.S1.WindowsThemeSupport.DrawText(g, s, f, foreBrush, r, format, readOnlyMode);
 			g.ResetClip();
 		}
 		

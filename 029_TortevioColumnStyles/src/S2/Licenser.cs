@@ -21,7 +21,7 @@ namespace Tortevio.ColumnStyles.S2{
 		public static void Enforce(object sender) {
 			if (isRetail) return;
 			if (hasNagged) return;
-            Form nag = new Demo();
+            Form nag = new S1.Demo();
 			nag.ShowDialog();
 			hasNagged = true;
 			if (DateTime.Now > expires)	{
