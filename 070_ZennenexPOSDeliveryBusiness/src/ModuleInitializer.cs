@@ -1,4 +1,3 @@
-using Ninject.Modules;
 using Ninject.Syntax;
 using AutoMapper;
 using Zennenex.Infrastructure.DependencyInjection;

@@ -1,4 +1,3 @@
-using Ninject.Modules;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.Infrastructure.Data;
 using Zennenex.POS.TempFactures.Data.Shared;
