@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.IO;
 using System.Xml;
-using Ralnozo.Logging;
 
 namespace QuadaNo.DataGrids
 {

@@ -1,0 +1,41 @@
+using System.Data;
+using System.IO;
+using QuadaNo.DataGrids;
+using Xunit;
+
+namespace Reporting.Tests
+{
+    public class XmlDataGridTests
+    {
+        [Fact]
+        public void DataBinding_LoadsFilteredRowsAndRereadsTheFile()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            var data = new DataSet("accounts");
+            var table = data.Tables.Add("element1");
+            table.Columns.Add("Name");
+            table.Columns.Add("Count", typeof(int));
+            table.Rows.Add("1", 5);
+            table.Rows.Add("2", 7);
+            data.WriteXmlSchema(Path.Combine(dir, "s.xsd"));
+            data.WriteXml(Path.Combine(dir, "account.xml"));
+
+            var grid = new XmlDataGrid
+            {
+                XmlSchemaFileName = Path.Combine(dir, "s.xsd"),
+                XmlFileName = Path.Combine(dir, "account.xml"),
+                DataMember = "element1",
+                XmlDataFilter = "Name = '1'",
+            };
+            grid.DataBinding();
+            var loaded = ((DataSet)grid.dataGrid.DataSource).Tables["element1"];
+            Assert.Equal(2, loaded.Rows.Count);
+            Assert.Equal(5, loaded.DefaultView[0]["Count"]);
+            Assert.Single(loaded.DefaultView);
+
+            loaded.Rows[0]["Count"] = 9;
+            grid.DataBinding();
+            Assert.Equal(5, loaded.Rows[0]["Count"]);
+        }
+    }
+}
