@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using NLog;
 using VMSCore.Helper;
 using VMSCore.ViewModel;
-using NetworkManager = VMSCore.Helper.NetworkManager;
+using NetworkManager = VMSCore.Business.NetworkManager;
 
 namespace VMSCore.Business
 {
@@ -22,7 +22,7 @@ namespace VMSCore.Business
                 // Result is read right after Request returns, so this relies on Request invoking
                 // one of the callbacks before it returns; if the callbacks ran later, the caller
                 // would see an unfilled result.
-                Helper.NetworkManager.Request(Enumerations.Api.GetMessages, @params, response => {
+                NetworkManager.Request(Enumerations.Api.GetMessages, @params, response => {
                     // The payload is wrapped: the message list sits under a "data" property, so
                     // only that part is deserialized into MessageList.
                     dynamic data = Newtonsoft.Json.Linq.JObject.Parse(response.Data.ToString());
@@ -60,7 +60,7 @@ namespace VMSCore.Business
                     {"messageId", messageId.ToString()}
                 };
                 
-                Helper.NetworkManager.Request(Enumerations.Api.ReadMessage, @params, response => {
+                NetworkManager.Request(Enumerations.Api.ReadMessage, @params, response => {
                     result.Status = true;
                     result.Response = true;
                 }, response => {

@@ -224,50 +224,50 @@ namespace VMSCore.Business
                     int type = int.Parse(data.type.ToString());
                     switch (type)
                     {
-                        case (int) MqttMsgType.NewOrder:
+                        case (int) Enumerations.PushType.OrderPush:
 
                             dynamic order = JsonConvert.DeserializeObject<Order>(data.data.ToString());
                             order = BaseInfo.CustomerService.GetOrder(order);
                             PushNewOrder?.Invoke(order);
 
                             break;
-                        case (int) MqttMsgType.FailOrder:
+                        case (int) Enumerations.PushType.FailOrderPush:
                             dynamic failOrder = JsonConvert.DeserializeObject<FailOrder>(data.data.ToString());
                             logger.Info("FailedPush: " + data.data.ToString());
                             failOrder = BaseInfo.CustomerService.GetFailOrder(failOrder);
                             PushFailOrder?.Invoke(failOrder);
                             break;
-                        case (int) MqttMsgType.BikerUpdate:
+                        case (int) Enumerations.PushType.BikerNamePush:
                             dynamic biker = JsonConvert.DeserializeObject<Biker>(data.data.ToString());
                             biker = BaseInfo.CustomerService.GetBiker(biker);
                             PushBikerName?.Invoke(biker);
                             break;
 
-                        case (int) MqttMsgType.MessageNotification:
+                        case (int) Enumerations.PushType.MessagePush:
                             dynamic notification = JsonConvert.DeserializeObject<Message>(data.data.ToString());
                             PushNewMessage?.Invoke(notification);
                             break;
-                        case (int) MqttMsgType.AlertVendor:
+                        case (int) Enumerations.PushType.AlertVendorClose:
                             dynamic alert = JsonConvert.DeserializeObject<AlertVendor>(data.data.ToString());
                             PushAlert?.Invoke(alert);
                             break;
-                        case (int) MqttMsgType.TripStatusToVendor:
+                        case (int) Enumerations.PushType.TripStatusPush:
                             dynamic tripStatus = JsonConvert.DeserializeObject<TripStatus>(data.data.ToString());
                             PushTripStatus?.Invoke(tripStatus);
                             break;
-                        case (int) MqttMsgType.PaymentTripStatusToVendor:
+                        case (int) Enumerations.PushType.PaymentStatus:
                             dynamic paymentTripStatus = JsonConvert.DeserializeObject<PaymentTripStatus>(data.data.ToString());
                             PushPaymentTripStatus?.Invoke(paymentTripStatus);
                             break;
-                        case (int) MqttMsgType.ExpressDelayMessage:
+                        case (int) Enumerations.PushType.ExpressDelayMessage:
                             dynamic expressDelayMessage = JsonConvert.DeserializeObject<ExpressDelayMessage>(data.data.ToString());
                             PushExpressDelayMessage?.Invoke(expressDelayMessage);
                             break;
-                        case (int) MqttMsgType.PrintOrder:
+                        case (int) Enumerations.PushType.PrintMessage:
                             dynamic orderId = JsonConvert.DeserializeObject<int>(data.data.orderId.ToString());
                             PushPrintOrder?.Invoke(orderId);
                             break;
-                        case (int) MqttMsgType.DelayMessage:
+                        case (int) Enumerations.PushType.Delay:
                             dynamic delayMessage2 = JsonConvert.DeserializeObject<DelayMessage>(data.data.ToString());
                             PushDelayMessage?.Invoke(delayMessage2);
                             break;

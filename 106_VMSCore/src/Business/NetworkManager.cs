@@ -11,8 +11,8 @@ using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
 using VMSCore.Helper;
-using VMSCore.Helper.Constants;
-using VMSCore.Helper.Enumerations;
+using static VMSCore.Helper.Constants;
+using static VMSCore.Helper.Enumerations;
 using VMSCore.ViewModel;
 
 namespace VMSCore.Business

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using VMSCore.Core;
 using VMSCore.ViewModel;
 using Newtonsoft.Json;
 

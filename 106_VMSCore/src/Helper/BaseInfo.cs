@@ -5,7 +5,7 @@ using System.Net.Http;
 using System.Threading;
 using VMSCore.Business;
 using VMSCore.Customer;
-using static VMSCore.Constants.Application;
+using static VMSCore.Helper.Constants.Application;
 
 namespace VMSCore.Helper
 {

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using System;
-using VMSCore.Service;
 
 namespace VMSCore.ViewModel
 {

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using VMSCore.Service;
 
 namespace VMSCore.ViewModel
 {
