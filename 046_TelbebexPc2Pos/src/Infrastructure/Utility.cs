@@ -51,6 +51,13 @@ namespace Infrastructure
 			return BitConverter.ToString(data);
 		}
 		///<summary>
+		///  turns bytes to ascii text.
+		///<summary>
+		public static String AsciiStr(byte[] data)
+		{
+			return System.Text.Encoding.ASCII.GetString(data);
+		}
+		///<summary>
 		///  Little bit masking (returns only last 4 digits (starting from right) )
 		///<summary>
 		public static String GetMasked(String pan)
