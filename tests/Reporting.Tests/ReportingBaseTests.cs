@@ -1,34 +1,35 @@
 using System;
-using Zennenex.Reporting.Base.Business;
-using Zennenex.Reporting.Base.Model;
+using Ninject;
+using Zennenex.Infrastructure.Data;
+using Zennenex.Infrastructure.DependencyInjection;
+using Zennenex.Reporting.POS.FactureOverviewReport.Business;
+using Zennenex.Reporting.POS.FactureOverviewReport.Model;
 using Xunit;
 
 namespace Reporting.Tests
 {
     public class ReportingBaseTests
     {
-        class Sale : EntityBase
-        {
-            public int? BranchId { get; set; }
-        }
-
         [Fact]
-        public void FilterIndexer_SetsOnlyRegisteredNames()
+        public void FactureOverviewFilters_ReadAndWriteOnlyRegisteredNames()
         {
-            var filters = new FilterCollectionBase();
-            filters.Filters.Add(new Filter { Name = "BranchId" });
-            filters["BranchId"] = 3;
+            DIContainer.Current.Kernel.Rebind<IConnectionStringProvider>().ToConstant(new ConnectionStringProvider());
+            var filters = new ReportController().Filters;
+
+            filters.BranchId = 3;
             Assert.Equal(3, filters["BranchId"]);
-            Assert.Throws<Exception>(() => filters["branchid"] = 4);
+            Assert.Null(filters.IsPaidOff);
+            Assert.Throws<NullReferenceException>(() => filters.FromDate);
+            Assert.Throws<Exception>(() => filters["branchId"] = 4);
         }
 
         [Fact]
         public void EntityIndexer_ReadsAndWritesPropertiesByName()
         {
-            var sale = new Sale();
-            sale["BranchId"] = 7;
-            Assert.Equal(7, sale.BranchId);
-            Assert.Throws<Exception>(() => sale["Missing"]);
+            var row = new DataFacture();
+            row["BranchName"] = "Center";
+            Assert.Equal("Center", row.BranchName);
+            Assert.Throws<Exception>(() => row["Missing"]);
         }
     }
 }
