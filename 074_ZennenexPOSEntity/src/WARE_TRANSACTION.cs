@@ -18,5 +18,6 @@ namespace Zennenex.POS.Entity
         public virtual FACTURE FACTURE { get; set; }
         public virtual WARE WARE { get; set; }
         public virtual WARE_RECEIPT WARE_RECEIPT { get; set; }
+        public virtual WARE_TRANSACTION_TYPE WARE_TRANSACTION_TYPE { get; set; }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Zennenex.Utility.Extenstion;
-using Zennenex.POS.Model.Extensions;
 using Zennenex.POS.Model.ModelBase;
 
 namespace Zennenex.POS.Model.LegacyInventory.EntityModels

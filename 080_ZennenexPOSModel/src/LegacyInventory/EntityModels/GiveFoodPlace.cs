@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using Zennenex.POS.Model.Extensions;
 
 namespace Zennenex.POS.Model.LegacyInventory.EntityModels
 {

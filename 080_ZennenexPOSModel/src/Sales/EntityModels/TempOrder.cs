@@ -6,7 +6,6 @@ namespace Zennenex.POS.Model.Sales.EntityModels
     using System.ComponentModel.DataAnnotations.Schema;
     using Zennenex.POS.Model.Discount.Enums;
     using Zennenex.POS.Model.Members.EntityModels;
-    using Zennenex.POS.Model.Members.ServiceModels;
     using Zennenex.POS.Model.Sales.Enums;
 
     /// <summary>
