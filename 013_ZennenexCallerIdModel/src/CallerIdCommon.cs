@@ -15,10 +15,24 @@ namespace Zennenex.CallerId.Model
 
 
         /// <summary>
-        /// Private so instances come only from CreateCallerID or Clone.
+        /// Private so instances come only from CreateCallerID, Clone or the device constructor below.
         /// </summary>
         private CallerIdInfo()
         { }
+
+        /// <summary>
+        /// A call reported by a device manager: the line as the device names it (a number, a SIP
+        /// display name or a label) and the caller's number; rawData is the frame it came from.
+        /// </summary>
+        public CallerIdInfo(string rawData, string line, string phoneNumber)
+        {
+            int lineNumber;
+            if (int.TryParse(line, out lineNumber))
+                LineNumber = lineNumber;
+            else
+                VoipLineName = line;
+            PhoneNumber = phoneNumber;
+        }
 
         /// <summary>
         /// Status is left at its default, Incoming (0), and VoipLineName stays null until set.
@@ -104,7 +118,12 @@ namespace Zennenex.CallerId.Model
         Offhook = 4,
         OutgoingCall = 5,
         System = 6,
-        ExplicitMissedCall = 7
+        ExplicitMissedCall = 7,
+        Answer = 8,
+        End = 9,
+        Dail = 10,
+        Miss = 11,
+        Connected = 12
     }
 
     public class PhoneLineArg
@@ -146,6 +165,8 @@ namespace Zennenex.CallerId.Model
         public DeviceType DeviceType { get; set; }
         public string ComputerName { get; set; }
         public int LatestVersion { get; set; }
+        // SerialPort's own default rate.
+        public int BaudRate { get; set; } = 9600;
         public bool HasError { get; set; }
 
         /// <summary>
@@ -221,7 +242,10 @@ namespace Zennenex.CallerId.Model
         Danjeh = 1,
         Tilda,
         OjeSegal,
-        ManshorSimin
+        ManshorSimin,
+        TildaKish,
+        TildaWhite,
+        Wireless
     }
     #endregion
 }

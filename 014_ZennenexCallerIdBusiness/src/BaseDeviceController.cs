@@ -1,4 +1,5 @@
 using System;
+using Zennenex.CallerId.Model;
 
 namespace Zennenex.CallerId.Business
 {

@@ -35,7 +35,7 @@ namespace Zennenex.CallerId.Service
             TestEventOccured?.Invoke(null, DateTime.Now.TimeOfDay.ToString(@"hh\:mm\:ss") + " - " + msg);
             // Interactive runs never write to the event log. With UseCustomConsole set, only the
             // subscribers above see the message.
-            if (Environment.UserInteractive)
+            if (ZennenexCallerIdService.IsInteractive)
             {
                 if (UseCustomConsole)
                     return;
@@ -132,13 +132,13 @@ namespace Zennenex.CallerId.Service
         {
             switch (kind)
             {
-                case DeviceType.DanjehCom:
+                case DeviceType.Danjeh:
                     DeviceListenerStartDanjeh();
                     break;
-                case DeviceType.TildaHid:
+                case DeviceType.TildaKish:
                     DeviceListenerStartTilda();
                     break;
-                case DeviceType.OjeSegalUsb:
+                case DeviceType.OjeSegal:
                     DeviceListenerStartOjUsb();
                     break;
                 default: // config no device

@@ -35,12 +35,18 @@ namespace Zennenex.CallerId.Service
 
         private bool _stopping;
         public static bool IsDebugMode { get; private set; }
+        /// <summary>
+        /// Mono reports every process as not interactive, so there a console run asks for it with
+        /// the argument "console".
+        /// </summary>
+        public static bool IsInteractive { get; internal set; }
 
         private static ZennenexCallerIdService _service;
         public static void Main(string[] args)
         {
             _service = new ZennenexCallerIdService();
-            if (Environment.UserInteractive)
+            IsInteractive = Environment.UserInteractive || Array.IndexOf(args, "console") >= 0;
+            if (IsInteractive)
             {
                 _service.StartInteractive();
                 Console.WriteLine("Press any key to stop program");

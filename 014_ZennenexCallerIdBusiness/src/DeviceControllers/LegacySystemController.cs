@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.IO.Ports;
 using System.Windows.Forms;
+using Zennenex.CallerId.Model;
 
 namespace Zennenex.CallerId.Business.DeviceControllers
 {

@@ -25,7 +25,7 @@ namespace Zennenex.CallerId.Business.DeviceManagers
             // All accounts share one softphone, which is created only on the first registration.
             initializeSoftphone();
             // The same username goes into three argument positions.
-            _softphone.Register(true, username, username, username, password, serverAddress, port);
+            _softphone.Register(new SIPAccount(true, username, username, username, password, serverAddress, port));
         }
 
         #endregion Public Methods

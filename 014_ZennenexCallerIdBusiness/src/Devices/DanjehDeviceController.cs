@@ -239,7 +239,7 @@ namespace Zennenex.CallerId.Business.Devices
                 }
             }
             catch
-            { result.EventKind = CallerIdEventType.Default; }
+            { result.EventKind = CallerIdEventType.NA; }
             return result;
 
         }

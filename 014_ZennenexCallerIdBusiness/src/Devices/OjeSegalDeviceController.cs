@@ -190,10 +190,10 @@ namespace Zennenex.CallerId.Business.Devices
             switch (msg.Msg[0])
             {
                 case 'Q':
-                    retval.EventKind = CallerIdEventType.HookOff;
+                    retval.EventKind = CallerIdEventType.Offhook;
                     break;
                 case 'X':
-                    retval.EventKind = CallerIdEventType.HookOff;
+                    retval.EventKind = CallerIdEventType.Offhook;
                     break;
                 case 'F':
                     retval.EventKind = CallerIdEventType.Answer;
@@ -217,7 +217,7 @@ namespace Zennenex.CallerId.Business.Devices
                     retval.EventKind = CallerIdEventType.Miss;
                     break;
                 case 'D':
-                    retval.EventKind = CallerIdEventType.HookOff;
+                    retval.EventKind = CallerIdEventType.Offhook;
                     break;
                 case 'E':
                     break;

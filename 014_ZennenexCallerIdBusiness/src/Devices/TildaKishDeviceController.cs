@@ -24,7 +24,7 @@ namespace Zennenex.CallerId.Business.Devices
             Lines = new CallerIdLine[device.LineCount];
 
             for (int i = 0; i < device.LineCount; i++)
-                Lines[i] = new CallerIdLine(lineId: i);
+                Lines[i] = new CallerIdLine(i);
         }
 
         public DeviceInfo DeviceInfo { get; private set; }

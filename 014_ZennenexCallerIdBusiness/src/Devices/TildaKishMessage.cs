@@ -36,7 +36,7 @@ namespace Zennenex.CallerId.Business.Devices
             get
             {
                 // An event without a phone number counts as empty even if its type is set.
-                return string.IsNullOrWhiteSpace(PhoneNumber) || EventType == CallerIdEventType.Default;
+                return string.IsNullOrWhiteSpace(PhoneNumber) || EventType == CallerIdEventType.NA;
             }
         }
 

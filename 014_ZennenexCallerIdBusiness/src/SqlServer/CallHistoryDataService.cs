@@ -74,7 +74,7 @@ WHERE
     ((UserId = @userId OR UserId IS NULL) AND CallStatus = {3}) 
     OR CallStatus = {4}
 ORDER BY ipc.Id DESC
-", CallOperationDataService.AUTO_MISS, (int)CallStatus.Wait, (int)CallStatus.Accepted, (int)CallStatus.Finished, (int)CallStatus.Miss);
+", CallOperationDataService.AUTO_MISS, (int)CallStatus.Incoming, (int)CallStatus.Answered, (int)CallStatus.Finished, (int)CallStatus.Missed);
         
 
         private static string GET_PHONE_CALLS =

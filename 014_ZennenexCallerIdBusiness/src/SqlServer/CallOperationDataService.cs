@@ -33,7 +33,7 @@ UPDATE dbo.InboundPhoneCalls
 SET CallStatus = {3}
 WHERE CallStatus = {4} 
     AND DATEADD(SECOND, {5}, CallDateTime) < GETDATE()
-", (int)CallStatus.Miss, (int)CallStatus.Wait, 60, (int)CallStatus.Finished, (int)CallStatus.Accepted, 300);
+", (int)CallStatus.Missed, (int)CallStatus.Incoming, 60, (int)CallStatus.Finished, (int)CallStatus.Answered, 300);
 
         /// <summary>
         /// Before a new call is logged on a line, older waiting calls there become missed and
@@ -52,7 +52,7 @@ SET CallStatus = {2}
 Where CallStatus = {3}
     AND @DeviceId = DeviceId 
     AND @LineNumber = LineNumber 
-", (int)CallStatus.Miss, (int)CallStatus.Wait, (int)CallStatus.Finished, (int)CallStatus.Accepted);
+", (int)CallStatus.Missed, (int)CallStatus.Incoming, (int)CallStatus.Finished, (int)CallStatus.Answered);
 
 
         /// <summary>
@@ -69,7 +69,7 @@ Where CallStatus = {3}
     OUTPUT Inserted.ID
     values
     (@deviceId, @lineNumber, @phoneNumber, {1}, GETDATE(), 0)
-", DISMISS_PREVIOUS_CALLS, (int)CallStatus.Wait);
+", DISMISS_PREVIOUS_CALLS, (int)CallStatus.Incoming);
 
 
         /// <summary>
@@ -92,7 +92,7 @@ UPDATE SubQuery
 SET CallStatus = {2}, 
     CallDateTime = GETDATE(),
     UserId = @userId",
-(int)CallStatus.Wait, (int)CallStatus.Accepted, (int)CallStatus.Accepted);
+(int)CallStatus.Incoming, (int)CallStatus.Answered, (int)CallStatus.Answered);
 
 
         private static string USER_ANSWER_PHONE_CALL_BY_CALLID =
@@ -110,7 +110,7 @@ UPDATE SubQuery
 SET CallStatus = {2}, 
     CallDateTime = GETDATE(),
     UserId = @userId",
-(int)CallStatus.Wait, (int)CallStatus.Accepted, (int)CallStatus.Accepted);
+(int)CallStatus.Incoming, (int)CallStatus.Answered, (int)CallStatus.Answered);
 
 
         /// <summary>
@@ -131,7 +131,7 @@ WITH SubQuery AS (
 UPDATE SubQuery
 SET CallStatus = {2}, 
     CallDurationSeconds = DATEDIFF(SECOND, CallDateTime, GETDATE())",
-                (int)CallStatus.Wait, (int)CallStatus.Accepted, (int)CallStatus.Finished);
+                (int)CallStatus.Incoming, (int)CallStatus.Answered, (int)CallStatus.Finished);
 
         /// <summary>
         /// Finishes the call whatever its current status, and also overwrites the duration of a
@@ -156,7 +156,7 @@ WHERE
         AND LineNumber = @lineNumber 
         AND ( CallStatus = {0} OR CallStatus = {1} )
         ORDER BY Id DESC
-", (int)CallStatus.Wait, (int)CallStatus.Accepted);
+", (int)CallStatus.Incoming, (int)CallStatus.Answered);
 
         /// <summary>
         /// Finishes the newest unfinished call from this number on any line, including a call
@@ -201,7 +201,7 @@ SET CallStatus = {1},
 UPDATE dbo.InboundPhoneCalls 
 SET CallStatus = {0}, CallDurationSeconds = 0
 WHERE Id = @callId",
- (int)CallStatus.Miss);
+ (int)CallStatus.Missed);
 
         private static string GET_PHONENUMBER =
 @"
