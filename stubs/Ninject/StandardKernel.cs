@@ -63,9 +63,9 @@ namespace Ninject
             if (binding.IsConstant)
                 return binding.Constant;
             if (!binding.Singleton)
-                return Create(binding.Implementation);
+                return Create(binding.Implementation, binding.ConstructorArguments);
             lock (binding)
-                return binding.Instance ?? (binding.Instance = Create(binding.Implementation));
+                return binding.Instance ?? (binding.Instance = Create(binding.Implementation, binding.ConstructorArguments));
         }
 
         private Binding FindBinding(Type service)
@@ -93,16 +93,19 @@ namespace Ninject
             return type.IsClass && !type.IsAbstract && !type.ContainsGenericParameters && type != typeof(string);
         }
 
-        // Like Ninject, takes the public constructor with the most parameters that can all be resolved.
-        private object Create(Type implementation)
+        // Like Ninject, takes the public constructor with the most parameters that can all be resolved;
+        // a parameter named in the binding's constructor arguments takes that value.
+        private object Create(Type implementation, Dictionary<string, object> namedArguments = null)
         {
+            namedArguments = namedArguments ?? new Dictionary<string, object>();
             var constructor = implementation.GetConstructors()
                 .OrderByDescending(c => c.GetParameters().Length)
-                .FirstOrDefault(c => c.GetParameters().All(p => p.HasDefaultValue || CanResolve(p.ParameterType)));
+                .FirstOrDefault(c => c.GetParameters().All(p => namedArguments.ContainsKey(p.Name) || p.HasDefaultValue || CanResolve(p.ParameterType)));
             if (constructor == null)
                 throw new ActivationException("Error activating " + implementation.Name + ": no constructor whose parameters can all be resolved.");
             var arguments = constructor.GetParameters()
-                .Select(p => p.HasDefaultValue && !CanResolve(p.ParameterType) ? p.DefaultValue : Get(p.ParameterType))
+                .Select(p => namedArguments.TryGetValue(p.Name, out var value) ? value
+                    : p.HasDefaultValue && !CanResolve(p.ParameterType) ? p.DefaultValue : Get(p.ParameterType))
                 .ToArray();
             return constructor.Invoke(arguments);
         }
@@ -114,6 +117,7 @@ namespace Ninject
             public bool IsConstant;
             public bool Singleton;
             public object Instance;
+            public Dictionary<string, object> ConstructorArguments = new Dictionary<string, object>();
         }
     }
 

@@ -1,4 +1,5 @@
-// Stands in for Ninject's fluent binding syntax (Ninject.Syntax): To, ToConstant, InSingletonScope.
+// Stands in for Ninject's fluent binding syntax (Ninject.Syntax): To, ToConstant, InSingletonScope,
+// WithConstructorArgument.
 namespace Ninject.Syntax
 {
     public interface IBindingToSyntax<T>
@@ -11,6 +12,8 @@ namespace Ninject.Syntax
     public interface IBindingInSyntax<T>
     {
         void InSingletonScope();
+
+        IBindingInSyntax<T> WithConstructorArgument(string name, object value);
     }
 
     internal class BindingBuilder<T> : IBindingToSyntax<T>, IBindingInSyntax<T>
@@ -38,6 +41,12 @@ namespace Ninject.Syntax
         public void InSingletonScope()
         {
             _binding.Singleton = true;
+        }
+
+        public IBindingInSyntax<T> WithConstructorArgument(string name, object value)
+        {
+            _binding.ConstructorArguments[name] = value;
+            return this;
         }
     }
 }

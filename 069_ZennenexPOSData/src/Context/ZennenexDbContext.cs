@@ -1,10 +1,9 @@
 using System.Threading.Tasks;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
-using Zennenex.POS.Data.ViewModel;
 using System.Data.SqlClient;
-using Zennenex.ZennenexTimer;
 using Zennenex.POS.Data.DataModel;
+using Zennenex.POS.Entity;
 using System.Data.EntityClient;
 using Zennenex.Utility;
 namespace Zennenex.POS.Data.Context
@@ -196,7 +195,7 @@ namespace Zennenex.POS.Data.Context
         public virtual DbSet<MemberType> MemberType { get; set; }
         public virtual DbSet<MENU> MENU { get; set; }
         public virtual DbSet<MENU_CONTAINER> MENU_CONTAINER { get; set; }
-        public virtual DbSet<MerchANDBankPos> MerchANDBankPos { get; set; }
+        public virtual DbSet<MerchandBankPos> MerchANDBankPos { get; set; }
         public virtual DbSet<MessageForWaiter> MessageForWaiter { get; set; }
         public virtual DbSet<OnlineCategory> OnlineCategory { get; set; }
         public virtual DbSet<OnlineCauseOfReject> OnlineCauseOfReject { get; set; }
@@ -217,7 +216,7 @@ namespace Zennenex.POS.Data.Context
         public virtual DbSet<PAYMENT_BILL> PAYMENT_BILL { get; set; }
         public virtual DbSet<PayOffDetailCashier> PayOffDetailCashier { get; set; }
         public virtual DbSet<PayOffInfoCashier> PayOffInfoCashier { get; set; }
-        public virtual DbSet<GarnoNoFood> GarnoNoFood { get; set; }
+        public virtual DbSet<GarnonoFood> GarnoNoFood { get; set; }
         public virtual DbSet<PERMISSION> PERMISSION { get; set; }
         public virtual DbSet<PERMISSION_OF_USER_GROUP> PERMISSION_OF_USER_GROUP { get; set; }
         public virtual DbSet<PermissionCategories> PermissionCategories { get; set; }

@@ -157,7 +157,7 @@ namespace Zennenex.POS.Data.ContextLogger
             catch (Exception ex)
             {
                 // Errors are recorded and swallowed, so an audit failure never aborts the caller.
-                LogManager.Logger.SaveError(ex, MethodBase.GetCurrentMethod());
+                Utility.LogManager.Logger.SaveError(ex, MethodBase.GetCurrentMethod());
             }
         }
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.POS.Data.Context;
-using Zennenex.POS.Data.DataModel;
+using Zennenex.POS.Entity;
 using Zennenex.POS.Data.Repository.Base;
 
 namespace Zennenex.POS.Data.Repository

@@ -5,11 +5,11 @@ namespace Zennenex.POS.Data.Repository
     /// <summary>
     /// Card terminal queries on top of the generic repository.
     /// </summary>
-    public interface IBankPosRepository : Base.IRepository<DataModel.BANK_POS>
+    public interface IBankPosRepository : Base.IRepository<Entity.BANK_POS>
     {
         /// <summary>
         /// Filters terminals by the given status value.
         /// </summary>
-        IEnumerable<DataModel.BANK_POS> GetBankPosList(int status);
+        IEnumerable<Entity.BANK_POS> GetBankPosList(int status);
     }
 }

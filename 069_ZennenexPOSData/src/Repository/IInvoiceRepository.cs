@@ -3,7 +3,7 @@ namespace Zennenex.POS.Data.Repository
     /// <summary>
     /// Invoice (FACTURE) queries and updates, addressable by invoice id or by table id.
     /// </summary>
-    public interface IInvoiceRepository : Base.IRepository<DataModel.FACTURE>
+    public interface IInvoiceRepository : Base.IRepository<Entity.FACTURE>
     {
         void ChangeFactureMemberByTableId(int tableId, int memberId);
         void IncreaseInvoicePrintNumberById(int invoiceId);
@@ -11,8 +11,8 @@ namespace Zennenex.POS.Data.Repository
         /// <summary>
         /// includeProperties names navigation properties to load with the invoice.
         /// </summary>
-        DataModel.FACTURE GetInvoiceById(int invoiceId, string includeProperties = null);
-        DataModel.FACTURE GetInvoiceByTableId(int tableId, string includeProperties = null);
+        Entity.FACTURE GetInvoiceById(int invoiceId, string includeProperties = null);
+        Entity.FACTURE GetInvoiceByTableId(int tableId, string includeProperties = null);
         /// <summary>
         /// Settles an invoice, recording the paying user, the card terminal and the amount taken on
         /// it.

@@ -1,6 +1,6 @@
 using System.Linq;
 using Zennenex.POS.Data.Context;
-using Zennenex.POS.Data.DataModel;
+using Zennenex.POS.Entity;
 using Zennenex.POS.Data.Repository.Base;
 
 namespace Zennenex.POS.Data.Repository

@@ -1,5 +1,5 @@
 using Zennenex.POS.Data.Context;
-using Zennenex.POS.Data.DataModel;
+using Zennenex.POS.Entity;
 
 
 namespace Zennenex.POS.Data.Repository

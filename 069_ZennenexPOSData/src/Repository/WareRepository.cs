@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Zennenex.POS.Data.Context;
-using Zennenex.POS.Data.DataModel;
+using Zennenex.POS.Entity;
 
 namespace Zennenex.POS.Data.Repository
 {

@@ -16,7 +16,7 @@ namespace Zennenex.POS.Data.Repository.Base
         /// <summary>
         /// Returns the same unit so the call can be chained.
         /// </summary>
-        IUnitOfWork SetSession(DataModel.Session session);
+        IUnitOfWork SetSession(Entity.Session session);
 
         ISessionRepository Session { get; }
         IDeviceRepository ConnectedDevice { get; }

@@ -2,8 +2,7 @@ using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
 using Zennenex.POS.Data.Context;
-using Zennenex.Utility.Extensions;
-using Zennenex.POS.Data.DataModel;
+using Zennenex.POS.Entity;
 
 namespace Zennenex.POS.Data.Repository.Security
 {
@@ -41,12 +40,12 @@ namespace Zennenex.POS.Data.Repository.Security
 
         public ConnectedDevice GetDeviceByIdentifier(System.Guid identifier)
         {
-            return this.FirstOrDefault(d => identifier.Equals(d.IdentIFier));
+            return this.FirstOrDefault(d => identifier.Equals(d.Identifier));
         }
 
         public int GetLastDeviceLockId(byte deviceCategory)
         {
-            return this.Max(d => d.LockDeviceId,f=>f.DeviceCateGOry == deviceCategory);
+            return this.Max(d => d.LockDeviceId,f=>f.DeviceCategory == deviceCategory);
         }
 
         public ConnectedDevice GetDeviceByDeviceId(string deviceId)

@@ -1,4 +1,4 @@
-using Zennenex.POS.Data.DataModel;
+using Zennenex.POS.Entity;
 using System.Collections.Generic;
 
 namespace Zennenex.POS.Data.Repository.Security

@@ -1,4 +1,4 @@
-using Zennenex.POS.Data.DataModel;
+using Zennenex.POS.Entity;
 using Zennenex.Infrastructure.Enums;
 using System;
 using System.Collections.Generic;

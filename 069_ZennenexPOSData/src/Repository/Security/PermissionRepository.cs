@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Zennenex.POS.Data.Context;
-using Zennenex.POS.Data.DataModel;
+using Zennenex.POS.Entity;
 
 namespace Zennenex.POS.Data.Repository.Security
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.Data.Context;
-using Zennenex.POS.Data.DataModel;
+using Zennenex.POS.Entity;
 
 namespace Zennenex.POS.Data.Repository.Security
 {
@@ -21,7 +21,7 @@ namespace Zennenex.POS.Data.Repository.Security
                 UserId = userId,
                 LoginTime = Context.GetServerDateTime(),
                 Token = Guid.NewGuid(),
-                AppNameANDVersion = appNameAndVersion
+                AppNameAndVersion = appNameAndVersion
             };
 
             Add(session);
@@ -50,15 +50,15 @@ namespace Zennenex.POS.Data.Repository.Security
                 // بروزرسانی زمان بسته شدن سشن
                 switch (sessionCloseType)
                 {
-                    case SessionCloseTypeEnum.Expiry:
+                    case SessionCloseTypeEnum.Expired:
                         session.ExpiryTime = serverDateTime;
                         break;
 
-                    case SessionCloseTypeEnum.Kill:
+                    case SessionCloseTypeEnum.Killed:
                         session.KillTime = serverDateTime;
                         break;
 
-                    case SessionCloseTypeEnum.LogOut:
+                    case SessionCloseTypeEnum.Logout:
                         session.LogoutTime = serverDateTime;
                         break;
                 }

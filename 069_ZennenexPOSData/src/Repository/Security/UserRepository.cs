@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using Zennenex.POS.Data.Context;
-using Zennenex.POS.Data.DataModel;
+using Zennenex.POS.Entity;
 
 namespace Zennenex.POS.Data.Repository.Security
 {
@@ -25,6 +25,18 @@ namespace Zennenex.POS.Data.Repository.Security
         public USERS GetUserById(int id)
         {
             return Get(id);
+        }
+
+        /// <summary>
+        /// Users whose group holds the given permission of the given permission category.
+        /// </summary>
+        public System.Collections.Generic.IEnumerable<USERS> GetUserList(int permissionCategoryId, int permissionId)
+        {
+            return (from u in Context.USERS
+                    join g in Context.PERMISSION_OF_USER_GROUP on u.USER_GROUP_ID equals g.USER_GROUP_ID
+                    join p in Context.PERMISSION on g.PERMISSION_ID equals p.PERMISSION_ID
+                    where p.PERMISSION_ID == permissionId && p.PERMISSION_CATEGORY_ID == permissionCategoryId
+                    select u).Distinct().ToList();
         }
 
         public void UpdateToken(USERS user)

@@ -1,0 +1,10 @@
+namespace Zennenex.POS.Data.DataModel
+{
+    /// <summary>
+    /// Entity of the MessageForWaiter table in the database model; its columns come from the model's
+    /// mapping, and no code reads them.
+    /// </summary>
+    public class MessageForWaiter
+    {
+    }
+}
