@@ -43,11 +43,11 @@ namespace Zennenex.POS.Model.ModelBase
     }
 
     /// <summary>
-    /// Custom has no matching field block in LorviroButtonStyle; only the other four groups carry theme
-    /// values.
+    /// Custom, Normal and Primary have no matching field block in LorviroButtonStyle; only the other
+    /// four groups carry theme values.
     /// </summary>
     public enum LorviroButtonCategory
-    { Category, Ware, Functional, FunctionalSmall, Custom }
+    { Category, Ware, Functional, FunctionalSmall, Custom, Normal, Primary }
 
     public enum LorviroButtonState
     { Normal, Selected, Disabled }

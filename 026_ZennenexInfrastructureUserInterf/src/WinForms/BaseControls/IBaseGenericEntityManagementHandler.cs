@@ -1,4 +1,3 @@
-using Zennenex.Infrastructure.Exceptions;
 using Zennenex.Infrastructure.UserInterface.WinForms.NewBase;
 using System;
 using System.Windows.Forms;

@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Zennenex.Infrastructure.UserInterface.WinForms.NewBase.CommandsInterface.General;
-using Zennenex.Infrastructure.UserInterface.WinForms.NewBase.Executation;
-using Zennenex.Infrastructure.UserInterface.WinForms.NewBase.Executation.Entity;
 
 namespace Zennenex.Infrastructure.UserInterface.WinForms.NewBase.Commands.General
 {
