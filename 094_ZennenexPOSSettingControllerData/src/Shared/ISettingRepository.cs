@@ -1,5 +1,5 @@
 using Zennenex.Infrastructure.Data;
-using Zennenex.POS.SettingController.Model;
+using Zennenex.POS.Model.SettingController.EntityModels;
 
 namespace Zennenex.POS.SettingController.Data.Shared
 {

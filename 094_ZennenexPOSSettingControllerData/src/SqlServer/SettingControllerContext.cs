@@ -1,7 +1,7 @@
 using System;
 using System.Data.Entity;
 using System.Linq;
-using Zennenex.POS.SettingController.Model;
+using Zennenex.POS.Model.SettingController.EntityModels;
 using Zennenex.Infrastructure.Data;
 using Zennenex.Infrastructure.DependencyInjection;
 

@@ -2,7 +2,7 @@ using System.Data.Entity;
 using System.Linq.Expressions;
 using Zennenex.Infrastructure.Data;
 using Zennenex.POS.SettingController.Data.Shared;
-using Zennenex.POS.SettingController.Model;
+using Zennenex.POS.Model.SettingController.EntityModels;
 
 namespace Zennenex.POS.SettingController.Data.SqlServer
 {

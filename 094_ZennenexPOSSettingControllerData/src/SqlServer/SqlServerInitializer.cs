@@ -3,7 +3,7 @@ using Zennenex.Infrastructure.Data;
 using Zennenex.Infrastructure.DependencyInjection;
 using Ninject;
 using Zennenex.POS.SettingController.Data.Shared;
-using Zennenex.POS.SettingController.Model;
+using Zennenex.POS.Model.SettingController.EntityModels;
 
 namespace Zennenex.POS.SettingController.Data.SqlServer
 {
