@@ -1,6 +1,7 @@
 // Stands in for AutoMapper 4's static Mapper: CreateMap<TSource, TDestination>() registers a map,
 // Map copies the same-named readable properties onto writable ones, mapping nested objects and
-// collections through their own registered maps; ForMember(...MapFrom(...)) overrides one member.
+// collections through their own registered maps (each source object mapped once per call, so
+// back-references end); ForMember(...MapFrom(...)) overrides one member.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -24,24 +25,29 @@ namespace AutoMapper
 
         public static TDestination Map<TDestination>(object source)
         {
-            return source == null ? default(TDestination) : (TDestination)Map(source, source.GetType(), typeof(TDestination));
+            return source == null ? default(TDestination) : (TDestination)Map(source, source.GetType(), typeof(TDestination), new Dictionary<(object, Type), object>(new ReferenceKeyComparer()));
         }
 
         public static TDestination Map<TSource, TDestination>(TSource source)
         {
-            return source == null ? default(TDestination) : (TDestination)Map(source, source.GetType(), typeof(TDestination));
+            return source == null ? default(TDestination) : (TDestination)Map(source, source.GetType(), typeof(TDestination), new Dictionary<(object, Type), object>(new ReferenceKeyComparer()));
         }
 
-        private static object Map(object source, Type sourceType, Type destinationType)
+        // The cache maps each source object once per destination type, so parent/child references
+        // that point back at each other end in the already mapped object.
+        private static object Map(object source, Type sourceType, Type destinationType, Dictionary<(object, Type), object> cache)
         {
             var map = FindMap(sourceType, destinationType);
             if (map == null)
             {
                 if (source is IEnumerable items && !(source is string) && ElementType(destinationType) != null)
-                    return MapCollection(items, destinationType);
+                    return MapCollection(items, destinationType, cache);
                 throw new AutoMapperMappingException("Missing type map configuration or unsupported mapping: " + sourceType.Name + " -> " + destinationType.Name);
             }
+            if (cache.TryGetValue((source, destinationType), out var mapped))
+                return mapped;
             var destination = Activator.CreateInstance(destinationType);
+            cache[(source, destinationType)] = destination;
             foreach (var property in destinationType.GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
                 if (!property.CanWrite || property.GetIndexParameters().Length > 0)
@@ -61,12 +67,12 @@ namespace AutoMapper
                     value = sourceProperty.GetValue(source);
                     valueType = sourceProperty.PropertyType;
                 }
-                property.SetValue(destination, Convert(value, valueType, property.PropertyType));
+                property.SetValue(destination, Convert(value, valueType, property.PropertyType, cache));
             }
             return destination;
         }
 
-        private static object Convert(object value, Type valueType, Type destinationType)
+        private static object Convert(object value, Type valueType, Type destinationType, Dictionary<(object, Type), object> cache)
         {
             if (value == null)
                 return destinationType.IsValueType && Nullable.GetUnderlyingType(destinationType) == null ? Activator.CreateInstance(destinationType) : null;
@@ -77,15 +83,15 @@ namespace AutoMapper
                 return value is string text ? Enum.Parse(underlying, text) : Enum.ToObject(underlying, value);
             if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(underlying))
                 return System.Convert.ChangeType(value, underlying);
-            return Map(value, value.GetType(), destinationType);
+            return Map(value, value.GetType(), destinationType, cache);
         }
 
-        private static object MapCollection(IEnumerable items, Type destinationType)
+        private static object MapCollection(IEnumerable items, Type destinationType, Dictionary<(object, Type), object> cache)
         {
             var elementType = ElementType(destinationType);
             var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(elementType));
             foreach (var item in items)
-                list.Add(Convert(item, item?.GetType(), elementType));
+                list.Add(Convert(item, item?.GetType(), elementType, cache));
             if (destinationType.IsArray)
             {
                 var array = Array.CreateInstance(elementType, list.Count);
@@ -118,6 +124,19 @@ namespace AutoMapper
                     if (Maps.TryGetValue((type, destinationType), out var map))
                         return map;
             return null;
+        }
+    }
+
+    internal class ReferenceKeyComparer : IEqualityComparer<(object, Type)>
+    {
+        public bool Equals((object, Type) x, (object, Type) y)
+        {
+            return ReferenceEquals(x.Item1, y.Item1) && x.Item2 == y.Item2;
+        }
+
+        public int GetHashCode((object, Type) key)
+        {
+            return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(key.Item1) ^ key.Item2.GetHashCode();
         }
     }
 
