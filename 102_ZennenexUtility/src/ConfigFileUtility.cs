@@ -5,7 +5,7 @@ using System.Windows.Media;
 
 namespace Zennenex.Utility
 {
-    public static class ConfigFileUtility
+    public static partial class ConfigFileUtility
     {
         private static IConfigFileUtilityInstallationPathFinderStrategy _strategy;
         public static void SetInstallationPathFinderStrategy(IConfigFileUtilityInstallationPathFinderStrategy strategy)

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Zennenex.Utility
 {
-    public static class SettingTableUtility
+    public static partial class SettingTableUtility
     {
         /// <summary>
         /// Null until FillSettingDataTable runs; before that every getter returns its fallback,

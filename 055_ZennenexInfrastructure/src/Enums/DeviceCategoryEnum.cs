@@ -65,6 +65,8 @@ namespace Zennenex.Infrastructure.Enums
     {
         None,
         BistPay,
-        Parsian
+        Parsian,
+        Token,
+        Bmi
     }
 }

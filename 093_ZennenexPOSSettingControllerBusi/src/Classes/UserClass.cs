@@ -1,6 +1,6 @@
 namespace Zennenex.POS.SettingController.Business.Classes
 {
-    using Zennenex.POS.Data.DataModel;
+    using Zennenex.POS.Entity;
     using Zennenex.POS.Model.Security.EntityModels;
     using Zennenex.POS.SettingController.Business.Services;
     using System;

@@ -613,7 +613,7 @@ namespace Zennenex.POS.SettingController.Business.Services
                 {
                     cardReaderType = "keyboard";
                 }
-                else if (value == CardReaderType.wbt2000)
+                else if (value == CardReaderType.WBT2000)
                 {
                     cardReaderType = "wbt2000";
                 }

@@ -177,7 +177,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             {
                 // The table is addressed by the integer value of the KnownSettingTableKey member.
                 // Renumbering that enum would point existing rows at different settings.
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.LicenseServerAddress, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.LicenseServerAddress, value))
                 {
                     _licenseServerAddress = value;
                 }
@@ -658,7 +658,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             {
                 // From this property on, the values are stored in the shared settings table, not
                 // in the per-machine config file.
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.UserCanInsertPayOff, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.UserCanInsertPayOff, value))
                 {
                     _userCanInsertPayOff = value;
                 }
@@ -670,7 +670,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _visibleFacCount; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.VisibleFacCount, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.VisibleFacCount, value))
                 {
                     _visibleFacCount = value;
                 }
@@ -682,7 +682,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _editedFacCount; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.EditedFacCount, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.EditedFacCount, value))
                 {
                     _editedFacCount = value;
                 }
@@ -694,7 +694,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _isRalnozoLogoEnabled; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.IsRalnozoLogoEnabled, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.IsRalnozoLogoEnabled, value))
                 {
                     _isRalnozoLogoEnabled = value;
                 }
@@ -706,7 +706,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _restaurantName; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.RestaurantName, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.RestaurantName, value))
                 {
                     _restaurantName = value;
                 }
@@ -718,7 +718,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _restaurantTel; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.RestaurantTel, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.RestaurantTel, value))
                 {
                     _restaurantTel = value;
                 }
@@ -730,7 +730,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _restaurantAddress; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.RestaurantAddress, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.RestaurantAddress, value))
                 {
                     _restaurantAddress = value;
                 }
@@ -742,7 +742,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _branchNumber; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.BranchNumber, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.BranchNumber, value))
                 {
                     _branchNumber = value;
                 }
@@ -758,7 +758,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _printFactureDescriptionOnFacture; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.PrintFactureDescriptionOfFacture, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.PrintFactureDescriptionOfFacture, value))
                 {
                     _printFactureDescriptionOnFacture = value;
                 }
@@ -770,7 +770,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _printFactureId; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.PrintFactureId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.PrintFactureId, value))
                 {
                     _printFactureId = value;
                 }
@@ -782,7 +782,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _automaticallyReloadActive; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.AutomaticallyReloadActive, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.AutomaticallyReloadActive, value))
                 {
                     _automaticallyReloadActive = value;
                 }
@@ -793,7 +793,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _isTaxEnabled; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.IsTaxEnabled, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.IsTaxEnabled, value))
                 {
                     _isTaxEnabled = value;
                 }
@@ -805,7 +805,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _resetFactureIdHour; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.ResetFactureIdHour, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ResetFactureIdHour, value))
                 {
                     _resetFactureIdHour = value;
                 }
@@ -816,7 +816,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _isResetFactureDaily; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.IsResetFactureDaily, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.IsResetFactureDaily, value))
                 {
                     _isResetFactureDaily = value;
                 }
@@ -828,7 +828,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _doesServiceHaveTimeLimit; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.DoesServiceHaveTimeLimit, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.DoesServiceHaveTimeLimit, value))
                 {
                     _doesServiceHaveTimeLimit = value;
                 }
@@ -860,7 +860,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             {
                 // The value is saved exactly as given, with no check against HH.mm. A slash form
                 // saved here is still returned with dots by the getter.
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.ServiceStartTime, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ServiceStartTime, value))
                 {
                     _serviceStartTime = value;
                 }
@@ -889,7 +889,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.ServiceEndTime, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ServiceEndTime, value))
                 {
                     _serviceEndTime = value;
                 }
@@ -901,7 +901,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _additionalPriceCondition; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.AdditionalPriceCondition, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.AdditionalPriceCondition, value))
                 {
                     _additionalPriceCondition = value;
                 }
@@ -913,7 +913,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _creditCardMinAmount; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.CreditCardMinAmount, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.CreditCardMinAmount, value))
                 {
                     _creditCardMinAmount = value;
                 }
@@ -925,7 +925,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _additionalPriceConditionValue; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.AdditionalPriceConditionValue, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.AdditionalPriceConditionValue, value))
                 {
                     _additionalPriceConditionValue = value;
                 }
@@ -937,7 +937,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _moneyUnit; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.MoneyUnit, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.MoneyUnit, value))
                 {
                     _moneyUnit = value;
                 }
@@ -948,7 +948,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _payOffOneHundredPercentDiscount; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.PayOffOneHundredPercentDiscount, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.PayOffOneHundredPercentDiscount, value))
                 {
                     _payOffOneHundredPercentDiscount = value;
                 }
@@ -960,7 +960,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _resetFactureFirstNumber; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.ResetFactureFirstNumber, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ResetFactureFirstNumber, value))
                 {
                     _resetFactureFirstNumber = value;
                 }
@@ -972,7 +972,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _saveFactureOutputPriceInFacture; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.SaveFactureOutputPriceInFacture, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.SaveFactureOutputPriceInFacture, value))
                 {
                     _saveFactureOutputPriceInFacture = value;
                 }
@@ -984,7 +984,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _isSaloonFacturePaid; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.IsSaloonFacturePaid, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.IsSaloonFacturePaid, value))
                 {
                     _isSaloonFacturePaid = value;
                 }
@@ -1000,7 +1000,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _servicePercent0; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.ServicePercent0, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ServicePercent0, value))
                 {
                     _servicePercent0 = value;
                 }
@@ -1012,7 +1012,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _servicePercent1; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.ServicePercent1, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ServicePercent1, value))
                 {
                     _servicePercent1 = value;
                 }
@@ -1024,7 +1024,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _servicePercent2; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.ServicePercent2, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ServicePercent2, value))
                 {
                     _servicePercent2 = value;
                 }
@@ -1036,7 +1036,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _deleteFactureDayOffset; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.DeleteFactureDayOffset, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.DeleteFactureDayOffset, value))
                 {
                     _deleteFactureDayOffset = value;
                 }
@@ -1057,7 +1057,7 @@ namespace Zennenex.POS.SettingController.Business.Services
 
                 // The clamped value, not the caller's original, is what reaches the table and the
                 // cache. Reading back after setting 1 returns 2.
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.FactureNumberDigitCount, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.FactureNumberDigitCount, value))
                 {
                     _factureNumberDigitCount = value;
                 }
@@ -1069,7 +1069,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _memberFavoritesWareCount; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.MemberFavoritesWareCount, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.MemberFavoritesWareCount, value))
                 {
                     _memberFavoritesWareCount = value;
                 }
@@ -1081,7 +1081,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _priceBasedDiscountIsActive; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.PriceBasedDiscountIsActive, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.PriceBasedDiscountIsActive, value))
                 {
                     _priceBasedDiscountIsActive = value;
                 }
@@ -1097,7 +1097,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _priceBasedDiscountMinPrice; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.PriceBasedDiscountMinPrice, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.PriceBasedDiscountMinPrice, value))
                 {
                     _priceBasedDiscountMinPrice = value;
                 }
@@ -1109,7 +1109,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _priceBasedDiscountPercent; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.PriceBasedDiscountPercent, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.PriceBasedDiscountPercent, value))
                 {
                     _priceBasedDiscountPercent = value;
                 }
@@ -1121,7 +1121,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _dateBasedDiscountIsActive; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.DateBasedDiscountIsActive, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.DateBasedDiscountIsActive, value))
                 {
                     _dateBasedDiscountIsActive = value;
                 }
@@ -1133,7 +1133,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _basedDiscountService0; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.BasedDiscountService0, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.BasedDiscountService0, value))
                 {
                     _basedDiscountService0 = value;
                 }
@@ -1145,7 +1145,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _basedDiscountService1; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.BasedDiscountService1, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.BasedDiscountService1, value))
                 {
                     _basedDiscountService1 = value;
                 }
@@ -1157,7 +1157,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _basedDiscountService2; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.BasedDiscountService2, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.BasedDiscountService2, value))
                 {
                     _basedDiscountService2 = value;
                 }
@@ -1175,7 +1175,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             {
                 // Nothing here checks that the from-date is not after DateBasedDiscountToDate.
                 // Each date is saved on its own.
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.DateBasedDiscountFromDate, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.DateBasedDiscountFromDate, value))
                 {
                     _dateBasedDiscountFromDate = value;
                 }
@@ -1189,7 +1189,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             {
                 // This is saved separately from DateBasedDiscountFromDate, so a failure here can
                 // leave the stored range half-updated while the from-date has already changed.
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.DateBasedDiscountToDate, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.DateBasedDiscountToDate, value))
                 {
                     _dateBasedDiscountToDate = value;
                 }
@@ -1204,7 +1204,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _dateBasedDiscountPercent; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.DateBasedDiscountPercent, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.DateBasedDiscountPercent, value))
                 {
                     _dateBasedDiscountPercent = value;
                 }
@@ -1216,7 +1216,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _RRMServerName; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.RRMServerName, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.RRMServerName, value))
                 {
                     _RRMServerName = value;
                 }
@@ -1228,7 +1228,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _selectGarconAfterDelivery; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.SelectGarconAfterDelivery, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.SelectGarconAfterDelivery, value))
                 {
                     _selectGarconAfterDelivery = value;
                 }
@@ -1240,7 +1240,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _showSumOnFacture; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.ShowSumOnFacture, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ShowSumOnFacture, value))
                 {
                     _showSumOnFacture = value;
                 }
@@ -1252,7 +1252,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _factureMessage; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.FactureMessage, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.FactureMessage, value))
                 {
                     _factureMessage = value;
                 }
@@ -1264,7 +1264,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _setMemberDefaultDiscount; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.SetMemberDefaultDiscount, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.SetMemberDefaultDiscount, value))
                 {
                     _setMemberDefaultDiscount = value;
                 }
@@ -1276,7 +1276,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _canUserChangeFactureTax; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.CanUserChangeFactureTax, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.CanUserChangeFactureTax, value))
                 {
                     _canUserChangeFactureTax = value;
                 }
@@ -1288,7 +1288,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _isCompoundDiscountEnable; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.IsCompoundDiscountEnable, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.IsCompoundDiscountEnable, value))
                 {
                     _isCompoundDiscountEnable = value;
                 }
@@ -1300,7 +1300,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _checkMemberEvents; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.CheckMemberEvents, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.CheckMemberEvents, value))
                 {
                     _checkMemberEvents = value;
                 }
@@ -1312,7 +1312,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _giftIsActive; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.GiftIsActive, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.GiftIsActive, value))
                 {
                     _giftIsActive = value;
                 }
@@ -1324,7 +1324,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _giftDaysCount; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.GiftDaysCount, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.GiftDaysCount, value))
                 {
                     _giftDaysCount = value;
                 }
@@ -1336,7 +1336,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _giftWareQuantity; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.GiftWareQuantity, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.GiftWareQuantity, value))
                 {
                     _giftWareQuantity = value;
                 }
@@ -1348,7 +1348,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _giftWareCategoryId; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.GiftWareCategoryId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.GiftWareCategoryId, value))
                 {
                     _giftWareCategoryId = value;
                 }
@@ -1360,7 +1360,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _guestCountIsChecked; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.GuestCountIsChecked, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.GuestCountIsChecked, value))
                 {
                     _guestCountIsChecked = value;
                 }
@@ -1372,7 +1372,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _showReprintFactureHeader; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.ShowReprintFactureHeader, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ShowReprintFactureHeader, value))
                 {
                     _showReprintFactureHeader = value;
                 }
@@ -1384,7 +1384,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _printCreditCardInfoOnFacture; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.PrintCreditCardInfoOnFacture, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.PrintCreditCardInfoOnFacture, value))
                 {
                     _printCreditCardInfoOnFacture = value;
                 }
@@ -1396,7 +1396,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _isFactureOutputEnterExitControlEnable; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.IsFactureOutputEnterExitControlEnable, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.IsFactureOutputEnterExitControlEnable, value))
                 {
                     _isFactureOutputEnterExitControlEnable = value;
                 }
@@ -1408,7 +1408,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _reloadAutomaticCreditCard; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.ReloadAutomaticCreditCard, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ReloadAutomaticCreditCard, value))
                 {
                     _reloadAutomaticCreditCard = value;
                 }
@@ -1420,7 +1420,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _WPFuseToken; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.WPFuseToken, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.WPFuseToken, value))
                 {
                     _WPFuseToken = value;
                 }
@@ -1432,7 +1432,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _discountForMarketer; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.DiscountForMarketer, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.DiscountForMarketer, value))
                 {
                     _discountForMarketer = value;
                 }
@@ -1444,7 +1444,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _printRegionNameOnFacture; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.PrintRegionNameOnFacture, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.PrintRegionNameOnFacture, value))
                 {
                     _printRegionNameOnFacture = value;
                 }
@@ -1460,7 +1460,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _factureNumberlastUpdateDate; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.FactureNumberlastUpdateDate, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.FactureNumberlastUpdateDate, value))
                 {
                     _factureNumberlastUpdateDate = value;
                 }
@@ -1472,7 +1472,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             get { return _isInventoryTransactionForSaleFactureEnable; }
             set
             {
-                if (SettingTableUtility.SetValue((int)KnownObjects.KnownSettingTableKey.IsInventoryTransactionForSaleFactureEnable, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.IsInventoryTransactionForSaleFactureEnable, value))
                 {
                     _isInventoryTransactionForSaleFactureEnable = value;
                 }

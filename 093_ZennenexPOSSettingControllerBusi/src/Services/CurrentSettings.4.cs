@@ -1,7 +1,6 @@
 using Zennenex.POS.SettingController.Business.Classes;
 using Zennenex.Infrastructure.Enums;
 using Zennenex.Utility;
-using Zennenex.POS.Model.Models;
 
 namespace Zennenex.POS.SettingController.Business.Services
 {
@@ -24,21 +23,21 @@ namespace Zennenex.POS.SettingController.Business.Services
                         // Each case writes the enum's integer to the settings table and updates
                         // the cached field only when that write reports success, so memory never
                         // gets ahead of storage.
-                        if (SettingTableUtility.SetValue((int)SettingKeyTypes.SelectDescriptionType, (int)SelectDescriptionType.Description))
+                        if (SettingTableUtility.SetValue((int)GlobalSettings.SelectDescriptionType, (int)SelectDescriptionType.Description))
                         {
                             _selectDescriptionType = value;
                         }
                         break;
 
                     case SelectDescriptionType.Description2:
-                        if (SettingTableUtility.SetValue((int)SettingKeyTypes.SelectDescriptionType, (int)SelectDescriptionType.Description2))
+                        if (SettingTableUtility.SetValue((int)GlobalSettings.SelectDescriptionType, (int)SelectDescriptionType.Description2))
                         {
                             _selectDescriptionType = value;
                         }
                         break;
 
                     case SelectDescriptionType.Description3:
-                        if (SettingTableUtility.SetValue((int)SettingKeyTypes.SelectDescriptionType, (int)SelectDescriptionType.Description3))
+                        if (SettingTableUtility.SetValue((int)GlobalSettings.SelectDescriptionType, (int)SelectDescriptionType.Description3))
                         {
                             _selectDescriptionType = value;
                         }
@@ -62,7 +61,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             set
             {
                 // If the write fails, the value is ignored and the previous limit stays in effect.
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.UnsaveAccountingBillsDayLimit, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.UnsaveAccountingBillsDayLimit, value))
                 {
                     _unsaveAccountingBillsDayLimit = value;
                 }
@@ -77,7 +76,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.KitchenPrinterOnlyPrintDifferences, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.KitchenPrinterOnlyPrintDifferences, value))
                 {
                     _kitchenPrinterOnlyPrintDifferences = value;
                 }
@@ -92,7 +91,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.CanEditFactureAfterPrintFacture, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.CanEditFactureAfterPrintFacture, value))
                 {
                     _canEditFactureAfterPrintFacture = value;
                 }
@@ -110,7 +109,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.KitchenPrinterEditedFactureMode, (int)value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.KitchenPrinterEditedFactureMode, (int)value))
                 {
                     _kitchenPrinterEditedFactureMode = value;
                 }
@@ -125,7 +124,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.PrintPayOffService0, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.PrintPayOffService0, value))
                 {
                     _printPayOffService0 = value;
                 }
@@ -140,7 +139,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.PrintPayOffService1, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.PrintPayOffService1, value))
                 {
                     _printPayOffService1 = value;
                 }
@@ -155,7 +154,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.PrintPayOffService2, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.PrintPayOffService2, value))
                 {
                     _printPayOffService2 = value;
                 }
@@ -170,7 +169,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.FactureBackground, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.FactureBackground, value))
                 {
                     _factureBackground = value;
                 }
@@ -185,7 +184,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.RoundFacturePrice, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.RoundFacturePrice, value))
                 {
                     _roundFacturePrice = value;
                 }
@@ -204,7 +203,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.RoundFacturePriceTo, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.RoundFacturePriceTo, value))
                 {
                     _roundFacturePriceTo = value;
                 }
@@ -223,7 +222,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.RoundFacturePriceType, (int)value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.RoundFacturePriceType, (int)value))
                 {
                     _roundFacturePriceType = value;
                 }
@@ -238,7 +237,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.IsMultiPriceActive, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.IsMultiPriceActive, value))
                 {
                     _isMultiPriceActive = value;
                 }
@@ -256,7 +255,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ConsoleReportDayLimit, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ConsoleReportDayLimit, value))
                 {
                     _consoleReportDayLimit = value;
                 }
@@ -271,7 +270,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.CanSaleFinishedWare, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.CanSaleFinishedWare, value))
                 {
                     _canSaleFinishedWare = value;
                 }
@@ -286,7 +285,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.CanAssignManyFacturestoOneTable, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.CanAssignManyFacturestoOneTable, value))
                 {
                     _canAssignManyFacturestoOneTable = value;
                     // The global settings object is updated as well, so readers of GlobalSettings
@@ -305,7 +304,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ReservationEarnestMoneyAccountId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ReservationEarnestMoneyAccountId, value))
                 {
                     _reservationEarnestMoneyAccountId = value;
                 }
@@ -320,7 +319,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.IsSMenuPollingActive, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.IsSMenuPollingActive, value))
                 {
                     _isSMenuPollingActive = value;
                 }
@@ -335,7 +334,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.IsSMenuSpecialOfferActive, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.IsSMenuSpecialOfferActive, value))
                 {
                     _isSMenuSpecialOfferActive = value;
                 }
@@ -354,7 +353,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.SMenuWaiterCallMessage, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.SMenuWaiterCallMessage, value))
                 {
                     _sMenuWaiterCallMessage = value;
                 }
@@ -369,7 +368,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.SMenuSubmitOrderMessage, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.SMenuSubmitOrderMessage, value))
                 {
                     _sMenuSubmitOrderMessage = value;
                 }
@@ -384,7 +383,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.SMenuServiceKind, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.SMenuServiceKind, value))
                 {
                     _sMenuServiceKind = value;
                 }
@@ -399,7 +398,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.LogoImageID, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.LogoImageID, value))
                 {
                     _logoImageID = value;
                 }
@@ -414,7 +413,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.MainRestaurantPictureImageId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.MainRestaurantPictureImageId, value))
                 {
                     _mainRestaurantPictureImageId = value;
                 }
@@ -429,7 +428,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.LogoWideImageId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.LogoWideImageId, value))
                 {
                     _logoWideImageId = value;
                 }
@@ -444,7 +443,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.WebsiteAddress, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.WebsiteAddress, value))
                 {
                     _websiteAddress = value;
                 }
@@ -459,7 +458,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.AboutRestaurant, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.AboutRestaurant, value))
                 {
                     _aboutRestaurant = value;
                 }
@@ -474,7 +473,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.SMenuMenuId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.SMenuMenuId, value))
                 {
                     _sMenuMenuId = value;
                 }
@@ -489,7 +488,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.DigitalMenuUserId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.DigitalMenuUserId, value))
                 {
                     _digitalMenuUserId = value;
                 }
@@ -504,7 +503,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.IsDiscountGroupActive, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.IsDiscountGroupActive, value))
                 {
                     _isDiscountGroupActive = value;
                 }
@@ -519,7 +518,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.IsWareInventoryActive, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.IsWareInventoryActive, value))
                 {
                     _isWareInventoryActive = value;
                 }
@@ -534,7 +533,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.CallCenterIsActive, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.CallCenterIsActive, value))
                 {
                     _callCenterIsActive = value;
                 }
@@ -553,7 +552,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.CallCenterNodeType, (int)value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.CallCenterNodeType, (int)value))
                 {
                     _callCenterNodeType = value;
                 }
@@ -578,7 +577,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.CallCenterServerAddress, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.CallCenterServerAddress, value))
                 {
                     _callCenterServerAddress = value;
                     CallCenterServerFullAddress = $"http://{value}:9000/CallCenter/Server/";
@@ -595,7 +594,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.CallCenterServerMenuId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.CallCenterServerMenuId, value))
                 {
                     _callCenterServerMenuId = value;
                 }
@@ -610,7 +609,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.CallCenterClientMenuId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.CallCenterClientMenuId, value))
                 {
                     _callCenterClientMenuId = value;
                 }
@@ -625,7 +624,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.CallCenterClientBranchId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.CallCenterClientBranchId, value))
                 {
                     _callCenterClientBranchId = value;
                 }
@@ -642,7 +641,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.DiscountGroupLastShareRefreshMonth, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.DiscountGroupLastShareRefreshMonth, value))
                 {
                     _discountGroupLastShareRefreshMonth = value;
                 }
@@ -657,7 +656,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ControlCenterIsActive, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ControlCenterIsActive, value))
                 {
                     _controlCenterIsActive = value;
                 }
@@ -674,7 +673,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ControlCenterNodeType, (int)value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ControlCenterNodeType, (int)value))
                 {
                     _controlCenterNodeType = value;
                 }
@@ -692,7 +691,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ControlCenterServerAddress, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ControlCenterServerAddress, value))
                 {
                     _controlCenterServerAddress = value;
                 }
@@ -707,7 +706,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ControlCenterClientBranchId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ControlCenterClientBranchId, value))
                 {
                     _controlCenterClientBranchId = value;
                 }
@@ -722,7 +721,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ControlCenterIsMenuDefinedOnServer, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ControlCenterIsMenuDefinedOnServer, value))
                 {
                     _controlCenterIsMenuDefinedOnServer = value;
                 }
@@ -737,7 +736,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ControlCenterIsInventoryControllerAtServer, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ControlCenterIsInventoryControllerAtServer, value))
                 {
                     _controlCenterIsInventoryControllerAtServer = value;
                 }
@@ -752,7 +751,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ControlCenterIsInventoryDefinedOnServer, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ControlCenterIsInventoryDefinedOnServer, value))
                 {
                     _controlCenterIsInventoryDefinedOnServer = value;
                 }
@@ -767,7 +766,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ControlCenterIsRegionsDefinedOnServer, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ControlCenterIsRegionsDefinedOnServer, value))
                 {
                     _controlCenterIsRegionsDefinedOnServer = value;
                 }
@@ -782,7 +781,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ControlCenterIsMemberKindsDefinedOnServer, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ControlCenterIsMemberKindsDefinedOnServer, value))
                 {
                     _controlCenterIsMemberKindsDefinedOnServer = value;
                 }
@@ -797,7 +796,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ControlCenterIsMemberIntroductionMethodsDefinedOnServer, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ControlCenterIsMemberIntroductionMethodsDefinedOnServer, value))
                 {
                     _controlCenterIsMemberIntroductionMethodsDefinedOnServer = value;
                 }
@@ -812,7 +811,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ControlCenterIsUserGroupsDefinedOnServer, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ControlCenterIsUserGroupsDefinedOnServer, value))
                 {
                     _controlCenterIsUserGroupsDefinedOnServer = value;
                 }
@@ -827,7 +826,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ControlCenterIsMembersSharedBetweenBranches, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ControlCenterIsMembersSharedBetweenBranches, value))
                 {
                     _controlCenterIsMembersSharedBetweenBranches = value;
                 }
@@ -842,7 +841,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ControlCenterIsClientSettingsReceived, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ControlCenterIsClientSettingsReceived, value))
                 {
                     _controlCenterIsClientSettingsReceived = value;
                 }
@@ -860,7 +859,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ControlCenterLastReceiveSettingsDate, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ControlCenterLastReceiveSettingsDate, value))
                 {
                     _controlCenterLastReceiveSettingsDate = value;
                 }
@@ -875,7 +874,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ControlCenterIsItemRequestEnable, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ControlCenterIsItemRequestEnable, value))
                 {
                     _controlCenterIsItemRequestEnable = value;
                 }
@@ -890,7 +889,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ControlCenterIsPurchaseFacturesMustBeAcceptedByServer, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ControlCenterIsPurchaseFacturesMustBeAcceptedByServer, value))
                 {
                     _controlCenterIsPurchaseFacturesMustBeAcceptedByServer = value;
                 }
@@ -905,7 +904,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ControlCenterCentralOfficeAccountId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ControlCenterCentralOfficeAccountId, value))
                 {
                     _controlCenterCentralOfficeAccountId = value;
                 }
@@ -920,7 +919,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.Service0MenuId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.Service0MenuId, value))
                 {
                     _service0MenuId = value;
                 }
@@ -935,7 +934,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.Service1MenuId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.Service1MenuId, value))
                 {
                     _service1MenuId = value;
                 }
@@ -950,7 +949,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.Service2MenuId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.Service2MenuId, value))
                 {
                     _service2MenuId = value;
                 }
@@ -965,7 +964,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.SetMemberDefaultMenu, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.SetMemberDefaultMenu, value))
                 {
                     _setMemberDefaultMenu = value;
                 }
@@ -980,7 +979,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.MemberDefaultMenuId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.MemberDefaultMenuId, value))
                 {
                     _memberDefaultMenuId = value;
                 }
@@ -1046,7 +1045,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.NewGiftSystemEnable, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.NewGiftSystemEnable, value))
                 {
                     _newGiftSystemEnable = value;
                 }
@@ -1061,7 +1060,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.NewGiftService0, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.NewGiftService0, value))
                 {
                     _newGiftService0 = value;
                 }
@@ -1076,7 +1075,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.NewGiftService1, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.NewGiftService1, value))
                 {
                     _newGiftService1 = value;
                 }
@@ -1091,7 +1090,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.NewGiftService2, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.NewGiftService2, value))
                 {
                     _newGiftService2 = value;
                 }
@@ -1109,7 +1108,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.NewGiftSystemQuantity, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.NewGiftSystemQuantity, value))
                 {
                     _newGiftSystemQuantity = value;
                 }
@@ -1124,7 +1123,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.NewGiftSystemPrice, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.NewGiftSystemPrice, value))
                 {
                     _newGiftSystemPrice = value;
                 }
@@ -1139,7 +1138,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.NewGiftSystemDays, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.NewGiftSystemDays, value))
                 {
                     _newGiftSystemDays = value;
                 }
@@ -1157,7 +1156,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.NewGiftSystemDiscountPercent, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.NewGiftSystemDiscountPercent, value))
                 {
                     _newGiftSystemDiscountPercent = value;
                 }
@@ -1172,7 +1171,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.IsOnlineDiscountEnable, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.IsOnlineDiscountEnable, value))
                 {
                     _isOnlineDiscountEnable = value;
                 }
@@ -1187,7 +1186,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.OnlineDiscountUserName, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.OnlineDiscountUserName, value))
                 {
                     _onlineDiscountUserName = value;
                 }
@@ -1206,7 +1205,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.OnlineDiscountPassword, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.OnlineDiscountPassword, value))
                 {
                     _onlineDiscountPassword = value;
                 }
@@ -1221,7 +1220,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ShowWPFConsole, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ShowWPFConsole, value))
                 {
                     _showWPFConsole = value;
                 }
@@ -1236,7 +1235,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.OnlineDiscountBranchGuid, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.OnlineDiscountBranchGuid, value))
                 {
                     _onlineDiscountBranchGuid = value;
                 }
@@ -1253,7 +1252,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             {
                 // The string is stored as given. The cached field changes only on a successful
                 // write.
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.QrCodeMerchnandId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.QrCodeMerchnandId, value))
                 {
                     _qrCodeMerchnandId = value;
                 }
@@ -1268,7 +1267,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.QrCodeRefrenceId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.QrCodeRefrenceId, value))
                 {
                     _qrCodeRefrenceId = value;
                 }
@@ -1283,7 +1282,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.QrCodeNotifyId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.QrCodeNotifyId, value))
                 {
                     _qrCodeNotifyId = value;
                 }
@@ -1298,7 +1297,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.QrCodeNotificationHost, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.QrCodeNotificationHost, value))
                 {
                     _qrCodeNotificationHost = value;
                 }
@@ -1313,7 +1312,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.QrCodeNotificationUser, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.QrCodeNotificationUser, value))
                 {
                     _qrCodeNotificationUser = value;
                 }
@@ -1330,7 +1329,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             {
                 // The value is written to the settings table as passed in. The cached copy changes
                 // only when the write succeeds.
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.QrCodeNotificationPassword, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.QrCodeNotificationPassword, value))
                 {
                     _qrCodeNotificationPassword = value;
                 }
@@ -1345,7 +1344,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.QrCodeSign, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.QrCodeSign, value))
                 {
                     _qrCodeSign = value;
                 }
@@ -1360,7 +1359,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.QrCodeHID, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.QrCodeHID, value))
                 {
                     _qrCodeHID = value;
                 }
@@ -1375,7 +1374,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.QrCodeSID, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.QrCodeSID, value))
                 {
                     _qrCodeSID = value;
                 }
@@ -1390,7 +1389,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.QrCodeAID, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.QrCodeAID, value))
                 {
                     _qrCodeAID = value;
                 }
@@ -1405,7 +1404,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.QrCodeURL, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.QrCodeURL, value))
                 {
                     _qrCodeURL = value;
                 }
@@ -1420,7 +1419,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.QrCodeOrderId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.QrCodeOrderId, value))
                 {
                     _qrCodeOrderId = value;
                 }
@@ -1435,7 +1434,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.IsCustomerClubEnable, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.IsCustomerClubEnable, value))
                 {
                     _isCustomerClubEnable = value;
                 }
@@ -1450,7 +1449,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.CustomerClubRestaurantName, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.CustomerClubRestaurantName, value))
                 {
                     _customerClubRestaurantName = value;
                 }
@@ -1465,7 +1464,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.CustomerClubMobile, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.CustomerClubMobile, value))
                 {
                     _customerClubMobile = value;
                 }
@@ -1480,7 +1479,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.CustomerClubURL, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.CustomerClubURL, value))
                 {
                     _customerClubURL = value;
                 }
@@ -1495,7 +1494,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.CustomerClubUserName, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.CustomerClubUserName, value))
                 {
                     _customerClubUserName = value;
                 }
@@ -1512,7 +1511,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             {
                 // The value is written to the settings table as passed in, and the cache changes
                 // only if the write succeeds.
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.CustomerClubPassword, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.CustomerClubPassword, value))
                 {
                     _customerClubPassword = value;
                 }
@@ -1527,7 +1526,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.NotifyKitchenOnChangedTable, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.NotifyKitchenOnChangedTable, value))
                 {
                     _notifyKitchenOnChangedTable = value;
                 }
@@ -1542,7 +1541,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.SendSMSEditInvoice, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.SendSMSEditInvoice, value))
                 {
                     _sendSMSEditInvoice = value;
                 }
@@ -1557,7 +1556,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.BossMobile, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.BossMobile, value))
                 {
                     _bossMobile = value;
                 }
@@ -1571,7 +1570,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.ShowGregorianDate, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.ShowGregorianDate, value))
                 {
                     _showGregorianDate = value;
                 }
@@ -1586,7 +1585,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.EnableOnlinePay, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.EnableOnlinePay, value))
                 {
                     _enableOnlinePay = value;
                 }
@@ -1601,7 +1600,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             set
             {
                 // The cache updates only after the token has been written successfully.
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.TokenOnlinePay, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.TokenOnlinePay, value))
                 {
                     _tokenOnlinePay = value;
                 }
@@ -1616,7 +1615,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.OnlinePayBankId, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.OnlinePayBankId, value))
                 {
                     _onlinePayBankId = value;
                 }
@@ -1635,7 +1634,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.OnlinePayType, (int)value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.OnlinePayType, (int)value))
                 {
                     _onlinePayType = value;
                 }
@@ -1650,7 +1649,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.OnlinePayUserName, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.OnlinePayUserName, value))
                 {
                     _onlinePayUserName = value;
                 }
@@ -1667,7 +1666,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             {
                 // The value is written to the settings table as passed in, and the cache changes
                 // only if the write succeeds.
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.OnlinePayPassword, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.OnlinePayPassword, value))
                 {
                     _onlinePayPassword = value;
                 }
@@ -1682,7 +1681,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.CustomPhoneFormat, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.CustomPhoneFormat, value))
                 {
                     _customPhoneFormat = value;
                 }
@@ -1697,7 +1696,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.CustomMobileFormat, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.CustomMobileFormat, value))
                 {
                     _customMobileFormat = value;
                 }
@@ -1715,7 +1714,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.MaxDiscountByUsers, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.MaxDiscountByUsers, value))
                 {
                     _maxDiscountByUsers = value;
                 }
@@ -1730,7 +1729,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.AskPrintOrderPPC, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.AskPrintOrderPPC, value))
                 {
                     _askPrintOrderPPC = value;
                 }
@@ -1761,7 +1760,7 @@ namespace Zennenex.POS.SettingController.Business.Services
         {
             set
             {
-                if (SettingTableUtility.SetValue((int)SettingKeyTypes.UseGarnono, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.UseGarnono, value))
                 {
                     _useGarnono = value;
                 }

@@ -5,7 +5,6 @@
   using Zennenex.Infrastructure.Enums;
   using Zennenex.Utility;
   using Zennenex.POS.Model;
-  using Zennenex.POS.SettingController.Business.Models;
 
 namespace Zennenex.POS.SettingController.Business.Services
 {
@@ -29,7 +28,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             {
                 // The settings table is the store for this option, so it follows the database
                 // rather than the local config file.
-                if (SettingTableUtility.SetValue(SettingItemTable.UsePersianFormat, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.UsePersianFormat, value))
                 {
                     _usePersianFormat = value;
                 }
@@ -49,7 +48,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             // it; if the write fails, the old flag stays in effect.
             set
             {
-                if (SettingTableUtility.SetValue(SettingItemTable.PrintAutoOrderForTablet, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.PrintAutoOrderForTablet, value))
                 {
                     _printAutoOrderForTablet = value;
                 }
@@ -69,7 +68,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             // settings table agree unless the write throws.
             set
             {
-                if (SettingTableUtility.SetValue(SettingItemTable.PrintQrCodeOnFacture, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.PrintQrCodeOnFacture, value))
                 {
                     _printQrCodeOnFacture = value;
                 }
@@ -89,7 +88,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             // only when SetValue returns true.
             set
             {
-                if (SettingTableUtility.SetValue(SettingItemTable.CreateInvoiceAfterPaidOff, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.CreateInvoiceAfterPaidOff, value))
                 {
                     _createInvoiceAfterPaidOff = value;
                 }
@@ -110,7 +109,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             {
                 // The enum is cast to int before saving; reading it back elsewhere must cast the
                 // same integer to OnlineDiscountType.
-                if (SettingTableUtility.SetValue(SettingItemTable.OnlineDiscountType, (int)value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.OnlineDiscountType, (int)value))
                 {
                     _onlineDiscountType = value;
                 }
@@ -130,7 +129,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             // field changes.
             set
             {
-                if (SettingTableUtility.SetValue(SettingItemTable.DefaultWareCategoryDiscountSystemEnable, value))
+                if (SettingTableUtility.SetValue((int)GlobalSettings.DefaultWareCategoryDiscountSystemEnable, value))
                 {
                     _defaultWareCategoryDiscountSystemEnable = value;
                 }

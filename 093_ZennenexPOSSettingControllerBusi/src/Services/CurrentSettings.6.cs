@@ -60,6 +60,7 @@ namespace Zennenex.POS.SettingController.Business.Services
 			LoadLocalSettings();
 
 			//read data base settings
+			SettingTableUtility.FillSettingDataTable(ConnectionUtility.ConnectionString);
 			LoadGlobalSettings();
 
 			AccountingSettings.LoadAccountingSettings();

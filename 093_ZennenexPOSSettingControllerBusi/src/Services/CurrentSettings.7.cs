@@ -1,17 +1,10 @@
 using KnownObjects;
 using Ralnozo;
-using Ralnozo.Logging;
 using Zennenex.Infrastructure;
-using Zennenex.Infrastructure.Classes;
 using Zennenex.Infrastructure.Enums;
-using Zennenex.POS.Business.Services;
-using Zennenex.POS.Business.Services.Contracts;
-using Zennenex.POS.LicenseManager.Business.Services;
 using Zennenex.POS.Model;
 using Zennenex.POS.SettingController.Business.Classes;
-using Zennenex.POS.SettingController.Business.Services.Contracts;
 using Zennenex.POS.SettingController.Data;
-using Zennenex.POS.SettingController.Data.Repositories.Contracts;
 using Zennenex.Utility;
 using System;
 using System.Data.SqlClient;

@@ -2,20 +2,14 @@ namespace Zennenex.POS.SettingController.Business.Services
 {
     #region UsingClause
 
-    using POS.Model.Classes;
     using POS.SettingController.Business.Classes;
-    using POS.SettingController.Business.Properties;
     using System;
     using System.IO;
     using Infrastructure;
     using Infrastructure.Encryption;
     using Infrastructure.Enums;
-    using Infrastructure.Utilities;
-    using Zennenex.POS.SettingController.Business.Facade;
-    using Zennenex.POS.SettingController.Data.Models;
     using Model;
     using POS.Model;
-    using LicenseManager.Business;
     using Utility;
 
     #endregion UsingClause

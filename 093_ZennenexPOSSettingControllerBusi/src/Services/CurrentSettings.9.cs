@@ -8,11 +8,9 @@ using System.Security.Cryptography;
 
 using System.Reflection;
 using Zennenex.Utility;
-using Ralnozo.Logging;
 using Ninject;
 using Zennenex.POS.SettingController.Business.Classes;
 using Zennenex.POS.Model;
-using Zennenex.POS.SettingController.Business.IServices;
 
 namespace Zennenex.POS.SettingController.Business.Services
 {

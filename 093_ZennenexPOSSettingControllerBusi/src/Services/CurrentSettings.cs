@@ -1,13 +1,8 @@
 using Zennenex.Infrastructure.Enums;
 using Zennenex.LicenseManager.Client.Business;
 using Zennenex.POS.Data;
-using Zennenex.POS.LicenseManager.Business;
-using Zennenex.POS.Model.Models;
 using Zennenex.POS.SettingController.Business.Classes;
 using Zennenex.POS.SettingController.Business.Globalization;
-using Zennenex.POS.SettingController.Business.LanguageHandler;
-using Zennenex.POS.SettingController.Business.License;
-using Zennenex.POS.SettingController.Business.Resources;
 using Zennenex.POS.SettingController.Business.Shared;
 using Zennenex.POS.SettingController.Data;
 using Zennenex.Utility;
@@ -558,7 +553,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             int Year = 0;
             int Month = 0;
             int Day = 0;
-            if (ApplicationSettingManager.Instance.Culture.Calander == Zennenex.POS.SettingController.Business.Globalization.Calander.AD)
+            if (ApplicationSettingManager.Instance.Culture.Calander == Zennenex.POS.SettingController.Business.Globalization.CalanderType.Geragory)
             {
                 return inDate.ToString(CurrentSettingsConstants.TranslateFormat(CurrentSettingsConstants.ShortDateTimeFormat));
             }
@@ -594,7 +589,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             int Year = 0;
             int Month = 0;
             int Day = 0;
-            if (ApplicationSettingManager.Instance.Culture.Calander == Zennenex.POS.SettingController.Business.Globalization.Calander.AD)
+            if (ApplicationSettingManager.Instance.Culture.Calander == Zennenex.POS.SettingController.Business.Globalization.CalanderType.Geragory)
             {
                 return inDate.ToString(CurrentSettingsConstants.TranslateFormat(CurrentSettingsConstants.LongDateTimeFormat));
             }
@@ -635,7 +630,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             int Year = 0;
             int Month = 0;
             int Day = 0;
-            if (ApplicationSettingManager.Instance.Culture.Calander == Zennenex.POS.SettingController.Business.Globalization.Calander.AD)
+            if (ApplicationSettingManager.Instance.Culture.Calander == Zennenex.POS.SettingController.Business.Globalization.CalanderType.Geragory)
             {
                 return inDate.ToString(CurrentSettingsConstants.TranslateFormat(CurrentSettingsConstants.ShortDateFormat));
             }
@@ -656,7 +651,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             int Year = 0;
             int Month = 0;
             int Day = 0;
-            if (ApplicationSettingManager.Instance.Culture.Calander == Zennenex.POS.SettingController.Business.Globalization.Calander.AD)
+            if (ApplicationSettingManager.Instance.Culture.Calander == Zennenex.POS.SettingController.Business.Globalization.CalanderType.Geragory)
             {
                 return inDate.ToString(CurrentSettingsConstants.TranslateFormat(CurrentSettingsConstants.LongDateTimeFormat));
             }
@@ -678,7 +673,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             int Year = 0;
             int Month = 0;
             int Day = 0;
-            if (ApplicationSettingManager.Instance.Culture.Calander == Zennenex.POS.SettingController.Business.Globalization.Calander.AD)
+            if (ApplicationSettingManager.Instance.Culture.Calander == Zennenex.POS.SettingController.Business.Globalization.CalanderType.Geragory)
             {
                 return inDate.ToString(CurrentSettingsConstants.TranslateFormat(CurrentSettingsConstants.ShortDateFormat));
             }
@@ -698,7 +693,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             int Year = 0;
             int Month = 0;
             int Day = 0;
-            if (ApplicationSettingManager.Instance.Culture.Calander == Zennenex.POS.SettingController.Business.Globalization.Calander.AD)
+            if (ApplicationSettingManager.Instance.Culture.Calander == Zennenex.POS.SettingController.Business.Globalization.CalanderType.Geragory)
             {
                 return inDate.ToString(CurrentSettingsConstants.TranslateFormat(CurrentSettingsConstants.LongDateTimeFormat));
             }
@@ -720,7 +715,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             int Year = 0;
             int Month = 0;
             int Day = 0;
-            if (ApplicationSettingManager.Instance.Culture.Calander == Zennenex.POS.SettingController.Business.Globalization.Calander.AD)
+            if (ApplicationSettingManager.Instance.Culture.Calander == Zennenex.POS.SettingController.Business.Globalization.CalanderType.Geragory)
             {
                 return inDate.ToString(CurrentSettingsConstants.TranslateFormat(CurrentSettingsConstants.LongShortTimeDateFormat));
             }
