@@ -5,7 +5,6 @@ using Zennenex.POS.UpdateManager.Data.Shared;
 namespace Zennenex.POS.UpdateManager.Data.SqlServer
 {
     using Zennenex.Infrastructure.DependencyInjection;
-    using Zennenex.Infrastructure.DependencyInjection.Data;
 
     public class SqlServerInitializer : IRepositoryInitializer
     {
