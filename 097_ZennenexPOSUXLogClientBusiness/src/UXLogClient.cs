@@ -1,6 +1,6 @@
 using System.ServiceModel;
 using Zennenex.POS.UXLog.Client.Business.WebServiceClients.ZennenexUXLogServer;
-using Zennenex.POS.UXLog.Model.EntityModels;
+using Zennenex.POS.Model.UXLog.EntityModels;
 
 namespace Zennenex.POS.UXLog.Client.Business
 {

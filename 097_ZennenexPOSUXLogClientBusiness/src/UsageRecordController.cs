@@ -1,5 +1,5 @@
 using System;
-using Zennenex.POS.UXLog.Model.EntityModels;
+using Zennenex.POS.Model.UXLog.EntityModels;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.POS.SettingController.Business.Shared;
 using Zennenex.Utility;

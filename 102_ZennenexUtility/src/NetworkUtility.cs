@@ -7,6 +7,11 @@ namespace Zennenex.Utility
     {
         #region Properties / Constants
 
+        /// <summary>
+        /// Service that answers with the caller's public address.
+        /// </summary>
+        public static string PublicIPAddressServiceUrl = "http://icanhazip.com";
+
         #endregion
 
         #region Setters / Getters
@@ -63,7 +68,7 @@ namespace Zennenex.Utility
         {
             // Returns the raw response body, which may end with a newline, and throws when the
             // service cannot be reached.
-            return new WebClient().DownloadString("http://icanhazip.com");
+            return new WebClient().DownloadString(PublicIPAddressServiceUrl);
         }
         #endregion
     }

@@ -1,6 +1,6 @@
 namespace Zennenex.POS.UXLog.Client.Business.WebServiceClients.ZennenexUXLogServer {
     using System;
-    using Zennenex.POS.UXLog.Model.EntityModels;
+    using Zennenex.POS.Model.UXLog.EntityModels;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -8,9 +8,9 @@ namespace Zennenex.POS.UXLog.Client.Business.WebServiceClients.ZennenexUXLogServ
     public interface IUXLogService {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUXLogService/SaveUsageRecord", ReplyAction="http://tempuri.org/IUXLogService/SaveUsageRecordResponse")]
-        void SaveUsageRecord(Zennenex.POS.UXLog.Model.EntityModels.UsageRecord entity);
+        void SaveUsageRecord(Zennenex.POS.Model.UXLog.EntityModels.UsageRecord entity);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUXLogService/SaveUsageRecord", ReplyAction="http://tempuri.org/IUXLogService/SaveUsageRecordResponse")]
-        System.Threading.Tasks.Task SaveUsageRecordAsync(Zennenex.POS.UXLog.Model.EntityModels.UsageRecord entity);
+        System.Threading.Tasks.Task SaveUsageRecordAsync(Zennenex.POS.Model.UXLog.EntityModels.UsageRecord entity);
     }
 }

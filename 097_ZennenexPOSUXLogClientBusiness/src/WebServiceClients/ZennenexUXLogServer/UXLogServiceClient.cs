@@ -1,5 +1,5 @@
 namespace Zennenex.POS.UXLog.Client.Business.WebServiceClients.ZennenexUXLogServer {
-    using Zennenex.POS.UXLog.Model.EntityModels;
+    using Zennenex.POS.Model.UXLog.EntityModels;
     
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
