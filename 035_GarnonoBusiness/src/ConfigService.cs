@@ -5,6 +5,7 @@ using Garnono.Core.Extensions;
 using Garnono.Core.Interfaces;
 using Garnono.Core.Models;
 using Garnono.Common;
+using EntityBase = Garnono.Core.Models.EntityBase;
 using Garnono.DataTier.DataService.Zennenex;
 
 namespace Garnono.Business
@@ -144,7 +145,7 @@ namespace Garnono.Business
 
         public bool IsUsingSharedSettings()
         {
-            var value = SettingItemCollection.GlobalSettings[SettingItemKind.UseGlobalSettings];
+            var value = SettingItemCollection.GlobalSettings[SettingItemKind.UseSharedSettings];
             // A missing flag means per-branch mode.
             return value != null && (bool) value;
         }
@@ -159,12 +160,12 @@ namespace Garnono.Business
             if (entities == null || !entities.Any()) return -1;
             switch (kind)
             {
-                case SettingItemKind.UseGlobalSettings:
-                case SettingItemKind.IssueWithTarg:
-                case SettingItemKind.OptimizeRatio:
+                case SettingItemKind.UseSharedSettings:
+                case SettingItemKind.UseAccumulatedFactures:
+                case SettingItemKind.RevenuePercentage:
                     throw new NotSupportedException($"cannot use this method to match index of {kind}");
 
-                case SettingItemKind.ServerDatabaseName:
+                case SettingItemKind.GarnonoDbName:
                     var value = GetSettingValue<string>(kind);
                     for (var i = 0; i < entities.Length; i++)
                         if (entities[i].Name == value) return i;
@@ -190,12 +191,12 @@ namespace Garnono.Business
         {
             switch (kind)
             {
-                case SettingItemKind.UseGlobalSettings:
-                case SettingItemKind.IssueWithTarg:
-                case SettingItemKind.OptimizeRatio:
+                case SettingItemKind.UseSharedSettings:
+                case SettingItemKind.UseAccumulatedFactures:
+                case SettingItemKind.RevenuePercentage:
                     throw new NotSupportedException($"cannot use this method to change config of {kind}");
 
-                case SettingItemKind.ServerDatabaseName:
+                case SettingItemKind.GarnonoDbName:
                     SetSettingValue(kind, entity.Name);
                     break;
 
@@ -213,13 +214,13 @@ namespace Garnono.Business
         {
             switch (kind)
             {
-                case SettingItemKind.UseGlobalSettings:
-                case SettingItemKind.IssueWithTarg:
-                case SettingItemKind.IssueWithCostCenter:
+                case SettingItemKind.UseSharedSettings:
+                case SettingItemKind.UseAccumulatedFactures:
+                case SettingItemKind.SyncFoods:
                     SetSettingValue(kind, (bool) item);
                     break;
 
-                case SettingItemKind.ServerDatabaseName:
+                case SettingItemKind.GarnonoDbName:
                     var db = item as EntityBase;
                     // An item that is not an entity is ignored without error.
                     if (db == null) return;
@@ -227,17 +228,16 @@ namespace Garnono.Business
                     break;
 
                 // integer settings
-                case SettingItemKind.EntityNeighborItemRequest:
-                case SettingItemKind.EntityNeighborFacture:
-                case SettingItemKind.EntityNeighborSucceedFacture:
-                case SettingItemKind.DelayInDueDate:
-                case SettingItemKind.EntityRevenueAccount:
-                case SettingItemKind.EntityRevenueFloatingAccount:
+                case SettingItemKind.TopLevelWareCode:
+                case SettingItemKind.TopLevelItemCode:
+                case SettingItemKind.TopLevelReadyToSaleCode:
+                case SettingItemKind.TopLevelOthersCode:
+                case SettingItemKind.SyncFoodType:
                     SetSettingValue(kind, (int) item);
                     break;
 
                 // float settings
-                case SettingItemKind.OptimizeRatio:
+                case SettingItemKind.RevenuePercentage:
                     SetSettingValue(kind, (double) item);
                     break;
 

@@ -8,6 +8,7 @@ using Garnono.Core.Interfaces;
 using Garnono.Core.Models;
 using Garnono.DataTier;
 using Garnono.Common;
+using EntityBase = Garnono.Core.Models.EntityBase;
 using Garnono.DataTier.DataService;
 using Garnono.DataTier.DataService.Garnono;
 using Garnono.DataTier.DataService.Zennenex;
@@ -108,15 +109,15 @@ namespace Garnono.Business
             // A null branch id changes nothing, so ids cached by an earlier call remain.
             if (!branchId.HasValue) return;
             var branch = _configService.GetBranches().FirstOrDefault(x => x.Id == branchId);
-            var dbName = _configService.GetSettingValue<string>(SettingItemKind.ServerDatabaseName);
+            var dbName = _configService.GetSettingValue<string>(SettingItemKind.GarnonoDbName);
 
             //متادیتاهای مربوط به بخش فروش
-            _FpId = _configService.GetSettingValue<int>(SettingItemKind.EntityFiscalPeriod);
-            customerId = _configService.GetSettingValue<int>(SettingItemKind.EntityCustomer);
-            _SAId = _configService.GetSettingValue<int>(SettingItemKind.EntitySalesAccount);
-            _SFAId = _configService.GetSettingValue<int>(SettingItemKind.EntitySalesFloatingAccount);
-            _CCFAId = _configService.GetSettingValue<int>(SettingItemKind.CostCenterFloatingAccountId);
-            _stockroomId = _configService.GetSettingValue<int>(SettingItemKind.EntityStockRoom);
+            _FpId = _configService.GetSettingValue<int>(SettingItemKind.FiscalPeriod);
+            customerId = _configService.GetSettingValue<int>(SettingItemKind.Customer);
+            _SAId = _configService.GetSettingValue<int>(SettingItemKind.SalesAccount);
+            _SFAId = _configService.GetSettingValue<int>(SettingItemKind.SalesFloatingAccount);
+            _CCFAId = _configService.GetSettingValue<int>(SettingItemKind.CostCenterFloatingAccount);
+            _stockroomId = _configService.GetSettingValue<int>(SettingItemKind.StockRoom);
 
             var database = new Database {Name = dbName};
             // The accounting database name is set first so the fiscal periods below are read from
@@ -163,7 +164,7 @@ namespace Garnono.Business
             {
                 // On failure a single entry whose Name is the error text is returned, so the error
                 // shows up as a list item.
-                return new[] { new Database{ Name = ex.FetchMessages()} };
+                return new[] { new Database{ Name = ExceptionExtensions.FetchMessages(ex)} };
             }
         }
 
@@ -217,7 +218,7 @@ namespace Garnono.Business
             // The name is also stored as a setting, either globally or on the current branch
             // depending on mode.
             GarnonoDbName = database.Name;
-            _configService.UpdateEntity(database, SettingItemKind.ServerDatabaseName);
+            _configService.UpdateEntity(database, SettingItemKind.GarnonoDbName);
         }
 
         /// <summary>
@@ -233,7 +234,7 @@ namespace Garnono.Business
             _configService.FiscalPeriod = fiscalPeriod;
             _garnonoService.ReloadChargeRatio();
 
-            _configService.UpdateEntity(fiscalPeriod, SettingItemKind.EntityFiscalPeriod);
+            _configService.UpdateEntity(fiscalPeriod, SettingItemKind.FiscalPeriod);
             _dataService.SetupLink(GarnonoDbName, fiscalPeriod.Id);
         }
 
@@ -248,7 +249,7 @@ namespace Garnono.Business
 
             _configService.SwitchBranch(branch);
             // Stores the branch Id as the CurrentBranch setting.
-            _configService.UpdateEntity(branch, SettingItemKind.CurrentBranch);
+            _configService.UpdateEntity(branch, SettingItemKind.DefaultBranch);
         }
 
         /// <summary>
@@ -259,7 +260,7 @@ namespace Garnono.Business
         {
             // Follows the same rule as ConfigService.IsUsingSharedSettings: a missing flag means
             // per-branch mode.
-            var value = SettingItemCollection.GlobalSettings[SettingItemKind.UseGlobalSettings];
+            var value = SettingItemCollection.GlobalSettings[SettingItemKind.UseSharedSettings];
             return value != null && (bool)value;
         }
 
@@ -301,7 +302,7 @@ namespace Garnono.Business
             }
             catch (Exception exe)
             {
-                return exe.FetchMessages();
+                return ExceptionExtensions.FetchMessages(exe);
             }
             return string.Empty;
         }
@@ -324,7 +325,7 @@ namespace Garnono.Business
             catch (Exception ex)
             {
                 // Failures are logged and reported to the caller as false.
-                HelperClass.Log(ex.FetchMessages());
+                HelperClass.Log(ExceptionExtensions.FetchMessages(ex));
                 return false;
             }
 

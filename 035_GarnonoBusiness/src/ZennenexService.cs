@@ -29,7 +29,7 @@ namespace Garnono.Business
             {
                 // The setting holds an int that is cast to FoodSyncStrategyType, so it must match
                 // an enum value.
-                var foodSyncStrategyType = _configService.GetSettingValue<int>(SettingItemKind.GetProcessesKind);
+                var foodSyncStrategyType = _configService.GetSettingValue<int>(SettingItemKind.SyncFoodType);
                 // The strategy is reselected on every call, so a changed setting takes effect
                 // without restart.
                 _strategyContext.SetStrategy(FoodSyncStrategyFactory.GetFoodSyncStrategy((FoodSyncStrategyType)foodSyncStrategyType));

@@ -1,6 +1,7 @@
 namespace Garnono.Common
 {
     using System;
+    using System.Linq;
 
     /// <summary>
     /// Application error whose message always carries the numeric code in front of the caller's
@@ -9,6 +10,17 @@ namespace Garnono.Common
     public class AppException : ApplicationException
     {
         public AppException(int code, string message) : base(String.Format("Dorlelio Error{0} - {1}", code, message))
+        {
+        }
+
+        /// <summary>
+        /// The causes (texts of AppExceptionCause) come first, then the message.
+        /// </summary>
+        public AppException(string message, string[] causes) : base(string.Join("\n", causes.Concat(new[] { message })))
+        {
+        }
+
+        public AppException(Exception inner, string[] causes) : base(string.Join("\n", causes), inner)
         {
         }
     }

@@ -32,7 +32,7 @@ namespace Garnono.Core.Extensions
         public static bool CanBeSavedInBranch(this SettingItemKind kind)
         {
             return kind != SettingItemKind.DefaultBranch
-                && kind != SettingItemKind.Branches
+                && kind != SettingItemKind.UseSharedSettings
                 && kind != SettingItemKind.UseAccumulatedFactures
                 && kind != SettingItemKind.TopLevelWareCode
                 && kind != SettingItemKind.TopLevelItemCode
@@ -74,7 +74,7 @@ namespace Garnono.Core.Extensions
             {
                 case SettingItemKind.UseAccumulatedFactures:
                 case SettingItemKind.SyncFoods:
-                case SettingItemKind.ImportAllFactures:
+                case SettingItemKind.UseSharedSettings:
                     return SettingItemValueType.Boolean;
                 case SettingItemKind.GarnonoDbName:
                     return SettingItemValueType.String;

@@ -17,9 +17,9 @@ namespace Garnono.DataTier.Strategies
         {
             switch (foodType)
             {
-                case FoodSyncStrategyType.CUST_Category:
+                case FoodSyncStrategyType.Ware:
                     return CreateWareSyncStrategy();
-                case FoodSyncStrategyType.RES_MenuContainer:
+                case FoodSyncStrategyType.MenuContainer:
                     return CreateMenuContainerSyncStrategy();
                 default:
                     throw new ArgumentOutOfRangeException(

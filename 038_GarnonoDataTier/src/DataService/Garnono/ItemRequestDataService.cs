@@ -207,7 +207,7 @@ set identity_insert dbo.__MIOItemShedule__ off
                 {
                     // Undoes every row this batch inserted so no partial document remains.
                     cmd.Transaction.Rollback();
-                    HelperClass.Log(ex.FetchMessages());
+                    HelperClass.Log(ExceptionExtensions.FetchMessages(ex));
                     return false;
                 }
             }

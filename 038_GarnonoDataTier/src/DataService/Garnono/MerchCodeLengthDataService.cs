@@ -46,10 +46,10 @@ namespace Garnono.DataTier.DataService.Garnono
         }
         public int[] CreateMerchCodeLength(int[] codeLengths)
         {
-            var merchGroupCode = new MerchandiseCode[] {new MerchandiseCode(FirstLevelCode(MerchandiseType.Goods)),
-                new MerchandiseCode(FirstLevelCode(MerchandiseType.Service)),
-                new MerchandiseCode(FirstLevelCode(MerchandiseType.StoringBill)),
-                new MerchandiseCode(FirstLevelCode(MerchandiseType.BuyingBill)) };
+            var merchGroupCode = new MerchandiseCode[] {new MerchandiseCode(FirstLevelCode(MerchandiseType.Food)),
+                new MerchandiseCode(FirstLevelCode(MerchandiseType.Other)),
+                new MerchandiseCode(FirstLevelCode(MerchandiseType.Substance)),
+                new MerchandiseCode(FirstLevelCode(MerchandiseType.ReadyToSaleProducts)) };
             using (var connection = new Connection(_garnono))
             {
                 var transaction = connection.CreateTransaction();
@@ -74,7 +74,7 @@ namespace Garnono.DataTier.DataService.Garnono
                 catch (Exception ex)
                 {
                     transaction.Rollback();
-                    throw new DorlelioException((int)ExceptionCode.SyncFailed, "Sync Failed for Codelength \n" + ex.FetchMessages());
+                    throw new DorlelioException((int)ExceptionCode.SyncFailed, "Sync Failed for Codelength \n" + ExceptionExtensions.FetchMessages(ex));
                 }
             }
             _merchCodeLengths = ReadGarnonoMerchCodeLength();
@@ -84,14 +84,14 @@ namespace Garnono.DataTier.DataService.Garnono
         {
             switch (merchandiseType)
             {
-                case MerchandiseType.Goods:
-                    return _configService.GetSettingValue<int>(SettingItemKind.InventoryFirstLevel).ToString();
-                case MerchandiseType.Service:
-                    return _configService.GetSettingValue<int>(SettingItemKind.ServiceFirstLevel).ToString();
-                case MerchandiseType.StoringBill:
-                    return _configService.GetSettingValue<int>(SettingItemKind.StoringFirstLevel).ToString();
-                case MerchandiseType.BuyingBill:
-                    return _configService.GetSettingValue<int>(SettingItemKind.PurchaseFirstLevel).ToString();
+                case MerchandiseType.Food:
+                    return _configService.GetSettingValue<int>(SettingItemKind.TopLevelWareCode).ToString();
+                case MerchandiseType.Other:
+                    return _configService.GetSettingValue<int>(SettingItemKind.TopLevelOthersCode).ToString();
+                case MerchandiseType.Substance:
+                    return _configService.GetSettingValue<int>(SettingItemKind.TopLevelItemCode).ToString();
+                case MerchandiseType.ReadyToSaleProducts:
+                    return _configService.GetSettingValue<int>(SettingItemKind.TopLevelReadyToSaleCode).ToString();
                 default:
                     throw new ArgumentOutOfRangeException(nameof(merchandiseType), merchandiseType, null);
             }

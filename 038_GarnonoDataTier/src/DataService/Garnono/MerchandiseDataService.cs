@@ -48,7 +48,7 @@ namespace Garnono.DataTier.DataService.Garnono
             }
             catch (Exception e)
             {
-                throw new DorlelioException((int)ExceptionCode.GetDataException, e.FetchMessages());
+                throw new DorlelioException((int)ExceptionCode.GetDataException, ExceptionExtensions.FetchMessages(e));
             }
         }
         private string GetGarnonoMerchandiseMaxIdScript()
@@ -98,39 +98,39 @@ select ISNULL(MAX(ID), 0) from dbo.__Merchandise__
 
         public string CreateFirstLevelCode()
         {
-            var groupCodes = new MerchandiseCode[] {new MerchandiseCode(FirstLevelCode(MerchandiseType.Goods)),
-                new MerchandiseCode(FirstLevelCode(MerchandiseType.Service)),
-                new MerchandiseCode(FirstLevelCode(MerchandiseType.StoringBill)),
-                new MerchandiseCode(FirstLevelCode(MerchandiseType.BuyingBill)) };
+            var groupCodes = new MerchandiseCode[] {new MerchandiseCode(FirstLevelCode(MerchandiseType.Food)),
+                new MerchandiseCode(FirstLevelCode(MerchandiseType.Other)),
+                new MerchandiseCode(FirstLevelCode(MerchandiseType.Substance)),
+                new MerchandiseCode(FirstLevelCode(MerchandiseType.ReadyToSaleProducts)) };
             string resultQuery = "";
 
             if (_merchList.All(p => p.Key != groupCodes[0]))
             {
                 garnonoMaxId++;
-                resultQuery += CreateMerchandiseFirstLevelGroupScript(groupCodes[0], MerchandiseType.Goods.GetDisplayName())
+                resultQuery += CreateMerchandiseFirstLevelGroupScript(groupCodes[0], MerchandiseType.Food.GetDisplayName())
                     .Replace("@garnonoMaxID", garnonoMaxId.ToString()).Replace("@FPID", this._fpId.ToString());
-                _merchList.Add(new KeyValuePair<MerchandiseCode, string>(groupCodes[0], MerchandiseType.Goods.GetDisplayName()));
+                _merchList.Add(new KeyValuePair<MerchandiseCode, string>(groupCodes[0], MerchandiseType.Food.GetDisplayName()));
             }
             if (_merchList.All(p => p.Key != groupCodes[1]))
             {
                 garnonoMaxId++;
-                resultQuery += CreateMerchandiseFirstLevelGroupScript(groupCodes[1], MerchandiseType.Service.GetDisplayName())
+                resultQuery += CreateMerchandiseFirstLevelGroupScript(groupCodes[1], MerchandiseType.Other.GetDisplayName())
                     .Replace("@garnonoMaxID", garnonoMaxId.ToString()).Replace("@FPID", this._fpId.ToString());
-                _merchList.Add(new KeyValuePair<MerchandiseCode, string>(groupCodes[1], MerchandiseType.Service.GetDisplayName()));
+                _merchList.Add(new KeyValuePair<MerchandiseCode, string>(groupCodes[1], MerchandiseType.Other.GetDisplayName()));
             }
             if (_merchList.All(p => p.Key != groupCodes[2]))
             {
                 garnonoMaxId++;
-                resultQuery += CreateMerchandiseFirstLevelGroupScript(groupCodes[2], MerchandiseType.StoringBill.GetDisplayName())
+                resultQuery += CreateMerchandiseFirstLevelGroupScript(groupCodes[2], MerchandiseType.Substance.GetDisplayName())
                     .Replace("@garnonoMaxID", garnonoMaxId.ToString()).Replace("@FPID", this._fpId.ToString());
-                _merchList.Add(new KeyValuePair<MerchandiseCode, string>(groupCodes[2], MerchandiseType.StoringBill.GetDisplayName()));
+                _merchList.Add(new KeyValuePair<MerchandiseCode, string>(groupCodes[2], MerchandiseType.Substance.GetDisplayName()));
             }
             if (_merchList.All(p => p.Key != groupCodes[3]))
             {
                 garnonoMaxId++;
-                resultQuery += CreateMerchandiseFirstLevelGroupScript(groupCodes[3], MerchandiseType.BuyingBill.GetDisplayName())
+                resultQuery += CreateMerchandiseFirstLevelGroupScript(groupCodes[3], MerchandiseType.ReadyToSaleProducts.GetDisplayName())
                     .Replace("@garnonoMaxID", garnonoMaxId.ToString()).Replace("@FPID", this._fpId.ToString());
-                _merchList.Add(new KeyValuePair<MerchandiseCode, string>(groupCodes[3], MerchandiseType.StoringBill.GetDisplayName()));
+                _merchList.Add(new KeyValuePair<MerchandiseCode, string>(groupCodes[3], MerchandiseType.Substance.GetDisplayName()));
             }
             return resultQuery;
         }
@@ -271,14 +271,14 @@ select ISNULL(MAX(ID), 0) from dbo.__Merchandise__
         {
             switch (merchandiseType)
             {
-                case MerchandiseType.Goods:
-                    return _configService.GetSettingValue<int>(SettingItemKind.InventoryFirstLevel).ToString();
-                case MerchandiseType.Service:
-                    return _configService.GetSettingValue<int>(SettingItemKind.ServiceFirstLevel).ToString();
-                case MerchandiseType.StoringBill:
-                    return _configService.GetSettingValue<int>(SettingItemKind.StoringFirstLevel).ToString();
-                case MerchandiseType.BuyingBill:
-                    return _configService.GetSettingValue<int>(SettingItemKind.PurchaseFirstLevel).ToString();
+                case MerchandiseType.Food:
+                    return _configService.GetSettingValue<int>(SettingItemKind.TopLevelWareCode).ToString();
+                case MerchandiseType.Other:
+                    return _configService.GetSettingValue<int>(SettingItemKind.TopLevelOthersCode).ToString();
+                case MerchandiseType.Substance:
+                    return _configService.GetSettingValue<int>(SettingItemKind.TopLevelItemCode).ToString();
+                case MerchandiseType.ReadyToSaleProducts:
+                    return _configService.GetSettingValue<int>(SettingItemKind.TopLevelReadyToSaleCode).ToString();
                 default:
                     throw new ArgumentOutOfRangeException(nameof(merchandiseType), merchandiseType, null);
             }

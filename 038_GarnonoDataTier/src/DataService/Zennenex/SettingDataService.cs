@@ -42,9 +42,9 @@ WHERE SETTING_ID = @id
         /// </summary>
         public static void ReadGlobalSettings(SettingItemCollection settings)
         {
-            using (var con = new Connection(Core.GlobalConfig.GetGarnonoConnString(Core.Enums.DatabaseKind.Zennenex)))
+            using (var con = new Connection(Connection.ZennenexDatabaseName))
             {                
-                foreach (var setting in settings)                
+                foreach (SettingItem setting in settings)                
                 {                    
                     var command = con.GetCommand(READ_GLOBAL_SETTING);
                     command.Parameters.AddWithValue("@id", setting.SettingId);
@@ -66,9 +66,9 @@ WHERE SETTING_ID = @id
         /// </summary>
         public static void WriteGlobalSettings(SettingItemCollection settings)
         {            
-            using (var con = new Connection(Core.GlobalConfig.GetGarnonoConnString(Core.Enums.DatabaseKind.Zennenex)))
+            using (var con = new Connection(Connection.ZennenexDatabaseName))
             {                
-                foreach (var setting in settings)
+                foreach (SettingItem setting in settings)
                 {                    
                     var command = con.GetCommand(WRITE_GLOBAL_SETTING);
                     command.Parameters.AddWithValue("@id", setting.SettingId);
@@ -85,9 +85,9 @@ WHERE SETTING_ID = @id
         /// </summary>
         public static void ReadBranchSettings(Branch branch)
         {
-            using (var con = new Connection(Core.GlobalConfig.GetGarnonoConnString(Core.Enums.DatabaseKind.Zennenex)))
+            using (var con = new Connection(Connection.ZennenexDatabaseName))
             {                
-                foreach (var setting in branch.BranchSettings)
+                foreach (SettingItem setting in branch.BranchSettings)
                 {
                     if (setting.Kind.CanBeSavedInBranch())
                     {                        
@@ -116,9 +116,9 @@ WHERE SETTING_ID = @id
         /// </summary>
         public static void WriteBranchSettings(Branch branch)
         {            
-            using (var con = new Connection(Core.GlobalConfig.GetGarnonoConnString(Core.Enums.DatabaseKind.Zennenex)))
+            using (var con = new Connection(Connection.ZennenexDatabaseName))
             {                
-                foreach (var setting in branch.BranchSettings)
+                foreach (SettingItem setting in branch.BranchSettings)
                 {
                     if (setting.Kind.CanBeSavedInBranch())
                     {                        
