@@ -6,11 +6,14 @@ using Garnono.Common;
 using Garnono.Core.Args;
 using Garnono.Core.Enums;
 using Garnono.Core.Extensions;
+using Garnono.Core.Interfaces;
 using Garnono.Core.Models;
 using Garnono.DataTier;
 using Garnono.DataTier.DataService;
 using Garnono.DataTier.Strategies;
+using Ninject;
 using Xunit;
+using Zennenex.Infrastructure.DependencyInjection;
 
 namespace Garnono.Tests
 {
@@ -98,6 +101,30 @@ namespace Garnono.Tests
             var proxy = new GarnonoSyncProxy(null, null, null);
             var ex = Assert.Throws<AppException>(() => proxy.Connect());
             Assert.Contains(AppExceptionCause.ConnectionStringError, ex.Message);
+        }
+    
+        private class MaperRepository : ICyvetixAccountMaperRepository
+        {
+            public readonly List<string> Calls = new List<string>();
+            public List<CyvetixAccountMaper> GetAllCyvetixAccountMaper() => null;
+            public CyvetixAccountMaper GetCyvetixAccountMaperById(int id) => id == 1 ? new CyvetixAccountMaper { Id = 1 } : null;
+            public CyvetixAccountMaper GetCyvetixAccountMaperByBranchId(int id) => null;
+            public void UpdateCyvetixAccountMaper(CyvetixAccountMaper maper) => Calls.Add("update " + maper.Id);
+            public void AddCyvetixAccountMaper(CyvetixAccountMaper maper) => Calls.Add("add " + maper.Id);
+        }
+
+        [Fact]
+        public void AccountMapsAreUpdatedOnlyWhenTheirIdIsStored()
+        {
+            new ModuleInitializer().Initialize();
+            var repository = new MaperRepository();
+            DIContainer.Current.Kernel.Rebind<ICyvetixAccountMaperRepository>().ToConstant(repository);
+            var facade = DIContainer.Current.Kernel.Get<IZennenexAccountMapperfacade>();
+
+            foreach (var id in new[] { 1, 5, 0 })
+                facade.AddOrUpdateCyvetixAccountMaper(new CyvetixAccountMaper { Id = id });
+
+            Assert.Equal(new[] { "update 1", "add 5", "add 0" }, repository.Calls);
         }
     }
 }

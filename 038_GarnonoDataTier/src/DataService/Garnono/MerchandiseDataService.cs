@@ -48,7 +48,7 @@ namespace Garnono.DataTier.DataService.Garnono
             }
             catch (Exception e)
             {
-                throw new DorlelioException((int)ExceptionCode.GetDataException, ExceptionExtensions.FetchMessages(e));
+                throw new DorlelioException((int)ExceptionCode.GetDataException, Core.Extensions.ExceptionExtensions.FetchMessages(e));
             }
         }
         private string GetGarnonoMerchandiseMaxIdScript()
