@@ -409,7 +409,7 @@ namespace Zennenex.POS.PrintController.Accounting
                                 // A missing printer shows an error for each copy and is skipped.
                                 // The other printers still print.
                                 if (!IsPrinterAvailable(strPrinterName))
-                                    Ralnozo.Forms.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد",
+                                    Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد",
                                         string.Format("پرینتر {0} پیدا نشد.", strPrinterName),
                                         "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine +
                                         strHintLink);
@@ -445,7 +445,7 @@ namespace Zennenex.POS.PrintController.Accounting
                             for (int i = 0; i < Settings.FacturePrintCount; i++)
                             {
                                 if (!IsPrinterAvailable(pn))
-                                    Ralnozo.Forms.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد",
+                                    Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد",
                                         string.Format("پرینتر {0} پیدا نشد.", pn),
                                         "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine +
                                         strHintLink);
@@ -476,7 +476,7 @@ namespace Zennenex.POS.PrintController.Accounting
                         for (int i = 0; i < Settings.FacturePrintCount; i++)
                         {
                             if (!IsPrinterAvailable(pn))
-                                Ralnozo.Forms.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد",
+                                Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد",
                                     string.Format("پرینتر {0} پیدا نشد.", pn),
                                     "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine +
                                     strHintLink);
@@ -497,7 +497,7 @@ namespace Zennenex.POS.PrintController.Accounting
                 // Any failure not caught by an inner handler is logged and shown to the user. It
                 // is not rethrown, so the caller continues.
                 Logger.Error("PrintController-BLL", exp);
-                Ralnozo.Forms.Messageboxes.ErrorMessageBox("خطا", "خطایی در هنگام چاپ فاکتور سفارشی اتفاق افتاده است", "خطایی در هنگام چاپ فاکتور سفارشی اتفاق افتاده است\n" + exp, false, false);
+                Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("خطا", "خطایی در هنگام چاپ فاکتور سفارشی اتفاق افتاده است", "خطایی در هنگام چاپ فاکتور سفارشی اتفاق افتاده است\n" + exp, false, false);
                 Ralnozo.Logging.LogError("CustomInvoice.rpt فایل  پیدا نشد \n" + exp);
             }
         }
@@ -556,7 +556,7 @@ namespace Zennenex.POS.PrintController.Accounting
                 string s = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 if (!File.Exists(s + "\\CustomLabel.rpt"))
                 {
-                    Ralnozo.Forms.Messageboxes.ErrorMessageBox("خطا", "فایل مربوط به چاپ لیبل وجود ندارد", "برای رفع مشکل با شرکت نمونه تماس بگیرید");
+                    Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("خطا", "فایل مربوط به چاپ لیبل وجود ندارد", "برای رفع مشکل با شرکت نمونه تماس بگیرید");
                     return;
                 }
                 reportCustomLabel.Load(s + "\\CustomLabel.rpt");
@@ -566,7 +566,7 @@ namespace Zennenex.POS.PrintController.Accounting
 
             if (string.IsNullOrEmpty(Settings.LabelPrinterName))
             {
-                Ralnozo.Forms.Messageboxes.ErrorMessageBox("خطا", "پرینتر لیبل مشخص نشده است",
+                Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("خطا", "پرینتر لیبل مشخص نشده است",
                     "نام پرینتر لیبل را در مسیر زیر مشخص کنید:" + Environment.NewLine +
                     "منوی مدیریت -> تنظیمات ایستگاهی -> چاپگر 2");
                 return;
@@ -677,7 +677,7 @@ namespace Zennenex.POS.PrintController.Accounting
                 // Unlike the invoice, availability is checked once per printer, not once per copy.
                 // A missing printer shows one error and gets no copies.
                 if (!IsPrinterAvailable(pn))
-                    Ralnozo.Forms.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", string.Format("پرینتر {0} پیدا نشد.", pn),
+                    Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", string.Format("پرینتر {0} پیدا نشد.", pn),
                         "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + "منوی مدیریت -> تنظیمات ایستگاهی -> چاپگر 1 -> پرینترهای فاکتور ");
                 else
                 {

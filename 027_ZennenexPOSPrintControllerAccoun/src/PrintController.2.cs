@@ -14,7 +14,7 @@ using Zennenex.POS.Model.BaseClasses;
 using Zennenex.POS.Model.Entities;
 using Zennenex.POS.Model.Reports;
 using Ralnozo;
-using Ralnozo.Forms;
+using Zennenex.Utility.RalnozoMessageBox;
 using Ralnozo.Text;
 using Zennenex.POS.Barcode;
 using Zennenex.POS.Business.DiscountGroups;
@@ -506,14 +506,14 @@ namespace Zennenex.POS.PrintController.Accounting
                                         printOrder.PrintToPrinter(printerName.Trim());
                                     }
                                     else
-                                        Ralnozo.Forms.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد",
+                                        Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد",
   String.Format("پرینتر {0} پیدا نشد.", printerName), "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + "منوی مدیریت -> تنظیمات ایستگاهی -> چاپگر -> نام چاپگر یکپارچه برای سفارشات ", false, false);
 
                                 }
                             }
                             catch (Exception ex)
                             {
-                                Ralnozo.Forms.Messageboxes.ErrorMessageBox("خطا", "خطا در تنظیمات چاپگرها",
+                                Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("خطا", "خطا در تنظیمات چاپگرها",
                                     "نام چاپگرها را درست وارد نکرده اید" + ex.ToString(), false, false);
                             }
                         }
@@ -535,7 +535,7 @@ namespace Zennenex.POS.PrintController.Accounting
                                 printOrder.PrintToPrinter(printerName.Trim());
                             }
                             else
-                                Ralnozo.Forms.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد",
+                                Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد",
               String.Format("پرینتر {0} پیدا نشد.", printerName), "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + "منوی انبارداری -> تعاریف انبار -> معرفی محل های تولید", false, false);
 
                         }
@@ -856,7 +856,7 @@ namespace Zennenex.POS.PrintController.Accounting
                             if (IsPrinterAvailable(printerName))
                                 printOrder.PrintToPrinter(printerName.Trim());
                             else
-                                Ralnozo.Forms.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد",
+                                Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد",
  String.Format("پرینتر {0} پیدا نشد.", printerName), "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + "منوی مدیریت -> تنظیمات ایستگاهی -> چاپگر -> نام چاپگر یکپارچه برای سفارشات ", false, false);
                          }
                         catch (Exception ex)
@@ -889,14 +889,14 @@ namespace Zennenex.POS.PrintController.Accounting
                                         printOrder.PrintToPrinter(printerName.Trim());
                                     }
                                     else
-                                        Ralnozo.Forms.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد",
+                                        Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد",
    String.Format("پرینتر {0} پیدا نشد.", printerName), "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + "منوی مدیریت -> تنظیمات ایستگاهی -> چاپگر -> نام چاپگر یکپارچه برای سفارشات ", false, false);
 
                                 }
                             }
                             catch (Exception ex)
                             {
-                                Ralnozo.Forms.Messageboxes.ErrorMessageBox("خطا",
+                                Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("خطا",
                                     "خطا در تنظیمات چاپگرها",
                                     "نام چاپگرها را درست وارد نکرده اید" + ex.ToString(), false, false);
                             }

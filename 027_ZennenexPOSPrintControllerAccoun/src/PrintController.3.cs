@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Zennenex.POS.Model;
 using log4net;
 using Ralnozo;
-using Ralnozo.Forms;
+using Zennenex.Utility.RalnozoMessageBox;
 using Zennenex.POS.PrintController.Accounting.BaseClasses;
 using Zennenex.POS.PrintController.Accounting.UtilityClasses;
 using System.Data;

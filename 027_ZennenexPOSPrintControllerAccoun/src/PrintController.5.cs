@@ -339,7 +339,7 @@ namespace Zennenex.POS.PrintController.Accounting
                 }
                 else
                 {
-                    Ralnozo.Forms.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد",
+                    Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد",
                         string.Format("پرینتر {0} پیدا نشد.", printerName.Trim()),
                         "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + "تنظیمات ایستگاهی -> تب چاپگر -> چاپگر مختلط",
                         false, false);

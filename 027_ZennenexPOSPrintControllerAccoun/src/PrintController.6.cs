@@ -10,7 +10,7 @@ using CrystalDecisions.Shared;
 using Zennenex.POS.PrintController.Accounting.BaseClasses;
 using Zennenex.POS.PrintController.Accounting.Classes;
 using Zennenex.POS.PrintController.Accounting.UtilityClasses;
-using Ralnozo.Forms;
+using Zennenex.Utility.RalnozoMessageBox;
 using Zennenex.POS.Barcode;
 
 namespace Zennenex.POS.PrintController.Accounting

@@ -6,7 +6,7 @@ namespace Zennenex.POS.PrintController.Accounting
     using System.Linq;
     using BaseClasses;
     using UtilityClasses;
-    using Ralnozo.Forms;
+    using Zennenex.Utility.RalnozoMessageBox;
 
     public partial class PrintController : IDisposable
     {

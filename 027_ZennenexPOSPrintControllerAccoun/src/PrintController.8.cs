@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Collections.Generic;
-using Ralnozo.Forms;
+using Zennenex.Utility.RalnozoMessageBox;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Data;
 using System.Linq;
@@ -312,7 +312,7 @@ namespace Zennenex.POS.PrintController.Accounting
                     {
                         string obj = "منوی انبارداری -> تعاریف انبار -> معرفی محل های تولید";
 
-                        Ralnozo.Forms.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", string.Format("پرینتر {0} پیدا نشد.", printerName),
+                        Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", string.Format("پرینتر {0} پیدا نشد.", printerName),
                             "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine
                             + obj, false, false);
                         continue;
@@ -323,7 +323,7 @@ namespace Zennenex.POS.PrintController.Accounting
                 }
                 catch (System.Exception ex)
                 {
-                    Ralnozo.Forms.Messageboxes.ErrorMessageBox("خطا", "خطایی در هنگام چاپ مختلط آشپزخانه اتفاق افتاده است", "خطایی در هنگام چاپ سفارش سفارشی اتفاق افتاده است\n" + ex.ToString(), false, false);
+                    Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("خطا", "خطایی در هنگام چاپ مختلط آشپزخانه اتفاق افتاده است", "خطایی در هنگام چاپ سفارش سفارشی اتفاق افتاده است\n" + ex.ToString(), false, false);
                     Ralnozo.Logging.LogError("CustomOrder.rpt فایل  پیدا نشد \n" + ex.ToString());
                 }
             }
@@ -623,7 +623,7 @@ namespace Zennenex.POS.PrintController.Accounting
                         else
                             leftWord = "منوی مدیریت -> تنظیمات ایستگاهی -> چاپگر -> نام چاپگر یکپارچه برای سفارشات ";
 
-                        Ralnozo.Forms.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", string.Format("پرینتر {0} پیدا نشد.", result), "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + leftWord, false, false);
+                        Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", string.Format("پرینتر {0} پیدا نشد.", result), "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + leftWord, false, false);
                         continue;
                     }
                     ReportCustomOrder.PrintOptions.PrinterName = result;
@@ -632,7 +632,7 @@ namespace Zennenex.POS.PrintController.Accounting
             }
             catch (System.Exception ex)
             {
-                Ralnozo.Forms.Messageboxes.ErrorMessageBox("خطا", "خطایی در هنگام چاپ آشپزخانه سفارشی اتفاق افتاده است", "خطایی در هنگام چاپ سفارش سفارشی اتفاق افتاده است\n" + ex.ToString(), false, false);
+                Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("خطا", "خطایی در هنگام چاپ آشپزخانه سفارشی اتفاق افتاده است", "خطایی در هنگام چاپ سفارش سفارشی اتفاق افتاده است\n" + ex.ToString(), false, false);
                 Ralnozo.Logging.LogError("CustomOrder.rpt فایل  پیدا نشد \n" + ex.ToString());
             }
         }

@@ -1,7 +1,7 @@
 using CrystalDecisions.Shared;
 using log4net;
 using Ralnozo;
-using Ralnozo.Forms;
+using Zennenex.Utility.RalnozoMessageBox;
 using Ralnozo.Serialization;
 using Zennenex.POS.Barcode;
 using Zennenex.POS.Business;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Ralnozo.Forms;
+using Zennenex.Utility.RalnozoMessageBox;
 using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.PrintController.DAL;
 using Zennenex.POS.PrintController.Strategies;

@@ -42,7 +42,7 @@ namespace Zennenex.POS.PrintController
 
                 if (!PrinterHelper.IsPrinterAvailable(strPrinterName))
                 {
-                    Ralnozo.Forms.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", $"پرینتر {strPrinterName} پیدا نشد."
+                    Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", $"پرینتر {strPrinterName} پیدا نشد."
                         , $"لطفا از صحت نام پرینتر در محل زیر مطمئن شوید{Environment.NewLine}منوی مدیریت -> تنظیمات ایستگاهی -> چاپگر 1 -> پرینترهای فاکتور ");
                     continue;
                 }

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
 using Ralnozo.Serialization;
-using Ralnozo.Forms;
+using Zennenex.Utility.RalnozoMessageBox;
 using System.IO;
 using Zennenex.Utility;
 using System.Diagnostics;

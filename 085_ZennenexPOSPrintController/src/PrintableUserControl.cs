@@ -7,7 +7,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Ralnozo;
-using Ralnozo.Forms;
+using Zennenex.Utility.RalnozoMessageBox;
 using Zennenex.POS.PrintController.PrintableControls;
 using Zennenex.Utility;
 using Zennenex.Infrastructure.Enums;

@@ -6,7 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using CrystalDecisions.CrystalReports.Engine;
-using Ralnozo.Forms;
+using Zennenex.Utility.RalnozoMessageBox;
 using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.PrintController.BaseClasses;
 

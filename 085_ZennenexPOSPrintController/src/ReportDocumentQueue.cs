@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 using CrystalDecisions.CrystalReports.Engine;
-using Ralnozo.Forms;
+using Zennenex.Utility.RalnozoMessageBox;
 using Zennenex.Utility;
 using Zennenex.Utility.Extenstion;
 

@@ -61,7 +61,7 @@ namespace Zennenex.POS.PrintController.Strategies
                     {
                         if (!PrinterHelper.IsPrinterAvailable(printerName2))
                         {
-                            Ralnozo.Forms.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", string.Format("پرینتر {0} پیدا نشد.", printerName2), "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine, false, false);
+                            Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", string.Format("پرینتر {0} پیدا نشد.", printerName2), "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine, false, false);
                         }
                         else
                         {

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Ralnozo.Forms;
+using Zennenex.Utility.RalnozoMessageBox;
 using Zennenex.POS.PrintController.BaseClasses;
 using static Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet;
 

@@ -85,7 +85,7 @@ namespace Zennenex.POS.PrintController.Strategies
             catch (Exception ex)
             {
                 LoggerHelper.Log(ex, Context, MethodBase.GetCurrentMethod());
-                Ralnozo.Forms.Messageboxes.ErrorMessageBox("خطا", "خطایی در هنگام چاپ فاکتور سفارشی اتفاق افتاده است",
+                Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("خطا", "خطایی در هنگام چاپ فاکتور سفارشی اتفاق افتاده است",
 
                     "خطایی در هنگام چاپ فاکتور سفارشی اتفاق افتاده است" + "\n" + ex, false, false);
                 LoggerHelper.Log(ex, Context, MethodBase.GetCurrentMethod());
@@ -126,7 +126,7 @@ namespace Zennenex.POS.PrintController.Strategies
 
                             if (!PrinterHelper.IsPrinterAvailable(printerName))
                             {
-                                Ralnozo.Forms.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", @"پرینتر " + printerName + @" پیدا نشد.",
+                                Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", @"پرینتر " + printerName + @" پیدا نشد.",
                                @"لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + errorSource,
                                false, false);
                             }
@@ -159,7 +159,7 @@ namespace Zennenex.POS.PrintController.Strategies
                         {
                             if (!PrinterHelper.IsPrinterAvailable(name))
                             {
-                                Ralnozo.Forms.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", @"پرینتر " + name + @" پیدا نشد.",
+                                Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", @"پرینتر " + name + @" پیدا نشد.",
                                @"لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + errorSource,
                                false, false);
                             }
@@ -188,7 +188,7 @@ namespace Zennenex.POS.PrintController.Strategies
                     {
                         if (!PrinterHelper.IsPrinterAvailable(name))
                         {
-                            Ralnozo.Forms.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", @"پرینتر " + name + @" پیدا نشد.",
+                            Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", @"پرینتر " + name + @" پیدا نشد.",
                            @"لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + errorSource,
                            false, false);
                         }

@@ -1,6 +1,6 @@
 using CrystalDecisions.CrystalReports.Engine;
 using NKnife.PrinterNamespace;
-using Ralnozo.Forms;
+using Zennenex.Utility.RalnozoMessageBox;
 using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.PrintController.BaseClasses;
 using Zennenex.POS.PrintController.Strategies.Order.RowSelection;

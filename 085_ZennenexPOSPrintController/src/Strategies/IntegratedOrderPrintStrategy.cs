@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using Ralnozo.Forms;
+using Zennenex.Utility.RalnozoMessageBox;
 using Zennenex.POS.PrintController.BaseClasses;
 using Zennenex.POS.PrintController.Strategies.Order.RowSelection;
 using Zennenex.POS.PrintController.Strategies.Order.RowSelectionStrategies;

@@ -1,7 +1,7 @@
 using System.Linq;
 using Zennenex.POS.Model;
 using Zennenex.POS.PrintController.BaseClasses;
-using Ralnozo.Forms;
+using Zennenex.Utility.RalnozoMessageBox;
 
 namespace Zennenex.POS.PrintController.Strategies
 {

@@ -1,5 +1,5 @@
 using System;
-using Ralnozo.Forms;
+using Zennenex.Utility.RalnozoMessageBox;
 
 namespace Zennenex.POS.PrintController.Strategies
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Ralnozo.Forms;
+using Zennenex.Utility.RalnozoMessageBox;
 
 namespace Zennenex.POS.PrintController.Strategies
 {

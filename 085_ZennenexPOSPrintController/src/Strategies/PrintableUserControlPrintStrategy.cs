@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Linq;
-using Ralnozo.Forms;
+using Zennenex.Utility.RalnozoMessageBox;
 using Zennenex.POS.PrintController.BaseClasses;
 using Zennenex.POS.PrintController.Strategies.Order.RowSelection;
 using Zennenex.POS.PrintController.Strategies.Order.RowSelectionStrategies;

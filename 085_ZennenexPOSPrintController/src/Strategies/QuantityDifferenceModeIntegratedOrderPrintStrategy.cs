@@ -1,4 +1,4 @@
-using Ralnozo.Forms;
+using Zennenex.Utility.RalnozoMessageBox;
 using Zennenex.POS.PrintController.Strategies.Order.RowSelection;
 using Zennenex.POS.PrintController.Strategies.Order.RowSelectionStrategies;
 

@@ -449,7 +449,7 @@ namespace Zennenex.POS.PrintController.Strategies
                             // A missing printer shows an error once per copy that was planned for
                             // it, and printing carries on with the rest.
                             if (!PrinterHelper.IsPrinterAvailable(pName))
-                                Ralnozo.Forms.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", $"پرینتر {pName} پیدا نشد.",
+                                Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", $"پرینتر {pName} پیدا نشد.",
                                     "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + @"منوی مدیریت -> تنظیمات چاپگرها ", false, clsDesign: false);
                             else
                                 uc.PrintToPrinter(pName);
@@ -467,7 +467,7 @@ namespace Zennenex.POS.PrintController.Strategies
                         if (string.IsNullOrEmpty(pName.Trim()))
                             pName = Settings.DefaultPrinterName;
                         if (!PrinterHelper.IsPrinterAvailable(pName))
-                            Ralnozo.Forms.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد",
+                            Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد",
                                 "پرینتر " + pName + " پیدا نشد.",
                                 "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + @"منوی مدیریت -> تنظیمات ایستگاهی -> چاپگر 1 -> پرینترهای فاکتور ", false, clsDesign: false);
                         else
@@ -518,7 +518,7 @@ namespace Zennenex.POS.PrintController.Strategies
                     var pName = item.Item1;
                     var pCount = item.Item2;
                     if (!PrinterHelper.IsPrinterAvailable(pName))
-                        Ralnozo.Forms.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", $"پرینتر {pName} پیدا نشد.",
+                        Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", $"پرینتر {pName} پیدا نشد.",
                                      "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + @"منوی مدیریت -> سایر تنظیمات -> چاپگرها 1 -> پرینترهای فاکتور ", false, clsDesign: false);
                     else
                         for (int count = 0; count < pCount; count++)

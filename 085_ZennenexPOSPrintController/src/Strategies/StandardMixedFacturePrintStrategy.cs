@@ -9,7 +9,7 @@ using Zennenex.POS.Online.Core;
 using Zennenex.POS.PrintController.BaseClasses;
 using Zennenex.POS.PrintController.DAL;
 using Zennenex.POS.PrintController.UtilityClasses;
-using Ralnozo.Forms;
+using Zennenex.Utility.RalnozoMessageBox;
 
 namespace Zennenex.POS.PrintController.Strategies
 {

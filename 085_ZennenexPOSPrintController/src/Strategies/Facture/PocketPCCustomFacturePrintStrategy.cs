@@ -3,7 +3,7 @@ namespace Zennenex.POS.PrintController.Strategies.Facture
     using Model;
     using PrintController.BaseClasses;
     using PrintController.DAL;
-    using Ralnozo.Forms;
+    using Zennenex.Utility.RalnozoMessageBox;
     using Spire.Pdf;
     using Spire.Pdf.Graphics;
     using System;
