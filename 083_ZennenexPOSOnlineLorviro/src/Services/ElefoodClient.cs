@@ -279,14 +279,14 @@ namespace Zennenex.POS.Online.Lorviro.Services
         /// </summary>
         private int CalculateTaxPercent(OnlineMenu menuRow)
         {
-            if (!SettingController.Business.Services.CurrentSettings.SetFactureTax)
+            if (!SettingController.Business.Services.CurrentSettings.IsTaxEnabled)
                 return 0;
             if (menuRow.WARE == null)
                 throw new Exception($"Ware of menu row with Id:{menuRow.Id} is NULL");
             if (menuRow.WARE.UseFactureTax == false)
                 return 0;
 
-            return SettingController.Business.Services.CurrentSettings.FactureTax;
+            return SettingController.Business.Services.CurrentSettings.TaxPercent;
         }
         /// <summary>
         /// A discount of 100 or less is a percent; above 100 it is an amount. Example: price 50000

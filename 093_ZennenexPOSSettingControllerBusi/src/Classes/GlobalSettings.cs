@@ -2,12 +2,15 @@ namespace Zennenex.POS.SettingController.Business.Classes
 {
     /// <summary>
     /// Ids of the rows of the SETTINGS table (SETTING_ID). The ids that the model's GlobalSetting
-    /// raises with its changes are taken from there; the others are not given by the code and are
+    /// raises with its changes are taken from there (also where its name differs a little, e.g.
+    /// IsTaxEnable), the restaurant's name, address, telephone and site from the invoice header's
+    /// query (027, 085); the others are not given by the code and are
     /// numbered from 2000, outside the ids below 1000 that SettingTableUtility loads, so they read
     /// their defaults instead of another setting's row.
     /// </summary>
     public enum GlobalSettings
     {
+        TaxPercent = 32,
         SelectDescriptionType = 49,
         RoundFacturePriceTo = 54,
         CallCenterIsActive = 72,
@@ -48,11 +51,11 @@ namespace Zennenex.POS.SettingController.Business.Classes
         CallCenterServerMenuId = 2011,
         CanEditFactureAfterPrintFacture = 2012,
         CanSaleFinishedWare = 2013,
-        CanUserChangeFactureTax = 2014,
+        CanUserChangeFactureTax = 34,
         CheckMemberEvents = 2015,
         ConsoleReportDayLimit = 2016,
         ControlCenterClientBranchId = 2017,
-        ControlCenterIsInventoryControllerAtServer = 2018,
+        ControlCenterIsInventoryControllerAtServer = 85,
         ControlCenterLastReceiveSettingsDate = 2019,
         ControlCenterServerAddress = 2020,
         CreateInvoiceAfterPaidOff = 2021,
@@ -99,8 +102,8 @@ namespace Zennenex.POS.SettingController.Business.Classes
         IsSMenuPollingActive = 2062,
         IsSMenuSpecialOfferActive = 2063,
         IsSaloonFacturePaid = 2064,
-        IsTaxEnabled = 2065,
-        IsWareInventoryActive = 2066,
+        IsTaxEnabled = 33,
+        IsWareInventoryActive = 71,
         KitchenPrinterEditedFactureMode = 2067,
         KitchenPrinterOnlyPrintDifferences = 2068,
         LogoImageID = 2069,
@@ -163,9 +166,9 @@ namespace Zennenex.POS.SettingController.Business.Classes
         ReservationEarnestMoneyAccountId = 2126,
         ResetFactureFirstNumber = 2127,
         ResetFactureIdHour = 2128,
-        RestaurantAddress = 2129,
-        RestaurantName = 2130,
-        RestaurantTel = 2131,
+        RestaurantAddress = 18,
+        RestaurantName = 16,
+        RestaurantTel = 19,
         RoundFacturePrice = 2132,
         RoundFacturePriceType = 2133,
         SMenuMenuId = 2134,
@@ -197,6 +200,6 @@ namespace Zennenex.POS.SettingController.Business.Classes
         VisibleFacCount = 2160,
         WPFUseToken = 2161,
         WPFuseToken = 2162,
-        WebsiteAddress = 2163
+        WebsiteAddress = 67
     }
 }

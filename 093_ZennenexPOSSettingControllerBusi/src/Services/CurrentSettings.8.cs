@@ -55,6 +55,8 @@ namespace Zennenex.POS.SettingController.Business.Services
                 (int)GlobalSettings.AutomaticallyReloadActive, false);
             _isTaxEnabled = SettingTableUtility.GetBoolValue(
                 (int)GlobalSettings.IsTaxEnabled, false);
+            _taxPercent = SettingTableUtility.GetIntValue(
+                (int)GlobalSettings.TaxPercent, 0);
             // These settings set the starting number and the daily reset hour for invoice
             // numbering. 11 is the default hour.
             _resetFactureFirstNumber = SettingTableUtility.GetIntValue(

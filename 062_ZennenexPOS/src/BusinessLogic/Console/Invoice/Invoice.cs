@@ -430,10 +430,10 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         /// </summary>
         public int GetTaxPrice()
         {
-            // The tax value is the FactureTax setting itself, returned only when SetFactureTax is
+            // The tax value is the TaxPercent setting itself, returned only when IsTaxEnabled is
             // on.
-            if (CurrentSettings.SetFactureTax)
-                return CurrentSettings.FactureTax;
+            if (CurrentSettings.IsTaxEnabled)
+                return CurrentSettings.TaxPercent;
             else
                 return 0;
         }
