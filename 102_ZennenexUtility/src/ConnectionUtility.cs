@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.IO;
 
 namespace Zennenex.Utility
@@ -16,6 +17,17 @@ namespace Zennenex.Utility
         public static string ConnectionString { get; set; }
 
         public static string OnlineConnectionString { get; set; }
+
+        /// <summary>
+        /// The server of ConnectionString's Data Source, without a named instance: "srv\SQLEXPRESS" gives "srv".
+        /// </summary>
+        public static string ServerName
+        {
+            get
+            {
+                return new SqlConnectionStringBuilder(ConnectionString).DataSource.Split('\\')[0];
+            }
+        }
 
         public static string EntityConnectionString
         {

@@ -24,7 +24,7 @@ namespace Zennenex.RabbitMQ.Receiver.Connections
         {
             get
             {
-                return "<RABBITMQ_PASSWORD>";
+                return "<password>";
             }
         }
 

@@ -16,16 +16,16 @@ namespace Zennenex.RabbitMQ.Receiver.Consumers
         /// AES accepts only 16, 24 or 32 byte keys, so the UTF-8 length of this key must be one of
         /// these.
         /// </summary>
-        private static readonly byte[] _encryptionKeyBytes = Encoding.UTF8.GetBytes("<ENCRYPTION_KEY>");
+        private static readonly byte[] _encryptionKeyBytes = Encoding.UTF8.GetBytes("YOUR-16-CHAR-KEY");
         public MessageReceiver(IModel channel)
         {
             _channel = channel;
         }
 
         public override void HandleBasicDeliver(string consumerTag, ulong deliveryTag, bool redelivered,
-            string exchange, string routingKey, IBasicProperties properties, byte[] body)
+            string exchange, string routingKey, IBasicProperties properties, ReadOnlyMemory<byte> body)
         {
-            using (var inputStream = new MemoryStream(Convert.FromBase64String(Encoding.UTF8.GetString(body)), false))
+            using (var inputStream = new MemoryStream(Convert.FromBase64String(Encoding.UTF8.GetString(body.ToArray())), false))
             using (var outputStream = new MemoryStream())
             using (var aesCrypto = new AesManaged
             {
