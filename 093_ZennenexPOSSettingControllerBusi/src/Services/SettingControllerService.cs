@@ -59,6 +59,8 @@ namespace Zennenex.POS.SettingController.Business.Services
                 if (settingId.HasValue && values.TryGetValue(settingId.Value, out value) && value != null)
                     setFromText(globalSettings, property, value);
             }
+            globalSettings.ActiveFinancialYearId = _settingRepository.GetActiveFinancialYearId();
+            globalSettings.DatabaseVersion = _settingRepository.GetDatabaseVersion();
             globalSettings.SettingChanged += globalSettings_SettingChanged;
             _globalSettings = globalSettings;
             _localSettings = loadLocalSettings();
