@@ -884,6 +884,10 @@ namespace Zennenex.POS.SettingController.Business.Services
             {
                 return ConnectionUtility.ConnectionString;
             }
+            set
+            {
+                ConnectionUtility.ConnectionString = value;
+            }
         }
 
         /// <summary> دیتابیس آنلاین</summary>
