@@ -184,7 +184,7 @@ namespace Zennenex.CallerId.Service
         }
         internal static void DeviceListenerRegisterDevicesOk(DeviceInfo device)
         {
-            Log(string.Format("Startup -> registered {0} for deviceId:{1}", device.Id, device.PortName), ID.StaticConfig, EventLogEntryType.SuccessAudit);
+            Log(string.Format("Startup -> registered {0} for deviceId:{1}", device.PortName, device.Id), ID.StaticConfig, EventLogEntryType.SuccessAudit);
         }
         internal static void DeviceListenerRegisterDevicesDenied(DeviceInfo device)
         {

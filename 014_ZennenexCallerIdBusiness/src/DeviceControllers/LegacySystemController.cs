@@ -81,7 +81,7 @@ namespace Zennenex.CallerId.Business.DeviceControllers
             {
                 // Only files whose name starts with "call" are parsed; every other .txt file is
                 // just deleted.
-                if (fileNameSource.ToLower().LastIndexOf("\\call") > 0)
+                if (fileNameSource.ToLower().LastIndexOf(Path.DirectorySeparatorChar + "call") > 0)
                 {
                     string number = reader.ReadLine().Trim();
                     reader.Close();
