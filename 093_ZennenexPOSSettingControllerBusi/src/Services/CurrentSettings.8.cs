@@ -2,20 +2,14 @@ namespace Zennenex.POS.SettingController.Business.Services
 {
     #region UsingClause
 
-    using POS.Model.Classes;
     using POS.SettingController.Business.Classes;
-    using POS.SettingController.Business.Properties;
     using System;
     using System.IO;
     using Infrastructure;
     using Infrastructure.Encryption;
     using Infrastructure.Enums;
-    using Infrastructure.Utilities;
-    using Zennenex.POS.SettingController.Business.Facade;
-    using Zennenex.POS.SettingController.Data.Models;
     using Model;
     using POS.Model;
-    using LicenseManager.Business;
     using Utility;
 
     #endregion UsingClause
@@ -61,6 +55,8 @@ namespace Zennenex.POS.SettingController.Business.Services
                 (int)GlobalSettings.AutomaticallyReloadActive, false);
             _isTaxEnabled = SettingTableUtility.GetBoolValue(
                 (int)GlobalSettings.IsTaxEnabled, false);
+            _taxPercent = SettingTableUtility.GetIntValue(
+                (int)GlobalSettings.TaxPercent, 0);
             // These settings set the starting number and the daily reset hour for invoice
             // numbering. 11 is the default hour.
             _resetFactureFirstNumber = SettingTableUtility.GetIntValue(
