@@ -16,8 +16,8 @@ namespace Zennenex.CustomerClub.WinService
             // unconfigured logger.
             AppDomain.CurrentDomain.UnhandledException += CurrentDomainOnUnhandledException;
 
-            ConfigFileUtility.SetConfigFileUtility(Assembly.GetExecutingAssembly().Location, ApplicationType.CustomerClubService);
-            LogManager.Logger.Configure();
+            ConfigFileUtility.SetConfigFileUtility(Assembly.GetExecutingAssembly().Location, ApplicationType.CustomerClub);
+            Utility.LogManager.Logger.Configure();
 
             ServiceBase[] ServicesToRun;
             ServicesToRun = new ServiceBase[]
@@ -31,12 +31,12 @@ namespace Zennenex.CustomerClub.WinService
         {
             try
             {
-                LogManager.Logger.SaveError((Exception)e.ExceptionObject, typeof(Program), MethodBase.GetCurrentMethod());
+                Utility.LogManager.Logger.SaveError((Exception)e.ExceptionObject, typeof(Program), MethodBase.GetCurrentMethod());
             }
             catch (Exception ex)
             {
                 // Second logging attempt if the first throws; a failure here is not caught.
-                LogManager.Logger.SaveError(ex, typeof(Program), MethodBase.GetCurrentMethod());
+                Utility.LogManager.Logger.SaveError(ex, typeof(Program), MethodBase.GetCurrentMethod());
             }
         }
     }

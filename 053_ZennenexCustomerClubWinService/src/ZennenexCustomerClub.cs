@@ -127,7 +127,7 @@ namespace Zennenex.CustomerClub.WinService
                 }
                 catch (Exception e)
                 {
-                    LogManager.Logger.SaveError(e, typeof(ZennenexCustomerClub), MethodBase.GetCurrentMethod());
+                    Utility.LogManager.Logger.SaveError(e, typeof(ZennenexCustomerClub), MethodBase.GetCurrentMethod());
                     Sleep();
                 }
             }
@@ -149,7 +149,7 @@ namespace Zennenex.CustomerClub.WinService
             }
             catch (Exception e)
             {
-                LogManager.Logger.SaveError(e, typeof(ZennenexCustomerClub), MethodBase.GetCurrentMethod());
+                Utility.LogManager.Logger.SaveError(e, typeof(ZennenexCustomerClub), MethodBase.GetCurrentMethod());
             }
         }
 

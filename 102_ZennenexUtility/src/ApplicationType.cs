@@ -13,6 +13,7 @@ namespace Zennenex.Utility
         ControlCenter,
         CallCenter,
         CustomerClub,
-        NewCallerIdService
+        NewCallerIdService,
+        DeploymentConfigFile
     }
 }
