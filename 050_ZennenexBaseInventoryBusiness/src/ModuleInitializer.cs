@@ -3,6 +3,7 @@ using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.BaseInventory.Business.Shared;
 using Zennenex.BaseInventory.Business.Services;
 using AutoMapper;
+using Model = Zennenex.POS.Model.BaseInventory;
 
 namespace Zennenex.BaseInventory.Business
 {
@@ -22,8 +23,8 @@ namespace Zennenex.BaseInventory.Business
         {
             // Mapped both ways so a transaction can be turned into a DTO and a DTO back into a
             // transaction.
-            Mapper.CreateMap<Model.InventoryTransaction, Model.DTO.InventoryTransactionDto>();
-            Mapper.CreateMap<Model.DTO.InventoryTransactionDto, Model.InventoryTransaction>();
+            Mapper.CreateMap<Model.EntityModels.InventoryTransaction, Model.DTO.InventoryTransactionDto>();
+            Mapper.CreateMap<Model.DTO.InventoryTransactionDto, Model.EntityModels.InventoryTransaction>();
         }
 
         protected override void InitializeEntityNames()

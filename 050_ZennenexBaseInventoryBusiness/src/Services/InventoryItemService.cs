@@ -1,6 +1,6 @@
 using Zennenex.BaseInventory.Business.Shared;
 using Zennenex.BaseInventory.Data.Shared;
-using Zennenex.BaseInventory.Model;
+using Zennenex.POS.Model.BaseInventory.EntityModels;
 using Zennenex.Infrastructure.BusinessLogic;
 
 namespace Zennenex.BaseInventory.Business.Services

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Zennenex.BaseInventory.Data.Shared;
 using Zennenex.BaseInventory.Business.Shared;
-using Zennenex.BaseInventory.Model;
+using Zennenex.POS.Model.BaseInventory.EntityModels;
 
 namespace Zennenex.BaseInventory.Business.Services
 {

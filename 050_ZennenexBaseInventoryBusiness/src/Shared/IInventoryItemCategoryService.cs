@@ -1,4 +1,4 @@
-using Zennenex.BaseInventory.Model;
+using Zennenex.POS.Model.BaseInventory.EntityModels;
 using Zennenex.Infrastructure.BusinessLogic;
 
 namespace Zennenex.BaseInventory.Business.Shared

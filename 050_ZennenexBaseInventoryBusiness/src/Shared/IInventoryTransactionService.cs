@@ -2,7 +2,7 @@ using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.Infrastructure.Data;
 using System;
 using System.Collections.Generic;
-using Zennenex.BaseInventory.Model;
+using Zennenex.POS.Model.BaseInventory.EntityModels;
 
 namespace Zennenex.BaseInventory.Business.Shared
 {

@@ -1,9 +1,9 @@
 using Zennenex.Infrastructure.Data;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.POS.Data.Context;
-using Zennenex.POS.Data.Utility;
 using Zennenex.POS.Model.BaseInventory.EntityModels;
 using Zennenex.Utility;
+using LogManager = Zennenex.Utility.LogManager;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
