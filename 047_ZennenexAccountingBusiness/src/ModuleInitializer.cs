@@ -4,7 +4,6 @@ using Zennenex.POS.Model;
 using Zennenex.Accounting.Business.Shared;
 using Zennenex.POS.Model.Accounting.DTO;
 using Zennenex.Accounting.Business.Services;
-using Zennenex.Infrastructure.Utilities.Validation;
 using Zennenex.POS.Model.Accounting.EntityModels;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.Infrastructure.BusinessLogic;

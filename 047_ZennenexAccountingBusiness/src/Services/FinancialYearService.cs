@@ -7,7 +7,6 @@ using Zennenex.Accounting.Business.Shared;
 using Zennenex.Accounting.Data.Shared;
 using Zennenex.POS.Model.Accounting.EntityModels;
 using Zennenex.Infrastructure.DependencyInjection;
-using Zennenex.Infrastructure.Utilities.Validation;
 using System.Linq.Expressions;
 using Zennenex.Infrastructure.BusinessLogic;
 

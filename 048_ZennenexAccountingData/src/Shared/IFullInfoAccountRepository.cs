@@ -1,0 +1,9 @@
+using Zennenex.Infrastructure.Data;
+using Zennenex.POS.Model.Accounting.EntityModels;
+
+namespace Zennenex.Accounting.Data.Shared
+{
+    public interface IFullInfoAccountRepository : IEntityRepository<FullInfoAccount>
+    {
+    }
+}
