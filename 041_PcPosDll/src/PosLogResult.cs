@@ -73,7 +73,7 @@ namespace PcPosDll
         {
           // The card field is 12 chars on the wire, so a full one shows as six chars, six stars
           // and the last four. Fewer than six chars throws ArgumentOutOfRangeException.
-          if (_pan.StartsWith("\0"))
+          if (_pan.StartsWith("\0", StringComparison.Ordinal))
             return string.Empty;
           if (_pan.Length != 0)
             return _pan.Substring(0, 6) + "******" + _pan.Substring(_pan.Length - 4, 4);

@@ -63,7 +63,7 @@ namespace PcPosDll
           // A leading '\0' marks a zero-filled field, shown as empty. Otherwise the first six and
           // last four chars are kept: "1234567890123456" gives "123456******3456". Fewer than six
           // chars throws ArgumentOutOfRangeException, which is printed and rethrown.
-          if (_pan.StartsWith("\0"))
+          if (_pan.StartsWith("\0", StringComparison.Ordinal))
             return string.Empty;
           if (_pan.Length != 0)
             return _pan.Substring(0, 6) + "******" + _pan.Substring(_pan.Length - 4, 4);
