@@ -5,7 +5,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 using Zennenex.POS.Model.Sales.Enums;
 using Zennenex.POS.Model.Members.EntityModels;
 
-namespace Zennenex.POS.Model.TempFactures.EntityModels
+namespace Zennenex.POS.TempFactures.Model
 {
     /// <summary>
     /// A sale draft held before it becomes a final facture; it owns its item lines.

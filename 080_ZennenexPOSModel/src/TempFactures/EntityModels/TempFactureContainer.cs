@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Zennenex.POS.Model.LegacyInventory.EntityModels;
 
-namespace Zennenex.POS.Model.TempFactures.EntityModels
+namespace Zennenex.POS.TempFactures.Model
 {
     /// <summary>
     /// One item line of a draft: a ware from a menu, with its quantity, unit price and extras.

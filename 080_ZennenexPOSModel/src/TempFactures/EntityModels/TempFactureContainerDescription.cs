@@ -2,7 +2,7 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Zennenex.POS.Model.LegacyInventory.EntityModels;
 
-namespace Zennenex.POS.Model.TempFactures.EntityModels
+namespace Zennenex.POS.TempFactures.Model
 {
     /// <summary>
     /// One extra added to an item line, with the price charged for it on that line.

@@ -1,0 +1,9 @@
+using Zennenex.Infrastructure.Data;
+using Zennenex.POS.Model.Saloon.EntityModels;
+
+namespace Zennenex.POS.Saloon.Data.Shared
+{
+    public interface IGarconRepository : IEntityRepository<Garcon>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Zennenex.Infrastructure.Data;
+using Zennenex.POS.TempFactures.Model;
+
+namespace Zennenex.POS.TempFactures.Data.Shared
+{
+    public interface ITempFactureContainerRepository : IEntityRepository<TempFactureContainer>
+    {
+    }
+}

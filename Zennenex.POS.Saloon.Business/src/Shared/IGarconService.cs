@@ -1,0 +1,9 @@
+using Zennenex.Infrastructure.BusinessLogic;
+using Zennenex.POS.Model.Saloon.EntityModels;
+
+namespace Zennenex.POS.Saloon.Business.Shared
+{
+    public interface IGarconService : IEntityService<Garcon>
+    {
+    }
+}
