@@ -1,7 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.IO.Ports;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -10,8 +8,7 @@ using System.Threading.Tasks;
 namespace Devices.Tests
 {
     /// <summary>
-    /// Stand-in terminals: a localhost TCP listener, and a pseudo-terminal pair made by socat whose
-    /// far end the test drives.
+    /// Stand-in terminal: a localhost TCP listener whose side of the exchange the test drives.
     /// </summary>
     static class Terminal
     {
@@ -47,34 +44,6 @@ namespace Devices.Tests
             var buf = new byte[4096];
             Array.Resize(ref buf, s.Read(buf, 0, buf.Length));
             return buf;
-        }
-    }
-
-    /// <summary>A socat pseudo-terminal pair: Device is the path the code opens, Far is the terminal's end.</summary>
-    sealed class SerialPair : IDisposable
-    {
-        readonly Process _socat;
-        public readonly string Device, FarPath;
-        public readonly SerialPort Far;
-
-        public SerialPair(string deviceName = "pos")
-        {
-            var dir = Path.Combine(Path.GetTempPath(), "devtests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            Device = Path.Combine(dir, deviceName);
-            FarPath = Path.Combine(dir, "far");
-            _socat = Process.Start(new ProcessStartInfo("socat", $"pty,raw,echo=0,link={Device} pty,raw,echo=0,link={FarPath}") { UseShellExecute = false });
-            for (int i = 0; i < 100 && !(File.Exists(Device) && File.Exists(FarPath)); i++) Thread.Sleep(50);
-            Far = new SerialPort(FarPath, 9600) { ReadTimeout = 10000 };
-            Far.Open();
-        }
-
-        public byte[] ReadFar(int count) => Terminal.Read(Far.BaseStream, count);
-
-        public void Dispose()
-        {
-            Far.Close();
-            _socat.Kill();
         }
     }
 }
