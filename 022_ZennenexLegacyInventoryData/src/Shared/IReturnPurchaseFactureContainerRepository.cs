@@ -1,0 +1,9 @@
+using Zennenex.Infrastructure.Data;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
+
+namespace Zennenex.LegacyInventory.Data.Shared
+{
+    public interface IReturnPurchaseFactureContainerRepository : IEntityRepository<ReturnPurchaseFactureContainer>
+    {
+    }
+}
