@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using Zennenex.Accounting.Model;
+using Zennenex.POS.Model.Accounting.EntityModels;
 using Zennenex.Accounting.Business;
 using Zennenex.Infrastructure.UserInterface.WinForms;
 
@@ -19,6 +19,11 @@ namespace Zennenex.Accounting.UserInterface.WinForms.ListViews
             // Fill takes whatever width Code leaves after sizing to its cells, so the name column
             // absorbs resizing and the grid shows no blank area.
             Columns.Add("Name", new DataGridViewTextBoxColumn() { AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill, DataPropertyName = "Name", HeaderText = "نام حساب", DefaultCellStyle = new DataGridViewCellStyle() });
+        }
+
+        // Filled by the control that holds the list, as the other entity lists are.
+        public override void LoadItems()
+        {
         }
     }
 }

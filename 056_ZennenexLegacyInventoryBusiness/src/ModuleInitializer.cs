@@ -4,6 +4,8 @@ using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.Infrastructure.Model;
 using Zennenex.LegacyInventory.Business.Shared;
+using Model = Zennenex.POS.Model.LegacyInventory.EntityModels;
+using DTO = Zennenex.POS.Model.LegacyInventory.DTO;
 
 namespace Zennenex.LegacyInventory.Business
 {
@@ -66,6 +68,8 @@ namespace Zennenex.LegacyInventory.Business
             DIContainer.Current.Kernel.Bind<IWareTransactionTypeService>().To<Services.WareTransactionTypeService>();
             DIContainer.Current.Kernel.Bind<IWareAvailablityService>().To<Services.WareAvailablityService>();
             DIContainer.Current.Kernel.Bind<IWareGroupService>().To<Services.WareGroupService>();
+            DIContainer.Current.Kernel.Bind<IImageContentService>().To<Services.ImageContentService>();
+            DIContainer.Current.Kernel.Bind<IWareImageService>().To<WareImageService>();
             #endregion CustomService
         }
 
@@ -79,69 +83,69 @@ namespace Zennenex.LegacyInventory.Business
             #region CustomMappings
             // Entity to DTO direction. Model.DTO and POS.LegacyInventory.Model.DTO are separate
             // namespaces, so each target must name the namespace its DTO actually lives in.
-            Mapper.CreateMap<Model.CostFactureContainerItem, Model.DTO.CostFactureContainerItemDto>();
-            Mapper.CreateMap<Model.CostFactureContainerWare, Model.DTO.CostFactureContainerWareDto>();
-            Mapper.CreateMap<Model.CostFacture, Model.DTO.CostFactureDto>();
-            // This DTO comes from the POS.LegacyInventory namespace, not Model.DTO. Moving the DTO
+            Mapper.CreateMap<Model.CostFactureContainerItem, DTO.CostFactureContainerItemDto>();
+            Mapper.CreateMap<Model.CostFactureContainerWare, DTO.CostFactureContainerWareDto>();
+            Mapper.CreateMap<Model.CostFacture, DTO.CostFactureDto>();
+            // This DTO comes from the POS.LegacyInventory namespace, not DTO. Moving the DTO
             // means changing both this line and its reverse.
-            Mapper.CreateMap<Model.Description, POS.LegacyInventory.Model.DTO.DescriptionDto>();
-            Mapper.CreateMap<Model.DescriptionFormula, POS.LegacyInventory.Model.DTO.DescriptionFormulaDto>();
-            Mapper.CreateMap<Model.ExitAssignmentContainer, Model.DTO.ExitAssignmentContainerDto>();
-            Mapper.CreateMap<Model.ExitAssignment, Model.DTO.ExitAssignmentDto>();
-            Mapper.CreateMap<Model.GiveFoodPlace, POS.LegacyInventory.Model.DTO.GiveFoodPlaceDto>();
-            Mapper.CreateMap<Model.MenuContainer, POS.LegacyInventory.Model.DTO.MenuContainerDto>();
-            Mapper.CreateMap<Model.Menu, POS.LegacyInventory.Model.DTO.MenuDto>();
-            Mapper.CreateMap<Model.PurchaseFactureContainer, Model.DTO.PurchaseFactureContainerDto>();
-            Mapper.CreateMap<Model.PurchaseFacture, Model.DTO.PurchaseFactureDto>();
-            Mapper.CreateMap<Model.ReturnPurchaseFactureContainer, Model.DTO.ReturnPurchaseFactureContainerDto>();
-            Mapper.CreateMap<Model.ReturnPurchaseFacture, Model.DTO.ReturnPurchaseFactureDto>();
-            Mapper.CreateMap<Model.Unit, POS.LegacyInventory.Model.DTO.UnitDto>();
-            Mapper.CreateMap<Model.UnitRelation, POS.LegacyInventory.Model.DTO.UnitRelationDto>();
-            Mapper.CreateMap<Model.UtilizableExitAssignmentContainer, Model.DTO.UtilizableExitAssignmentContainerDto>();
-            Mapper.CreateMap<Model.UtilizableExitAssignment, Model.DTO.UtilizableExitAssignmentDto>();
-            Mapper.CreateMap<Model.WareCategoryDescription, POS.LegacyInventory.Model.DTO.WareCategoryDescriptionDto>();
-            Mapper.CreateMap<Model.WareCategory, POS.LegacyInventory.Model.DTO.WareCategoryDto>();
-            Mapper.CreateMap<Model.WareDescription, POS.LegacyInventory.Model.DTO.WareDescriptionDto>();
-            Mapper.CreateMap<Model.Ware, POS.LegacyInventory.Model.DTO.WareDto>();
-            Mapper.CreateMap<Model.WareFormula, POS.LegacyInventory.Model.DTO.WareFormulaDto>();
+            Mapper.CreateMap<Model.Description, DTO.DescriptionDto>();
+            Mapper.CreateMap<Model.DescriptionFormula, DTO.DescriptionFormulaDto>();
+            Mapper.CreateMap<Model.ExitAssignmentContainer, DTO.ExitAssignmentContainerDto>();
+            Mapper.CreateMap<Model.ExitAssignment, DTO.ExitAssignmentDto>();
+            Mapper.CreateMap<Model.GiveFoodPlace, DTO.GiveFoodPlaceDto>();
+            Mapper.CreateMap<Model.MenuContainer, DTO.MenuContainerDto>();
+            Mapper.CreateMap<Model.Menu, DTO.MenuDto>();
+            Mapper.CreateMap<Model.PurchaseFactureContainer, DTO.PurchaseFactureContainerDto>();
+            Mapper.CreateMap<Model.PurchaseFacture, DTO.PurchaseFactureDto>();
+            Mapper.CreateMap<Model.ReturnPurchaseFactureContainer, DTO.ReturnPurchaseFactureContainerDto>();
+            Mapper.CreateMap<Model.ReturnPurchaseFacture, DTO.ReturnPurchaseFactureDto>();
+            Mapper.CreateMap<Model.Unit, DTO.UnitDto>();
+            Mapper.CreateMap<Model.UnitRelation, DTO.UnitRelationDto>();
+            Mapper.CreateMap<Model.UtilizableExitAssignmentContainer, DTO.UtilizableExitAssignmentContainerDto>();
+            Mapper.CreateMap<Model.UtilizableExitAssignment, DTO.UtilizableExitAssignmentDto>();
+            Mapper.CreateMap<Model.WareCategoryDescription, DTO.WareCategoryDescriptionDto>();
+            Mapper.CreateMap<Model.WareCategory, DTO.WareCategoryDto>();
+            Mapper.CreateMap<Model.WareDescription, DTO.WareDescriptionDto>();
+            Mapper.CreateMap<Model.Ware, DTO.WareDto>();
+            Mapper.CreateMap<Model.WareFormula, DTO.WareFormulaDto>();
             // Only request, container, receipt and transaction entities are mapped here.
             // ItemRequestMessage, the type services and WareGroup have services bound above but
             // get no map in this method.
-            Mapper.CreateMap<Model.ItemRequest, Model.DTO.ItemRequestDto>();
-            Mapper.CreateMap<Model.ItemRequestContainer, Model.DTO.ItemRequestContainerDto>();
-            Mapper.CreateMap<Model.WareReceipt, Model.DTO.WareReceiptDto>();
-            Mapper.CreateMap<Model.WareReceiptContainer, Model.DTO.WareReceiptContainerDto>();
-            Mapper.CreateMap<Model.WareTransaction, Model.DTO.WareTransactionDto>();
+            Mapper.CreateMap<Model.ItemRequest, DTO.ItemRequestDto>();
+            Mapper.CreateMap<Model.ItemRequestContainer, DTO.ItemRequestContainerDto>();
+            Mapper.CreateMap<Model.WareReceipt, DTO.WareReceiptDto>();
+            Mapper.CreateMap<Model.WareReceiptContainer, DTO.WareReceiptContainerDto>();
+            Mapper.CreateMap<Model.WareTransaction, DTO.WareTransactionDto>();
             // Reverse direction, DTO to entity, mirroring the list above one for one. Removing a
             // line here or above leaves mapping possible in only one direction.
-            Mapper.CreateMap<Model.DTO.CostFactureContainerItemDto, Model.CostFactureContainerItem>();
-            Mapper.CreateMap<Model.DTO.CostFactureContainerWareDto, Model.CostFactureContainerWare>();
-            Mapper.CreateMap<Model.DTO.CostFactureDto, Model.CostFacture>();
-            Mapper.CreateMap<POS.LegacyInventory.Model.DTO.DescriptionDto, Model.Description>();
-            Mapper.CreateMap<POS.LegacyInventory.Model.DTO.DescriptionFormulaDto, Model.DescriptionFormula>();
-            Mapper.CreateMap<Model.DTO.ExitAssignmentContainerDto, Model.ExitAssignmentContainer>();
-            Mapper.CreateMap<Model.DTO.ExitAssignmentDto, Model.ExitAssignment>();
-            Mapper.CreateMap<POS.LegacyInventory.Model.DTO.GiveFoodPlaceDto, Model.GiveFoodPlace>();
-            Mapper.CreateMap<POS.LegacyInventory.Model.DTO.MenuContainerDto, Model.MenuContainer>();
-            Mapper.CreateMap<POS.LegacyInventory.Model.DTO.MenuDto, Model.Menu>();
-            Mapper.CreateMap<Model.DTO.PurchaseFactureContainerDto, Model.PurchaseFactureContainer>();
-            Mapper.CreateMap<Model.DTO.PurchaseFactureDto, Model.PurchaseFacture>();
-            Mapper.CreateMap<Model.DTO.ReturnPurchaseFactureContainerDto, Model.ReturnPurchaseFactureContainer>();
-            Mapper.CreateMap<Model.DTO.ReturnPurchaseFactureDto, Model.ReturnPurchaseFacture>();
-            Mapper.CreateMap<POS.LegacyInventory.Model.DTO.UnitDto, Model.Unit>();
-            Mapper.CreateMap<POS.LegacyInventory.Model.DTO.UnitRelationDto, Model.UnitRelation>();
-            Mapper.CreateMap<Model.DTO.UtilizableExitAssignmentContainerDto, Model.UtilizableExitAssignmentContainer>();
-            Mapper.CreateMap<Model.DTO.UtilizableExitAssignmentDto, Model.UtilizableExitAssignment>();
-            Mapper.CreateMap<POS.LegacyInventory.Model.DTO.WareCategoryDescriptionDto, Model.WareCategoryDescription>();
-            Mapper.CreateMap<POS.LegacyInventory.Model.DTO.WareCategoryDto, Model.WareCategory>();
-            Mapper.CreateMap<POS.LegacyInventory.Model.DTO.WareDescriptionDto, Model.WareDescription>();
-            Mapper.CreateMap<POS.LegacyInventory.Model.DTO.WareDto, Model.Ware>();
-            Mapper.CreateMap<POS.LegacyInventory.Model.DTO.WareFormulaDto, Model.WareFormula>();
-            Mapper.CreateMap<Model.DTO.ItemRequestDto, Model.ItemRequest>();
-            Mapper.CreateMap<Model.DTO.ItemRequestContainerDto, Model.ItemRequestContainer>();
-            Mapper.CreateMap<Model.DTO.WareReceiptDto, Model.WareReceipt>();
-            Mapper.CreateMap<Model.DTO.WareReceiptContainerDto, Model.WareReceiptContainer>();
-            Mapper.CreateMap<Model.DTO.WareTransactionDto, Model.WareTransaction>();
+            Mapper.CreateMap<DTO.CostFactureContainerItemDto, Model.CostFactureContainerItem>();
+            Mapper.CreateMap<DTO.CostFactureContainerWareDto, Model.CostFactureContainerWare>();
+            Mapper.CreateMap<DTO.CostFactureDto, Model.CostFacture>();
+            Mapper.CreateMap<DTO.DescriptionDto, Model.Description>();
+            Mapper.CreateMap<DTO.DescriptionFormulaDto, Model.DescriptionFormula>();
+            Mapper.CreateMap<DTO.ExitAssignmentContainerDto, Model.ExitAssignmentContainer>();
+            Mapper.CreateMap<DTO.ExitAssignmentDto, Model.ExitAssignment>();
+            Mapper.CreateMap<DTO.GiveFoodPlaceDto, Model.GiveFoodPlace>();
+            Mapper.CreateMap<DTO.MenuContainerDto, Model.MenuContainer>();
+            Mapper.CreateMap<DTO.MenuDto, Model.Menu>();
+            Mapper.CreateMap<DTO.PurchaseFactureContainerDto, Model.PurchaseFactureContainer>();
+            Mapper.CreateMap<DTO.PurchaseFactureDto, Model.PurchaseFacture>();
+            Mapper.CreateMap<DTO.ReturnPurchaseFactureContainerDto, Model.ReturnPurchaseFactureContainer>();
+            Mapper.CreateMap<DTO.ReturnPurchaseFactureDto, Model.ReturnPurchaseFacture>();
+            Mapper.CreateMap<DTO.UnitDto, Model.Unit>();
+            Mapper.CreateMap<DTO.UnitRelationDto, Model.UnitRelation>();
+            Mapper.CreateMap<DTO.UtilizableExitAssignmentContainerDto, Model.UtilizableExitAssignmentContainer>();
+            Mapper.CreateMap<DTO.UtilizableExitAssignmentDto, Model.UtilizableExitAssignment>();
+            Mapper.CreateMap<DTO.WareCategoryDescriptionDto, Model.WareCategoryDescription>();
+            Mapper.CreateMap<DTO.WareCategoryDto, Model.WareCategory>();
+            Mapper.CreateMap<DTO.WareDescriptionDto, Model.WareDescription>();
+            Mapper.CreateMap<DTO.WareDto, Model.Ware>();
+            Mapper.CreateMap<DTO.WareFormulaDto, Model.WareFormula>();
+            Mapper.CreateMap<DTO.ItemRequestDto, Model.ItemRequest>();
+            Mapper.CreateMap<DTO.ItemRequestContainerDto, Model.ItemRequestContainer>();
+            Mapper.CreateMap<DTO.WareReceiptDto, Model.WareReceipt>();
+            Mapper.CreateMap<DTO.WareReceiptContainerDto, Model.WareReceiptContainer>();
+            Mapper.CreateMap<DTO.WareTransactionDto, Model.WareTransaction>();
 
             #endregion CustomMappings
         }

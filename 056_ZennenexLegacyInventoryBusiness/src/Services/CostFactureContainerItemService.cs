@@ -1,5 +1,6 @@
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.LegacyInventory.Data.Shared;
+using Model = Zennenex.POS.Model.LegacyInventory.EntityModels;
 
 namespace Zennenex.LegacyInventory.Business.Services
 {

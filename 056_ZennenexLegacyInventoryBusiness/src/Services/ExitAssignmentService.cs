@@ -1,7 +1,7 @@
 using Zennenex.Accounting.Business.Shared;
-using Zennenex.Accounting.Model;
+using Zennenex.POS.Model.Accounting.EntityModels;
 using Zennenex.BaseInventory.Business.Shared;
-using Zennenex.BaseInventory.Model;
+using Zennenex.POS.Model.BaseInventory.EntityModels;
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.Infrastructure.Data;
 using Zennenex.LegacyInventory.Business.Services.AccountingOperations;
@@ -10,7 +10,7 @@ using Zennenex.LegacyInventory.Business.Shared;
 using Zennenex.LegacyInventory.Business.Shared.AccountingOperations;
 using Zennenex.LegacyInventory.Business.Shared.InventoryOperations;
 using Zennenex.LegacyInventory.Data.Shared;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using System;
 using System.Collections.Generic;
 using System.Linq;

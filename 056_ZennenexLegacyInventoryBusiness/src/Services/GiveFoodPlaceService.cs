@@ -1,7 +1,7 @@
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.LegacyInventory.Business.Shared;
 using Zennenex.LegacyInventory.Data.Shared;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 
 namespace Zennenex.LegacyInventory.Business.Services
 {

@@ -3,7 +3,7 @@ using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.Infrastructure.Data;
 using Zennenex.LegacyInventory.Business.Shared;
 using Zennenex.LegacyInventory.Data.Shared;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.POS.SettingController.Business.Shared;
 using System;
 using System.Collections.Generic;
@@ -179,9 +179,9 @@ namespace Zennenex.LegacyInventory.Business.Services
                     InventoryId = item.Item.BaseInventoryId,
                     ItemId = item.ItemId,
                     PrimaryQuantity = _settingControllerService.GlobalSettings.ItemRequestContainerUnitType == 
-                        POS.SettingController.Model.ItemUnitType.PrimaryUnitType ? (int)item.DeliveredQuantity : 0,
+                        POS.Model.SettingController.EntityModels.ItemUnitType.PrimaryUnitType ? (int)item.DeliveredQuantity : 0,
                     SecondaryQuantity = _settingControllerService.GlobalSettings.ItemRequestContainerUnitType == 
-                        POS.SettingController.Model.ItemUnitType.SecondaryUnitType ? item.DeliveredQuantity : 0,
+                        POS.Model.SettingController.EntityModels.ItemUnitType.SecondaryUnitType ? item.DeliveredQuantity : 0,
                     PrimaryUnitPrice = item.UnitPrice,
                     RowNumber = counter++
                 };

@@ -2,7 +2,7 @@ using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.Infrastructure.Data;
 using Zennenex.LegacyInventory.Business.Shared;
 using Zennenex.LegacyInventory.Data.Shared;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 
 namespace Zennenex.LegacyInventory.Business.Services
 {

@@ -2,13 +2,12 @@ using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.LegacyInventory.Business.Shared;
 using Zennenex.LegacyInventory.Data.Shared;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.POS.SettingController.Business.Shared;
-using Zennenex.POS.SettingController.Model;
+using Zennenex.POS.Model.SettingController.EntityModels;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Zennenex.Infrastructure.Linq;
 
 namespace Zennenex.LegacyInventory.Business.Services
 {

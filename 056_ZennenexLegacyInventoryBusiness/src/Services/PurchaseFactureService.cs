@@ -3,7 +3,7 @@ using Zennenex.BaseInventory.Business.Shared;
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.LegacyInventory.Business.Shared;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,7 +12,8 @@ using Zennenex.LegacyInventory.Business.Services.AccountingOperations;
 using Zennenex.Accounting.Business.Shared;
 using Zennenex.LegacyInventory.Business.Shared.InventoryOperations;
 using Zennenex.LegacyInventory.Business.Shared.AccountingOperations;
-using Zennenex.BaseInventory.Model;
+using Zennenex.POS.Model.BaseInventory.EntityModels;
+using Model = Zennenex.POS.Model.LegacyInventory.EntityModels;
 
 namespace Zennenex.LegacyInventory.Business.Services
 {
@@ -115,7 +116,7 @@ namespace Zennenex.LegacyInventory.Business.Services
             this._repository.Edit(facture);
         }
 
-        public IEnumerable<Accounting.Model.Article> GetAccountingArticles(int id)
+        public IEnumerable<POS.Model.Accounting.EntityModels.Article> GetAccountingArticles(int id)
         {
             return this._accountingOperationService.GetAccountingArticles(id);
         }

@@ -1,6 +1,6 @@
 using Zennenex.LegacyInventory.Business.Shared;
 using Zennenex.Infrastructure.BusinessLogic;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.LegacyInventory.Data.Shared;
 
 namespace Zennenex.LegacyInventory.Business.Services

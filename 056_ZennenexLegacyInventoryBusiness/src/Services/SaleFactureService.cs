@@ -4,7 +4,7 @@ using Zennenex.LegacyInventory.Business.Services.InventoryOperations;
 using Zennenex.LegacyInventory.Business.Shared;
 using Zennenex.LegacyInventory.Business.Shared.InventoryOperations;
 using Zennenex.LegacyInventory.Data.Shared;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using System.Collections.Generic;
 using Zennenex.POS.SettingController.Business.Shared;
 
@@ -49,7 +49,7 @@ namespace Zennenex.LegacyInventory.Business.Services
             this._inventoryOperationService.RemoveInventoryTransactions(id);
         }
 
-        public List<BaseInventory.Model.InventoryTransaction> GetInventoryTransactions(int id)
+        public List<POS.Model.BaseInventory.EntityModels.InventoryTransaction> GetInventoryTransactions(int id)
         {
             return this._inventoryOperationService.GetInventoryTransactions(id);
         }

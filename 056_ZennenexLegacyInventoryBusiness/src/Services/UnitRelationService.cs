@@ -1,8 +1,9 @@
 using Zennenex.LegacyInventory.Business.Shared;
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.Infrastructure.DependencyInjection;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.LegacyInventory.Data.Shared;
+using Model = Zennenex.POS.Model.LegacyInventory.EntityModels;
 
 namespace Zennenex.LegacyInventory.Business.Services
 {

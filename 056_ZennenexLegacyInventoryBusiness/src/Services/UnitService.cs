@@ -1,11 +1,12 @@
 using Zennenex.LegacyInventory.Business.Shared;
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.Infrastructure.DependencyInjection;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Zennenex.LegacyInventory.Data.Shared;
+using Model = Zennenex.POS.Model.LegacyInventory.EntityModels;
 
 namespace Zennenex.LegacyInventory.Business.Services
 {

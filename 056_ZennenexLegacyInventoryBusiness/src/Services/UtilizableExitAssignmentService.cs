@@ -4,14 +4,13 @@ using Zennenex.LegacyInventory.Business.Services.InventoryOperations;
 using Zennenex.LegacyInventory.Business.Shared;
 using Zennenex.LegacyInventory.Business.Shared.AccountingOperations;
 using Zennenex.LegacyInventory.Business.Shared.InventoryOperations;
-using Zennenex.LegacyInventory.Data.Default;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.LegacyInventory.Data.Shared;
 using Zennenex.Infrastructure.BusinessLogic;
 using System.Collections.Generic;
 using Zennenex.BaseInventory.Business.Shared;
-using Zennenex.BaseInventory.Model;
-using Zennenex.Accounting.Model;
+using Zennenex.POS.Model.BaseInventory.EntityModels;
+using Zennenex.POS.Model.Accounting.EntityModels;
 using System.Linq;
 using System;
 
@@ -85,7 +84,7 @@ namespace Zennenex.LegacyInventory.Business.Services
 
         public int AccountingArticleTypeId
         {
-            get { return (int)DefaultArticleTypes.UtilizableExitAssignment; }
+            get { return (int)AccountingArticleTypes.UtilizableExitAssignment; }
         }
 
         /// <summary>

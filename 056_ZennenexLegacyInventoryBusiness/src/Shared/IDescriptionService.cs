@@ -1,8 +1,8 @@
 using Zennenex.Infrastructure.BusinessLogic;
-using Zennenex.LegacyInventory.Model;
-using Zennenex.LegacyInventory.Model.EntityModels;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using System.Collections.Generic;
-using Description = Zennenex.LegacyInventory.Model.Description;
+using Description = Zennenex.POS.Model.LegacyInventory.EntityModels.Description;
 
 namespace Zennenex.LegacyInventory.Business.Shared
 {

@@ -1,7 +1,7 @@
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.LegacyInventory.Business.Shared.AccountingOperations;
 using Zennenex.LegacyInventory.Business.Shared.InventoryOperations;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using System.Collections.Generic;
 
 namespace Zennenex.LegacyInventory.Business.Shared

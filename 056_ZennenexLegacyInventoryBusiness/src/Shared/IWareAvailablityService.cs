@@ -1,4 +1,4 @@
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using System.Collections.Generic;
 
 namespace Zennenex.LegacyInventory.Business.Shared

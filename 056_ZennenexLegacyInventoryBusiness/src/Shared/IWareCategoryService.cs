@@ -1,5 +1,5 @@
 using Zennenex.Infrastructure.BusinessLogic;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 
 namespace Zennenex.LegacyInventory.Business.Shared
 {

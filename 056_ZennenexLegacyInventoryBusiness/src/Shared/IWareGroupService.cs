@@ -1,6 +1,6 @@
 using Zennenex.Infrastructure.BusinessLogic;
-using Zennenex.LegacyInventory.Model;
-using Zennenex.LegacyInventory.Model.EntityModels;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using System.Collections.Generic;
 
 namespace Zennenex.LegacyInventory.Business.Shared

@@ -1,5 +1,5 @@
 using Zennenex.Infrastructure.BusinessLogic;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using System.Collections.Generic;
 
 namespace Zennenex.LegacyInventory.Business.Shared

@@ -1,10 +1,10 @@
 using Zennenex.Accounting.Business.Shared;
-using Zennenex.Accounting.Model;
+using Zennenex.POS.Model.Accounting.EntityModels;
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.LegacyInventory.Business.Shared.AccountingOperations;
 using Zennenex.LegacyInventory.Data.Shared;
 using Zennenex.LegacyInventory.Data.Shared.AccountingOperations;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 
 namespace Zennenex.LegacyInventory.Business.Services.AccountingOperations
 {

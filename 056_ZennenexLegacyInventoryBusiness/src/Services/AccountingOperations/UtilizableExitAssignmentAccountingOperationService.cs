@@ -1,7 +1,7 @@
 using Zennenex.Accounting.Business.Shared;
 using Zennenex.LegacyInventory.Business.Shared.AccountingOperations;
 using Zennenex.LegacyInventory.Data.Shared;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 
 namespace Zennenex.LegacyInventory.Business.Services.AccountingOperations
 {

@@ -1,11 +1,10 @@
 namespace Zennenex.LegacyInventory.Business.Services.InventoryOperations
 {
     using Zennenex.BaseInventory.Business.Shared;
-    using Zennenex.BaseInventory.Model;
-    using Zennenex.Infrastructure.Exception;
+    using Zennenex.POS.Model.BaseInventory.EntityModels;
     using Zennenex.LegacyInventory.Business.Shared.InventoryOperations;
     using Zennenex.LegacyInventory.Data.Shared;
-    using Zennenex.LegacyInventory.Model;
+    using Zennenex.POS.Model.LegacyInventory.EntityModels;
 
     /// <summary>
     /// نوع خاص ریپوزیتوری فاکتورهای هزینه
@@ -47,7 +46,7 @@ namespace Zennenex.LegacyInventory.Business.Services.InventoryOperations
                 // This enum value is stored as an int on the ledger rows written for cost
                 // invoices. Changing it changes how every later movement from this service is
                 // classified.
-                return (int)InventoryTransactionType.CostFacture;
+                return (int)InventoryTransactionTypes.CostFacture;
             }
         }
     }

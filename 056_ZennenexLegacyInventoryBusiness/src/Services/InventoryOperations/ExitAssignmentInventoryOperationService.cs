@@ -1,11 +1,10 @@
 namespace Zennenex.LegacyInventory.Business.Services.InventoryOperations
 {
     using Zennenex.BaseInventory.Business.Shared;
-    using Zennenex.BaseInventory.Model;
-    using Zennenex.Infrastructure.Exception;
+    using Zennenex.POS.Model.BaseInventory.EntityModels;
     using Zennenex.LegacyInventory.Business.Shared.InventoryOperations;
     using Zennenex.LegacyInventory.Data.Shared;
-    using Zennenex.LegacyInventory.Model;
+    using Zennenex.POS.Model.LegacyInventory.EntityModels;
     using System.Collections.Generic;
     using System.Linq;
 
@@ -110,7 +109,7 @@ namespace Zennenex.LegacyInventory.Business.Services.InventoryOperations
         {
             get
             {
-                return (int)InventoryTransactionType.ExitAssignment;
+                return (int)InventoryTransactionTypes.ExitAssignment;
             }
         }
 

@@ -1,9 +1,9 @@
 using Zennenex.BaseInventory.Business.Shared;
-using Zennenex.BaseInventory.Model;
+using Zennenex.POS.Model.BaseInventory.EntityModels;
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.LegacyInventory.Business.Shared.InventoryOperations;
 using Zennenex.LegacyInventory.Data.Shared.InventoryOperations;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using System.Collections.Generic;
 using System.Linq;
 

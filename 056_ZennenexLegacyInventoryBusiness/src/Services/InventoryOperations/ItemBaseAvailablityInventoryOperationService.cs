@@ -1,11 +1,10 @@
 namespace Zennenex.LegacyInventory.Business.Services.InventoryOperations
 {
     using Zennenex.BaseInventory.Business.Shared;
-    using Zennenex.BaseInventory.Model;
-    using Zennenex.Infrastructure.Exception;
+    using Zennenex.POS.Model.BaseInventory.EntityModels;
     using Zennenex.LegacyInventory.Business.Shared.InventoryOperations;
     using Zennenex.LegacyInventory.Data.Shared;
-    using Zennenex.LegacyInventory.Model;
+    using Zennenex.POS.Model.LegacyInventory.EntityModels;
 
     /// <summary>
     /// نوع خاص ریپوزیتوری برمبنای موجودی های اولیه کالاها
@@ -52,7 +51,7 @@ namespace Zennenex.LegacyInventory.Business.Services.InventoryOperations
             {
                 // This enum value is stored as an int on every opening-stock ledger row. It is
                 // what separates these rows from purchase or exit movements of the same item.
-                return (int)InventoryTransactionType.ItemBaseAvailablity;
+                return (int)InventoryTransactionTypes.BaseAvailablity;
             }
         }
 

@@ -1,11 +1,10 @@
 namespace Zennenex.LegacyInventory.Business.Services.InventoryOperations
 {
     using Zennenex.BaseInventory.Business.Shared;
-    using Zennenex.BaseInventory.Model;
-    using Zennenex.Infrastructure.Exception;
+    using Zennenex.POS.Model.BaseInventory.EntityModels;
     using Zennenex.LegacyInventory.Business.Shared.InventoryOperations;
     using Zennenex.LegacyInventory.Data.Shared;
-    using Zennenex.LegacyInventory.Model;
+    using Zennenex.POS.Model.LegacyInventory.EntityModels;
 
     /// <summary>
     /// نوع خاص ریپوزیتوری فاکتورهای خرید
@@ -45,7 +44,7 @@ namespace Zennenex.LegacyInventory.Business.Services.InventoryOperations
             {
                 // This enum value is stored as an int on every ledger row written for purchase
                 // invoices. Changing it reclassifies all later purchase movements.
-                return (int)InventoryTransactionType.PurchaseFacture;
+                return (int)InventoryTransactionTypes.PurchaseFacture;
             }
         }
     }

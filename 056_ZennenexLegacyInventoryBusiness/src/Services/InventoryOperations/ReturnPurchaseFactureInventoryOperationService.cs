@@ -1,11 +1,10 @@
 namespace Zennenex.LegacyInventory.Business.Services.InventoryOperations
 {
     using Zennenex.BaseInventory.Business.Shared;
-    using Zennenex.BaseInventory.Model;
-    using Zennenex.Infrastructure.Exception;
+    using Zennenex.POS.Model.BaseInventory.EntityModels;
     using Zennenex.LegacyInventory.Business.Shared.InventoryOperations;
     using Zennenex.LegacyInventory.Data.Shared;
-    using Zennenex.LegacyInventory.Model;
+    using Zennenex.POS.Model.LegacyInventory.EntityModels;
     using System.Collections.Generic;
 
     /// <summary>
@@ -88,7 +87,7 @@ namespace Zennenex.LegacyInventory.Business.Services.InventoryOperations
             {
                 // Returns are recorded under BackFromPurchase, which is not the member named after
                 // this class.
-                return (int)InventoryTransactionType.BackFromPurchase;
+                return (int)InventoryTransactionTypes.ReturnPurchaseFacture;
             }
         }
     }

@@ -1,9 +1,9 @@
 namespace Zennenex.LegacyInventory.Business.Services.InventoryOperations
 {
     using Zennenex.BaseInventory.Business.Shared;
-    using Zennenex.Infrastructure.Exception;
     using Zennenex.LegacyInventory.Business.Shared.InventoryOperations;
     using Zennenex.LegacyInventory.Data.Shared;
+    using Zennenex.POS.Model.LegacyInventory.EntityModels;
 
     /// <summary>
     /// نوع خاص ریپوزیتوری فاکتورهای فروش
@@ -41,7 +41,7 @@ namespace Zennenex.LegacyInventory.Business.Services.InventoryOperations
             {
                 // This enum value is stored as an int on every ledger row written for sale
                 // invoices.
-                return (int)InventoryTransactionType.SaleFacture;
+                return (int)InventoryTransactionTypes.SaleFacture;
             }
         }
     }

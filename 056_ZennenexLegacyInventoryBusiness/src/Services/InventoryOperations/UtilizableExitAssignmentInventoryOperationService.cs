@@ -1,10 +1,9 @@
 namespace Zennenex.LegacyInventory.Business.Services.InventoryOperations
 {
     using Zennenex.BaseInventory.Business.Shared;
-    using Zennenex.Infrastructure.Exception;
     using Zennenex.LegacyInventory.Business.Shared.InventoryOperations;
     using Zennenex.LegacyInventory.Data.Shared;
-    using Zennenex.LegacyInventory.Model;
+    using Zennenex.POS.Model.LegacyInventory.EntityModels;
 
     /// <summary>
     /// نوع خاص ریپوزیتوری حواله های خروج مواد مصرفی
@@ -53,7 +52,7 @@ namespace Zennenex.LegacyInventory.Business.Services.InventoryOperations
             {
                 // This type is distinct from ExitAssignment, so consumable exits are kept separate
                 // from ordinary exit vouchers in the ledger.
-                return (int)InventoryTransactionType.UtilizableExitAssignment;
+                return (int)InventoryTransactionTypes.UtilizableExitAssignment;
             }
         }
 

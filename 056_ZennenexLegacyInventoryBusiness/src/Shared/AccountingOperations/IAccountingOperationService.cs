@@ -1,4 +1,4 @@
-using Zennenex.Accounting.Model;
+using Zennenex.POS.Model.Accounting.EntityModels;
 using System.Collections.Generic;
 
 namespace Zennenex.LegacyInventory.Business.Shared.AccountingOperations

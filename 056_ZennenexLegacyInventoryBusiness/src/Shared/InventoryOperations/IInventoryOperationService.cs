@@ -1,4 +1,4 @@
-using Zennenex.BaseInventory.Model;
+using Zennenex.POS.Model.BaseInventory.EntityModels;
 using System.Collections.Generic;
 
 namespace Zennenex.LegacyInventory.Business.Shared.InventoryOperations

@@ -7,6 +7,10 @@ namespace Zennenex.POS.Model.LegacyInventory.EntityModels
     {
         SendRequest = 1,
         SetAsDelivered = 2,
-        SetAsWaitingForDelivery = 3
+        SetAsWaitingForDelivery = 3,
+        // A purchase invoice was made from the delivered request (056's CreatePurchaseFacture).
+        PurchaseFacture = 4,
+        // The name the item-request service (056) gives SendRequest.
+        RequestReadyForSend = SendRequest
     }
 }

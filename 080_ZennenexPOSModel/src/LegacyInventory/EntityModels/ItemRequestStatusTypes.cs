@@ -15,5 +15,10 @@ namespace Zennenex.POS.Model.LegacyInventory.EntityModels
         WaitingForDelivery = 6,
         Delivered = 7,
         AcceptedAtFactoryReadyToSend = 8,
+        // The names the item-request service (056) gives the same states.
+        Sent = SentWaitingForResult,
+        AcceptedAtCentralOffice = AcceptedAtCentralOfficeWaitingForFactoryProcess,
+        AcceptedAtFactory = AcceptedAtFactoryReadyToSend,
+        Done = Delivered,
     }
 }

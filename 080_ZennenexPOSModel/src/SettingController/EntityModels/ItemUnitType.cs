@@ -6,6 +6,9 @@ namespace Zennenex.POS.Model.SettingController.EntityModels
     public enum ItemUnitType
     {
         Primary = 1,
-        Secondary = 2
+        Secondary = 2,
+        // The names the item-request service (056) uses.
+        PrimaryUnitType = Primary,
+        SecondaryUnitType = Secondary
     }
 }

@@ -1,0 +1,9 @@
+using Zennenex.Infrastructure.BusinessLogic;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
+
+namespace Zennenex.LegacyInventory.Business.Shared
+{
+    public interface IWareTransactionTypeService : IEntityService<WareTransactionType>
+    {
+    }
+}
