@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using PcPosDll;
 using Xunit;
 
@@ -31,6 +32,7 @@ namespace Devices.Tests
                 Write(s, Frame(PacketType.Ack, ""));
                 foreach (var reply in replies)
                 {
+                    Thread.Sleep(300);                           // the card holder; keeps the reply apart from the ack
                     Write(s, reply);
                     Assert.Equal(reply == replies.Last() ? (byte)PacketType.Ack : (byte)PacketType.Nack, Terminal.ReadAvailable(s)[7]);
                 }
