@@ -1,6 +1,7 @@
 using Ninject;
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.Infrastructure.DependencyInjection;
+using Zennenex.Infrastructure.Model;
 using Zennenex.POS.Model.ModelBase;
 using Zennenex.POS.Model.Security.DTO;
 using Zennenex.POS.Model.Security.EntityModels;

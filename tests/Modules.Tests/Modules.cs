@@ -1,0 +1,23 @@
+using Ninject;
+using Zennenex.Infrastructure.Data;
+using Zennenex.Infrastructure.DependencyInjection;
+
+namespace Modules.Tests
+{
+    // The start the program makes once: connection string, then each module's repositories and services.
+    public static class Modules
+    {
+        static Modules()
+        {
+            var provider = new ConnectionStringProvider();
+            provider.SetConnectionString("Data Source=localhost;Initial Catalog=LORVIRO;Integrated Security=True");
+            DIContainer.Current.Kernel.Rebind<IConnectionStringProvider>().ToConstant(provider);
+            new Zennenex.POS.Security.Data.SqlServer.SqlServerInitializer().Initialize();
+            new Zennenex.POS.Security.Business.ModuleInitializer().Initialize();
+        }
+
+        public static void Start()
+        {
+        }
+    }
+}
