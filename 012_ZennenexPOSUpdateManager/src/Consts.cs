@@ -4,7 +4,7 @@ namespace Zennenex.POS.UpdateManager
 {
     public class Consts
     {
-        public static string UpdateServerBaseAddress = "http://api.update-server.example";
+        public static string UpdateServerBaseAddress = System.Configuration.ConfigurationManager.AppSettings["UpdateServerBaseAddress"] ?? "http://api.update-server.example";
         public static string UploadCustomFileUrlTemplate = UpdateServerBaseAddress + "/FileUpload/UploadCustomFile?offlineCustomerId={0}&currentVersion={1}";
         public static string UploadedCustomFileUrl = UpdateServerBaseAddress + "/OfflineCustomerFiles/{0}/{1}";
 

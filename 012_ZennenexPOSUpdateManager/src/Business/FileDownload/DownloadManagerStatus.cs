@@ -1,7 +1,7 @@
 namespace Zennenex.POS.UpdateManager.Business.FileDownload
 {
     /// <summary>
-    /// Values match CustomFileManagerStatus one for one.
+    /// Values up to Failed match CustomFileManagerStatus one for one.
     /// </summary>
     public enum DownloadManagerStatus : int
     {
@@ -10,6 +10,7 @@ namespace Zennenex.POS.UpdateManager.Business.FileDownload
         InProgress,
         Canceled,
         Finished,
-        Failed
+        Failed,
+        UnAvailable
     }
 }
