@@ -5,8 +5,8 @@ using Zennenex.Infrastructure.Model;
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.POS.Delivery.Business.Shared;
 using Zennenex.POS.Delivery.Business.Services;
-using Zennenex.POS.Delivery.Model;
-using Zennenex.POS.Delivery.Model.DTO;
+using Zennenex.POS.Model.Delivery.EntityModels;
+using Zennenex.POS.Model.Delivery.DTO;
 
 namespace Zennenex.POS.Delivery.Business
 {
@@ -23,6 +23,7 @@ namespace Zennenex.POS.Delivery.Business
             DIContainer.Current.Kernel.Bind<IDriverCategoryService>().To<DriverCategoryService>();
             DIContainer.Current.Kernel.Bind<IDriverService>().To<DriverService>();
             DIContainer.Current.Kernel.Bind<IDriverTrafficService>().To<DriverTrafficService>();
+            DIContainer.Current.Kernel.Bind<IDriverTrafficFactureService>().To<DriverTrafficFactureService>();
             DIContainer.Current.Kernel.Bind<IRegionService>().To<RegionService>();
             DIContainer.Current.Kernel.Bind<ITrafficTypeService>().To<TrafficTypeService>();
         }

@@ -1,5 +1,6 @@
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.Infrastructure.DependencyInjection;
+using Zennenex.Infrastructure.Model;
 using Zennenex.POS.Members.Business.Services;
 using AutoMapper;
 using Zennenex.POS.Model.ModelBase;

@@ -14,6 +14,12 @@ namespace Modules.Tests
             DIContainer.Current.Kernel.Rebind<IConnectionStringProvider>().ToConstant(provider);
             new Zennenex.POS.Security.Data.SqlServer.SqlServerInitializer().Initialize();
             new Zennenex.POS.Security.Business.ModuleInitializer().Initialize();
+            new Zennenex.POS.Members.Data.SqlServer.SqlServerInitializer().Initialize();
+            new Zennenex.POS.Members.Business.ModuleInitializer().Initialize();
+            new Zennenex.POS.Delivery.Data.SqlServer.SqlServerInitializer().Initialize();
+            new Zennenex.POS.Delivery.Business.ModuleInitializer().Initialize();
+            new Zennenex.POS.Branching.Data.SqlServer.SqlServerInitializer().Initialize();
+            new Zennenex.POS.Branching.Business.ModuleInitializer().Initialize();
         }
 
         public static void Start()

@@ -5,7 +5,7 @@ using System.Linq.Expressions;
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.POS.Delivery.Business.Shared;
 using Zennenex.POS.Delivery.Data.Shared;
-using Zennenex.POS.Delivery.Model;
+using Zennenex.POS.Model.Delivery.EntityModels;
 
 namespace Zennenex.POS.Delivery.Business.Services
 {

@@ -5,7 +5,7 @@ using System.Linq.Expressions;
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.POS.Delivery.Business.Shared;
 using Zennenex.POS.Delivery.Data.Shared;
-using Zennenex.POS.Delivery.Model;
+using Zennenex.POS.Model.Delivery.EntityModels;
 
 namespace Zennenex.POS.Delivery.Business.Services
 {
@@ -88,6 +88,21 @@ namespace Zennenex.POS.Delivery.Business.Services
         public List<Driver> GetAllFactureOutputs(params string[] includePathes)
         {
             return base.GetAll(includePathes);
+        }
+
+        public List<CourierDeliveryInfo> GetFactureOutputDeliveryInfo(int? driverId = null)
+        {
+            return _repository.GetFactureOutputDeliveryInfo(driverId);
+        }
+
+        public void UpdateFactureOutputState(int id, int factureOutputState, int factureId = 0)
+        {
+            _repository.UpdateFactureOutputState(id, factureOutputState, factureId);
+        }
+
+        public void AssignAllInvoicesToDriver(int driverId, List<int> notAssignInvoiceIdListToDriver)
+        {
+            _repository.AssignAllInvoicesToDriver(driverId, notAssignInvoiceIdListToDriver);
         }
     }
 }

@@ -1,5 +1,4 @@
 using Zennenex.Infrastructure.BusinessLogic;
-using Zennenex.Infrastructure.BusinessLogic.HelperModels.QueryableOperatorForms;
 using Zennenex.POS.Delivery.Business.Shared;
 using Zennenex.POS.Delivery.Data.Shared;
 using Zennenex.POS.Model.Delivery.EntityModels;

@@ -1,7 +1,7 @@
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.POS.Delivery.Business.Shared;
 using Zennenex.POS.Delivery.Data.Shared;
-using Zennenex.POS.Delivery.Model;
+using Zennenex.POS.Model.Delivery.EntityModels;
 
 namespace Zennenex.POS.Delivery.Business.Services
 {

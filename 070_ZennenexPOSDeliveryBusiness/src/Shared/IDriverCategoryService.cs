@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using Zennenex.Infrastructure.BusinessLogic;
-using Zennenex.POS.Delivery.Model;
+using Zennenex.POS.Model.Delivery.EntityModels;
 
 namespace Zennenex.POS.Delivery.Business.Shared
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using Zennenex.Infrastructure.BusinessLogic;
-using Zennenex.POS.Delivery.Model;
+using Zennenex.POS.Model.Delivery.EntityModels;
 
 namespace Zennenex.POS.Delivery.Business.Shared
 {
@@ -26,5 +26,14 @@ namespace Zennenex.POS.Delivery.Business.Shared
         List<Driver> GetAllFactureOutputs();
 
         List<Driver> GetAllFactureOutputs(params string[] includePathes);
+
+        List<CourierDeliveryInfo> GetFactureOutputDeliveryInfo(int? driverId = null);
+
+        /// <summary>
+        /// factureId is the invoice the state change belongs to; the console passes none (0).
+        /// </summary>
+        void UpdateFactureOutputState(int id, int factureOutputState, int factureId = 0);
+
+        void AssignAllInvoicesToDriver(int driverId, List<int> notAssignInvoiceIdListToDriver);
     }
 }

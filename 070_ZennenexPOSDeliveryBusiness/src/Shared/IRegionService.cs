@@ -1,5 +1,5 @@
 using Zennenex.Infrastructure.BusinessLogic;
-using Zennenex.POS.Delivery.Model;
+using Zennenex.POS.Model.Delivery.EntityModels;
 
 namespace Zennenex.POS.Delivery.Business.Shared
 {

@@ -1,7 +1,6 @@
 using Zennenex.Infrastructure.Data;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.POS.Data.Context;
-using Zennenex.POS.Model.Common.EntityModels.User;
 using Zennenex.POS.Model.Delivery.EntityModels;
 using Zennenex.POS.SettingController.Business.Services;
 using System;

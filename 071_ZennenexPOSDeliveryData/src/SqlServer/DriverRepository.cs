@@ -1,6 +1,5 @@
 using Zennenex.Infrastructure.Data;
 using Zennenex.POS.Delivery.Data.Shared;
-using Zennenex.POS.Model.Common.EntityModels.Common;
 using Zennenex.POS.Model.Delivery.EntityModels;
 using System.Collections.Generic;
 

@@ -1,0 +1,9 @@
+namespace Zennenex.POS.Members.Business.Shared
+{
+    using Infrastructure.BusinessLogic;
+    using Model.Members.EntityModels;
+
+    public interface IDiscountCardUsageService : IEntityService<DiscountCardUsage>
+    {
+    }
+}

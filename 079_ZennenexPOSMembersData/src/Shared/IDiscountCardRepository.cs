@@ -1,0 +1,10 @@
+namespace Zennenex.POS.Members.Data.Shared
+{
+    using Zennenex.Infrastructure.Data;
+
+    using Zennenex.POS.Model.Members.EntityModels;
+
+    public interface IDiscountCardRepository : IEntityRepository<DiscountCard>
+    {
+    }
+}
