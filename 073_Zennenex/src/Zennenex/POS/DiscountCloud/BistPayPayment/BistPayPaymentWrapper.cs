@@ -26,7 +26,7 @@ namespace Zennenex.POS.DiscountCloud.BistPayPayment
         {
             try
             {
-                if (string.IsNullOrEmpty(Services.CurrentSettings.BistPayToken))
+                if (string.IsNullOrEmpty(Services.CurrentSettings.TokenOnlinePay))
                     throw new Exception("لطفا توکن مربوطه را در تنظیمات یکپارچه وارد نمایید");
                 if (bistPayCreateBill == null)
                     throw new Exception("BistPayCreateBill model is null");
@@ -44,7 +44,7 @@ namespace Zennenex.POS.DiscountCloud.BistPayPayment
 
                 using (HttpClient client = new HttpClient())
                 {
-                    client.DefaultRequestHeaders.Add("ApiKey", Services.CurrentSettings.BistPayToken);
+                    client.DefaultRequestHeaders.Add("ApiKey", Services.CurrentSettings.TokenOnlinePay);
                     var postJson = new StringContent(JsonConvert.SerializeObject(bistPayCreateBill), Encoding.UTF8, "application/json");
 
                     client.BaseAddress = new Uri(_host);
@@ -123,7 +123,7 @@ namespace Zennenex.POS.DiscountCloud.BistPayPayment
         {
             try
             {
-                if (string.IsNullOrEmpty(Services.CurrentSettings.BistPayToken))
+                if (string.IsNullOrEmpty(Services.CurrentSettings.TokenOnlinePay))
                     throw new Exception("token is not valid..");
 
                 BistPayGetListBills getListBills = new BistPayGetListBills
@@ -137,7 +137,7 @@ namespace Zennenex.POS.DiscountCloud.BistPayPayment
 
                 using (HttpClient client = new HttpClient())
                 {
-                    client.DefaultRequestHeaders.Add("ApiKey", Services.CurrentSettings.BistPayToken);
+                    client.DefaultRequestHeaders.Add("ApiKey", Services.CurrentSettings.TokenOnlinePay);
                     var postJson = new StringContent(JsonConvert.SerializeObject(getListBills), Encoding.UTF8, "application/json");
 
                     client.BaseAddress = new Uri(_host);
