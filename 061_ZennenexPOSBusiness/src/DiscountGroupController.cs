@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using DiscountSourceEnumeration = Zennenex.POS.Model.Discount.Enums.DiscountSourceType;
 namespace Zennenex.POS.Business
 {
     /// <summary>

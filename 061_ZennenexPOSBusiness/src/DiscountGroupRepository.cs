@@ -51,7 +51,7 @@ namespace Zennenex.POS.Business
                 ApplyRestaurantDiscountOnFacture = false,
                 IsActive = true,
                 UsageCount = 1,
-                UsagePeriodType = (int)UsagePeriodTypeEnum.OneTime,
+                UsagePeriodType = (int)DiscountGroupPeriodEnumeration.OneTime,
                 Name = ""
             };
 
