@@ -1,0 +1,9 @@
+using Zennenex.Infrastructure.Data;
+using Zennenex.POS.Model.ControlCenter.EntityModels;
+
+namespace Zennenex.POS.ControlCenter.Data.Shared
+{
+    public interface IControlCenterBranchItemRepository : IEntityRepository<ControlCenterBranchItem>
+    {
+    }
+}
