@@ -33,8 +33,12 @@ namespace CustomerClub.Tests
         [Fact]
         public void LoginRefusedWithErrorcode1StretchesTheSyncCycle()
         {
+            var free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string address = "http://localhost:" + ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
             var listener = new HttpListener();
-            listener.Prefixes.Add("http://localhost:18731/");
+            listener.Prefixes.Add(address + "/");
             listener.Start();
             listener.BeginGetContext(ar =>
             {
@@ -49,7 +53,7 @@ namespace CustomerClub.Tests
             {
                 var service = new ZennenexCustomerClub();
                 var type = typeof(ZennenexCustomerClub);
-                type.GetField("_uri", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(service, "http://localhost:18731");
+                type.GetField("_uri", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(service, address);
                 var token = type.GetMethod("FetchNewToken", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, null);
 
                 Assert.Equal("", token);

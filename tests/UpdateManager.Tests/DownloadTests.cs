@@ -16,25 +16,29 @@ namespace UpdateManager.Tests
             Directory.CreateDirectory(Path.Combine(served, "setup"));
             File.WriteAllText(Path.Combine(served, "setup", "Script.sql"), "select 1");
             File.WriteAllBytes(Path.Combine(served, "setup", "Setup.zip"), new byte[200 * 1024 * 1024]);
-            var server = new UpdateServer.UpdateServer(served, "http://localhost:18732/");
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            string address = "http://localhost:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            var server = new UpdateServer.UpdateServer(served, address + "/");
             server.Start();
             try
             {
                 string target = Path.Combine(served, "download");
                 var manager = new DownloadManager();
-                manager.SetFiles(new[] { new DownloadFileInfo("http://localhost:18732/setup/Script.sql", target, "Script.sql", UpdateFileType.Script) });
+                manager.SetFiles(new[] { new DownloadFileInfo(address + "/setup/Script.sql", target, "Script.sql", UpdateFileType.Script) });
                 manager.Start();
                 for (int i = 0; i < 100 && manager.Status != DownloadManagerStatus.Finished; i++) Thread.Sleep(50);
                 Assert.Equal("select 1", File.ReadAllText(Path.Combine(target, "Script.sql")));
 
-                File.WriteAllText(Path.Combine(served, "CheckForUpdate.json"), "{\"UpdateStatus\":1,\"AvailableVersions\":[{\"Version\":\"2.0\",\"VersionNumber\":2,\"SetupFileUrl\":\"http://localhost:18732/setup/Setup.zip\"}]}");
-                Zennenex.POS.UpdateManager.Consts.UpdateServerBaseAddress = "http://localhost:18732";
+                File.WriteAllText(Path.Combine(served, "CheckForUpdate.json"), "{\"UpdateStatus\":1,\"AvailableVersions\":[{\"Version\":\"2.0\",\"VersionNumber\":2,\"SetupFileUrl\":\"" + address + "/setup/Setup.zip\"}]}");
+                Zennenex.POS.UpdateManager.Consts.UpdateServerBaseAddress = address;
                 var update = new Zennenex.POS.UpdateManager.ServiceClient.ZennenexUpdateServer.ZennenexUpdateServerProxy()
                     .CheckForUpdate(new Zennenex.POS.UpdateManager.ServiceClient.ZennenexUpdateServer.IO.CheckForUpdateInput());
                 Assert.Equal(2, update.LatestVersion.VersionNumber);
 
                 var big = new DownloadManager();
-                big.SetFiles(new[] { new DownloadFileInfo("http://localhost:18732/setup/Setup.zip", target, "Setup.zip", UpdateFileType.SetupFile) });
+                big.SetFiles(new[] { new DownloadFileInfo(address + "/setup/Setup.zip", target, "Setup.zip", UpdateFileType.SetupFile) });
                 big.Start();
                 big.Cancel();
                 Thread.Sleep(500);
