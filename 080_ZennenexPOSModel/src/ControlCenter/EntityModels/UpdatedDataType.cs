@@ -17,6 +17,15 @@ namespace Zennenex.POS.Model.ControlCenter.EntityModels
         Menu = 104,
         GiveFoodPlace = 105,
 
+        WareLegacy = Ware,
+        Ware_NotFound = 111,
+        WareNotFound = Ware_NotFound,
+        WareCategory_NotFound = 112,
+        DescriptionNotFound = 113,
+        Menu_NotFound = 114,
+        MenuNotFound = Menu_NotFound,
+        GiveFoodPlace_NotFound = 115,
+
         #endregion
 
         #region Inventory
@@ -33,12 +42,29 @@ namespace Zennenex.POS.Model.ControlCenter.EntityModels
 
         Account = 206,
 
+        LegacyInventory = Inventory,
+        InventoryLegacy = Inventory,
+        LegacyItem = Item,
+        ItemLegacy = Item,
+        LegacyItemCategory = ItemCategory,
+        LegacyUnit = Unit,
+        Accounts = Account,
+        Accounting = Account,
+        Account_ParentsAccount = 211,
+        CostAccount = 212,
+        Inventories = 213,
+        InventoryItems = 214,
+
         #endregion
 
         #region User controll
         User = 301,
 
         UserGroup = 302,
+
+        OwnerUser = User,
+        UserNotFound = 311,
+        UserGroup_NotFound = 312,
         #endregion
 
         #region Member
@@ -60,6 +86,12 @@ namespace Zennenex.POS.Model.ControlCenter.EntityModels
         CompanyCard = 408,
 
         DiscountGroup = 409,
+
+        MemberNotFound = 411,
+        RegionNotFound = 412,
+        FactureOutputPersonNotFound = 413,
+        BankPosNotFound = 414,
+        CompanyCardNotFound = 415,
         #endregion
 
         #region Facture
@@ -69,6 +101,14 @@ namespace Zennenex.POS.Model.ControlCenter.EntityModels
         FacturePreviousVersion = 502,
 
         OnlineOrder = 503,
+
+        FactureNotFound = 511,
+        Facture_BankPos = 512,
+        Facture_CompanyCard = 513,
+        Facture_FactureOutput = 514,
+        Facture_Member = 515,
+        Facture_NullFactureContainerList = 516,
+        OnlineOrderDetailNotFound = 517,
 
         #endregion
 
@@ -91,6 +131,8 @@ namespace Zennenex.POS.Model.ControlCenter.EntityModels
         WareReceiptEdit = 608,
 
         WareReceiptDelete = 609,
+
+        WareReceipt = WareReceiptEdit,
 
         WareTransactionEdit = 610,
 

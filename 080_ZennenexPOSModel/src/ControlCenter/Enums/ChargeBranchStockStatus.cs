@@ -6,6 +6,8 @@ namespace Zennenex.POS.Model.ControlCenter.Enums
     public enum ChargeBranchStockStatus
     {
         Draft = 0,
+        // The name a branch gives a received shipment not yet charged (024).
+        NotCharged = Draft,
         Sent = 1,
         Error = 2,
         ConvertedToPurchaseFacture = 3,

@@ -9,6 +9,8 @@ namespace Zennenex.POS.Model.SettingController.EntityModels
         Secondary = 2,
         // The names the item-request service (056) uses.
         PrimaryUnitType = Primary,
-        SecondaryUnitType = Secondary
+        SecondaryUnitType = Secondary,
+        // The name the control-center branch settings (024) use.
+        Unit = Primary
     }
 }
