@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Zennenex.Infrastructure.Data;
-using Zennenex.Infrastructure.Extensions;
 using Zennenex.POS.Model.Sales.EntityModels;
 
 namespace Zennenex.POS.Sales.Data.Shared

@@ -1,10 +1,7 @@
 using System;
 using System.Linq.Expressions;
 using Zennenex.Infrastructure.Data;
-using Zennenex.Infrastructure.Extensions;
-using Zennenex.POS.Model.Report.ViewModels;
 using Zennenex.POS.Model.Sales.EntityModels;
-using Zennenex.POS.Settings;
 
 
 namespace Zennenex.POS.Sales.Data.Shared

@@ -351,7 +351,7 @@ namespace Zennenex.POS.Sales.Data.SqlServer
             catch (Exception ex)
             {
                 // Logs the failure, then rethrows with the original stack trace.
-                LogManager.Logger.SaveError(ex, MethodBase.GetCurrentMethod());
+                Utility.LogManager.Logger.SaveError(ex, MethodBase.GetCurrentMethod());
                 throw;
             }
         }

@@ -5,7 +5,6 @@ using System.Data.Entity;
 using System.Data.Entity.ModelConfiguration.Conventions;
 using System.Data.SqlClient;
 using System.Linq;
-using Zennenex.POS.Data.Configuration;
 using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.POS.Model.Sales.EntityModels;
 

@@ -2,7 +2,6 @@ using System.Data.Entity;
 using Zennenex.Infrastructure.Data;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.POS.Data.Context;
-using Zennenex.POS.Data.Data.Shared;
 using Zennenex.POS.Sales.Data.Shared;
 
 namespace Zennenex.POS.Sales.Data.SqlServer
@@ -45,6 +44,8 @@ namespace Zennenex.POS.Sales.Data.SqlServer
             // versions.
             DIContainer.Current.Kernel.Bind<IFactureContainerDescriptionRepository>().To<FactureContainerDescriptionRepository>();
             DIContainer.Current.Kernel.Bind<IFactureContainerPreviousVersionRepository>().To<FactureContainerPreviousVersionRepository>();
+            DIContainer.Current.Kernel.Bind<IFactureContainerPreviousVersionDescriptionRepository>().To<FactureContainerPreviousVersionDescriptionRepository>();
+            DIContainer.Current.Kernel.Bind<IInboundPhoneCallsRepository>().To<InboundPhoneCallsRepository>();
             DIContainer.Current.Kernel.Bind<IFactureContainerRepository>().To<FactureContainerRepository>();
             DIContainer.Current.Kernel.Bind<IFacturePreviousVersionRepository>().To<FacturePreviousVersionRepository>();
             DIContainer.Current.Kernel.Bind<IFactureRepository>().To<FactureRepository>();

@@ -35,6 +35,11 @@ namespace Zennenex.POS.Model.Delivery.EntityModels
         public virtual DriverCategory DriverCategory { get; set; }
 
         /// <summary>
+        /// The reservations this driver or table is booked for (RESERVATION_FACTURE_OUTPUT).
+        /// </summary>
+        public virtual System.Collections.Generic.ICollection<Sales.EntityModels.Reservation> Reservations { get; set; }
+
+        /// <summary>
         /// Shallow copy: DriverCategory is shared with the source.
         /// </summary>
         public object Clone()

@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using Zennenex.POS.Model.Sales.Enums;
+using Zennenex.POS.Model.Discount.Enums;
+
+namespace Zennenex.POS.Model.Sales.DTO
+{
+    /// <summary>
+    /// An invoice with its rows, as sent between branch and server.
+    /// </summary>
+    public class FactureDto
+    {
+        public FactureDto()
+        {
+            FactureContainers = new List<FactureContainerDto>();
+        }
+        public int Id { get; set; }
+        public int? UserId { get; set; }
+        public int? MemberId { get; set; }
+        public int? DiscountPercent { get; set; }
+        public bool? IsDeleted { get; set; }
+        public ServiceType? ServiceKind { get; set; }
+        public DateTime? Date { get; set; }
+        public DateTime? DeleteDate { get; set; }
+        public string Address { get; set; }
+        public string Descriptions { get; set; }
+        public string MiscellaneousMemberName { get; set; }
+        public bool? IsPaidOff { get; set; }
+        public int? DeliveryPaymentPrice { get; set; }
+        public int? ServiceTaxPercent { get; set; }
+        public int? FactureOutputId { get; set; }
+        public int? FacturePrintCount { get; set; }
+        public DateTime? PayoffDate { get; set; }
+        public bool? IsDelivered { get; set; }
+        public DateTime? DeliverDate { get; set; }
+        public int? OrderPrintCount { get; set; }
+        public bool? IsDebit { get; set; }
+        public int? FinancialYearId { get; set; }
+        public int? DriverSharePrice { get; set; }
+        public int? GarconId { get; set; }
+        public int? TaxPercent { get; set; }
+        public bool? IsSavedForAccounting { get; set; }
+        public bool? IsReserved { get; set; }
+        public int? ReservationId { get; set; }
+        public int? EarnestMoneyPrice { get; set; }
+        public int? DiscountPrice { get; set; }
+        public string ReadySmsNumber { get; set; }
+        public int? PaidOffByCompanyCardPrice { get; set; }
+        public int? PaidOffByBankPosPrice { get; set; }
+        public int? BankPosId { get; set; }
+        public int? CompanyCardId { get; set; }
+        public int? WaresTotalPrice { get; set; }
+        public int? DescriptionsTotalPrice { get; set; }
+        public int? ServiceTaxPrice { get; set; }
+        public int? TaxPrice { get; set; }
+        public int? RoundedPrice { get; set; }
+        public int? TotalPrice { get; set; }
+        public bool? HasDiscountGroup { get; set; }
+        public int? SourceTypeId { get; set; }
+        public int? ServerId { get; set; }
+        public int? PayoffUserId { get; set; }
+        public int? ExtraPaymentPrice { get; set; }
+        public string KitchenDescription { get; set; }
+        public int? TotalPrint { get; set; }
+        public int? GuestCount { get; set; }
+        public int? BranchId { get; set; }
+        public int? BranchEntityId { get; set; }
+        public int? DeliveryPaymentDiscountPrice { get; set; }
+        public int? DeliveryPaymentTaxPrice { get; set; }
+        public int? WareDefaultDiscountTotalPrice { get; set; }
+        public DiscountSourceType? DiscountSourceTypeId { get; set; }
+        public int? DebitAmount { get; set; }
+        public int? FactureNumber { get; set; }
+        public int? DeleteUserId { get; set; }
+        public int? PagerID { get; set; }
+        public DateTime? DeliverTime { get; set; }
+        public int? Tip { get; set; }
+        public bool? IsSynced { get; set; }
+        public int? MemberAddressId { get; set; }
+        public int? MemberPhoneId { get; set; }
+        public int? DiscountMasterId { get; set; }
+        public DateTime? LastEditDateTime { get; set; }
+        public string QrCode { get; set; }
+        public List<FactureContainerDto> FactureContainers { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using Zennenex.Infrastructure.Data;
+using Zennenex.POS.Model.Sales.EntityModels;
+
+namespace Zennenex.POS.Sales.Data.Shared
+{
+    public interface IPayOffDetailCashierHistoryRepository : IEntityRepository<PayOffDetailCashierHistory>
+    {
+    }
+}
