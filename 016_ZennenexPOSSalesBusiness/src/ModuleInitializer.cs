@@ -1,6 +1,7 @@
 using AutoMapper;
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.Infrastructure.DependencyInjection;
+using Zennenex.Infrastructure.Model;
 using Zennenex.POS.Model.ModelBase;
 using Zennenex.POS.Model.Sales.DTO;
 using Zennenex.POS.Model.Sales.EntityModels;
@@ -27,7 +28,7 @@ namespace Zennenex.POS.Sales.Business
             // repository interface must also be bound for resolution to succeed.
             DIContainer.Current.Kernel.Bind<IBankPosService>().To<BankPosService>();
             DIContainer.Current.Kernel.Bind<IQrCodeNotificationService>().To<QrCodeNotificationService>();
-            DIContainer.Current.Kernel.Bind<IMerchandBankPosService>().To<Shared.IMerchandBankPosService>();
+            DIContainer.Current.Kernel.Bind<IMerchandBankPosService>().To<MerchandBankPosService>();
             DIContainer.Current.Kernel.Bind<IBankPosTransactionService>().To<BankPosTransactionService>();
             DIContainer.Current.Kernel.Bind<ICompanyCardService>().To<CompanyCardService>();
             DIContainer.Current.Kernel.Bind<IFacturePreviousVersionService>().To<FacturePreviousVersionService>();

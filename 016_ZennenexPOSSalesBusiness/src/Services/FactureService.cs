@@ -38,8 +38,13 @@ namespace Zennenex.POS.Sales.Business.Services
         {
             var result = base.Add(entity);
             _saleFactureService.AddInventoryTransactions(entity.Id);
-            _saleFactureService.WareInventoryProcessAddedFacture(entity.Id, entity.Date ?? DateTime.Now);
+            _saleFactureService.WareInventoryProcessAddedFacture(entity.Id);
             return result;
+        }
+
+        public List<Facture> GetAllByOrderDescTop<TKey>(System.Linq.Expressions.Expression<Func<Facture, TKey>> orderBy, int top, params string[] includePathes)
+        {
+            return _repository.GetAllByOrderDescTop(orderBy, top, includePathes);
         }
 
         public int GetCountOnlineOrders(DateTime minDate, int stationId)
@@ -239,7 +244,7 @@ namespace Zennenex.POS.Sales.Business.Services
         {
             _repository.CreateNewInvoice(entity);
             _saleFactureService.AddInventoryTransactions(entity.Id);
-            _saleFactureService.WareInventoryProcessAddedFacture(entity.Id, entity.Date ?? DateTime.Now);
+            _saleFactureService.WareInventoryProcessAddedFacture(entity.Id);
         }
 
         /// <summary>
@@ -251,7 +256,7 @@ namespace Zennenex.POS.Sales.Business.Services
 
             _saleFactureService.RemoveInventoryTransactions(entity.Id);
             _saleFactureService.AddInventoryTransactions(entity.Id);
-            _saleFactureService.WareInventoryProcessEditedFacture(entity.Id, entity.Date ?? DateTime.Now);
+            _saleFactureService.WareInventoryProcessEditedFacture(entity.Id);
 
             return entity;
         }

@@ -45,6 +45,10 @@ namespace Zennenex.POS.Sales.Business.Shared
         /// delivery price in the result.
         /// </summary>
         Facture CalculateTotalPayment(Facture facture, bool IsCalculateRoundedPrice = true, bool calcDeliveryPrice = true);
+        /// <summary>
+        /// The first top invoices in descending order of the given key, with the given includes.
+        /// </summary>
+        List<Facture> GetAllByOrderDescTop<TKey>(System.Linq.Expressions.Expression<Func<Facture, TKey>> orderBy, int top, params string[] includePathes);
         int GetCountOnlineOrders(DateTime minDate, int stationId);
         void SaveKitchenMonitorData(int factureId);
         void UpdateKitchenMonitorData(int factureId);

@@ -8,6 +8,11 @@ namespace Zennenex.Infrastructure.Enums
         RoundDown,
         RoundUp,
         RoundAutomatic,
-        Nearest
+        Nearest,
+        // The names 016's invoice rounding uses, by what each does: Ceil takes the lower step,
+        // Normal the higher, Floor the nearest.
+        Ceil = RoundDown,
+        Normal = RoundUp,
+        Floor = RoundAutomatic
     }
 }

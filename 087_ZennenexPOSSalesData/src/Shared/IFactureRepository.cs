@@ -42,6 +42,7 @@ namespace Zennenex.POS.Sales.Data.Shared
         Facture GetFactureFromFactureContainer(int factureContainerId);
         Facture GetFactureFromFactureContainerDescription(int factureContainerDescription);
         InvoiceViewPageReportInfo GetTotalInvoiceEditCountAndEditUser(int factureId);
+        List<Facture> GetAllByOrderDescTop<TKey>(Expression<Func<Facture, TKey>> orderBy, int top, params string[] includePathes);
         int GetCountOnlineOrders(DateTime minDate, int stationId);
         void SaveKitchenMonitorData(int factureId);
         void UpdateKitchenMonitorData(int factureId);

@@ -35,6 +35,17 @@ namespace Zennenex.POS.Sales.Data.SqlServer
         /// Counts online orders with status 0 created strictly after minDate; a stationId of 0
         /// counts every station.
         /// </summary>
+        public List<Facture> GetAllByOrderDescTop<TKey>(Expression<Func<Facture, TKey>> orderBy, int top, params string[] includePathes)
+        {
+            using (var context = Context)
+            {
+                IQueryable<Facture> query = context.Factures;
+                foreach (var path in includePathes)
+                    query = query.Include(path);
+                return query.AsNoTracking().OrderByDescending(orderBy).Take(top).ToList();
+            }
+        }
+
         public int GetCountOnlineOrders(DateTime minDate, int stationId)
         {
             using (var context = Context)

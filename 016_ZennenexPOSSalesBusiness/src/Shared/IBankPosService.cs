@@ -1,0 +1,9 @@
+using Zennenex.Infrastructure.BusinessLogic;
+using Zennenex.POS.Model.Sales.EntityModels;
+
+namespace Zennenex.POS.Sales.Business.Shared
+{
+    public interface IBankPosService : IEntityService<BankPos>
+    {
+    }
+}

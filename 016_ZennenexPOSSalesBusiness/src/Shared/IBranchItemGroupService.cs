@@ -1,0 +1,9 @@
+using Zennenex.Infrastructure.BusinessLogic;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
+
+namespace Zennenex.POS.Sales.Business.Shared
+{
+    public interface IBranchItemGroupService : IEntityService<BranchItemGroup>
+    {
+    }
+}
