@@ -20,6 +20,20 @@ namespace Modules.Tests
             new Zennenex.POS.Delivery.Business.ModuleInitializer().Initialize();
             new Zennenex.POS.Branching.Data.SqlServer.SqlServerInitializer().Initialize();
             new Zennenex.POS.Branching.Business.ModuleInitializer().Initialize();
+            new Zennenex.POS.SettingController.Data.SqlServer.SqlServerInitializer().Initialize();
+            new Zennenex.POS.SettingController.Business.ModuleInitializer().Initialize();
+            new Zennenex.Accounting.Data.SqlServer.SqlServerInitializer().Initialize();
+            new Zennenex.Accounting.Business.ModuleInitializer().Initialize();
+            new Zennenex.BaseInventory.Data.SqlServer.SqlServerInitializer().Initialize();
+            new Zennenex.BaseInventory.Business.ModuleInitializer().Initialize();
+            new Zennenex.LegacyInventory.Data.SqlServer.SqlServerInitializer().Initialize();
+            new Zennenex.LegacyInventory.Business.ModuleInitializer().Initialize();
+            new Zennenex.POS.Sales.Data.SqlServer.SqlServerInitializer().Initialize();
+            new Zennenex.POS.Sales.Business.ModuleInitializer().Initialize();
+            new Zennenex.POS.Saloon.Data.SqlServer.SqlServerInitializer().Initialize();
+            new Zennenex.POS.Saloon.Business.ModuleInitializer().Initialize();
+            new Zennenex.POS.TempFactures.Data.SqlServer.SqlServerInitializer().Initialize();
+            new Zennenex.POS.TempFactures.Business.ModuleInitializer().Initialize();
         }
 
         public static void Start()
