@@ -11,6 +11,7 @@ namespace Zennenex.POS.Online.Core.Enums
         EditedAndAcceptedByOperator=3,
         AutoAccepted=4,
         Canceled=5,
-        Expired=6
+        Expired=6,
+        Pending=Created
     }
 }

@@ -7,6 +7,7 @@ namespace Zennenex.POS.Online.Core.Enums
         /// </summary>
         OutOfService = 0,
         UpAndRunning = 1,
-        Closed = 2
+        Closed = 2,
+        Offline = OutOfService
     }
 }

@@ -42,6 +42,11 @@ namespace Zennenex.POS.Online.Lorviro.Models
         public Nullable<byte> DeliveryPlace { get; set; }
         public Nullable<int> BranchId { get; set; }
         public Nullable<int> BranchEntityId { get; set; }
+        public Nullable<int> TotalPrice { get; set; }
+        public Nullable<int> DiscountPrice { get; set; }
+        public Nullable<int> TaxPrice { get; set; }
+        public Nullable<int> StationId { get; set; }
+        public Nullable<int> FactureNo { get; set; }
 
         public virtual MEMBER MEMBER { get; set; }
         public virtual MEMBER_ADDRESS MEMBER_ADDRESS { get; set; }

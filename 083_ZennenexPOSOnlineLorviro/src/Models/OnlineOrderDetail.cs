@@ -28,6 +28,7 @@ namespace Zennenex.POS.Online.Lorviro.Models
         /// </summary>
         public Nullable<int> TaxPercent { get; set; }
         public Nullable<int> DiscountPrice { get; set; }
+        public Nullable<int> TaxPrice { get; set; }
 
         public virtual OnlineOrder OnlineOrder { get; set; }
         public virtual WARE WARE { get; set; }

@@ -484,6 +484,16 @@ namespace Zennenex.POS.Online.Lorviro.Services
             public int TaxPercent { get; set; }
             public IEnumerable<int> WareExtras { get; set; }
         }
+        /// <summary>
+        /// Order states sent to the platform; the tree holds no list of its codes, so they are
+        /// numbered in the order an order passes through them.
+        /// </summary>
+        enum OrderStatus
+        {
+            WaitToBeCheckedByResaturant = 1,
+            ConfirmedRejection = 2,
+            Ready = 3
+        }
         class ExtraDto
         {
             public int Id { get; set; }
