@@ -1,0 +1,9 @@
+namespace Zennenex.POS.Online.Api.Dtos
+{
+    public class RegionDto
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public int Price { get; set; }
+    }
+}

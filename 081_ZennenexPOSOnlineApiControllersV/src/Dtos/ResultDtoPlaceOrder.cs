@@ -1,0 +1,8 @@
+namespace Zennenex.POS.Online.Api.Dtos
+{
+    public class ResultDtoPlaceOrder : ResultDto
+    {
+        public int OrderId { get; set; }
+        public int FactureId { get; set; }
+    }
+}

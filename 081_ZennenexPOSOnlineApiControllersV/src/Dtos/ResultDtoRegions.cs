@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Zennenex.POS.Online.Api.Dtos
+{
+    public class ResultDtoRegions : ResultDto
+    {
+        public IEnumerable<RegionDto> Regions { get; set; }
+    }
+}

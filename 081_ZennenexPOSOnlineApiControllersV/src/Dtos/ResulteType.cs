@@ -1,0 +1,8 @@
+namespace Zennenex.POS.Online.Api.Dtos
+{
+    public enum ResulteType : byte
+    {
+        Success = 1,
+        Error = 2
+    }
+}
