@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.Infrastructure.UserInterface.WinForms.BaseControls;
 using Zennenex.POS.Branching.Business.Shared;
-using Zennenex.POS.Branching.Model;
+using Zennenex.POS.Model.Branching.EntityModels;
 
 namespace Zennenex.POS.Branching.UserInterface.WinForms.ComboBoxSelectors
 {
