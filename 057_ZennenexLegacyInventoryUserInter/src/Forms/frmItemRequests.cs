@@ -1,6 +1,6 @@
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.LegacyInventory.Business.Shared;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.POS.SettingController.Business.Shared;
 using System;
 using System.Collections.ObjectModel;
@@ -36,7 +36,7 @@ namespace Zennenex.LegacyInventory.UserInterface.WinForms.Forms
             _itemRequestService = itemRequestService;
             _settingControllerService = settingControllerService;
 
-            if (_settingControllerService.GlobalSettings.ControlCenterNodeType == POS.SettingController.Model.ClientServerNodeType.Server)
+            if (_settingControllerService.GlobalSettings.ControlCenterNodeType == POS.Model.SettingController.EntityModels.ClientServerNodeType.Server)
                 ucItemRequestList1.Columns["BranchName"].Visible = false;
         }
 
@@ -55,7 +55,7 @@ namespace Zennenex.LegacyInventory.UserInterface.WinForms.Forms
         void setControlsState()
         {
             // Only the server node may add requests. Viewing stays enabled on every node.
-            btnAdd.Enabled = _settingControllerService.GlobalSettings.ControlCenterNodeType == POS.SettingController.Model.ClientServerNodeType.Server;
+            btnAdd.Enabled = _settingControllerService.GlobalSettings.ControlCenterNodeType == POS.Model.SettingController.EntityModels.ClientServerNodeType.Server;
         }
 
         private void add()

@@ -1,9 +1,8 @@
 using Zennenex.Infrastructure.UserInterface;
 using Zennenex.Infrastructure.UserInterface.WinForms;
 using Zennenex.LegacyInventory.Business.Shared;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.LegacyInventory.UserInterface.WinForms.ListViews;
-using Zennenex.Utility.Common;
 using System.Windows.Forms;
 
 namespace Zennenex.LegacyInventory.UserInterface.WinForms.Forms

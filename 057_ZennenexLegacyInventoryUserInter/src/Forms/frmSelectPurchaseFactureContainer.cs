@@ -1,9 +1,7 @@
-using Zennenex.Infrastructure.Extensions;
 using Zennenex.Infrastructure.UserInterface;
 using Zennenex.Infrastructure.UserInterface.WinForms;
 using Zennenex.LegacyInventory.Business.Shared;
-using Zennenex.LegacyInventory.Model;
-using Zennenex.Utility.Common;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using System.Collections.Generic;
 using System.Windows.Forms;
 

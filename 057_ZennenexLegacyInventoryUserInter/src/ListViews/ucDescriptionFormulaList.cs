@@ -2,7 +2,7 @@ namespace Zennenex.LegacyInventory.UserInterface.WinForms.ListViews
 {
     using System.Collections.Generic;
     using System.Windows.Forms;
-    using Model;
+    using Zennenex.POS.Model.LegacyInventory.EntityModels;
 
     /// <summary>
     /// Part of the partial <see cref="ucDescriptionFormulaList"/> class, containing members related to Business Logic.

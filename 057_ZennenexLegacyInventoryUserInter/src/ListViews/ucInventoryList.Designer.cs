@@ -5,7 +5,7 @@ namespace Zennenex.LegacyInventory.UserInterface.WinForms.ListViews
 
     using Zennenex.Infrastructure.UserInterface.WinForms.BaseControls;
 
-    using Zennenex.LegacyInventory.Model;
+    using Zennenex.POS.Model.LegacyInventory.EntityModels;
 
     public class ucInventoryList : ucBaseGenericEntityList<Inventory>
     {

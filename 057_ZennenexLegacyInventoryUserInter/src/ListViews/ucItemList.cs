@@ -5,11 +5,12 @@ using Zennenex.Infrastructure;
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.Infrastructure.UserInterface.WinForms;
 using Zennenex.Infrastructure.DependencyInjection;
-using Zennenex.Accounting.Model;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.Accounting.EntityModels;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.LegacyInventory.Business.Shared;
 using Zennenex.POS.SettingController.Business;
-using Zennenex.POS.SettingController.Model;
+using Zennenex.POS.Model.SettingController.EntityModels;
+using Model = Zennenex.POS.Model.LegacyInventory.EntityModels;
 
 namespace Zennenex.LegacyInventory.UserInterface.WinForms.ListViews 
 {
@@ -107,7 +108,7 @@ namespace Zennenex.LegacyInventory.UserInterface.WinForms.ListViews
         {
             // LicenseManager reports Designtime inside the form designer, where Controller
             // services are not available, so the lookup lists stay null there.
-            if (!(LicenseManager.UsageMode == LicenseUsageMode.Designtime))
+            if (!(System.ComponentModel.LicenseManager.UsageMode == LicenseUsageMode.Designtime))
             {
                    IInventoryService inventtoryservice = Controller.GetService<IInventoryService>();
                 _inventories = inventtoryservice.GetAll(); 
@@ -118,7 +119,7 @@ namespace Zennenex.LegacyInventory.UserInterface.WinForms.ListViews
 
             // Same design-time guard as above, so the category service is only resolved at run
             // time.
-            if (!(LicenseManager.UsageMode == LicenseUsageMode.Designtime))
+            if (!(System.ComponentModel.LicenseManager.UsageMode == LicenseUsageMode.Designtime))
             {
                 IItemCategoryService service = Controller.GetService<IItemCategoryService>();
                 _itemcategoreis = service.GetAll();
@@ -127,6 +128,11 @@ namespace Zennenex.LegacyInventory.UserInterface.WinForms.ListViews
         
         
         
+        }
+
+        // Filled by the control that holds the list, as the other entity lists are.
+        public override void LoadItems()
+        {
         }
     }
 }

@@ -2,7 +2,7 @@ using System.Linq.Expressions;
 using Zennenex.Infrastructure.UserInterface.WinForms;
 using System.Windows.Forms;
 using Zennenex.Infrastructure;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Ninject;
 
 namespace Zennenex.LegacyInventory.UserInterface.WinForms.ListViews

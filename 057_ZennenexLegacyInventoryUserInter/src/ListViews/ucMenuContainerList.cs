@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.Infrastructure.UserInterface.WinForms;
 using Zennenex.LegacyInventory.Business.Shared;
 using Zennenex.Infrastructure.DependencyInjection;
@@ -22,7 +22,7 @@ namespace Zennenex.LegacyInventory.UserInterface.WinForms.ListViews
         {
             // In the designer the service container is not set up, so the lookup is skipped and
             // _wareCategoreis stays null.
-            if (LicenseManager.UsageMode == LicenseUsageMode.Designtime)
+            if (System.ComponentModel.LicenseManager.UsageMode == LicenseUsageMode.Designtime)
                 return;
             IWareCategoryService service = Zennenex.Infrastructure.DependencyInjection.Controller.GetService<IWareCategoryService>();
             // The category combo column below uses this list as its DataSource. If the list is

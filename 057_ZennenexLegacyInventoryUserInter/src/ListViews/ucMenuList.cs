@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using Zennenex.Infrastructure.UserInterface.WinForms;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 
 namespace Zennenex.LegacyInventory.UserInterface.WinForms.ListViews
 {
@@ -9,7 +9,7 @@ namespace Zennenex.LegacyInventory.UserInterface.WinForms.ListViews
     /// Read-only menu list. The fully qualified Menu type avoids a clash with
     /// System.Windows.Forms.Menu, which both imported namespaces expose.
     /// </summary>
-    public class ucMenuList : ucGenericEntityList<Zennenex.LegacyInventory.Model.Menu>
+    public class ucMenuList : ucGenericEntityList<Zennenex.POS.Model.LegacyInventory.EntityModels.Menu>
     {
         #region Override Methods
 

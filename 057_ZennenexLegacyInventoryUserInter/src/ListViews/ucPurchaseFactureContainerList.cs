@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.LegacyInventory.Business.Shared;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.Infrastructure.UserInterface.WinForms.BaseControls;
 
 
@@ -20,7 +20,7 @@ namespace Zennenex.LegacyInventory.UserInterface.WinForms.ListViews {
             // The service is only reached at run time, because the form designer cannot resolve
             // services. In the designer _inventories stays null and the warehouse combo is built
             // with no data source.
-            if (LicenseManager.UsageMode != LicenseUsageMode.Designtime) {
+            if (System.ComponentModel.LicenseManager.UsageMode != LicenseUsageMode.Designtime) {
                 var service = Controller.GetService<IInventoryService>();
                 // The list is read once, when the columns are built. Warehouses added after that
                 // do not appear until the columns are set up again.

@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.Infrastructure.UserInterface.WinForms.BaseControls;
 
 

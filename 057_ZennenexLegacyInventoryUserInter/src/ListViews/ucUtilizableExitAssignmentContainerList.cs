@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using Zennenex.Infrastructure.UserInterface.WinForms.BaseControls;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 
 namespace Zennenex.LegacyInventory.UserInterface.WinForms.ListViews
 {

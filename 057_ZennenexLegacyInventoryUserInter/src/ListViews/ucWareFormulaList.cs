@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.Infrastructure.UserInterface.WinForms.BaseControls;
 using Zennenex.LegacyInventory.Business.Shared;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 
 namespace Zennenex.LegacyInventory.UserInterface.WinForms.ListViews
 {
@@ -19,7 +19,7 @@ namespace Zennenex.LegacyInventory.UserInterface.WinForms.ListViews
         {
             // Outside design time the service is queried; in the designer no controller services
             // are available, so _inventories stays null and the combo column has no data source.
-            if (LicenseManager.UsageMode != LicenseUsageMode.Designtime)
+            if (System.ComponentModel.LicenseManager.UsageMode != LicenseUsageMode.Designtime)
             {
                 IInventoryService inventoryService = Controller.GetService<IInventoryService>();
                 _inventories = inventoryService.GetAll();

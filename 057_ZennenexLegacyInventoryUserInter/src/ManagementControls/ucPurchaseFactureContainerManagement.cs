@@ -1,4 +1,4 @@
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.Infrastructure;
 using Zennenex.Infrastructure.UserInterface.WinForms;
 using Zennenex.LegacyInventory.UserInterface.WinForms.Forms;

@@ -1,5 +1,5 @@
 using Zennenex.Infrastructure.UserInterface.WinForms.BaseControls;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.LegacyInventory.Business.Shared;
 using Zennenex.LegacyInventory.UserInterface.WinForms.ListViews;
 using Zennenex.LegacyInventory.UserInterface.WinForms.Forms;

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.Infrastructure.UserInterface.WinForms.BaseControls;
 using Zennenex.LegacyInventory.Business.Shared;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 
 namespace Zennenex.LegacyInventory.UserInterface.WinForms.MiddleForms
 {

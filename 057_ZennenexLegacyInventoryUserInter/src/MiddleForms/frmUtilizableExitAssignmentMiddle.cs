@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using Zennenex.LegacyInventory.Business.Shared;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.Infrastructure.UserInterface.WinForms.BaseControls;
 
 namespace Zennenex.LegacyInventory.UserInterface.WinForms.MiddleForms
