@@ -160,6 +160,11 @@ namespace Zennenex.LegacyInventory.Business.Services
         /// get their prices updated, unmatched stored rows are deleted, unmatched incoming rows are
         /// added. An empty list deletes every container of the menu.
         /// </summary>
+        public void DeleteMenuContainers(int menuId)
+        {
+            _repository.DeleteMenuContainers(menuId);
+        }
+
         public void SaveMenuContainers(int menuId, List<MenuContainer> menuContainers)
         {
             var menuContainerRepository = Controller.GetService<IMenuContainerRepository>();

@@ -30,5 +30,6 @@ namespace Zennenex.LegacyInventory.Business.Shared
         /// Saves the container rows that belong to the menu.
         /// </summary>
         void SaveMenuContainers(int menuId, List<MenuContainer> menuContainers);
+        void DeleteMenuContainers(int menuId);
     }
 }

@@ -3,14 +3,11 @@ using Zennenex.POS.ControlCenter.Business.Shared.Common;
 using Zennenex.POS.Model.ControlCenter.DTO;
 using Zennenex.POS.Model.ControlCenter.EntityModels;
 using Zennenex.POS.Model.LegacyInventory.EntityModels;
-using Zennenex.POS.Model.LegacyInventory.ValueObjects;
 using Zennenex.POS.Model.Members.EntityModels;
 using Zennenex.POS.Model.Security.EntityModels;
-using Zennenex.POS.Model.Security.Enums;
 using Zennenex.POS.SettingController.Business.Shared;
 using Zennenex.LegacyInventory.Business.Shared;
 using Zennenex.Utility;
-using Zennenex.Utility.Extensions;
 using System.ServiceModel;
 
 namespace Zennenex.POS.ControlCenter.Business.Services.Client

@@ -1,14 +1,11 @@
 using System;
 using System.ServiceModel;
 using Zennenex.LegacyInventory.Business.Shared;
-using Zennenex.POS.Accounting.Service.Shared;
-using Zennenex.POS.BaseInventory.Service.Shared;
 using Zennenex.POS.ControlCenter.Business.Shared.Client;
 using Zennenex.POS.ControlCenter.Business.WebServiceClients.ZennenexControlCenterServer.DataUpdater;
 using Zennenex.POS.Delivery.Business.Shared;
 using Zennenex.POS.Members.Business.Shared;
 using Zennenex.POS.Model.ControlCenter.EntityModels;
-using Zennenex.POS.Model.ControlCenter.WcfModels;
 using Zennenex.POS.Model.LegacyInventory.DTO;
 using Zennenex.POS.Security.Business.Shared;
 using Zennenex.POS.Sales.Business.Shared;
@@ -755,7 +752,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Client
             }
             catch (Exception ex)
             {
-                LogManager.Logger.SaveError(ex, System.Reflection.MethodBase.GetCurrentMethod());
+                Utility.LogManager.Logger.SaveError(ex, System.Reflection.MethodBase.GetCurrentMethod());
                 return UpdatedEntityResult.Failed();
             }
         }

@@ -1,6 +1,5 @@
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.POS.ControlCenter.Business.Shared.Common;
-using Zennenex.POS.ControlCenter.Data.Repositories.Common;
 using Zennenex.POS.ControlCenter.Data.Shared;
 using Zennenex.POS.Model.ControlCenter.EntityModels;
 using Zennenex.POS.Model.LegacyInventory.EntityModels;

@@ -4,8 +4,6 @@ using System.Linq;
 using Zennenex.Infrastructure.Data;
 using System.Linq.Expressions;
 using Zennenex.POS.Model.ControlCenter.EntityModels;
-using Zennenex.POS.Common.Errors;
-using Zennenex.POS.Common.Validation;
 using Zennenex.POS.ControlCenter.Data.Shared;
 
 namespace Zennenex.POS.ControlCenter.Business.Services.Common

@@ -7,7 +7,6 @@ using Zennenex.POS.Model.ControlCenter.DTO;
 using Zennenex.POS.Model.ControlCenter.EntityModels;
 using Zennenex.POS.Model.ControlCenter.Enums;
 using Zennenex.POS.Model.LegacyInventory.EntityModels;
-using Zennenex.POS.Model.LegacyInventory.ValueObjects;
 using Zennenex.POS.Model.SettingController.EntityModels;
 using Zennenex.POS.SettingController.Business.Shared;
 using System;
@@ -16,6 +15,7 @@ using System.Linq;
 using AutoMapper;
 using Zennenex.POS.ControlCenter.Data.Shared;
 using System.Transactions;
+using ItemUnitType = Zennenex.POS.Model.SettingController.EntityModels.ItemUnitType;
 
 namespace Zennenex.POS.ControlCenter.Business.Services.Common
 {

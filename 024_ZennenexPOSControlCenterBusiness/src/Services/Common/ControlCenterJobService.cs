@@ -1,10 +1,10 @@
+using System;
+using System.Linq;
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.POS.ControlCenter.Business.Shared.Common;
 using Zennenex.Infrastructure.Data;
 using System.Linq.Expressions;
 using Zennenex.POS.Model.ControlCenter.EntityModels;
-using Zennenex.POS.Common.Errors;
-using Zennenex.POS.Common.Validation;
 using Zennenex.POS.ControlCenter.Data.Shared;
 
 namespace Zennenex.POS.ControlCenter.Business.Services.Common
@@ -21,6 +21,16 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Common
         public int GetCustumerClubMessageIds()
         {
             return _repository.GetCustumerClubMessageIds();
+        }
+
+        public ControlCenterJob GetFirstByOrder<TKey>(Func<ControlCenterJob, TKey> order, string[] includePathes)
+        {
+            return GetFirstByOrder(order, j => true, includePathes);
+        }
+
+        public ControlCenterJob GetFirstByOrder<TKey>(Func<ControlCenterJob, TKey> order, Expression<Func<ControlCenterJob, bool>> filter, string[] includePathes)
+        {
+            return _repository.GetMany(filter, includePathes).OrderBy(order).FirstOrDefault();
         }
     }
 }

@@ -13,7 +13,6 @@ using Zennenex.POS.Model.Sales.DTO;
 using Zennenex.POS.Model.Security.EntityModels;
 using Zennenex.POS.Model.Sales.EntityModels;
 using Zennenex.POS.Security.Business.Shared;
-using Zennenex.POS.Model.Utility;
 using Zennenex.POS.Model.Security.DTO;
 using Zennenex.LegacyInventory.Business.Shared;
 

@@ -2,7 +2,6 @@ using System;
 using AutoMapper;
 using Zennenex.POS.ControlCenter.Business.Shared.Common;
 using Zennenex.POS.ControlCenter.Business.Shared.Server;
-using Zennenex.POS.Model.BaseInventory.Extensions;
 using Zennenex.POS.Model.ControlCenter.EntityModels;
 using Zennenex.POS.Model.LegacyInventory.DTO;
 using Zennenex.POS.Model.LegacyInventory.EntityModels;
@@ -11,7 +10,6 @@ using Zennenex.LegacyInventory.Business.Shared;
 using Zennenex.BaseInventory.Business.Shared;
 
 
-using Zennenex.POS.Model.LegacyInventory.Extensions;
 
 namespace Zennenex.POS.ControlCenter.Business.Services.Server
 {

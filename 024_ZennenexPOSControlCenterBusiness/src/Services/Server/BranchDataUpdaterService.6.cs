@@ -11,6 +11,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
     using Zennenex.POS.Model.Security.EntityModels;
     using Zennenex.POS.Model.Accounting.EntityModels;
     using Shared.Common;
+    using Inventory = Zennenex.POS.Model.LegacyInventory.EntityModels.Inventory;
 
     public partial class BranchDataUpdaterService : IBranchDataUpdaterService
     {

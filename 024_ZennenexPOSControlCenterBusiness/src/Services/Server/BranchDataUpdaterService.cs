@@ -7,13 +7,11 @@ using Zennenex.POS.Model.Accounting.DTO;
 using Zennenex.Accounting.Business.Shared;
 using Zennenex.POS.Model.Accounting.EntityModels;
 using AutoMapper;
-using Zennenex.POS.Model.Accounting.Enums;
 using Zennenex.POS.Model.Accounting;
 using Zennenex.POS.Model.Delivery.EntityModels;
 using Zennenex.POS.Model.Security.EntityModels;
 using Zennenex.POS.Model.BaseInventory.DTO;
 using Zennenex.POS.Model.BaseInventory.EntityModels;
-using Zennenex.POS.Model.Member.EntityModels;
 using Zennenex.LegacyInventory.Business.Shared;
 using Zennenex.BaseInventory.Business.Shared;
 using Zennenex.POS.Security.Business.Shared;
@@ -26,8 +24,6 @@ using Zennenex.POS.Model.Sales.DTO;
 using Zennenex.POS.Model.Sales.Enums;
 using Zennenex.POS.Sales.Business.Shared;
 using Zennenex.POS.Model.LegacyInventory.EntityModels;
-using Zennenex.POS.Model.LegacyInventory.Enums;
-using Zennenex.POS.Model.Configuration.EntityModels;
 
 namespace Zennenex.POS.ControlCenter.Business.Services.Server
 {
@@ -188,7 +184,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
         /// is. Otherwise it is a branch-local number and is matched on (BranchId, BranchEntityId).
         /// A null id returns null, which the caller reports as missing.
         /// </summary>
-        private Inventory GetBranchBaseInventory(ControlCenterBranchConfiguration branchConfig, int? entityId)
+        private Model.BaseInventory.EntityModels.Inventory GetBranchBaseInventory(ControlCenterBranchConfiguration branchConfig, int? entityId)
         {
             if (entityId == null)
                 return null;

@@ -15,5 +15,6 @@ namespace Zennenex.POS.Model.Branching.EntityModels
         public string Name { get; set; }
         public string IpAddress { get; set; }
         public string Descriptions { get; set; }
+        public bool IsCallCenterClient { get; set; }
     }
 }

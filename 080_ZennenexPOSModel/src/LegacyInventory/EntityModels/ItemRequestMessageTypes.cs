@@ -8,6 +8,8 @@ namespace Zennenex.POS.Model.LegacyInventory.EntityModels
         SendRequest = 1,
         SetAsDelivered = 2,
         SetAsWaitingForDelivery = 3,
+        // The name the control center (024) gives it.
+        SetWaitingForDelivery = SetAsWaitingForDelivery,
         // A purchase invoice was made from the delivered request (056's CreatePurchaseFacture).
         PurchaseFacture = 4,
         // The name the item-request service (056) gives SendRequest.

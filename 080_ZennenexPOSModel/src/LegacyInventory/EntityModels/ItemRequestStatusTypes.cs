@@ -20,5 +20,8 @@ namespace Zennenex.POS.Model.LegacyInventory.EntityModels
         AcceptedAtCentralOffice = AcceptedAtCentralOfficeWaitingForFactoryProcess,
         AcceptedAtFactory = AcceptedAtFactoryReadyToSend,
         Done = Delivered,
+        // The names the control center (024) gives a request received from a branch and one delivered.
+        Received = WaitingForProcess,
+        ReceivedToGoal = Delivered,
     }
 }

@@ -23,6 +23,7 @@ namespace Zennenex.POS.Model.Security.DTO
         /// Carries the stored password form, not plain text.
         /// </summary>
         public string PasswordEncrypted { get; set; }
+        public string Password { get; set; }
         public bool? IsEnable { get; set; }
         public bool? IsLoggedIn { get; set; }
         public bool? IsConsoleOnly { get; set; }
