@@ -1,7 +1,7 @@
 namespace Zennenex.POS.CallCenter.Data.Shared
 {
     using Zennenex.Infrastructure.Data;
-    using Zennenex.POS.CallCenter.Model;
+    using Zennenex.POS.Model.CallCenter;
 
     public interface ICallCenterMessageRepository : IEntityRepository<CallCenterMessage>
     {

@@ -1,6 +1,7 @@
 namespace Zennenex.POS.CallCenter.Data.SqlServer
 {
     using System.Data.Entity;
+    using Model = Zennenex.POS.Model.CallCenter;
     using System.Data.Entity.Migrations;
     using System.Linq;
     using Zennenex.POS.CallCenter.Data.Shared;

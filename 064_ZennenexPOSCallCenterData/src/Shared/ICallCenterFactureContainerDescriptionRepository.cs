@@ -1,0 +1,9 @@
+namespace Zennenex.POS.CallCenter.Data.Shared
+{
+    using Zennenex.Infrastructure.Data;
+    using Zennenex.POS.Model.CallCenter;
+
+    public interface ICallCenterFactureContainerDescriptionRepository : IEntityRepository<CallCenterFactureContainerDescription>
+    {
+    }
+}
