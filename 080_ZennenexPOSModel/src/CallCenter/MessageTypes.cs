@@ -20,6 +20,14 @@ namespace Zennenex.POS.Model.CallCenter
 
         ClientPendingAddedFacture = 31,
         ClientPendingEditedFacture,
-        ClientPendingDeletedFacture
+        ClientPendingDeletedFacture,
+        AddFacture = ServerFactureAdded,
+        AddFactureAccepted = ClientAddedFactureAccepted,
+        AddFactureRejected = ClientAddedFactureRejected,
+        EditFactureAccepted = ClientEditedFactureAccepted,
+        EditFactureRejected = ClientEditedFactureRejected,
+        DeleteFactureAccepted = ClientDeletedFactureAccepted,
+        FactureDelivered = ClientAcceptedFactureDelivered,
+        FacturePaidOff = ClientAcceptedFacturePaidOff
     }
 }

@@ -7,6 +7,10 @@ namespace Zennenex.POS.Model.CallCenter
     {
         Add = 1,
         Edit,
-        Delete
+        Delete,
+        New = Add,
+        AddNewFacture = Add,
+        EditFacture = Edit,
+        DeleteFacture = Delete
     }
 }

@@ -1,27 +1,27 @@
 using System;
 using Zennenex.POS.CallCenter.Business.Shared.Client;
 using Zennenex.POS.CallCenter.Business.Shared.Common;
-using Zennenex.POS.CallCenter.Model.DTO;
+using Zennenex.POS.Model.CallCenter.DTO;
 using Zennenex.POS.Sales.Business.Shared;
 using Zennenex.POS.TempFactures.Business.Shared;
-using Zennenex.POS.CallCenter.Model;
-using Zennenex.POS.Sales.Model;
+using Zennenex.POS.Model.CallCenter;
+using Zennenex.POS.Model.Sales.EntityModels;
 using Zennenex.LegacyInventory.Business.Shared;
 using Zennenex.POS.Members.Business.Shared;
 using Zennenex.POS.Delivery.Business.Shared;
 using Zennenex.POS.CallCenter.Business.WebServiceClients.ZennenexCallCenterServer.DataProvider;
 using System.ServiceModel;
-using Zennenex.POS.SettingController.Model;
+using Zennenex.POS.Model.SettingController.EntityModels;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.POS.SettingController.Business.Shared;
 using Zennenex.POS.TempFactures.Model;
 using Zennenex.Infrastructure.BusinessLogic;
-using Zennenex.POS.LegacyInventory.Model.DTO;
-using Zennenex.LegacyInventory.Model;
-using Zennenex.POS.Members.Model;
-using Zennenex.POS.Members.Model.DTO;
-using Zennenex.POS.Delivery.Model.DTO;
-using Zennenex.POS.Delivery.Model;
+using Zennenex.POS.Model.LegacyInventory.DTO;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
+using Zennenex.POS.Model.Members.EntityModels;
+using Zennenex.POS.Model.Members.DTO;
+using Zennenex.POS.Model.Delivery.DTO;
+using Zennenex.POS.Model.Delivery.EntityModels;
 
 namespace Zennenex.POS.CallCenter.Business.Services.Client
 {

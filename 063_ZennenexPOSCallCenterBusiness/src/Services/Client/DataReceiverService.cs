@@ -1,7 +1,7 @@
 using Zennenex.POS.CallCenter.Business.Shared.Client;
 using Zennenex.POS.CallCenter.Business.WebServiceClients.ZennenexCallCenterServer.DataProvider;
-using Zennenex.POS.CallCenter.Model;
-using Zennenex.POS.SettingController.Model;
+using Zennenex.POS.Model.CallCenter;
+using Zennenex.POS.Model.SettingController.EntityModels;
 using System.Collections.Generic;
 using System.ServiceModel;
 using Zennenex.Infrastructure.DependencyInjection;

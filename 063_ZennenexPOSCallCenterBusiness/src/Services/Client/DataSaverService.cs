@@ -1,6 +1,6 @@
 using Zennenex.POS.CallCenter.Business.Shared.Client;
 using Zennenex.POS.CallCenter.Business.Shared.Common;
-using Zennenex.POS.CallCenter.Model;
+using Zennenex.POS.Model.CallCenter;
 using System.Collections.Generic;
 
 namespace Zennenex.POS.CallCenter.Business.Services.Client

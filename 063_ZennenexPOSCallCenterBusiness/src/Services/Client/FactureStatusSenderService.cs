@@ -1,12 +1,12 @@
 using Zennenex.POS.CallCenter.Business.Shared.Client;
 using Zennenex.POS.CallCenter.Business.Shared.Common;
 using Zennenex.POS.CallCenter.Business.WebServiceClients.ZennenexCallCenterServer.FactureStatus;
-using Zennenex.POS.CallCenter.Model;
+using Zennenex.POS.Model.CallCenter;
 using System;
 using System.ServiceModel;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.POS.SettingController.Business.Shared;
-using Zennenex.POS.SettingController.Model;
+using Zennenex.POS.Model.SettingController.EntityModels;
 
 namespace Zennenex.POS.CallCenter.Business.Services.Client
 {

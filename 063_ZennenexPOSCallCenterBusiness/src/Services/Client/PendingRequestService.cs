@@ -5,12 +5,12 @@ using Zennenex.POS.CallCenter.Business.Shared.Common;
 using Zennenex.POS.CallCenter.Business.WebServiceClients.ZennenexCallCenterServer.DataProvider;
 using Zennenex.POS.CallCenter.Business.WebServiceClients.ZennenexCallCenterServer.FactureStatus;
 using Zennenex.POS.CallCenter.Data;
-using Zennenex.POS.CallCenter.Model;
-using Zennenex.POS.CallCenter.Model.DTO;
+using Zennenex.POS.Model.CallCenter;
+using Zennenex.POS.Model.CallCenter.DTO;
 using Zennenex.POS.Sales.Business.Shared;
-using Zennenex.POS.Sales.Model;
+using Zennenex.POS.Model.Sales.EntityModels;
 using Zennenex.POS.SettingController.Business.Shared;
-using Zennenex.POS.SettingController.Model;
+using Zennenex.POS.Model.SettingController.EntityModels;
 using System;
 using System.Collections.Generic;
 using Zennenex.POS.TempFactures.Business.Shared;
@@ -18,7 +18,7 @@ using Zennenex.POS.TempFactures.Model;
 using Zennenex.POS.Delivery.Business.Shared;
 using Zennenex.POS.Branching.Business.Shared;
 using Zennenex.POS.Members.Business.Shared;
-using Zennenex.POS.Security.Model;
+using Zennenex.POS.Model.Security.EntityModels;
 using Zennenex.LegacyInventory.Business.Shared;
 
 namespace Zennenex.POS.CallCenter.Business.Services.Client
@@ -257,7 +257,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Client
             {
                 factureContainer.FactureId = facture.Id;
             }
-            _factureService.EditWithContainers(facture);
+            _factureService.EditWithContainers(facture, _currentSessionInfo.ActiveUser.Id);
             _tempFactureService.DeleteByServerId(serverFactureId);
             var incomingMessage = _incomingMessageService.GetNotProcessedMessage(serverFactureId);
             if (incomingMessage != null)
@@ -489,7 +489,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Client
                 PaidOffByBankPosPrice = 0,
                 PaidOffByCompanyCardPrice = 0,
                 ServerId = tempFacture.ServerId,
-                ServiceKind = (int)ServiceKinds.Tel,
+                ServiceKind = (Zennenex.POS.Model.Sales.Enums.ServiceType)ServiceKinds.Tel,
                 ServiceTaxPercent = tempFacture.ServiceTaxPercent,
                 ServiceTaxPrice = tempFacture.ServiceTaxPrice,
                 SourceTypeId = (int)SourceTypes.HangMarkazi,

@@ -2,7 +2,7 @@ using Zennenex.Infrastructure.Data;
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.POS.CallCenter.Business.Shared.Common;
 using Zennenex.POS.CallCenter.Data.Shared;
-using Zennenex.POS.CallCenter.Model;
+using Zennenex.POS.Model.CallCenter;
 using System.Linq.Expressions;
 
 namespace Zennenex.POS.CallCenter.Business.Services.Common

@@ -2,10 +2,10 @@ using Zennenex.Infrastructure.Data;
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.POS.CallCenter.Business.Shared.Common;
 using Zennenex.POS.CallCenter.Data.Shared;
-using Zennenex.POS.CallCenter.Model;
+using Zennenex.POS.Model.CallCenter;
 using System;
 using System.Linq.Expressions;
-using Zennenex.POS.CallCenter.Model.DTO;
+using Zennenex.POS.Model.CallCenter.DTO;
 
 namespace Zennenex.POS.CallCenter.Business.Services.Common
 {

@@ -1,7 +1,7 @@
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.POS.CallCenter.Business.Shared.Common;
 using Zennenex.POS.CallCenter.Data.Shared;
-using Zennenex.POS.CallCenter.Model;
+using Zennenex.POS.Model.CallCenter;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,9 +1,7 @@
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.POS.CallCenter.Business.Shared.Common;
 using Zennenex.POS.CallCenter.Data.Shared;
-using Zennenex.POS.CallCenter.Model;
-using Zennenex.POS.Sales.Model.Messages;
-using Zennenex.POS.TempFactures.Model.Messages;
+using Zennenex.POS.Model.CallCenter;
 
 namespace Zennenex.POS.CallCenter.Business.Services.Common
 {

@@ -1,6 +1,6 @@
 using Zennenex.POS.CallCenter.Business.Shared.Common;
 using Zennenex.POS.CallCenter.Business.Shared.Server;
-using Zennenex.POS.CallCenter.Model;
+using Zennenex.POS.Model.CallCenter;
 using System;
 namespace Zennenex.POS.CallCenter.Business.Services.Server
 {

@@ -1,10 +1,10 @@
 using Zennenex.POS.Branching.Business.Shared;
 using Zennenex.POS.CallCenter.Business.Shared.Server;
 using Zennenex.POS.CallCenter.Business.WebServiceClients.ZennenexCallCenterClient.FactureReceiver;
-using Zennenex.POS.CallCenter.Model;
+using Zennenex.POS.Model.CallCenter;
 using System.Collections.Generic;
 using System.Linq;
-using Zennenex.POS.Branching.Model;
+using Zennenex.POS.Model.Branching.EntityModels;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Threading;

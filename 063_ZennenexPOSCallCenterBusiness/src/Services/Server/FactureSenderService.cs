@@ -2,11 +2,11 @@ using Zennenex.POS.Branching.Business.Shared;
 using Zennenex.POS.CallCenter.Business.Shared.Common;
 using Zennenex.POS.CallCenter.Business.Shared.Server;
 using Zennenex.POS.CallCenter.Business.WebServiceClients.ZennenexCallCenterClient.FactureReceiver;
-using Zennenex.POS.CallCenter.Model;
+using Zennenex.POS.Model.CallCenter;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Zennenex.POS.CallCenter.Model.DTO;
+using Zennenex.POS.Model.CallCenter.DTO;
 using System.ServiceModel;
 using AutoMapper;
 

@@ -1,13 +1,13 @@
 using Zennenex.POS.CallCenter.Business.Shared.Common;
 using Zennenex.POS.CallCenter.Business.Shared.Server;
-using Zennenex.POS.CallCenter.Model;
+using Zennenex.POS.Model.CallCenter;
 using Zennenex.POS.Delivery.Business.Shared;
 using System.Collections.Generic;
 using Zennenex.LegacyInventory.Business.Shared;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.POS.Branching.Business.Shared;
-using Zennenex.POS.Branching.Model;
-using Zennenex.POS.Delivery.Model;
+using Zennenex.POS.Model.Branching.EntityModels;
+using Zennenex.POS.Model.Delivery.EntityModels;
 
 namespace Zennenex.POS.CallCenter.Business.Services.Server
 {

@@ -1,4 +1,4 @@
-using Zennenex.POS.CallCenter.Model.DTO;
+using Zennenex.POS.Model.CallCenter.DTO;
 
 namespace Zennenex.POS.CallCenter.Business.Shared.Client
 {

@@ -1,4 +1,4 @@
-using Zennenex.POS.CallCenter.Model;
+using Zennenex.POS.Model.CallCenter;
 using System.Collections.Generic;
 
 namespace Zennenex.POS.CallCenter.Business.Shared.Client

@@ -1,4 +1,4 @@
-using Zennenex.POS.CallCenter.Model;
+using Zennenex.POS.Model.CallCenter;
 using Zennenex.Infrastructure.BusinessLogic;
 
 namespace Zennenex.POS.CallCenter.Business.Shared.Common

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Zennenex.POS.CallCenter.Model;
+using Zennenex.POS.Model.CallCenter;
 using Zennenex.Infrastructure.BusinessLogic;
 
 namespace Zennenex.POS.CallCenter.Business.Shared.Common

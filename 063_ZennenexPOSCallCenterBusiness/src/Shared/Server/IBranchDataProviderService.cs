@@ -1,7 +1,7 @@
-using Zennenex.POS.CallCenter.Model.DTO;
-using Zennenex.POS.Delivery.Model.DTO;
-using Zennenex.POS.LegacyInventory.Model.DTO;
-using Zennenex.POS.Members.Model.DTO;
+using Zennenex.POS.Model.CallCenter.DTO;
+using Zennenex.POS.Model.Delivery.DTO;
+using Zennenex.POS.Model.LegacyInventory.DTO;
+using Zennenex.POS.Model.Members.DTO;
 using System.Collections.Generic;
 
 namespace Zennenex.POS.CallCenter.Business.Shared.Server

@@ -1,7 +1,7 @@
-using Zennenex.POS.Branching.Model;
-using Zennenex.POS.CallCenter.Model;
-using Zennenex.POS.Delivery.Model;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.Branching.EntityModels;
+using Zennenex.POS.Model.CallCenter;
+using Zennenex.POS.Model.Delivery.EntityModels;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 
 namespace Zennenex.POS.CallCenter.Business.Shared.Server
 {

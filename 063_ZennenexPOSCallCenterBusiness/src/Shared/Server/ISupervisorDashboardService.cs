@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Zennenex.POS.CallCenter.Model;
+using Zennenex.POS.Model.CallCenter;
 using System;
 
 namespace Zennenex.POS.CallCenter.Business.Shared.Server

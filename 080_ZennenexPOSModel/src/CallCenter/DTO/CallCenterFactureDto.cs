@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Zennenex.POS.Model.Sales.Enums;
 
 namespace Zennenex.POS.Model.CallCenter.DTO
 {
@@ -9,7 +10,7 @@ namespace Zennenex.POS.Model.CallCenter.DTO
     public class CallCenterFactureDto
     {
         public int Id { get; set; }
-        public int ServiceKind { get; set; }
+        public ServiceType ServiceKind { get; set; }
         public DateTime Date { get; set; }
         public string Descriptions { get; set; }
         public int? MemberId { get; set; }

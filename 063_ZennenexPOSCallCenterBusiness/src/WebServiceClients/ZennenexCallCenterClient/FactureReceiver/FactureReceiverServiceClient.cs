@@ -30,19 +30,19 @@ namespace Zennenex.POS.CallCenter.Business.WebServiceClients.ZennenexCallCenterC
             return base.Channel.AreYouAliveAsync();
         }
         
-        public void AddFacture(Zennenex.POS.CallCenter.Model.DTO.CallCenterFactureDto facture) {
+        public void AddFacture(Zennenex.POS.Model.CallCenter.DTO.CallCenterFactureDto facture) {
             base.Channel.AddFacture(facture);
         }
         
-        public System.Threading.Tasks.Task AddFactureAsync(Zennenex.POS.CallCenter.Model.DTO.CallCenterFactureDto facture) {
+        public System.Threading.Tasks.Task AddFactureAsync(Zennenex.POS.Model.CallCenter.DTO.CallCenterFactureDto facture) {
             return base.Channel.AddFactureAsync(facture);
         }
         
-        public void EditFacture(Zennenex.POS.CallCenter.Model.DTO.CallCenterFactureDto facture) {
+        public void EditFacture(Zennenex.POS.Model.CallCenter.DTO.CallCenterFactureDto facture) {
             base.Channel.EditFacture(facture);
         }
         
-        public System.Threading.Tasks.Task EditFactureAsync(Zennenex.POS.CallCenter.Model.DTO.CallCenterFactureDto facture) {
+        public System.Threading.Tasks.Task EditFactureAsync(Zennenex.POS.Model.CallCenter.DTO.CallCenterFactureDto facture) {
             return base.Channel.EditFactureAsync(facture);
         }
         

@@ -1,5 +1,5 @@
 namespace Zennenex.POS.CallCenter.Business.WebServiceClients.ZennenexCallCenterClient.FactureReceiver {
-    using Zennenex.POS.CallCenter.Model.DTO;
+    using Zennenex.POS.Model.CallCenter.DTO;
     using System.Threading.Tasks;
     
 

@@ -1,9 +1,9 @@
 namespace Zennenex.POS.CallCenter.Business.WebServiceClients.ZennenexCallCenterServer.DataProvider {
-    using Zennenex.POS.CallCenter.Model.DTO;
+    using Zennenex.POS.Model.CallCenter.DTO;
     using System.Threading.Tasks;
-    using Zennenex.POS.Delivery.Model.DTO;
-    using Zennenex.POS.LegacyInventory.Model.DTO;
-    using Zennenex.POS.Members.Model.DTO;
+    using Zennenex.POS.Model.Delivery.DTO;
+    using Zennenex.POS.Model.LegacyInventory.DTO;
+    using Zennenex.POS.Model.Members.DTO;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

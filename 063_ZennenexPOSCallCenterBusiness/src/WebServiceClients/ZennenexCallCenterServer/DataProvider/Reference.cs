@@ -7,54 +7,54 @@ namespace Zennenex.POS.CallCenter.Business.WebServiceClients.ZennenexCallCenterS
     public interface IDataProviderService {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDataProviderService/GetRejectReasons", ReplyAction="http://tempuri.org/IDataProviderService/GetRejectReasonsResponse")]
-        Zennenex.POS.CallCenter.Model.DTO.CallCenterRejectReasonDto[] GetRejectReasons();
+        Zennenex.POS.Model.CallCenter.DTO.CallCenterRejectReasonDto[] GetRejectReasons();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDataProviderService/GetRejectReasons", ReplyAction="http://tempuri.org/IDataProviderService/GetRejectReasonsResponse")]
-        System.Threading.Tasks.Task<Zennenex.POS.CallCenter.Model.DTO.CallCenterRejectReasonDto[]> GetRejectReasonsAsync();
+        System.Threading.Tasks.Task<Zennenex.POS.Model.CallCenter.DTO.CallCenterRejectReasonDto[]> GetRejectReasonsAsync();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDataProviderService/GetMember", ReplyAction="http://tempuri.org/IDataProviderService/GetMemberResponse")]
-        Zennenex.POS.Members.Model.DTO.MemberDto GetMember(int id);
+        Zennenex.POS.Model.Members.DTO.MemberDto GetMember(int id);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDataProviderService/GetMember", ReplyAction="http://tempuri.org/IDataProviderService/GetMemberResponse")]
-        System.Threading.Tasks.Task<Zennenex.POS.Members.Model.DTO.MemberDto> GetMemberAsync(int id);
+        System.Threading.Tasks.Task<Zennenex.POS.Model.Members.DTO.MemberDto> GetMemberAsync(int id);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDataProviderService/GetRegion", ReplyAction="http://tempuri.org/IDataProviderService/GetRegionResponse")]
-        Zennenex.POS.Delivery.Model.DTO.RegionDto GetRegion(int id);
+        Zennenex.POS.Model.Delivery.DTO.RegionDto GetRegion(int id);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDataProviderService/GetRegion", ReplyAction="http://tempuri.org/IDataProviderService/GetRegionResponse")]
-        System.Threading.Tasks.Task<Zennenex.POS.Delivery.Model.DTO.RegionDto> GetRegionAsync(int id);
+        System.Threading.Tasks.Task<Zennenex.POS.Model.Delivery.DTO.RegionDto> GetRegionAsync(int id);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDataProviderService/GetMemberIntroductionMethod", ReplyAction="http://tempuri.org/IDataProviderService/GetMemberIntroductionMethodResponse" +
             "")]
-        Zennenex.POS.Members.Model.DTO.MemberIntroductionMethodDto GetMemberIntroductionMethod(int id);
+        Zennenex.POS.Model.Members.DTO.MemberIntroductionMethodDto GetMemberIntroductionMethod(int id);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDataProviderService/GetMemberIntroductionMethod", ReplyAction="http://tempuri.org/IDataProviderService/GetMemberIntroductionMethodResponse" +
             "")]
-        System.Threading.Tasks.Task<Zennenex.POS.Members.Model.DTO.MemberIntroductionMethodDto> GetMemberIntroductionMethodAsync(int id);
+        System.Threading.Tasks.Task<Zennenex.POS.Model.Members.DTO.MemberIntroductionMethodDto> GetMemberIntroductionMethodAsync(int id);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDataProviderService/GetMemberKind", ReplyAction="http://tempuri.org/IDataProviderService/GetMemberKindResponse")]
-        Zennenex.POS.Members.Model.DTO.MemberKindDto GetMemberKind(int id);
+        Zennenex.POS.Model.Members.DTO.MemberKindDto GetMemberKind(int id);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDataProviderService/GetMemberKind", ReplyAction="http://tempuri.org/IDataProviderService/GetMemberKindResponse")]
-        System.Threading.Tasks.Task<Zennenex.POS.Members.Model.DTO.MemberKindDto> GetMemberKindAsync(int id);
+        System.Threading.Tasks.Task<Zennenex.POS.Model.Members.DTO.MemberKindDto> GetMemberKindAsync(int id);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDataProviderService/GetWare", ReplyAction="http://tempuri.org/IDataProviderService/GetWareResponse")]
-        Zennenex.POS.LegacyInventory.Model.DTO.WareDto GetWare(int id);
+        Zennenex.POS.Model.LegacyInventory.DTO.WareDto GetWare(int id);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDataProviderService/GetWare", ReplyAction="http://tempuri.org/IDataProviderService/GetWareResponse")]
-        System.Threading.Tasks.Task<Zennenex.POS.LegacyInventory.Model.DTO.WareDto> GetWareAsync(int id);
+        System.Threading.Tasks.Task<Zennenex.POS.Model.LegacyInventory.DTO.WareDto> GetWareAsync(int id);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDataProviderService/GetWareCategory", ReplyAction="http://tempuri.org/IDataProviderService/GetWareCategoryResponse")]
-        Zennenex.POS.LegacyInventory.Model.DTO.WareCategoryDto GetWareCategory(int id);
+        Zennenex.POS.Model.LegacyInventory.DTO.WareCategoryDto GetWareCategory(int id);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDataProviderService/GetWareCategory", ReplyAction="http://tempuri.org/IDataProviderService/GetWareCategoryResponse")]
-        System.Threading.Tasks.Task<Zennenex.POS.LegacyInventory.Model.DTO.WareCategoryDto> GetWareCategoryAsync(int id);
+        System.Threading.Tasks.Task<Zennenex.POS.Model.LegacyInventory.DTO.WareCategoryDto> GetWareCategoryAsync(int id);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDataProviderService/GetDescription", ReplyAction="http://tempuri.org/IDataProviderService/GetDescriptionResponse")]
-        Zennenex.POS.LegacyInventory.Model.DTO.DescriptionDto GetDescription(int id);
+        Zennenex.POS.Model.LegacyInventory.DTO.DescriptionDto GetDescription(int id);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDataProviderService/GetDescription", ReplyAction="http://tempuri.org/IDataProviderService/GetDescriptionResponse")]
-        System.Threading.Tasks.Task<Zennenex.POS.LegacyInventory.Model.DTO.DescriptionDto> GetDescriptionAsync(int id);
+        System.Threading.Tasks.Task<Zennenex.POS.Model.LegacyInventory.DTO.DescriptionDto> GetDescriptionAsync(int id);
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -84,67 +84,67 @@ namespace Zennenex.POS.CallCenter.Business.WebServiceClients.ZennenexCallCenterS
                 base(binding, remoteAddress) {
         }
         
-        public Zennenex.POS.CallCenter.Model.DTO.CallCenterRejectReasonDto[] GetRejectReasons() {
+        public Zennenex.POS.Model.CallCenter.DTO.CallCenterRejectReasonDto[] GetRejectReasons() {
             return base.Channel.GetRejectReasons();
         }
         
-        public System.Threading.Tasks.Task<Zennenex.POS.CallCenter.Model.DTO.CallCenterRejectReasonDto[]> GetRejectReasonsAsync() {
+        public System.Threading.Tasks.Task<Zennenex.POS.Model.CallCenter.DTO.CallCenterRejectReasonDto[]> GetRejectReasonsAsync() {
             return base.Channel.GetRejectReasonsAsync();
         }
         
-        public Zennenex.POS.Members.Model.DTO.MemberDto GetMember(int id) {
+        public Zennenex.POS.Model.Members.DTO.MemberDto GetMember(int id) {
             return base.Channel.GetMember(id);
         }
         
-        public System.Threading.Tasks.Task<Zennenex.POS.Members.Model.DTO.MemberDto> GetMemberAsync(int id) {
+        public System.Threading.Tasks.Task<Zennenex.POS.Model.Members.DTO.MemberDto> GetMemberAsync(int id) {
             return base.Channel.GetMemberAsync(id);
         }
         
-        public Zennenex.POS.Delivery.Model.DTO.RegionDto GetRegion(int id) {
+        public Zennenex.POS.Model.Delivery.DTO.RegionDto GetRegion(int id) {
             return base.Channel.GetRegion(id);
         }
         
-        public System.Threading.Tasks.Task<Zennenex.POS.Delivery.Model.DTO.RegionDto> GetRegionAsync(int id) {
+        public System.Threading.Tasks.Task<Zennenex.POS.Model.Delivery.DTO.RegionDto> GetRegionAsync(int id) {
             return base.Channel.GetRegionAsync(id);
         }
         
-        public Zennenex.POS.Members.Model.DTO.MemberIntroductionMethodDto GetMemberIntroductionMethod(int id) {
+        public Zennenex.POS.Model.Members.DTO.MemberIntroductionMethodDto GetMemberIntroductionMethod(int id) {
             return base.Channel.GetMemberIntroductionMethod(id);
         }
         
-        public System.Threading.Tasks.Task<Zennenex.POS.Members.Model.DTO.MemberIntroductionMethodDto> GetMemberIntroductionMethodAsync(int id) {
+        public System.Threading.Tasks.Task<Zennenex.POS.Model.Members.DTO.MemberIntroductionMethodDto> GetMemberIntroductionMethodAsync(int id) {
             return base.Channel.GetMemberIntroductionMethodAsync(id);
         }
         
-        public Zennenex.POS.Members.Model.DTO.MemberKindDto GetMemberKind(int id) {
+        public Zennenex.POS.Model.Members.DTO.MemberKindDto GetMemberKind(int id) {
             return base.Channel.GetMemberKind(id);
         }
         
-        public System.Threading.Tasks.Task<Zennenex.POS.Members.Model.DTO.MemberKindDto> GetMemberKindAsync(int id) {
+        public System.Threading.Tasks.Task<Zennenex.POS.Model.Members.DTO.MemberKindDto> GetMemberKindAsync(int id) {
             return base.Channel.GetMemberKindAsync(id);
         }
         
-        public Zennenex.POS.LegacyInventory.Model.DTO.WareDto GetWare(int id) {
+        public Zennenex.POS.Model.LegacyInventory.DTO.WareDto GetWare(int id) {
             return base.Channel.GetWare(id);
         }
         
-        public System.Threading.Tasks.Task<Zennenex.POS.LegacyInventory.Model.DTO.WareDto> GetWareAsync(int id) {
+        public System.Threading.Tasks.Task<Zennenex.POS.Model.LegacyInventory.DTO.WareDto> GetWareAsync(int id) {
             return base.Channel.GetWareAsync(id);
         }
         
-        public Zennenex.POS.LegacyInventory.Model.DTO.WareCategoryDto GetWareCategory(int id) {
+        public Zennenex.POS.Model.LegacyInventory.DTO.WareCategoryDto GetWareCategory(int id) {
             return base.Channel.GetWareCategory(id);
         }
         
-        public System.Threading.Tasks.Task<Zennenex.POS.LegacyInventory.Model.DTO.WareCategoryDto> GetWareCategoryAsync(int id) {
+        public System.Threading.Tasks.Task<Zennenex.POS.Model.LegacyInventory.DTO.WareCategoryDto> GetWareCategoryAsync(int id) {
             return base.Channel.GetWareCategoryAsync(id);
         }
         
-        public Zennenex.POS.LegacyInventory.Model.DTO.DescriptionDto GetDescription(int id) {
+        public Zennenex.POS.Model.LegacyInventory.DTO.DescriptionDto GetDescription(int id) {
             return base.Channel.GetDescription(id);
         }
         
-        public System.Threading.Tasks.Task<Zennenex.POS.LegacyInventory.Model.DTO.DescriptionDto> GetDescriptionAsync(int id) {
+        public System.Threading.Tasks.Task<Zennenex.POS.Model.LegacyInventory.DTO.DescriptionDto> GetDescriptionAsync(int id) {
             return base.Channel.GetDescriptionAsync(id);
         }
     }
