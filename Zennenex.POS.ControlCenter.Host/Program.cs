@@ -1,0 +1,66 @@
+using System;
+using Zennenex.Infrastructure.BusinessLogic;
+using Zennenex.Infrastructure.Data;
+using Zennenex.Infrastructure.DependencyInjection;
+using Zennenex.POS.Infrastructure.WebService;
+using Zennenex.Utility;
+
+namespace Zennenex.POS.ControlCenter.Host
+{
+    public class ControlCenterServiceStarter<S> : ServiceStarterBase<S> where S : MainServiceBase
+    {
+    }
+
+    /// <summary>
+    /// Hosts the head office's DataProviderService, DataUpdaterService and ItemRequestService;
+    /// addresses in App.config.
+    /// </summary>
+    public class Program
+    {
+        public static void Main(string[] args)
+        {
+            Initialize();
+            var starters = new[] { Start(new DataProviderService()), Start(new DataUpdaterService()), Start(new ItemRequestService()) };
+            Console.WriteLine("Press Enter to stop.");
+            Console.ReadLine();
+            foreach (var starter in starters)
+                starter.Stop();
+        }
+
+        public static ServiceStarterBase Start<S>(S service) where S : MainServiceBase
+        {
+            var starter = new ControlCenterServiceStarter<S> { MainService = service };
+            starter.MessageReceived += (s, e) => Console.WriteLine(typeof(S).Name + ": " + e.Title);
+            starter.Start();
+            return starter;
+        }
+
+        /// <summary>
+        /// Binds the repositories and services the control center's services are built with.
+        /// </summary>
+        public static void Initialize()
+        {
+            var provider = new ConnectionStringProvider();
+            provider.SetConnectionString(ConfigFileUtility.GetStringValue("LORVIROBankConnectionString", "notfound"));
+            DIContainer.Current.Kernel.Bind<IConnectionStringProvider>().ToConstant(provider);
+            new SettingController.Data.SqlServer.SqlServerInitializer().Initialize();
+            ((IServiceInitializer)new SettingController.Business.ModuleInitializer()).Initialize();
+            new Data.SqlServer.SqlServerInitializer().Initialize();
+            ((IServiceInitializer)new Business.ModuleInitializer()).Initialize();
+            new Zennenex.LegacyInventory.Data.SqlServer.SqlServerInitializer().Initialize();
+            ((IServiceInitializer)new Zennenex.LegacyInventory.Business.ModuleInitializer()).Initialize();
+            new Zennenex.BaseInventory.Data.SqlServer.SqlServerInitializer().Initialize();
+            ((IServiceInitializer)new Zennenex.BaseInventory.Business.ModuleInitializer()).Initialize();
+            new Zennenex.Accounting.Data.SqlServer.SqlServerInitializer().Initialize();
+            ((IServiceInitializer)new Zennenex.Accounting.Business.ModuleInitializer()).Initialize();
+            new Security.Data.SqlServer.SqlServerInitializer().Initialize();
+            ((IServiceInitializer)new Security.Business.ModuleInitializer()).Initialize();
+            new Members.Data.SqlServer.SqlServerInitializer().Initialize();
+            ((IServiceInitializer)new Members.Business.ModuleInitializer()).Initialize();
+            new Delivery.Data.SqlServer.SqlServerInitializer().Initialize();
+            ((IServiceInitializer)new Delivery.Business.ModuleInitializer()).Initialize();
+            new Sales.Data.SqlServer.SqlServerInitializer().Initialize();
+            ((IServiceInitializer)new Sales.Business.ModuleInitializer()).Initialize();
+        }
+    }
+}
