@@ -9,7 +9,7 @@ using Zennenex.Infrastructure.Encryption;
 using Zennenex.LicenseManager.Client.Model;
 using Zennenex.LicenseManager.Client.Utility;
 using Zennenex.LicenseManager.Server.Business;
-using Zennenex.POS.LicenseManager.Business;
+using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.SettingController.Business.Shared;
 using Zennenex.Utility;
 using Zennenex.Utility.Extenstion;

@@ -24,6 +24,11 @@ namespace Zennenex.Utility
             get { return CurrentApplicationConfigFileUtility.ZennenexPOSExecutablePath; }
         }
 
+        public static string ZennenexPOSCfgPath
+        {
+            get { return CurrentApplicationConfigFileUtility.ZennenexPOSCfgPath; }
+        }
+
         private class ExecutableConfigStrategy : IConfigFileUtilityInstallationPathFinderStrategy
         {
             private readonly string executablePath;

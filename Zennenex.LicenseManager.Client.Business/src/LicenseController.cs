@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.ServiceModel;
+using Ralnozo;
 using Zennenex.LicenseManager.Client.WebServiceClients.ZennenexLicenseServer;
 using Response = Zennenex.LicenseManager.Client.Model.Response;
 
@@ -56,6 +57,47 @@ namespace Zennenex.LicenseManager.Client.Business
                 StatusCode = activationKey.StatusCode,
                 StatusText = string.Format("Feature {0} is not listed by the licence server.", featureCode)
             };
+        }
+
+        /// <summary>
+        /// The value the licence gives a feature; like HasFeature, no answer of the server lists one.
+        /// </summary>
+        public Response GetFeatureValue(int featureCode)
+        {
+            return HasFeature(featureCode);
+        }
+
+        /// <summary>
+        /// Asks the server whether the client uid may use the feature (within its client count). The
+        /// request goes encrypted with the shared key; the answer comes back encrypted with a key made
+        /// for this call, and Value is its clear text ("True"/"False").
+        /// </summary>
+        public Response IsClientValidForFeature(string featureName, string uid)
+        {
+            string key = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string message = SecurityHelper.Encrypt(string.Format("{0};{1};{2}", key, featureName, uid));
+            Response response = call(s => s.IsClientValid(message));
+            if (!response.HasError)
+                response.Value = SecurityHelper.Decrypt(response.Value, key);
+            return response;
+        }
+
+        public Response GetCustomerId() { return call(s => s.GetCustomerId()); }
+
+        public Response GetLockId() { return call(s => s.GetLockId()); }
+
+        public Response GetDeviceId() { return call(s => s.GetDeviceId()); }
+
+        public Response GetRegistrationKey() { return call(s => s.GetRegistrationKey()); }
+
+        public Response SetActivationKey(string activationKey) { return call(s => s.SetActivationKey(activationKey)); }
+
+        /// <summary>
+        /// The server's status (code and text); HasError only when the server could not be asked.
+        /// </summary>
+        public Response GetStatus()
+        {
+            return call(s => new WebServiceClients.ZennenexLicenseServer.Response { Status = s.GetStatus(), Value = "" });
         }
 
         private Response call(Func<ILicenseManagerService, WebServiceClients.ZennenexLicenseServer.Response> operation)
