@@ -64,7 +64,7 @@ namespace Zennenex.POS.LicenseManager.UserInterface.Forms
             txtRegistrationKey.Text = controller.GetRegistrationKey().Value;
 
             Response status = controller.GetStatus();
-            lblStatus.Text = string.Format("وضعیت: {0} - {1}", status.StatusCode, status.StatusText);
+            lblStatus.Text = status.HasError ? "وضعیت: " + status.StatusText : string.Format("وضعیت: {0} - {1}", status.StatusCode, status.StatusText);
         }
 
         private void btnActivate_Click(object sender, EventArgs e)
