@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.ServiceModel;
 using System.Windows.Forms;
 using AxTINYLib;
 using Xunit;
@@ -64,8 +67,14 @@ namespace Licence.Tests
         [Fact]
         public void ActivationForm_OverLocalService_ShowsRefusalAndKeepsStatus()
         {
-            LicenseManagerServiceStarter.Instance.Start();
-            Client.Instance.Initialize("localhost");
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string address = "localhost:" + ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var host = new ServiceHost(new LicenseManagerService());
+            host.AddServiceEndpoint(typeof(ILicenseManagerService), new BasicHttpBinding(), "http://" + address + "/LicenseManagerService");
+            host.Open();
+            Client.Instance.Initialize(address);
             var status = LicenseController.Instance.GetStatus();
 
             var form = new frmActivationCode();
@@ -84,6 +93,7 @@ namespace Licence.Tests
             var clientValid = Client.Instance.IsClientValidForFeature("ترمینال_وب", "device-1");
             Assert.True(clientValid.HasError);
             Assert.Equal(status.StatusCode, clientValid.StatusCode);
+            host.Close();
         }
     }
 }
