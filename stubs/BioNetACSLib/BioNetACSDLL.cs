@@ -38,12 +38,12 @@ namespace BioNetACSLib
         public static int _GetUSBKey() => 0;
 
         /// <summary>
-        /// 2 = image read (the file exists), 1 = no finger (no file), -1 = device not open.
+        /// 2 = image read (the file exists), 0 = no finger on the sensor (no file), -1 = device not open.
         /// </summary>
         public static int _GetNetAccessImage(byte[] image)
         {
             if (!_open) return -1;
-            if (!File.Exists(ImagePath)) return 1;
+            if (!File.Exists(ImagePath)) return 0;
             var data = File.ReadAllBytes(ImagePath);
             Array.Copy(data, image, Math.Min(data.Length, image.Length));
             return 2;

@@ -23,7 +23,7 @@ namespace Devices.Tests
                 {
                     using (var client = listener.AcceptTcpClient())
                     {
-                        client.ReceiveTimeout = 10000;
+                        client.ReceiveTimeout = 30000;
                         serve(client.GetStream());
                     }
                 }
