@@ -9,20 +9,11 @@ using System.Security.Principal;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using log4net;
-using Ralnozo.Reports;
-using Zennenex.POS.Model.BaseClasses;
-using Zennenex.POS.Model.Entities;
-using Zennenex.POS.Model.Reports;
 using Ralnozo;
 using Zennenex.Utility.RalnozoMessageBox;
-using Ralnozo.Text;
-using Zennenex.POS.Barcode;
-using Zennenex.POS.Business.DiscountGroups;
-using Zennenex.POS.PrintController.Accounting.BaseClasses;
-using Zennenex.POS.PrintController.Accounting.Properties;
-using Zennenex.POS.PrintController.Accounting.PrintTemplates;
-using Zennenex.POS.PrintController.Accounting.ReportForm;
+using Zennenex.POS.PrintController.BaseClasses;
 using Zennenex.POS.PrintController.Accounting.UtilityClasses;
+using DateTimeConverter = Zennenex.POS.PrintController.Accounting.UtilityClasses.DateTimeConverter;
 namespace Zennenex.POS.PrintController.Accounting
 {
     public partial class PrintController : IDisposable
@@ -57,7 +48,7 @@ namespace Zennenex.POS.PrintController.Accounting
             {
                 printOrder.NegativeColor = true;
             }
-            printOrder.IsEdited = isEdited;
+            printOrder.SetIsEdited(isEdited ? OrderEditStatus.IsEdited : OrderEditStatus.FirstTime);
             // This is the first print of the order, but the previous version has a different
             // service kind, so the ticket is flagged as edited even though isEdited is false. Only
             // the header flag changes; items are still listed in full.
@@ -66,7 +57,7 @@ namespace Zennenex.POS.PrintController.Accounting
                     MultiFolderDatasetPreviousVersion.FACTURE[0].FACTURE_SERVICE_KIND_IN !=
                     MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN)
             {
-                printOrder.IsEdited = true;
+                printOrder.SetIsEdited(OrderEditStatus.IsEdited);
             }
             printOrder.FactureId = MultiFolderDataset.FACTURE[0].FACTURE_ID;
             if (Settings.ShowGuestCount)

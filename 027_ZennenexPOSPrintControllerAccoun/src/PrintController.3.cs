@@ -7,7 +7,7 @@ using Zennenex.POS.Model;
 using log4net;
 using Ralnozo;
 using Zennenex.Utility.RalnozoMessageBox;
-using Zennenex.POS.PrintController.Accounting.BaseClasses;
+using Zennenex.POS.PrintController.BaseClasses;
 using Zennenex.POS.PrintController.Accounting.UtilityClasses;
 using System.Data;
 
@@ -35,13 +35,13 @@ namespace Zennenex.POS.PrintController.Accounting
 
             // The reversed colour applies only when the setting for the order's own service kind
             // is on. A setting for a different kind has no effect on this ticket.
-            if ((Settings.ReverseOrderPrintColorForSaloon && MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)VellaTra.Entity.Accounting.VellaTraCore.SaleServiceKindType.Saloon) ||
-                (Settings.ReverseOrderPrintColorForPackage && MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)VellaTra.Entity.Accounting.VellaTraCore.SaleServiceKindType.Package) ||
-                (Settings.ReverseOrderPrintColorForDelivery && MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)VellaTra.Entity.Accounting.VellaTraCore.SaleServiceKindType.Delivery))
+            if ((Settings.ReverseOrderPrintColorForSaloon && MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Saloon) ||
+                (Settings.ReverseOrderPrintColorForPackage && MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Packaging) ||
+                (Settings.ReverseOrderPrintColorForDelivery && MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Delivery))
             {
                 printOrderUC.NegativeColor = true;
             }
-            printOrderUC.IsEdited = isEdited;
+            printOrderUC.SetIsEdited(isEdited ? OrderEditStatus.IsEdited : OrderEditStatus.FirstTime);
             if (!isEdited)
             {
                 // This is the first print (print number 1), but the service kind differs from the
@@ -53,7 +53,7 @@ namespace Zennenex.POS.PrintController.Accounting
                     MultiFolderDatasetPreviousVersion.FACTURE[0] != null &&
                    MultiFolderDatasetPreviousVersion.FACTURE[0].FACTURE_SERVICE_KIND_IN != MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN)
                 {
-                    printOrderUC.IsEdited = true;
+                    printOrderUC.SetIsEdited(OrderEditStatus.IsEdited);
                 }
             }
             printOrderUC.FactureId = MultiFolderDataset.FACTURE[0].FACTURE_ID;

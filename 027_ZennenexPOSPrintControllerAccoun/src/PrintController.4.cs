@@ -8,34 +8,15 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using CrystalDecisions.Shared;
-using Ralnozo.Models;
-using Zennenex.POS.Business.DiscountGroups;
-using Zennenex.POS.PrintController.Accounting.BaseClasses;
+using Zennenex.POS.PrintController.BaseClasses;
 using Zennenex.POS.PrintController.Accounting.UtilityClasses;
 using log4net;
-using Ralnozo.Data;
-using Ralnozo.Session;
-using static Zennenex.POS.PrintController.Accounting.BaseClasses.MultiFolderDataSet;
-using Zennenex.POS.PrintController.Accounting.BaseClasses.MultiFolderDataSetTableAdapters;
-using Zennenex.POS.PrintController.Accounting.Order;
-using Zennenex.POS.PrintController.Accounting.DailyReport;
-using Zennenex.POS.PrintController.Accounting.SalesReport;
-using Zennenex.POS.PrintController.Accounting.WareSaleReport;
-using Zennenex.POS.PrintController.Accounting.DiscountOfficialReport;
-using Zennenex.POS.PrintController.Accounting.DebtReport;
-using Zennenex.POS.PrintController.Accounting.SalePrintPage;
+using static Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet;
 
 #if Sales
-using Zennenex.POS.PrintController.Accounting.SalesReport_TransactionModel;
 #endif
 
 #if AccountingHardware
-using Zennenex.POS.PrintController.Accounting.MoneyDrawerGutter;
-using Zennenex.POS.PrintController.Accounting.MoneyDrawerReceipt;
-using Zennenex.POS.PrintController.Accounting.SalePrintPage_TransactionModel;
-using Zennenex.POS.PrintController.Accounting.SalePrintPage_Order;
-using Zennenex.POS.PrintController.Accounting.ReceiptReport;
-using Zennenex.POS.PrintController.Accounting.MoneyDrawerReceiptCancel;
 #endif
 
 namespace Zennenex.POS.PrintController.Accounting
@@ -60,10 +41,10 @@ namespace Zennenex.POS.PrintController.Accounting
             }
 
             //باید در کل اینجا بشه اینجا بشه که همیشه جلوی شیب نویس ادیت شده، ادیت بنویسه
-            ucPrintOrderOnlyEdit.IsEdited = isEdited;
+            ucPrintOrderOnlyEdit.SetIsEdited(isEdited ? OrderEditStatus.IsEdited : OrderEditStatus.FirstTime);
             if (isEdited == false && MultiFolderDataset.FACTURE[0].FACTURE_ORDER_PRINT_NO_IN == 1 && MultiFolderDatasetPreviousVersion != null && MultiFolderDatasetPreviousVersion.FACTURE[0] != null && MultiFolderDatasetPreviousVersion.FACTURE[0].FACTURE_SERVICE_KIND_IN != MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN)
             {
-                ucPrintOrderOnlyEdit.IsEdited = true;
+                ucPrintOrderOnlyEdit.SetIsEdited(OrderEditStatus.IsEdited);
             }
             ucPrintOrderOnlyEdit.FactureId = MultiFolderDataset.FACTURE[0].FACTURE_ID;
             ucPrintOrderOnlyEdit.FactureNumber = MultiFolderDataset.FACTURE[0].FactureNumber;

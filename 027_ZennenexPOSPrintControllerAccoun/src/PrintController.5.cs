@@ -1,18 +1,8 @@
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using LocalGate.Models;
 using log4net;
-using Ralnozo.Logging;
-using Zennenex.ClientControler;
-using Zennenex.POS.AccessControl.Classes;
-using Zennenex.POS.Barcode;
-using Zennenex.POS.Core.Printing;
-using Zennenex.POS.PrintController.Accounting.BaseClasses;
+using Zennenex.POS.PrintController.BaseClasses;
 using Zennenex.POS.PrintController.Accounting.UtilityClasses;
-using Zennenex.POS.PrintSetting.DataBase.Controller;
-using Zennenex.POS.PrintSetting.DataBase.DataBase;
-using Zennenex.POS.TicketPrint.Thermal.Print;
-using Zennenex.POS.TicketPrint.Thermal.Print.Models;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,7 +10,6 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Printing;
 using System.Windows.Controls;
-using Tax;
 
 namespace Zennenex.POS.PrintController.Accounting
 {
@@ -115,7 +104,7 @@ namespace Zennenex.POS.PrintController.Accounting
                 ArrayList previousQuantities = new ArrayList();
                 List<bool> isDescriptions = new List<bool>();
 
-                orderPrint.IsEdited = isEdited;
+                orderPrint.SetIsEdited(isEdited ? OrderEditStatus.IsEdited : OrderEditStatus.FirstTime);
                 orderPrint.FactureId = facture.FACTURE_ID;
                 orderPrint.GuestCount = facture.FACTURE_GUEST_COUNT_IN.ToString();
                 orderPrint.FactureNumber = facture.FactureNumber;

@@ -7,11 +7,9 @@ using System.Linq;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using Zennenex.POS.PrintController.Accounting.BaseClasses;
-using Zennenex.POS.PrintController.Accounting.Classes;
+using Zennenex.POS.PrintController.BaseClasses;
 using Zennenex.POS.PrintController.Accounting.UtilityClasses;
 using Zennenex.Utility.RalnozoMessageBox;
-using Zennenex.POS.Barcode;
 
 namespace Zennenex.POS.PrintController.Accounting
 {
@@ -140,7 +138,7 @@ namespace Zennenex.POS.PrintController.Accounting
                 ArrayList arrofqs = new ArrayList();
                 ArrayList newmixrinterarrofqs = new ArrayList();
                 List<bool> booflist = new List<bool>();
-                poUCNew.IsEdited = isEdited;
+                poUCNew.SetIsEdited(isEdited ? OrderEditStatus.IsEdited : OrderEditStatus.FirstTime);
                 poUCNew.FactureId = MultiFolderDataset.FACTURE[0].FACTURE_ID;
                 poUCNew.FactureNumber = MultiFolderDataset.FACTURE[0].FactureNumber;
                 if (!MultiFolderDataset.FACTURE[0].IsFACTURE_ORDER_PRINT_NO_INNull())

@@ -158,7 +158,7 @@ namespace Zennenex.POS.PrintController.Accounting
                     var list2 = new ArrayList();
                     var list3 = new ArrayList();
                     var boolList = new List<bool>();
-                    poPrintOrderUC.IsEdited = isEdited;
+                    poPrintOrderUC.SetIsEdited(isEdited ? OrderEditStatus.IsEdited : OrderEditStatus.FirstTime);
 
                     poPrintOrderUC.FactureId = MultiFolderDataset.FACTURE[0].FACTURE_ID;
                     poPrintOrderUC.FactureNumber = MultiFolderDataset.FACTURE[0].FactureNumber;
@@ -235,7 +235,7 @@ namespace Zennenex.POS.PrintController.Accounting
                         var boolPlaceFoodId = new bool[intPprinterPlacefoodId.Length];
                         var boolPlaceAllFoodId = true;
 
-                        foreach (Zennenex.POS.PrintController.Accounting.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow item in MultiFolderDataset.FACTURE_CONTAINER)
+                        foreach (Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow item in MultiFolderDataset.FACTURE_CONTAINER)
                         {
                             for (int i = 0; i < intPprinterPlacefoodId.Length; i++)
                             {
@@ -252,7 +252,7 @@ namespace Zennenex.POS.PrintController.Accounting
 
                         // First pass over the edited order: prints lines that are new or whose
                         // quantity changed, for wares routed to this printer's stations.
-                        foreach (Zennenex.POS.PrintController.Accounting.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow item in MultiFolderDataset.FACTURE_CONTAINER)
+                        foreach (Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow item in MultiFolderDataset.FACTURE_CONTAINER)
                         {
                             if (intPprinterPlacefoodId.Contains(item.WARERow.GIVE_FOOD_PLACE_ID))
                             {
@@ -261,7 +261,7 @@ namespace Zennenex.POS.PrintController.Accounting
                                     if (boolOutput)
                                     {
                                         var notExist = true;
-                                        Zennenex.POS.PrintController.Accounting.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[] selFcworows = null;
+                                        Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[] selFcworows = null;
                                         // Lines are matched to the previous version by WARE_ID
                                         // together with the exact note text. A null note and an
                                         // empty note both match only an empty note in the previous
@@ -269,11 +269,11 @@ namespace Zennenex.POS.PrintController.Accounting
                                         // old line and adding a new one.
                                         if (item.IsALL_DESCRIPTIONS_VCNull())
                                         {
-                                            selFcworows = (MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER).Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''", item.WARE_ID.ToString())) as Zennenex.POS.PrintController.Accounting.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
+                                            selFcworows = (MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER).Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''", item.WARE_ID.ToString())) as Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
                                         }
                                         else if (string.IsNullOrEmpty(item.ALL_DESCRIPTIONS_VC))
                                         {
-                                            selFcworows = (MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER).Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''", item.WARE_ID.ToString())) as Zennenex.POS.PrintController.Accounting.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
+                                            selFcworows = (MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER).Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''", item.WARE_ID.ToString())) as Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
                                         }
                                         else
                                         {
@@ -281,7 +281,7 @@ namespace Zennenex.POS.PrintController.Accounting
                                             // ' does not break the DataTable.Select filter
                                             // expression.
                                             selFcworows =(MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER).Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = '{1}'", 
-                                                item.WARE_ID.ToString(), item.ALL_DESCRIPTIONS_VC.Replace("'", "''"))) as Zennenex.POS.PrintController.Accounting.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
+                                                item.WARE_ID.ToString(), item.ALL_DESCRIPTIONS_VC.Replace("'", "''"))) as Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
                                         }
 
                                         // Only the first matching previous row is compared. If the
@@ -434,7 +434,7 @@ namespace Zennenex.POS.PrintController.Accounting
                             // printer.
                             if (MultiFolderDatasetPreviousVersion != null)
                             {
-                                foreach (Zennenex.POS.PrintController.Accounting.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow item in MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER)
+                                foreach (Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow item in MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER)
                                 {
                                     if (intPprinterPlacefoodId.Contains(item.WARERow.GIVE_FOOD_PLACE_ID))
                                     {
@@ -443,19 +443,19 @@ namespace Zennenex.POS.PrintController.Accounting
                                             if (boolOutput)
                                             {
                                                 var boolFake = true;
-                                                Zennenex.POS.PrintController.Accounting.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[] selFcworows = null;
+                                                Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[] selFcworows = null;
                                                 if (item.IsALL_DESCRIPTIONS_VCNull())
                                                 {
-                                                    selFcworows = MultiFolderDataset.FACTURE_CONTAINER.Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''", item.WARE_ID.ToString())) as Zennenex.POS.PrintController.Accounting.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
+                                                    selFcworows = MultiFolderDataset.FACTURE_CONTAINER.Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''", item.WARE_ID.ToString())) as Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
                                                 }
                                                 else if (string.IsNullOrEmpty(item.ALL_DESCRIPTIONS_VC))
                                                 {
-                                                    selFcworows = MultiFolderDataset.FACTURE_CONTAINER.Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''", item.WARE_ID.ToString())) as Zennenex.POS.PrintController.Accounting.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
+                                                    selFcworows = MultiFolderDataset.FACTURE_CONTAINER.Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''", item.WARE_ID.ToString())) as Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
                                                 }
                                                 else
                                                 {
                                                     selFcworows = MultiFolderDataset.FACTURE_CONTAINER.Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = '{1}'", 
-                                                        item.WARE_ID.ToString(), item.ALL_DESCRIPTIONS_VC.Replace("'", "''"))) as Zennenex.POS.PrintController.Accounting.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
+                                                        item.WARE_ID.ToString(), item.ALL_DESCRIPTIONS_VC.Replace("'", "''"))) as Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
                                                 }
 
                                                 if (selFcworows == null || selFcworows.Length == 0)
@@ -517,7 +517,7 @@ namespace Zennenex.POS.PrintController.Accounting
                         var boolPlaceFoodId = new bool[intPprinterPlacefoodId.Length];
                         var boolPlaceAllFoodId = true;
 
-                        foreach (Zennenex.POS.PrintController.Accounting.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow row in MultiFolderDataset.FACTURE_CONTAINER)
+                        foreach (Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow row in MultiFolderDataset.FACTURE_CONTAINER)
                         {
                             for (int i = 0; i < intPprinterPlacefoodId.Length; i++)
                             {
@@ -531,7 +531,7 @@ namespace Zennenex.POS.PrintController.Accounting
                                 }
                             }
                         }
-                        foreach (Zennenex.POS.PrintController.Accounting.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow row in MultiFolderDataset.FACTURE_CONTAINER)
+                        foreach (Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow row in MultiFolderDataset.FACTURE_CONTAINER)
                         {
                             // The null check on GIVE_FOOD_PLACE_ID is only done here. The edit
                             // passes read it without checking.

@@ -7,7 +7,7 @@ using CrystalDecisions.CrystalReports.Engine;
 using System.Data;
 using System.Linq;
 using Ralnozo;
-using Zennenex.POS.PrintController.Accounting.BaseClasses;
+using Zennenex.POS.PrintController.BaseClasses;
 using System.IO;
 using log4net;
 

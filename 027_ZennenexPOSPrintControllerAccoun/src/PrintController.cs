@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using Zennenex.POS.PrintController.Accounting.BaseClasses;
+using Zennenex.POS.PrintController.BaseClasses;
 using Zennenex.POS.PrintController.Accounting.DAL;
 using System.Windows.Forms;
 

@@ -1,7 +1,5 @@
 using Zennenex.Utility;
 using System.Collections.Generic;
-using Zennenex.POS.BusinessLogic.FactorServices;
-using Zennenex.POS.BusinessLogic.FactorServices.Compare;
 using Zennenex.POS.PrintController.BaseClasses;
 using Zennenex.Infrastructure.Enums;
 

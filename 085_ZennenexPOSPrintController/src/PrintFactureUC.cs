@@ -11,13 +11,9 @@ using System.IO;
 using Zennenex.Utility;
 using System.Diagnostics;
 using Zennenex.POS.Model.Sales.DTO;
-using Zennenex.POS.Model.Core.Enums;
 using Zennenex.Utility.Extenstion;
-using Zennenex.POS.Model.Crm;
 using Zennenex.POS.PrintController.UtilityClasses;
-using Zennenex.POS.SharedClass.Printing;
 using Zennenex.POS.PrintController.PrintableControls;
-using Zennenex.POS.PrintController.ExtentionMethod;
 
 namespace Zennenex.POS.PrintController
 {
@@ -178,14 +174,14 @@ namespace Zennenex.POS.PrintController
         {
             // A missing file only shows a warning. Loading is still tried, and a failed load is
             // caught and reported below.
-            if (!File.Exists(ConfigFileUtility.ZennenexPOSResourcesFilePath))
+            if (!File.Exists(CurrentApplicationConfigFileUtility.ZennenexPOSResourcesFilePath))
             {
                 LoggerHelper.Log("لوگوی برنامه را نصب کرده و دوباره سعی کنید", MethodBase.GetCurrentMethod());
                 Messageboxes.ErrorMessageBox("خطای نصب", "لوگوی برنامه نصب نشده است.\nلوگوی برنامه را نصب کرده و دوباره سعی کنید.", "Logo is not installed.", true, false);
             }
             try
             {
-                var logoImage = FormImageXML.LoadImage(ConfigFileUtility.ZennenexPOSResourcesFilePath);
+                var logoImage = FormImageXML.LoadImage(CurrentApplicationConfigFileUtility.ZennenexPOSResourcesFilePath);
                 // Images up to 1.5 times as wide as tall go in the stretched 135x112 box, and
                 // wider ones go in the autosized box. For example, 300x200 gives 1.5 and uses the
                 // first box, while 400x200 gives 2.0 and uses the second. The unused box is
@@ -243,12 +239,12 @@ namespace Zennenex.POS.PrintController
                     if (value != null)
                     {
                         lblOnlineOrder.Text = string.Format("{0}\r\n{1}", value.CustomerFriendlyName, value.OnlineOrderId); ;
-                        lblOnlineOrderPayoff.Text = value.PaymentMethod == (int)Zennenex.POS.Online.Core.Enums.OnlinePaymentMethod.PayOnOnlineSite ? "تسویه شده آنلاین" : "";
+                        lblOnlineOrderPayoff.Text = value.PaymentMethod == (int)Zennenex.POS.Online.Core.Enums.PaymentMethodType.Paid ? "تسویه شده آنلاین" : "";
                         if (value.CouponType != null)
                         {
                             lblHasOnlineCoupon.Text = "***این سفارش دارای کوپن " + ((Zennenex.POS.Online.Core.Enums.CouponType)(value.CouponType.Value)).GetDisplayName() + " است.";
                             // Only discount-code coupons append their title on a second line.
-                            if (value.CouponType == (int)Zennenex.POS.Online.Core.Enums.CouponType.DiscountCode)
+                            if (value.CouponType == (int)Zennenex.POS.Online.Core.Enums.CouponType.Discount)
                                 lblHasOnlineCoupon.Text += "\n(" + value.CouponTitle + ")";
                             lblHasOnlineCoupon.Text += "***";
                         }

@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 using Zennenex.Utility;
+using LogManager = Zennenex.Utility.LogManager;
 
 namespace Zennenex.POS.PrintController
 {

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Zennenex.POS.PrintController.UtilityClasses;
 using Zennenex.Utility;
+using LogManager = Zennenex.Utility.LogManager;
 using System.Data.SqlClient;
 
 namespace Zennenex.POS.PrintController {

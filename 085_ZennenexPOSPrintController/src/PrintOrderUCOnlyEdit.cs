@@ -3,12 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using Zennenex.POS.BusinessLogic;
 using Zennenex.POS.PrintController.UtilityClasses;
 
 namespace Zennenex.POS.PrintController
 {
-	public class PrintOrderUCOnlyEdit: PrintableUserControl, IPrintableOrderUserControl
+	public partial class PrintOrderUCOnlyEdit: PrintableUserControl, IPrintableOrderUserControl
 	{
 
         #region Fields

@@ -2,6 +2,7 @@ using Zennenex.POS.SettingController.Business;
 using Zennenex.Utility;
 using System.Drawing.Printing;
 using Zennenex.Infrastructure.Enums;
+using Services = Zennenex.POS.SettingController.Business.Services;
 
 namespace Zennenex.POS.PrintController
 {

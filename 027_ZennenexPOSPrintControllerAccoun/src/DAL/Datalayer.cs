@@ -1,5 +1,5 @@
 using System;
-using Zennenex.POS.PrintController.Accounting.BaseClasses;
+using Zennenex.POS.PrintController.BaseClasses;
 using System.Data.SqlClient;
 using System.Data;
 using Zennenex.POS.PrintController.Accounting;

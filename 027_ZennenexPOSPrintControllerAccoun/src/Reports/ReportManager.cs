@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Zennenex.POS.PrintController.Accounting.BaseClasses;
+using Zennenex.POS.PrintController.BaseClasses;
 using Zennenex.POS.Model.Sales.EntityModels;
 
 
