@@ -2,13 +2,17 @@ using CrystalDecisions.CrystalReports.Engine;
 
 namespace Zennenex.POS.PrintController
 {
-    /// <summary>The unpaid-invoices report (FactureUnpaidReport.rpt), filled from a FactureUnpaidDataSet.</summary>
+    /// <summary>The unpaid-invoices report (FactureUnpaidReport.rpt), filled from a FactureUnpaidDataSet; its page
+    /// header (Section2) holds the cashier and title texts.</summary>
     public class FactureUnpaidReport : ReportClass
     {
         public FactureUnpaidReport()
         {
             Load("FactureUnpaidReport.rpt");
-            ReportDefinition.Sections.Add(new Section { Name = "Section2" });
+            var section2 = new Section { Name = "Section2" };
+            section2.ReportObjects.Add(new TextObject { Name = "Text2" });
+            section2.ReportObjects.Add(new TextObject { Name = "TextTitle" });
+            ReportDefinition.Sections.Add(section2);
         }
 
         public Section Section2
