@@ -352,7 +352,8 @@ namespace Zennenex.POS.Business
                                       // The all-wares type has one share row, so a single entry
                                       // with a fixed title is returned.
                                       Title = "تمام محصولات",
-                                      Count = share.RemainingShareCount
+                                      Count = share.RemainingShareCount,
+                                      UsageCount = member.DiscountGroup.UsageCount > 0 ? member.DiscountGroup.UsageCount.Value : -1
                                    }
                            };
             }
@@ -372,7 +373,8 @@ namespace Zennenex.POS.Business
                         result.Add(new MemberRemainingShare()
                                        {
                                            Title = share.WareCategory.Name,
-                                           Count = share.RemainingShareCount
+                                           Count = share.RemainingShareCount,
+                                      UsageCount = member.DiscountGroup.UsageCount > 0 ? member.DiscountGroup.UsageCount.Value : -1
                                        });
                     }
 
@@ -394,7 +396,8 @@ namespace Zennenex.POS.Business
                             result.Add(new MemberRemainingShare()
                             {
                                 Title = share.WareGroup.Name,
-                                Count = share.RemainingShareCount
+                                Count = share.RemainingShareCount,
+                                      UsageCount = member.DiscountGroup.UsageCount > 0 ? member.DiscountGroup.UsageCount.Value : -1
                             });
                         }
 

@@ -9,7 +9,14 @@ namespace Zennenex.Infrastructure.Enums
         Pc,
         Waiter,
         DigitalMenu,
-        DigitalMenuManager
+        DigitalMenuManager,
+        NormalAndroid,
+        // The names 062's DeviceService gives the same devices: web clients are PCs, waiters'
+        // handhelds are mobiles, digital menus run on tablets.
+        Web = Pc,
+        Mobile = Waiter,
+        Tablet = DigitalMenu,
+        MenuManager = DigitalMenuManager
     }
 
     public enum LorviroButtonCategory
@@ -56,6 +63,10 @@ namespace Zennenex.Infrastructure.Enums
         Logout,
         Expired,
         Killed,
+        // As 062's session service names them: closed by the user, or by the system when a newer
+        // session replaces it.
+        Manual = Logout,
+        Automatic = Killed,
     }
 
     /// <summary>

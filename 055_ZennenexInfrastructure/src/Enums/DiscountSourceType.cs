@@ -60,6 +60,13 @@ namespace Zennenex.Infrastructure.Enums
         /// <summary>
         ///     تخفیف آنلاین سمارت وای فای
         /// </summary>
-        OnlineSmartWifi
+        OnlineSmartWifi,
+
+        // The names 062's discount selection gives: the cashier's own discount is the manual one,
+        // the member's is the member default; charge and trust customers are their own sources.
+        UserDiscount = Manual,
+        MemberDiscount = MemberDefaultDiscount,
+        ChargeCustomer = 12,
+        TrustCustomer = 13
     }
 }

@@ -12,3 +12,15 @@ namespace Zennenex.Infrastructure.Enums
         مشتریان = Member
     }
 }
+
+namespace Zennenex.Infrastructure.Enums
+{
+    /// <summary>
+    /// How a group master is filled: by hand, or by its stored filter query.
+    /// </summary>
+    public enum GroupMasterType
+    {
+        ManualGroup = 1,
+        SmartGroup = 2
+    }
+}

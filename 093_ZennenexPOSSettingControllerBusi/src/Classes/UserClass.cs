@@ -14,6 +14,8 @@ namespace Zennenex.POS.SettingController.Business.Classes
         public DataRow[] UserPermission;
         public bool unlock;
         public SqlConnection sqlConnection1;
+        public DataRow UserData => userDataRow;
+
         public void SetUserData(DataRow dr)
         {
 
@@ -215,6 +217,12 @@ namespace Zennenex.POS.SettingController.Business.Classes
         #endregion
 
         #region Operations
+
+        /// <summary>The permission id as text, as the console's permission checks pass it.</summary>
+        public bool HasThisPermission(string permissionId)
+        {
+            return HasThisPermission(int.Parse(permissionId));
+        }
 
         public bool HasThisPermission(int permissionId)
         {

@@ -3,14 +3,17 @@ using Zennenex.Infrastructure.Data;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.POS.Delivery.Data.SqlServer;
 using Zennenex.POS.SettingController.Business.Services;
+using Zennenex.Utility;
 
 namespace Zennenex.POS.BusinessLogic.Console
 {
     public class ModuleInitializer
     {
-        private static string lorviroExePath = @"D:\TFS\output\LORVIRO\debug\LORVIRO.exe";
+        // The install path and the connection string come from the program's configuration
+        // (ZennenexPOSInstallationPath and LORVIROBankConnectionString).
+        private static string lorviroExePath = ConfigFileUtility.ZennenexPOSExecutablePath;
 
-        private static string connectionString = "Data Source=.;Initial Catalog=SampleDb;Integrated Security=false;User ID=sa;Password=<password>;";
+        private static string connectionString = ConfigFileUtility.GetStringValue("LORVIROBankConnectionString", "notfound");
         public static void Initializer()
         {
             var connectionStringProvider = new ConnectionStringProvider();
@@ -43,14 +46,20 @@ namespace Zennenex.POS.BusinessLogic.Console
             new Branching.Data.SqlServer.SqlServerInitializer().Initialize();
             new Branching.Business.ModuleInitializer().Initialize();
 
-            new Delivery.Data.SqlServer.SqlServerInitializer().Initialize();
-            new Delivery.Business.ModuleInitializer().Initialize();
+            new POS.Delivery.Data.SqlServer.SqlServerInitializer().Initialize();
+            new POS.Delivery.Business.ModuleInitializer().Initialize();
 
             new POS.Saloon.Data.SqlServer.SqlServerInitializer().Initialize();
             new POS.Saloon.Business.ModuleInitializer().Initialize();
 
             new Members.Data.SqlServer.SqlServerInitializer().Initialize();
             new Members.Business.ModuleInitializer().Initialize();
+
+            new Discount.Repository.ServiceInitializer().Initialize();
+            new Discount.ModuleInitializer().Initialize();
+
+            new Grouping.Repository.ServiceInitializer().Initialize();
+            new Grouping.ModuleInitializer().Initialize();
 
             // Runs only after every module above is initialized. User id 1 becomes the current
             // user for everything that follows.

@@ -6,6 +6,7 @@ using System.Security.Cryptography;
 using System.Text;
 using Newtonsoft.Json;
 using RabbitMQ.Client;
+using IConnection = RabbitMQ.Client.IConnection;
 using Zennenex.POS.SettingController.Business.Services;
 using Zennenex.RabbitMQ.Common.Consumer;
 using Zennenex.RabbitMQ.Common.Constants;
@@ -86,11 +87,11 @@ namespace Zennenex.POS.BusinessLogic.RabbitMQListener
             return _receiverConfiguration.RabbitConsumer.QueueNames;
         }
 
-        public override void HandleBasicDeliver(string consumerTag, ulong deliveryTag, bool redelivered, string exchange, string routingKey, IBasicProperties properties, byte[] body)
+        public override void HandleBasicDeliver(string consumerTag, ulong deliveryTag, bool redelivered, string exchange, string routingKey, IBasicProperties properties, ReadOnlyMemory<byte> body)
         {
             try
             {
-                var final = Convert.FromBase64String(Encoding.UTF8.GetString(body));
+                var final = Convert.FromBase64String(Encoding.UTF8.GetString(body.ToArray()));
                 using (var msDecrypt = new MemoryStream(final, false))
                 {
                     using (var originalBuffer = new MemoryStream())
@@ -160,6 +161,6 @@ namespace Zennenex.POS.BusinessLogic.RabbitMQListener
                 _channel.BasicAck(deliveryTag, false);
             }
         }
-        private static readonly byte[] EncryptionKeyBytes = Encoding.UTF8.GetBytes("YOUR-16-BYTE-KEY");
+        private static readonly byte[] EncryptionKeyBytes = Encoding.UTF8.GetBytes("YOUR-16-CHAR-KEY");
     }
 }

@@ -2,7 +2,6 @@ using System;
 using Zennenex.POS.Data.Repository.Base;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.POS.Entity;
-using Zennenex.POS.Entity.Enum;
 using Zennenex.POS.NewBusiness.BaseBusiness;
 
 namespace Zennenex.POS.NewBusiness.Sale

@@ -1,6 +1,5 @@
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.Infrastructure.Enums;
-using Zennenex.POS.Enums;
 using Zennenex.POS.NewBusiness.DeviceBusiness;
 using Zennenex.POS.NewBusiness.PermissionBusiness;
 using Zennenex.POS.NewBusiness.SessionBusiness;
@@ -65,7 +64,7 @@ namespace Zennenex.POS.NewBusiness.Security
             {
                 var serverDT = Controller.GetService<Sales.Business.Shared.IFactureService>().GetServerDate();
                 var text = " ورود به نرم افزار آلفا  در تاریخ "
-                           + serverDT.GetFullFormatDate()
+                           + CurrentSettings.GetFullFormatDate(serverDT)
                            + " " + CurrentSettings.RestaurantName + " ";
 
                 BusinessLogic.Console.SMS.SMSService.SendSMS(user.SMSMobile, (byte)1, "ورود به نرم افزار", text,

@@ -4,7 +4,6 @@ using System.Linq;
 using Zennenex.POS.Data;
 using Zennenex.POS.Data.Repository.Base;
 using Zennenex.POS.Entity;
-using Zennenex.POS.Enums;
 using Zennenex.POS.NewBusiness.BaseBusiness;
 using Zennenex.POS.SettingController.Business.Services;
 using Zennenex.Infrastructure.Enums;

@@ -3,7 +3,6 @@ using System.Linq;
 using Zennenex.POS.Data.Repository.Base;
 using Zennenex.POS.Entity;
 using Zennenex.POS.NewBusiness.BaseBusiness;
-using Zennenex.POS.Data.Repository.EntityRepository;
 using Zennenex.Infrastructure.DependencyInjection;
 
 namespace Zennenex.POS.NewBusiness.Setting

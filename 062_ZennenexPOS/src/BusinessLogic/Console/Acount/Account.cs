@@ -1,12 +1,8 @@
 using System;
 using Zennenex.Accounting.Business;
 using Zennenex.Accounting.Business.Shared;
-using Zennenex.Accounting.Integration.Shared;
-using Zennenex.Accounting.Model.ViewModels;
-using Zennenex.Accounting.Shared.BLL;
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.Infrastructure.DependencyInjection;
-using Zennenex.Infrastructure.Utilitize;
 using Zennenex.POS.Model.Accounting.EntityModels;
 
 namespace Zennenex.POS.BusinessLogic.Console.Acount

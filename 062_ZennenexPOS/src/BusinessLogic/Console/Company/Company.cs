@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Zennenex.Infrastructure.DependencyInjection;
-using Zennenex.Infrastructure.Xml.Serializer;
 using Zennenex.POS.Model.Sales.EntityModels;
 using Zennenex.POS.Sales.Business.Shared;
 

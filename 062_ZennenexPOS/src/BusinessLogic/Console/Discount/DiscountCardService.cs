@@ -2,7 +2,6 @@ using System;
 using log4net;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.Infrastructure.Setting;
-using Zennenex.Infrastructure.Validation;
 using Zennenex.POS.Members.Business;
 using Zennenex.POS.Members.Business.Shared;
 using Zennenex.POS.Model.Members.EntityModels;

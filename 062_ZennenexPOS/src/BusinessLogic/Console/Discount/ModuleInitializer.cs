@@ -5,7 +5,6 @@ using Zennenex.POS.BusinessLogic.Console.Discount.Services.IServices;
 using System;
 using Zennenex.Infrastructure.Setting;
 using log4net;
-using Zennenex.Infrastructure.Validation;
 
 namespace Zennenex.POS.BusinessLogic.Console.Discount
 {

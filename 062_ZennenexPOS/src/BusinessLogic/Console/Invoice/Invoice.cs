@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using System.Transactions;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.Infrastructure.Enums;
-using Zennenex.POS.Business;
 using Zennenex.POS.Model.Sales.EntityModels;
 using Zennenex.POS.Sales.Business.Shared;
 using Zennenex.POS.Sales.Business.Services;
@@ -38,6 +37,7 @@ using Zennenex.POS.Branching.Business.Shared;
 
 namespace Zennenex.POS.BusinessLogic.Console.Invoice
 {
+    using Ware = Zennenex.POS.Model.LegacyInventory.EntityModels.Ware;
     using PrintController = Zennenex.POS.PrintController.Accounting.PrintController;
 
     /// <summary>

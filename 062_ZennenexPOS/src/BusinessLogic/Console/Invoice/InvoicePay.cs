@@ -2,8 +2,6 @@ using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.BusinessLogic.Console.Bank;
 using Zennenex.POS.BusinessLogic.Console.Company;
-using Zennenex.POS.Business.Services;
-using Zennenex.POS.LicenseManager.Business;
 using Zennenex.POS.Model.Enums;
 using Zennenex.POS.Model.Sales.EntityModels;
 using Zennenex.POS.Model.Sales.ViewModels;

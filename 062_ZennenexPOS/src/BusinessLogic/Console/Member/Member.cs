@@ -1,5 +1,4 @@
-using Zennenex.POS.Business;
-using Zennenex.POS.Business.DiscountGroups;
+using DiscountGroupController = Zennenex.POS.Business.DiscountGroupController;
 using Zennenex.POS.Members.Business.Shared;
 using Zennenex.POS.Model.Delivery.EntityModels;
 using Zennenex.POS.Model.Members.EntityModels;
@@ -15,6 +14,7 @@ using Zennenex.POS.SettingController.Business.Services;
 
 namespace Zennenex.POS.BusinessLogic.Console.Member
 {
+    using DebtorMember = Zennenex.POS.BusinessLogic.Console.Member.BusinessClass.DebtorMember;
     /// <summary>
     /// Business facade over the member services. Every method logs the exception and rethrows it as
     /// an ApplicationException that carries only the message, so callers lose the original
@@ -348,7 +348,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Member
         {
             try
             {
-                var dbDebtorMember = Controller.GetService<IMemberService>().GetDebtorMember(index, take);
+                var dbDebtorMember = Controller.GetService<IMemberService>().GetDebtorMember(index, take, "");
 
                 totalRecords = dbDebtorMember.FirstOrDefault()?.TotalCount ?? 0;
 

@@ -139,7 +139,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Permissions
             {
                 // Applies only to ServiceKind 2 invoices whose FactureOutputId is above 1. A null
                 // output id is treated as 1, which counts as not yet handed over.
-                if (invoice.ServiceKind == 2
+                if ((int?)invoice.ServiceKind == 2
                     && (invoice.FactureOutputId ?? 1) > 1)
                 {
                     message = "شما مجوز ویرایش فاکتور بعد از تحویل به پیک را ندارید";

@@ -195,5 +195,30 @@ namespace Zennenex.POS.BusinessLogic.Console.SMS
                 throw new ApplicationException(ex.Message);
             }
         }
+            /// <summary>
+        /// Queues one message to a mobile number, as the other Add methods do: a group with the
+        /// subject and text, open from date for timeLimitMinutes, and the message in it.
+        /// </summary>
+        public static void SendSMS(string mobile, byte sourceIn, string subject, string text, int timeLimitMinutes, DateTime date)
+        {
+            var service = new SMSService();
+            SMSGroup sMSGroup = new SMSGroup();
+            sMSGroup.Date = date;
+            sMSGroup.Subject = subject;
+            sMSGroup.Content = text;
+            sMSGroup.SourceId = -1;
+            sMSGroup.SourceIn = sourceIn;
+            sMSGroup.Status = (int)Zennenex.POS.SettingController.Model.SMSStatusType.Active;
+            sMSGroup.StartDate = date;
+            sMSGroup.EndDate = date.AddMinutes(timeLimitMinutes);
+            sMSGroup = service.AddSMSGroup(sMSGroup);
+            Model.SMS.EntityModels.SMS entity = new Model.SMS.EntityModels.SMS();
+            entity.Receiver = mobile;
+            entity.DeliveryStatus = (int)Zennenex.POS.SettingController.Model.SMSDeliveryStatusType.NotSend;
+            entity.GroupId = sMSGroup.Id;
+            entity.IsAutomatic = true;
+            entity.ServerId = "-1";
+            service.AddSMS(entity);
+        }
     }
 }

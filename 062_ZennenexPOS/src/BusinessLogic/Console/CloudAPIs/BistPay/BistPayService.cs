@@ -48,7 +48,7 @@ namespace Zennenex.POS.BusinessLogic.Console.CloudAPIs.BistPay
             bistPayBillService.UpdateBillStatus(bistPayBills);
             // Settlement runs after statuses are saved, so it sees the new states; it uses the
             // configured bank and the current user.
-            bistPayBillService.PaidFactures(Services.CurrentSettings.BistPayBankId,
+            bistPayBillService.PaidFactures(Services.CurrentSettings.OnlinePayBankId,
                 Services.CurrentSettings.CurrentUser.UserId);
             return bistPayBills;
         }

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 
 namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
 {
+    using Member = Zennenex.POS.Model.Members.EntityModels.Member;
     public class ManualMember
     {
         public static string LogAppenderName = Settings.LogAppenderName;

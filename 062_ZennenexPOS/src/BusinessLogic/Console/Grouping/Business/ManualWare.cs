@@ -8,6 +8,7 @@ using System.Linq;
 
 namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
 {
+    using Ware = Zennenex.POS.Model.LegacyInventory.EntityModels.Ware;
     public class ManualWare
     {
         public static string LogAppenderName = Settings.LogAppenderName;

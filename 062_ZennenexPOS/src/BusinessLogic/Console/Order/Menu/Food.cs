@@ -7,6 +7,7 @@ using Zennenex.Infrastructure.DependencyInjection;
 
 namespace Zennenex.POS.BusinessLogic.Console.Order.Menu
 {
+    using Ware = Zennenex.POS.Model.LegacyInventory.EntityModels.Ware;
     public class Food
     {
 
