@@ -8,7 +8,7 @@ using System.Data;
 
 namespace CrystalDecisions.CrystalReports.Engine
 {
-    public class ReportDocument : Component
+    public partial class ReportDocument : Component
     {
         private readonly ReportDefinition _reportDefinition = new ReportDefinition();
 
@@ -46,6 +46,8 @@ namespace CrystalDecisions.CrystalReports.Engine
 
         public string Name { get; set; }
 
+        public SectionFormat SectionFormat { get; } = new SectionFormat();
+
         public ReportObjects ReportObjects
         {
             get { return _reportObjects; }
@@ -64,10 +66,22 @@ namespace CrystalDecisions.CrystalReports.Engine
     public abstract class ReportObject
     {
         public string Name { get; set; }
+        public int Height { get; set; }
     }
 
     public class TextObject : ReportObject
     {
         public string Text { get; set; }
+        public System.Drawing.Color Color { get; set; }
+    }
+
+    public class FieldObject : ReportObject
+    {
+        public System.Drawing.Color Color { get; set; }
+    }
+
+    public class SectionFormat
+    {
+        public bool EnableSuppress { get; set; }
     }
 }
