@@ -12,7 +12,8 @@ namespace Zennenex.POS.ControlCenter.Host
     }
 
     /// <summary>
-    /// Hosts the head office's DataProviderService, DataUpdaterService and ItemRequestService;
+    /// `ControlCenterHost.exe` hosts the head office's DataProviderService, DataUpdaterService and
+    /// ItemRequestService, `ControlCenterHost.exe client` (a branch) BranchStockUpdaterService;
     /// addresses in App.config.
     /// </summary>
     public class Program
@@ -20,7 +21,9 @@ namespace Zennenex.POS.ControlCenter.Host
         public static void Main(string[] args)
         {
             Initialize();
-            var starters = new[] { Start(new DataProviderService()), Start(new DataUpdaterService()), Start(new ItemRequestService()) };
+            var starters = args.Length > 0 && args[0] == "client"
+                ? new[] { Start(new BranchStockUpdaterService()) }
+                : new[] { Start(new DataProviderService()), Start(new DataUpdaterService()), Start(new ItemRequestService()) };
             Console.WriteLine("Press Enter to stop.");
             Console.ReadLine();
             foreach (var starter in starters)
