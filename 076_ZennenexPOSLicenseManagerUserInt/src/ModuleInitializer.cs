@@ -8,11 +8,8 @@ namespace Zennenex.POS.LicenseManager.UserInterface
     {
         public static void Initialize()
         {
-            string connectionString = @"
-                Data Source=sqlserver.example\mainsql;
-                Initial Catalog=PelakClient;
-                Integrated Security=False;
-                user id=<user>;password=<password>";
+            // The settings database login and the accounting executable come from App.config.
+            string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["PelakClient"].ConnectionString;
 
             var cnStringProvider = new ConnectionStringProvider();
             cnStringProvider.SetConnectionString(connectionString);
@@ -25,7 +22,7 @@ namespace Zennenex.POS.LicenseManager.UserInterface
 
             // Runs after both initializers above, and points the setting service at the local
             // accounting executable.
-            Infrastructure.DependencyInjection.Controller.GetService<SettingController.Business.Shared.ISettingControllerService>().SetLocalConfigurationPath(@"C:\#Zennenex POS Folders\Control Center\Client\Zennenex POS Accounting\LORVIRO.exe");
+            Infrastructure.DependencyInjection.Controller.GetService<SettingController.Business.Shared.ISettingControllerService>().SetLocalConfigurationPath(System.Configuration.ConfigurationManager.AppSettings["ZennenexPOSInstallationPath"]);
         }
     }
 }
