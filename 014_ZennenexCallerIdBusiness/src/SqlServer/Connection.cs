@@ -6,7 +6,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using Zennenex.CallerId.Business.Utility;
+using Zennenex.Infrastructure.Encryption;
 
 #endregion
 
@@ -46,7 +46,7 @@ namespace Zennenex.CallerId.Business.SqlServer
             }
 
             ConfigReader cr = new ConfigReader();
-            cr.DecodeConfig(lorviroPath, out serverAddress, out databaseName, out userName, out password);
+            cr.DecodeConfig(lorviroPath, out serverAddress, out databaseName, out userName, out password, out _);
             // Values go into the string unescaped, so a ';' in any of them changes the meaning of
             // the string. The 3-second timeout makes an unreachable server fail fast.
             _connStr = "Data Source=" + serverAddress + ";Initial Catalog=" + databaseName +
