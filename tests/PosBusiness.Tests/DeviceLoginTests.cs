@@ -10,6 +10,8 @@ using Zennenex.POS.Data.Repository.Base;
 using Zennenex.POS.Data.Repository.Security;
 using Zennenex.POS.Entity;
 using Zennenex.POS.NewBusiness;
+using Zennenex.POS.NewBusiness.Android;
+using Zennenex.POS.NewBusiness.DeviceBusiness;
 using Zennenex.POS.NewBusiness.CustomException;
 using Zennenex.POS.NewBusiness.Security;
 using Zennenex.POS.SettingController.Business.Classes;
@@ -49,9 +51,9 @@ namespace PosBusiness.Tests
             DIContainer.Current.Kernel.Rebind<IUnitOfWork>().ToConstant(_uow.Object);
         }
 
-        private UserClass login(string password)
+        private UserClass login(string password, DeviceCategoryEnum category = DeviceCategoryEnum.Tablet, IDeviceSpecification specification = null)
         {
-            return SecurityService.Login(Guid.Empty, "tab-1", DeviceCategoryEnum.Tablet, "00:11:22:33:44:55", "127.0.0.1", "tablet 1", "waiter 2.0", "ali", password, null);
+            return SecurityService.Login(Guid.Empty, "tab-1", category, "00:11:22:33:44:55", "127.0.0.1", "tablet 1", "waiter 2.0", "ali", password, specification);
         }
 
         [Fact]
@@ -82,6 +84,15 @@ namespace PosBusiness.Tests
             _devices.On("GetDeviceByDeviceId", a => new ConnectedDevice { Id = 4, Blocked = true });
 
             Assert.Throws<Exception>(() => login("1234"));
+            Assert.DoesNotContain("CreateNewSession", _sessions.Calls);
+        }
+
+        [Fact]
+        public void WaiterAppIsRefusedWhileTheLicenceServerGivesNoAnswer()
+        {
+            var refused = Assert.Throws<Exception>(() => login("1234", DeviceCategoryEnum.Waiter, DeviceSpecificationSelector.GetSpecification(DeviceCategoryEnum.Waiter)));
+
+            Assert.StartsWith("امکان برقراری ارتباط با سرور قفل", refused.Message);
             Assert.DoesNotContain("CreateNewSession", _sessions.Calls);
         }
 

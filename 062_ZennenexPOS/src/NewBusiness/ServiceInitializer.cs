@@ -35,9 +35,7 @@ namespace Zennenex.POS.NewBusiness
             DIContainer.Current.Kernel.Bind<Sale.IWareService>().To<Sale.WareService>();
 
             DIContainer.Current.Kernel.Bind<IDeviceService>().To<DeviceService>();
-            // LockService joins when the licence client (IsClientValidForFeature) is in the build; until then
-            // ILockService is unbound, so the waiter and digital-menu licence checks refuse the login.
-            //DIContainer.Current.Kernel.Bind<ILockService>().To<LockService>();
+            DIContainer.Current.Kernel.Bind<ILockService>().To<LockService>();
             DIContainer.Current.Kernel.Bind<IPermissionService>().To<PermissionService>();
             DIContainer.Current.Kernel.Bind<ISessionService>().To<SessionService>();
             DIContainer.Current.Kernel.Bind<IUserService>().To<UserService>();

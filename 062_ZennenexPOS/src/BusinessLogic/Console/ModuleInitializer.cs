@@ -51,6 +51,7 @@ namespace Zennenex.POS.BusinessLogic.Console
 
             new POS.Saloon.Data.SqlServer.SqlServerInitializer().Initialize();
             new POS.Saloon.Business.ModuleInitializer().Initialize();
+            DIContainer.Current.Kernel.Bind<POS.Saloon.Business.Shared.IGarconService>().To<Saloon.GarconService>();
 
             new Members.Data.SqlServer.SqlServerInitializer().Initialize();
             new Members.Business.ModuleInitializer().Initialize();
