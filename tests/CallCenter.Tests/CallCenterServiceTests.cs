@@ -7,6 +7,7 @@ using Zennenex.POS.Model.CallCenter.DTO;
 
 namespace CallCenter.Tests
 {
+    [Collection("call-center modules")]
     public class CallCenterServiceTests
     {
         private static ExceptionDetail Innermost(ExceptionDetail detail)
@@ -17,7 +18,7 @@ namespace CallCenter.Tests
         [Fact]
         public void InvoiceSentToTheBranchReceiverAndItsStatusReportedBackReachTheRepositories()
         {
-            Program.Initialize();
+            Modules.Initialize();
             var receiver = Program.Start(new FactureReceiverService());
             var status = Program.Start(new FactureStatusService());
             try

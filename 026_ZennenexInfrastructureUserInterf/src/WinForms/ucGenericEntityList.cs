@@ -26,6 +26,7 @@ namespace Zennenex.Infrastructure.UserInterface.WinForms
         //event for SelectedItemChanged
         public event EventHandler<EventArgs> SelectedItemChanged;
         public event EventHandler<EventArgs> ItemDoubleClicked;
+        public event EventHandler<EventArgs> ItemsChanged;
 
         //entity model
         protected BindingSource _bindingSource;
@@ -56,6 +57,7 @@ namespace Zennenex.Infrastructure.UserInterface.WinForms
                     value.CollectionChanged += new NotifyCollectionChangedEventHandler(Items_CollectionChanged);
                 
                 _bindingSource.DataSource = value;
+                OnItemsChanged(new EventArgs());
             }
         }
 
@@ -411,6 +413,7 @@ namespace Zennenex.Infrastructure.UserInterface.WinForms
             // ResetBindings(false) makes the grid re-read the items while keeping the column
             // schema.
             _bindingSource.ResetBindings(false);
+            OnItemsChanged(new EventArgs());
         }
 
         private void Grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
@@ -495,6 +498,15 @@ namespace Zennenex.Infrastructure.UserInterface.WinForms
         {
             if (ItemDoubleClicked != null)
                 ItemDoubleClicked(this, e);
+        }
+
+        /// <summary>
+        /// Triggers ItemsChanged event, after the grid is bound to the changed items
+        /// </summary>
+        protected void OnItemsChanged(EventArgs e)
+        {
+            if (ItemsChanged != null)
+                ItemsChanged(this, e);
         }
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace Zennenex.POS.Model.CallCenter
     /// <summary>
     /// Connection state of one branch, as shown in the call centre.
     /// </summary>
-    public class BranchStatus
+    public class BranchStatus : IEquatable<BranchStatus>
     {
         public BranchStatus()
         {
@@ -45,6 +45,11 @@ namespace Zennenex.POS.Model.CallCenter
 
                 return (int)now.Subtract(LastSuccessfullConnectionDate.Value).TotalSeconds;
             }
+        }
+
+        public bool Equals(BranchStatus other)
+        {
+            return other != null && Id == other.Id;
         }
     }
 }

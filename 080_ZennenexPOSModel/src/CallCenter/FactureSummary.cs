@@ -5,7 +5,7 @@ namespace Zennenex.POS.Model.CallCenter
     /// <summary>
     /// A forwarded order as one row of the call-centre list.
     /// </summary>
-    public class FactureSummary
+    public class FactureSummary : IEquatable<FactureSummary>
     {
         public int Id { get; set; }
         public DateTime? Date { get; set; }
@@ -82,6 +82,11 @@ namespace Zennenex.POS.Model.CallCenter
 
                 return AddRejectDescription;
             }
+        }
+
+        public bool Equals(FactureSummary other)
+        {
+            return other != null && Id == other.Id;
         }
     }
 }

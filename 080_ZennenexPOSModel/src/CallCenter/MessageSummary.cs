@@ -5,7 +5,7 @@ namespace Zennenex.POS.Model.CallCenter
     /// <summary>
     /// One message sent from the call centre to a branch, together with its delivery attempts.
     /// </summary>
-    public class MessageSummary
+    public class MessageSummary : IEquatable<MessageSummary>
     {
         public int Id { get; set; }
 
@@ -50,5 +50,9 @@ namespace Zennenex.POS.Model.CallCenter
             }
         }
 
+        public bool Equals(MessageSummary other)
+        {
+            return other != null && Id == other.Id;
+        }
     }
 }

@@ -8,7 +8,7 @@ using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.Infrastructure.UserInterface.WinForms;
 using Zennenex.Infrastructure.UserInterface.WinForms.BaseControls;
 using Zennenex.POS.CallCenter.Business.Shared.Client;
-using Zennenex.POS.CallCenter.Model;
+using Zennenex.POS.Model.CallCenter;
 using Zennenex.POS.CallCenter.UserInterface.WinForms.Client.Forms;
 using Zennenex.Utility.Extenstion;
 
@@ -104,7 +104,7 @@ namespace Zennenex.POS.CallCenter.UserInterface.WinForms.Client.UserControls
             // DesignMode is still false while the constructor runs, so the LicenseManager check is
             // what keeps the service lookup out of the designer.
             if (DesignMode) return;
-            if (LicenseManager.UsageMode == LicenseUsageMode.Designtime) return;
+            if (System.ComponentModel.LicenseManager.UsageMode == LicenseUsageMode.Designtime) return;
 
             _requestService = Controller.GetService<IPendingRequestService>();
         }

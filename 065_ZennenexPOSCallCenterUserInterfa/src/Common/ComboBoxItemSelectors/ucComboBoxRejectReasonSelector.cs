@@ -3,7 +3,7 @@ using System.ComponentModel;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.Infrastructure.UserInterface.WinForms.BaseControls;
 using Zennenex.POS.CallCenter.Business.Shared.Common;
-using Zennenex.POS.CallCenter.Model;
+using Zennenex.POS.Model.CallCenter;
 
 namespace Zennenex.POS.CallCenter.UserInterface.WinForms.Common.ComboBoxItemSelectors
 {
@@ -18,7 +18,7 @@ namespace Zennenex.POS.CallCenter.UserInterface.WinForms.Common.ComboBoxItemSele
             if (DesignMode) return;
             // DesignMode is still false inside a constructor, so this check is needed as well. At
             // design time _service stays null and GetItems must not run.
-            if (LicenseManager.UsageMode == LicenseUsageMode.Designtime) return;
+            if (System.ComponentModel.LicenseManager.UsageMode == LicenseUsageMode.Designtime) return;
             _service = Controller.GetService<ICallCenterRejectReasonService>();
         }
 

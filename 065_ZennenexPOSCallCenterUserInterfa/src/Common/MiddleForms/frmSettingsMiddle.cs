@@ -1,5 +1,4 @@
 using Zennenex.Infrastructure.UserInterface.WinForms.BaseControls;
-using Zennenex.POS.CallCenter.UserInterface.WinForms.Properties;
 
 namespace Zennenex.POS.CallCenter.UserInterface.WinForms.Common.MiddleForms
 {

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Collections.ObjectModel;
-using Zennenex.POS.CallCenter.Model;
+using Zennenex.POS.Model.CallCenter;
 using Zennenex.POS.CallCenter.Business.Shared.Server;
 using Zennenex.Infrastructure.DependencyInjection;
 using System.Windows.Forms;
@@ -28,7 +28,7 @@ namespace Zennenex.POS.CallCenter.UserInterface.WinForms.Server.ListViews
             if (DesignMode)
                 return;
 
-            if (LicenseManager.UsageMode == LicenseUsageMode.Designtime)
+            if (System.ComponentModel.LicenseManager.UsageMode == LicenseUsageMode.Designtime)
                 return;
 
             _service = Controller.GetService<IBranchStatusService>();

@@ -1,5 +1,5 @@
 using Zennenex.Infrastructure.UserInterface.WinForms.BaseControls;
-using Zennenex.POS.CallCenter.Model;
+using Zennenex.POS.Model.CallCenter;
 using System.Windows.Forms;
 
 namespace Zennenex.POS.CallCenter.UserInterface.WinForms.Server.ListViews

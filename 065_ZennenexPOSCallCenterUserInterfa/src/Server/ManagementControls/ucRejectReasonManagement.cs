@@ -1,7 +1,7 @@
 using Zennenex.Infrastructure.Security;
-using Zennenex.POS.SettingController.Model;
+using Zennenex.POS.Model.SettingController.EntityModels;
 using Zennenex.POS.SettingController.Business.Shared;
-using Zennenex.POS.CallCenter.Model;
+using Zennenex.POS.Model.CallCenter;
 using Zennenex.POS.CallCenter.Business.Shared.Common;
 using Zennenex.POS.CallCenter.UserInterface.WinForms.Server.ListViews;
 using Zennenex.POS.CallCenter.UserInterface.WinForms.Server.Forms;

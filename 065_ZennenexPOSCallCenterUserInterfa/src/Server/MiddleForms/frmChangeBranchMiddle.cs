@@ -1,9 +1,7 @@
 using Zennenex.Infrastructure.UserInterface.WinForms.BaseControls;
-using Zennenex.POS.CallCenter.Model;
+using Zennenex.POS.Model.CallCenter;
 using Zennenex.POS.CallCenter.Business.Shared.Server;
 using Zennenex.Infrastructure.DependencyInjection;
-using Zennenex.POS.Branching.Model;
-using Zennenex.POS.Members.Model;
 
 namespace Zennenex.POS.CallCenter.UserInterface.WinForms.Server.MiddleForms
 {

@@ -1,5 +1,5 @@
 using Zennenex.Infrastructure.UserInterface.WinForms.BaseControls;
-using Zennenex.POS.CallCenter.Model;
+using Zennenex.POS.Model.CallCenter;
 using Zennenex.POS.CallCenter.Business.Shared.Common;
 using Zennenex.POS.CallCenter.UserInterface.WinForms.Server.ListViews;
 using Zennenex.POS.CallCenter.UserInterface.WinForms.Server.Forms;

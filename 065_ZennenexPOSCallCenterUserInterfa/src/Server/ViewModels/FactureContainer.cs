@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Zennenex.LegacyInventory.Model;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 
 namespace Zennenex.POS.CallCenter.UserInterface.WinForms.Server.ViewModels
 {
