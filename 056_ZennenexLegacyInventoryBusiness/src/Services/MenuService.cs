@@ -3,6 +3,7 @@ using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.LegacyInventory.Business.Shared;
 using Zennenex.LegacyInventory.Data.Shared;
 using Zennenex.POS.Model.LegacyInventory.EntityModels;
+using Zennenex.POS.Model.LegacyInventory.ViewModels;
 using Zennenex.POS.SettingController.Business.Shared;
 using Zennenex.POS.Model.SettingController.EntityModels;
 using System;
@@ -85,6 +86,24 @@ namespace Zennenex.LegacyInventory.Business.Services
             List<Ware> wares = GetWares(menuIds);
             var wcds = _wareDescriptionRepository.GetAll();
             return wcds.Where(wd => wares.Any(w => w.Id == wd.WareId)).ToList();
+        }
+
+        public List<MyWareImage> GetAllWareImages()
+        {
+            return _repository.GetAllWareImages();
+        }
+
+        public List<MyWareCategoryImage> GetAllWareCategoryImages()
+        {
+            return _repository.GetAllWareCategoryImages();
+        }
+
+        /// <summary>
+        /// The categories of the wares on any menu, with their wares' descriptions loaded.
+        /// </summary>
+        public List<WareCategory> GetWareCategoriesWithWareDescriptions()
+        {
+            return _repository.GetMenuContainersWithWareDescriptions().ToList().Select(m => m.Ware.WareCategory).Distinct().ToList();
         }
 
         public List<Menu> Get(List<int> menuIds)

@@ -2,6 +2,7 @@ using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.LegacyInventory.Business.Shared;
 using Zennenex.LegacyInventory.Data.Shared;
 using Zennenex.POS.Model.LegacyInventory.EntityModels;
+using System.Collections.Generic;
 
 namespace Zennenex.LegacyInventory.Business.Services
 {
@@ -27,6 +28,16 @@ namespace Zennenex.LegacyInventory.Business.Services
         {
             var entity = GetSingle(wc => wc.Id == id);
             return entity != null;
+        }
+
+        public void UpdateWareAndCategoryIndexStatus(List<WareCategory> wareCategories)
+        {
+            _repository.UpdateWareAndCategoryIndexStatus(wareCategories);
+        }
+
+        public List<WareCategory> GetWareCategory(List<int> Ids)
+        {
+            return _repository.GetWareCategory(Ids);
         }
 
         #endregion

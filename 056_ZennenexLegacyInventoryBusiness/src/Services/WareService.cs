@@ -40,6 +40,21 @@ namespace Zennenex.LegacyInventory.Business.Services
             return ware != null;
         }
 
+        public List<ItemMinimumQuantity> CalculateInventoryTransactionsItemMinimumQuantity(int? branchId)
+        {
+            return _repository.CalculateInventoryTransactionsItemMinimumQuantity(branchId);
+        }
+
+        public void SaveStatus(int? wareId, bool status)
+        {
+            _repository.SaveStatus(wareId, status);
+        }
+
+        public List<WareInfo> GetWares(List<int> Ids)
+        {
+            return _repository.GetWares(Ids);
+        }
+
         /// <summary>
         /// An unknown id yields an empty list rather than null, so callers can enumerate the result
         /// directly.

@@ -1,5 +1,6 @@
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.POS.Model.LegacyInventory.EntityModels;
+using Zennenex.POS.Model.LegacyInventory.ViewModels;
 using System.Collections.Generic;
 
 namespace Zennenex.LegacyInventory.Business.Shared
@@ -31,5 +32,8 @@ namespace Zennenex.LegacyInventory.Business.Shared
         /// </summary>
         void SaveMenuContainers(int menuId, List<MenuContainer> menuContainers);
         void DeleteMenuContainers(int menuId);
+        List<MyWareImage> GetAllWareImages();
+        List<MyWareCategoryImage> GetAllWareCategoryImages();
+        List<WareCategory> GetWareCategoriesWithWareDescriptions();
     }
 }

@@ -1,5 +1,6 @@
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.POS.Model.LegacyInventory.EntityModels;
+using System.Collections.Generic;
 
 namespace Zennenex.LegacyInventory.Business.Shared
 {
@@ -13,5 +14,7 @@ namespace Zennenex.LegacyInventory.Business.Shared
         /// </summary>
         WareCategory AddWithIdentity(WareCategory entity);
         bool Exists(int id);
+        void UpdateWareAndCategoryIndexStatus(List<WareCategory> wareCategories);
+        List<WareCategory> GetWareCategory(List<int> Ids);
     }
 }

@@ -17,5 +17,8 @@ namespace Zennenex.LegacyInventory.Business.Shared
         /// Saves the formula rows that belong to the ware.
         /// </summary>
         void SaveWareFormulas(int wareId, List<WareFormula> wareFormulas);
+        List<ItemMinimumQuantity> CalculateInventoryTransactionsItemMinimumQuantity(int? branchId);
+        void SaveStatus(int? wareId, bool status);
+        List<WareInfo> GetWares(List<int> Ids);
     }
 }

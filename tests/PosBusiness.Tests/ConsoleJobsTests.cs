@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Ninject;
+using Xunit;
+using Zennenex.Infrastructure.DependencyInjection;
+using Zennenex.LegacyInventory.Business.Shared;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
+using Zennenex.POS.Model.Sales.EntityModels;
+using Zennenex.POS.Sales.Business.Shared;
+using Delivery = Zennenex.POS.BusinessLogic.Console.Delivery.Delivery;
+using FoodCategory = Zennenex.POS.BusinessLogic.Console.Order.Menu.FoodCategory;
+
+namespace PosBusiness.Tests
+{
+    /// <summary>062's console jobs over services answered in memory (their data lives in SQL Server).</summary>
+    [Collection("container")]
+    public class ConsoleJobsTests
+    {
+        [Fact]
+        public void InvoicesGivenToADriverKeepAnEarlierDeliveryDate()
+        {
+            var edited = new List<Facture>();
+            DIContainer.Current.Kernel.Rebind<IFactureService>().ToConstant(new Fake<IFactureService>().On("Edit", a => { edited.Add((Facture)a[0]); return a[0]; }).Object);
+            var delivered = new DateTime(2020, 1, 2);
+
+            new Delivery().AssignInvoicesToDriver(new List<Facture> { new Facture { Id = 1, IsDelivered = true, DeliverDate = delivered }, new Facture { Id = 2 } }, 9);
+
+            Assert.Equal(new int?[] { 9, 9 }, edited.Select(f => f.FactureOutputId));
+            Assert.Equal(delivered, edited[0].DeliverDate);
+            Assert.True(edited[1].IsDelivered == true && edited[1].DeliverDate > delivered);
+        }
+
+        [Fact]
+        public void MenuShowsActiveCategoriesByIndexWithTheirActiveWaresAndTheGlobalDescriptions()
+        {
+            Func<int, bool, WareCategory> category = (index, active) => new WareCategory { Id = index, WareCategoryIndex = index == 0 ? (int?)null : index, IsActive = active,
+                Wares = new List<Ware> { new Ware { Id = 10 * index, IsActive = true }, new Ware { Id = 10 * index + 1, IsActive = false } } };
+            var categories = new List<WareCategory> { category(0, true), category(5, false), category(3, true) };
+            DIContainer.Current.Kernel.Rebind<IMenuService>().ToConstant(new Fake<IMenuService>().On("GetWareCategoriesWithWareDescriptions", a => categories).Object);
+            DIContainer.Current.Kernel.Rebind<IDescriptionService>().ToConstant(new Fake<IDescriptionService>()
+                .On("GetAll", a => new List<Description> { new Description { Id = 1 }, new Description { Id = 2 } }).Object);
+
+            var menu = new FoodCategory().GetAllFoodCategories();
+
+            Assert.Equal(new[] { 3, 0 }, menu.Select(c => c.Id));
+            Assert.Equal(new[] { 30, 0 }, menu.Select(c => c.Wares.Single().Id));
+            Assert.Equal(new[] { 1, 2 }, menu[0].Wares.Single().WareDescriptions.Select(d => d.DescriptionId));
+        }
+    }
+}
