@@ -10,6 +10,7 @@ using Zennenex.POS.Model.Sales.EntityModels;
 using Zennenex.POS.Sales.Business.Shared;
 using Delivery = Zennenex.POS.BusinessLogic.Console.Delivery.Delivery;
 using FoodCategory = Zennenex.POS.BusinessLogic.Console.Order.Menu.FoodCategory;
+using ReservationEntity = Zennenex.POS.Model.Sales.EntityModels.Reservation;
 
 namespace PosBusiness.Tests
 {
@@ -46,6 +47,28 @@ namespace PosBusiness.Tests
             Assert.Equal(new[] { 3, 0 }, menu.Select(c => c.Id));
             Assert.Equal(new[] { 30, 0 }, menu.Select(c => c.Wares.Single().Id));
             Assert.Equal(new[] { 1, 2 }, menu[0].Wares.Single().WareDescriptions.Select(d => d.DescriptionId));
+        }
+
+        [Fact]
+        public void EditedReservationKeepsThePreviousVersionAndDropsItemsOfNoQuantity()
+        {
+            var history = new List<ReservationHistory>();
+            var deleted = new List<ReservationContainer>();
+            var added = new List<ReservationContainer>();
+            DIContainer.Current.Kernel.Rebind<IReservationHistoryService>().ToConstant(new Fake<IReservationHistoryService>().On("Add", a => { history.Add((ReservationHistory)a[0]); return a[0]; }).Object);
+            DIContainer.Current.Kernel.Rebind<IReservationService>().ToConstant(new Fake<IReservationService>().On("Edit", a => a[0]).Object);
+            DIContainer.Current.Kernel.Rebind<IReservationContainerService>().ToConstant(new Fake<IReservationContainerService>()
+                .On("GetMany", a => new List<ReservationContainer> { new ReservationContainer { Id = 1, ReservationId = 4 } })
+                .On("Delete", a => { deleted.Add((ReservationContainer)a[0]); return true; })
+                .On("Add", a => { added.Add((ReservationContainer)a[0]); return a[0]; }).Object);
+            var edited = new ReservationEntity { Id = 4, ReservationContainers = new List<ReservationContainer> { new ReservationContainer { WareId = 7, Quantity = 2 }, new ReservationContainer { WareId = 8, Quantity = 0 } } };
+
+            new Zennenex.POS.BusinessLogic.Console.Reservation.Reservation().Edit(edited, new ReservationEntity { Id = 4, GuestCount = 10 });
+
+            Assert.Equal(10, history.Single().GuestCount);
+            Assert.Equal(1, deleted.Single().Id);
+            Assert.Equal(7, added.Single().WareId);
+            Assert.Equal(4, added.Single().ReservationId);
         }
     }
 }

@@ -101,9 +101,9 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
                 return FactureService.GetMany(
                     s =>
                     (toDate == null || s.Date <= toDate) &&
-                    (fromDate == null || s.Date >= fromDate) && (saloonMode == false || s.ServiceKind == (int)ServiceType.Saloon ) &&
-                    (DeliveryMode == false || s.ServiceKind == (int)ServiceType.Delivery ) &&
-                    (packingMode == false || s.ServiceKind == (int)ServiceType.Packing)&&
+                    (fromDate == null || s.Date >= fromDate) && (saloonMode == false || (int?)s.ServiceKind == (int)ServiceType.Saloon ) &&
+                    (DeliveryMode == false || (int?)s.ServiceKind == (int)ServiceType.Delivery ) &&
+                    (packingMode == false || (int?)s.ServiceKind == (int)ServiceType.Packaging)&&
                     (isPayOff == false || s.IsPaidOff == true) &&
                     (isPayOn == false || s.IsPaidOff == false) &&
                     (IsDebit == null || s.IsDebit == IsDebit) &&
@@ -141,7 +141,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
                 IFactureService serivce = Controller.GetService<IFactureService>();
                 List<Facture> factures = serivce.GetFactures(fromDate, toDate, 
                     serviceType, sourceType, isPaidOff, isDebit, fromId, toId, isDeleted, outputIds,
-                    index, take,  isDelivered,  memberId,  userId ,  branchId,memberName , factureNumber);
+                    index, take,  isDelivered,  memberId,  userId ,  branchId,memberName , null, factureNumber);
                 // The description lists are loaded once here rather than per ware inside the
                 // loops.
                 var categoryDescriptions = Controller.GetService<IWareCategoryDescriptionService>().GetAll("Description");
@@ -271,7 +271,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
                 {
                     try
                     {
-                        FactureService.EditWithContainers(entity);
+                        FactureService.EditWithContainers(entity, UserId ?? Convert.ToInt32(CurrentSettings.CurrentUser.UserData["USERS_ID"]));
                         this.SaveInvoiceHistory(lastEntity, UserId);
                         scope.Complete();
                     }
@@ -379,20 +379,20 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
 
                 foreach (var fc in entity.FactureContainers)
                 {
-                    FactureContainerPreviousVersion facturecontainerPreviousVersion = new FactureContainerPreviousVersion();
+                    FactureContainerLastVersion facturecontainerPreviousVersion = new FactureContainerLastVersion();
 
                     facturecontainerPreviousVersion.DescriptionPrice = fc.DescriptionPrice;
                     facturecontainerPreviousVersion.Descriptions = fc.Descriptions;
                     facturecontainerPreviousVersion.MenuId = fc.MenuId;
                     // Each row keeps the Id of the container and of the invoice it was copied
                     // from.
-                    facturecontainerPreviousVersion.PreviousFactureContainerId = fc.Id;
-                    facturecontainerPreviousVersion.PreviousFactureId = fc.FactureId;
+                    facturecontainerPreviousVersion.FactureContainerId = fc.Id;
+                    facturecontainerPreviousVersion.FactureId = fc.FactureId;
                     facturecontainerPreviousVersion.Quantity = fc.Quantity;
                     facturecontainerPreviousVersion.RowNumber = fc.RowNumber;
                     facturecontainerPreviousVersion.UnitPrice = fc.UnitPrice;
                     facturecontainerPreviousVersion.WareId = fc.WareId;
-                    facturePreviousVersion.FactureContainerPreviousVersions.Add(facturecontainerPreviousVersion);
+                    facturePreviousVersion.FactureContainerLastVersions.Add(facturecontainerPreviousVersion);
                 }
 
                 facturePreviousVersionService.Add(facturePreviousVersion);
@@ -467,7 +467,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
                         return CurrentSettings.ServicePercent0;
                     case ServiceType.Delivery:
                         return CurrentSettings.ServicePercent2;
-                    case ServiceType.Packing:
+                    case ServiceType.Packaging:
                         return CurrentSettings.ServicePercent1;
                     default:
                         return 0;
@@ -863,8 +863,8 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
                     // Service kinds 0, 1 and 2 each have their own label switch. Any other kind
                     // never gets an automatic label.
                     if ((invoice.ServiceKind == 0 && CurrentSettings.LabelPrinterIsActiveForService0) ||
-                        (invoice.ServiceKind == 1 && CurrentSettings.LabelPrinterIsActiveForService1) ||
-                        (invoice.ServiceKind == 2 && CurrentSettings.LabelPrinterIsActiveForService2))
+                        ((int?)invoice.ServiceKind == 1 && CurrentSettings.LabelPrinterIsActiveForService1) ||
+                        ((int?)invoice.ServiceKind == 2 && CurrentSettings.LabelPrinterIsActiveForService2))
                     {
                         printController.PrintLabel();
                     }
@@ -1319,14 +1319,14 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         /// <summary>
         /// Logger reads this once during type initialisation.
         /// </summary>
-        public static string LogAppenderName = Settings.LogAppenderName;
+        public static string LogAppenderName = Zennenex.Infrastructure.Setting.Settings.LogAppenderName;
         public void FactureUpdateGuest(int invoiceId,int GuestCount)
         {
 
             try
             {
 
-                Controller.GetService<IFactureService>().FactureUpdateGuest(invoiceId,GuestCount);
+                Controller.GetService<IFactureService>().FactureUpdateGuest(new Facture { Id = invoiceId }, GuestCount);
 
             }
             catch (Exception ex)
@@ -1341,7 +1341,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
             try
             {
 
-                Controller.GetService<IFactureService>().FactureUpdateGarcon(invoiceId, GarconId);
+                Controller.GetService<IFactureService>().FactureUpdateGarcon(new Facture { Id = invoiceId }, GarconId);
 
             }
             catch (Exception ex)

@@ -19,7 +19,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Reservation
     /// </summary>
     public class Reservation
     {
-        public static string LogAppenderName = Settings.LogAppenderName;
+        public static string LogAppenderName = Zennenex.Infrastructure.Setting.Settings.LogAppenderName;
         private static readonly ILog Logger = LogManager.GetLogger(LogAppenderName);
         /// <summary>
         /// Builds a new entity from the caller's reservation, then writes the history from the
@@ -300,7 +300,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Reservation
         {
             try
             {                
-                new PrintController().PrintReservation(id);
+                new PrintController.Accounting.PrintController().PrintReservation(id);
             }
             catch (Exception ex)
             {
