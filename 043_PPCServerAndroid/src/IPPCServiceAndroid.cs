@@ -3,14 +3,8 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using PPCServerAndroid.BaseClasses;
 using Zennenex.POS.Entity;
-using Zennenex.POS.Model.Messages;
-using Zennenex.RabbitMQ.Common.BaseClasses;
-using Zennenex.RabbitMQ.Sender.BaseClasses.Interfaces;
 using Zennenex.RabbitMQ.Sender.DTO;
 using Zennenex.Utility;
-using Zennenex.Utility.Messages;
-using Zennenex.Utility.Save;
-using Order = Zennenex.Utility.Save.Order;
 
 namespace PPCServerAndroid
 {
