@@ -408,7 +408,7 @@ namespace PPCServerAndroid
         {
             try
             {
-                BaseClasses.ReservationCollection reservations = new ReservationCollection();
+                ReservationCollection reservations = new ReservationCollection();
 
                 PPCServerWCFService.BaseClasses.DatasetReservation reservationsDet = new PPCServerWCFService.PPCWCFService(ConvertSessionInfoToSession(session)).GetReservations();
 
