@@ -1,6 +1,9 @@
 using System;
 using System.Configuration;
 using System.ServiceModel;
+using Ninject;
+using Zennenex.Infrastructure.Data;
+using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.POS.NewBusiness;
 using Zennenex.Utility;
 
@@ -15,6 +18,16 @@ namespace PPCServerAndroid
         {
             ConnectionUtility.ConnectionString = ConfigurationManager.ConnectionStrings["LORVIRO"].ConnectionString;
             new ServiceInitializer().Initialize();
+            // The sales, members and saloon modules the service hands on to, as 062's console joins them.
+            var connectionStringProvider = new ConnectionStringProvider();
+            connectionStringProvider.SetConnectionString(ConnectionUtility.ConnectionString);
+            DIContainer.Current.Kernel.Bind<IConnectionStringProvider>().ToConstant(connectionStringProvider);
+            new Zennenex.POS.Sales.Data.SqlServer.SqlServerInitializer().Initialize();
+            new Zennenex.POS.Sales.Business.ModuleInitializer().Initialize();
+            new Zennenex.POS.Members.Data.SqlServer.SqlServerInitializer().Initialize();
+            new Zennenex.POS.Members.Business.ModuleInitializer().Initialize();
+            new Zennenex.POS.Saloon.Data.SqlServer.SqlServerInitializer().Initialize();
+            new Zennenex.POS.Saloon.Business.ModuleInitializer().Initialize();
             using (var host = new ServiceHost(typeof(PPCServiceAndroid)))
             {
                 host.Open();
