@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.IO;
 using System.Text;
 using System.Diagnostics;
@@ -130,11 +131,11 @@ namespace Telbebex.Pc2Pos.Infrastructure
                 // match the result is empty and the caller NAKs.
                 if (state == MessageState.Msg0x89)
                     pan = System.Text.RegularExpressions.Regex.Match(
-                        Utility.AsciiStr(new ArraySegment<byte>(rawMessage, 8, 37).Array),
+                        Utility.AsciiStr(new ArraySegment<byte>(rawMessage, 8, 37).ToArray()),
                         "=(?<pan>\\d+)")
                         .Groups["pan"].Value;
                 else
-                    pan = Utility.AsciiStr(new ArraySegment<byte>(rawMessage, 16, 19).Array).Replace("\"", string.Empty);
+                    pan = Utility.AsciiStr(new ArraySegment<byte>(rawMessage, 16, 19).ToArray()).Replace("\"", string.Empty);
 
                 return pan;
             }
@@ -158,9 +159,9 @@ namespace Telbebex.Pc2Pos.Infrastructure
                 string terminalID;
 
                 if (state == MessageState.Msg0x89)
-                    terminalID = Function.HexToDec(Utility.hexString(new ArraySegment<byte>(rawMessage, 61, 8).Array)).ToString();
+                    terminalID = Function.HexToDec(Utility.hexString(new ArraySegment<byte>(rawMessage, 61, 8).ToArray())).ToString();
                 else
-                    terminalID = Encoding.ASCII.GetString(new ArraySegment<byte>(rawMessage, 113, 8).Array, 0, 8).TrimStart(new char[] { '0', '0' });
+                    terminalID = Encoding.ASCII.GetString(new ArraySegment<byte>(rawMessage, 113, 8).ToArray(), 0, 8).TrimStart(new char[] { '0', '0' });
 
                 return terminalID;
             }
@@ -195,7 +196,7 @@ namespace Telbebex.Pc2Pos.Infrastructure
             {
                 string authAmount;
 
-                authAmount = Encoding.ASCII.GetString(new ArraySegment<byte>(rawMessage, 8, 12).Array, 0, 12);
+                authAmount = Encoding.ASCII.GetString(new ArraySegment<byte>(rawMessage, 8, 12).ToArray(), 0, 12);
                 authAmount = authAmount.TrimStart(new char[] { '2', '0' });
                 return authAmount;
             }
@@ -689,10 +690,10 @@ namespace Telbebex.Pc2Pos.Infrastructure
                     case MessageState.Msg0x92:
                         var lrc = rawMessage[rawMessage.Length - 1];
                         var rawMsgCount = rawMessage.Length;
-                        var stx = new ArraySegment<byte>(rawMessage, 38, rawMsgCount - 40).Array;
+                        var stx = new ArraySegment<byte>(rawMessage, 38, rawMsgCount - 40).ToArray();
                         // A result frame must pass the LRC check, be exactly 124 bytes, and start
                         // with STX (0x02).
-                        if (GetLRC(stx) == lrc && (rawMessage[0] == 0x2 && rawMessage.Length == 124) && !Utility.hexString(new ArraySegment<byte>(rawMessage, 6, 2).Array).Equals("1A"))
+                        if (GetLRC(stx) == lrc && (rawMessage[0] == 0x2 && rawMessage.Length == 124) && !Utility.hexString(new ArraySegment<byte>(rawMessage, 6, 2).ToArray()).Equals("1A"))
                             return true;
                         return false;
                     default:

@@ -90,8 +90,8 @@ namespace Infrastructure
 		}
 		public static byte[] StringToBCD(String data, bool toPad, int fixedSize)
 		{
-			if (data.Length != fixedSize && toPad)
-				data = data.PadLeft(fixedSize, '0');
+			if (data.Length != fixedSize * 2 && toPad)
+				data = data.PadLeft(fixedSize * 2, '0');
 			char[] tmpData = data.ToCharArray();
 			byte[] retVal = new byte[tmpData.Length / 2];
 			for (int i = 0; i < tmpData.Length / 2; i++)
