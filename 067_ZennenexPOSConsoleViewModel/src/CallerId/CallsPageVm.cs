@@ -11,7 +11,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using Zennenex.CallerId.Model;
-using Zennenex.Utility.StringExtensions;
 using CallVm = Zennenex.POS.Console.ViewModel.CallerId.CallVm;
 using MessageBoxButton = Zennenex.POS.Console.ViewModel.Tools.MessageBoxButton;
 using MessageBoxImage = Zennenex.POS.Console.ViewModel.Tools.MessageBoxImage;

@@ -2,14 +2,11 @@ using Zennenex.POS.Console.ViewModel.Dialog;
 using Zennenex.POS.ViewModel;
 using System;
 using System.Windows;
-using Zennenex.POS.Common.ViewModel.Tools;
 
 using Zennenex.POS.Entity;
 using Zennenex.Infrastructure.Enums;
-using Zennenex.POS.Infrastructure;
 using Zennenex.POS.Console.ViewModel.Tools;
 using Zennenex.POS.Console.ViewModel.ConsoleActionEditor;
-using Zennenex.POS.Console.ViewModel.Transaction;
 using Zennenex.POS.Model.Sales.EntityModels;
 
 namespace Zennenex.POS.Console.ViewModel.Company

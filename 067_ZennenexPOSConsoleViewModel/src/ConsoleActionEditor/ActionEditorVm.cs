@@ -6,7 +6,6 @@ using Zennenex.POS.Console.ViewModel.Dialog;
 using Zennenex.POS.Console.ViewModel.Tools;
 using Zennenex.POS.Entity;
 using Zennenex.POS.Model.Sales.EntityModels;
-using Zennenex.POS.Model.Utilities;
 using Zennenex.POS.ViewModel;
 using System;
 using System.Collections.Generic;

@@ -6,8 +6,6 @@ using Zennenex.POS.Console.ViewModel.ConsoleWindow;
 using Zennenex.POS.Console.ViewModel.Dialog;
 using Zennenex.POS.Console.ViewModel.Tools;
 using Zennenex.POS.Entity;
-using Zennenex.POS.Entity.Commercial;
-using Zennenex.POS.Entity.Masterdata;
 using Zennenex.POS.Model.Sales.EntityModels;
 using Zennenex.POS.ViewModel;
 using System;

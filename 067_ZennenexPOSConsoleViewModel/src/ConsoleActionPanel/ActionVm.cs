@@ -1,21 +1,12 @@
-using Zennenex.Infrastructure.Attributes;
-using Zennenex.POS.Console.ViewModel.ConsoleActionPanel.Actions;
 using Zennenex.Infrastructure.Enums;
-using Zennenex.Infrastructure.ExtensionMethod;
 using Zennenex.POS.Model.Sales.EntityModels;
 using System;
-using Zennenex.POS.Console.ViewModel.ConsoleActionPanel.Actions.Delivery.Request;
 using Zennenex.POS.ViewModel;
-using Zennenex.POS.Console.ViewModel.Setting.SettingVms;
 using System.Windows.Threading;
-using Zennenex.POS.Console.ViewModel.ConfirmVM;
 using Zennenex.POS.Console.ViewModel.Order;
 using System.Windows;
-using Zennenex.POS.Entity.Sales;
 using Zennenex.POS.Entity;
 using Zennenex.POS.BusinessLogic;
-using Zennenex.POS.BusinessLogic.SubSystems.Sales;
-using Zennenex.POS.BusinessLogic.FactoryServices;
 
 namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
 {

@@ -1,8 +1,5 @@
-using Zennenex.POS.Console.ViewModel.ConfirmObserver;
-using Zennenex.POS.Console.ViewModel.ConfirmVM;
 using Zennenex.POS.Console.ViewModel.Order;
 using Zennenex.POS.Console.ViewModel.Shared;
-using Zennenex.POS.Console.ViewModel.Utils;
 using Zennenex.POS.ViewModel;
 using System;
 using System.Collections.Generic;

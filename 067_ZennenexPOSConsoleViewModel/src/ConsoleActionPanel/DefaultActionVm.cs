@@ -1,8 +1,6 @@
 using Zennenex.Infrastructure;
 using Zennenex.Infrastructure.Enums;
-using Zennenex.POS.BusinessLogic.SubSystems.Sales;
 using Zennenex.POS.Console.ViewModel.Shared;
-using Zennenex.POS.Console.ViewModel.Utils;
 using Zennenex.POS.Model.Sales.EntityModels;
 using Zennenex.POS.ViewModel;
 using System;

@@ -1,5 +1,4 @@
 using Zennenex.Infrastructure.Enums;
-using Zennenex.Infrastructure.Exception;
 using Zennenex.POS.Console.ViewModel.Order;
 using Zennenex.POS.ViewModel;
 using System;

@@ -1,6 +1,4 @@
 using Zennenex.POS.Console.ViewModel.Dialog;
-using Zennenex.POS.Console.ViewModel.Dialog.Dialogs.Options;
-using Zennenex.POS.Console.ViewModel.SearchableLists;
 using Zennenex.POS.Console.ViewModel.Tools;
 
 namespace Zennenex.POS.Console.ViewModel.ConsoleWindow

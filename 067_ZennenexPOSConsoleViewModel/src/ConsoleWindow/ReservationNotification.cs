@@ -8,7 +8,6 @@ using Zennenex.POS.Console.ViewModel.Member;
 using Zennenex.POS.Console.ViewModel.Order;
 using Zennenex.POS.Console.ViewModel.Reservation;
 using Zennenex.POS.Console.ViewModel.Tools;
-using Zennenex.POS.Model.Reservations.EntityModels;
 using Zennenex.POS.SettingController.Business.Services;
 using Zennenex.Utility;
 using Timer = System.Timers.Timer;

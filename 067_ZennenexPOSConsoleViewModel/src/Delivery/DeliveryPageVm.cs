@@ -29,10 +29,8 @@ using Zennenex.POS.Model.Sales.EntityModels;
 using Zennenex.POS.Model.Sales.Enums;
 using Zennenex.POS.SettingController.Business.Services;
 using Zennenex.POS.ViewModel;
-using Zennenex.POS.ViewModel.Controls;
 using Zennenex.Utility.LogManager;
 using Facture = Zennenex.POS.Model.Sales.EntityModels.Facture;
-using InvoiceModel = Zennenex.POS.BusinessLogic.Console.Invoice.Invoice;
 using MessageBoxButton = Zennenex.POS.Console.ViewModel.Tools.MessageBoxButton;
 using MessageBoxImage = Zennenex.POS.Console.ViewModel.Tools.MessageBoxImage;
 

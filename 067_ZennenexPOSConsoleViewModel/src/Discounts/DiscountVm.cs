@@ -7,7 +7,6 @@ using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.Console.ViewModel.Dialog;
 using Zennenex.POS.Console.ViewModel.Dialog.DialogMultiView;
 using Zennenex.POS.Console.ViewModel.Tools;
-using Zennenex.POS.Infrastructure.Console.Discount.Conditions;
 using Zennenex.POS.Model.Discount.EntityModels;
 using Zennenex.POS.ViewModel;
 using DiscountMasterLogic = Zennenex.POS.BusinessLogic.Console.Discount.Business.DiscountMaster;

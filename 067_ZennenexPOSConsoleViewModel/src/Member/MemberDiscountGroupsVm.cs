@@ -1,6 +1,4 @@
 using Zennenex.POS.BusinessLogic.Console.Member.BusinessClass;
-using Zennenex.POS.Entity.Core;
-using Zennenex.POS.Entity.EntityTables.Core.Enum;
 using Zennenex.POS.Model.Members.EntityModels;
 using System;
 using System.Windows;

@@ -1,11 +1,8 @@
 using Zennenex.POS.Model.Sales.EntityModels;
-using Zennenex.POS.Model.Account.EntityModels;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using Zennenex.POS.Model.Members.EntityModels;
-using Infra.Collection;
-using Zennenex.POS.Security.Core.Models;
 
 namespace Zennenex.POS.Console.ViewModel.Member
 {

@@ -2,7 +2,6 @@ using Zennenex.Infrastructure.Helpers;
 using Zennenex.POS.BusinessLogic.Console.Account;
 using Zennenex.POS.BusinessLogic.Console.Member;
 using Zennenex.POS.BusinessLogic.Console.Permissions;
-using Zennenex.POS.Common.ViewModel;
 using Zennenex.POS.Console.ViewModel.Address;
 using Zennenex.POS.Console.ViewModel.ConsoleWindow;
 using Zennenex.POS.Console.ViewModel.Order.Menu;
@@ -906,6 +905,12 @@ namespace Zennenex.POS.Console.ViewModel.Member
 
         public bool Validate(Validations.Validator.IValidator<MemberVm> validator)
         {
+            return validator.IsValid(this);
+        }
+
+        public bool Validate(Validations.Validator.IValidator<MemberVm> validator, out IEnumerable<Validations.BrokenRule> brokenRules)
+        {
+            brokenRules = validator.BrokenRules(this);
             return validator.IsValid(this);
         }
 

@@ -7,7 +7,6 @@ using Zennenex.POS.BusinessLogic.Console.Online;
 using Zennenex.POS.Console.ViewModel.ConsoleWindow;
 using Zennenex.POS.Console.ViewModel.Dialog;
 using Zennenex.POS.Console.ViewModel.Order.OnlineOrder;
-using Zennenex.POS.Console.ViewModel.Sales;
 using Zennenex.POS.Console.ViewModel.Tools;
 using Zennenex.POS.Model.Sales.EntityModels;
 using Zennenex.POS.Online.Core.Enums;
@@ -17,7 +16,6 @@ using Zennenex.POS.ViewModel;
 
 namespace Zennenex.POS.Console.ViewModel.OnlineOrder
 {
-    using Online = Zennenex.POS.BusinessLogic.Console.Online.Online;
     using MessageBoxButton = Zennenex.POS.Console.ViewModel.Tools.MessageBoxButton;
     using MessageBoxImage = Zennenex.POS.Console.ViewModel.Tools.MessageBoxImage;
 

@@ -1,4 +1,3 @@
-using DevExpress.Xpf.Editors.Helpers;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.POS.BusinessLogic.Console.Invoice;
 using Zennenex.POS.Console.ViewModel.Dialog;

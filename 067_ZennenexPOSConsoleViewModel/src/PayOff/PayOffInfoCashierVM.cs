@@ -1,13 +1,11 @@
 using Zennenex.POS.BusinessLogic.Console.Bank;
 using Zennenex.POS.BusinessLogic.Console.Company;
 using Zennenex.POS.BusinessLogic.Console.CreditCard;
-using Zennenex.POS.BusinessLogic.Console.Facture;
 using Zennenex.POS.BusinessLogic.Console.Invoice;
 using Zennenex.POS.BusinessLogic.Console.ReceiptPaymentBill;
 using Zennenex.POS.BusinessLogic.Console.Users;
 using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.Console.ViewModel.Dialog;
-using Zennenex.POS.Console.ViewModel.Invoicing;
 using Zennenex.POS.Console.ViewModel.Tools;
 using Zennenex.POS.Model.Sales.EntityModels;
 using Zennenex.POS.PrintController;

@@ -2,35 +2,18 @@ using Microsoft.Win32;
 using Zennenex.POS.Business;
 using Zennenex.POS.ViewModel;
 using Zennenex.POS.Console.ViewModel.Order;
-using Zennenex.POS.Console.ViewModel.OrderDetailsStates;
-using Zennenex.POS.Console.ViewModel.OrdersStates;
-using Zennenex.POS.Console.ViewModel.Products;
-using Zennenex.POS.Entity.EntityDto;
-using Zennenex.POS.Entity.Enums;
 using Zennenex.POS.Model;
 using Zennenex.POS.Model.Enums;
-using Zennenex.POS.Model.UIModels;
 using Zennenex.POS.PrintController;
 using Zennenex.POS.LORVIROComponents;
 using Zennenex.POS.LORVIROComponents.Interfaces;
 using Zennenex.POS.Security.Business;
-using Zennenex.POS.Console.ViewModel.Tables.TableComment;
-using Zennenex.POS.Console.ViewModel.Saloon.TableMove;
-using Zennenex.POS.Console.ViewModel.SaloonStates;
 using Zennenex.POS.SettingController.Business;
 using System;
 using System.Windows;
-using Zennenex.POS.Model.CollectionTables;
-using Zennenex.POS.Console.ViewModel.Enums;
 using System.Security.Cryptography.X509Certificates;
-using Zennenex.POS.Console.ViewModel.Product;
 using Zennenex.POS.Console.ViewModel.Dialog;
-using Zennenex.POS.Console.ViewModel.DeliveryDriver;
-using Zennenex.POS.Console.ViewModel.Kitchen;
 using Zennenex.Infrastructure;
-using Zennenex.POS.Console.ViewModel.Guests;
-using Zennenex.POS.Console.ViewModel.Localization;
-using Zennenex.POS.Console.ViewModel.Strings;
 
 namespace Zennenex.POS.Console.ViewModel.Saloon
 {

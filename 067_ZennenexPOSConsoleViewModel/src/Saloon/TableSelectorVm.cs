@@ -1,16 +1,12 @@
 using Microsoft.Win32;
 using Zennenex.POS.ViewModel;
-using Zennenex.POS.Entity.EntityDto;
 using Zennenex.POS.Model;
 using System;
 using System.Linq;
 using System.Collections.ObjectModel;
 using System.Windows;
-using Zennenex.POS.Console.ViewModel.Enums;
 using System.Security.Cryptography.X509Certificates;
-using Zennenex.POS.Console.ViewModel.Product;
 using Zennenex.POS.Console.ViewModel.Dialog;
-using Zennenex.POS.Console.ViewModel.DeliveryDriver;
 using Zennenex.POS.Business;
 using Zennenex.POS.SettingController.Business;
 

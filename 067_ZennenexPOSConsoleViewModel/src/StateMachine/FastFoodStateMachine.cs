@@ -3,45 +3,22 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 using Zennenex.Infrastructure.BusinessLogic;
-using Zennenex.Infrastructure.Common;
 using Zennenex.Infrastructure.Enums;
-using Zennenex.Infrastructure.LogHandler;
-using Zennenex.POS.BusinessLogic.Btns;
-using Zennenex.POS.BusinessLogic.Components;
-using Zennenex.POS.Common;
-using Zennenex.POS.Common.Enums;
-using Zennenex.POS.Common.LogManager;
-using Zennenex.POS.Common.Lorviro;
-using Zennenex.POS.Common.Utilities;
-using Zennenex.POS.Common.ViewModel.Tools;
 using Zennenex.POS.Console.ViewModel.ConsoleWindow;
-using Zennenex.POS.Console.ViewModel.Interfaces;
-using Zennenex.POS.Console.ViewModel.Kitchen;
-using Zennenex.POS.Console.ViewModel.Login;
 using Zennenex.POS.Console.ViewModel.Member;
 using Zennenex.POS.Console.ViewModel.Order;
-using Zennenex.POS.Console.ViewModel.Printer;
 using Zennenex.POS.Console.ViewModel.Tools;
-using Zennenex.POS.DB;
 using Zennenex.POS.Entity;
-using Zennenex.POS.Model.Actions;
-using Zennenex.POS.Model.ClassFarm;
 using Zennenex.POS.PrintController.Interfaces;
 using Zennenex.POS.PrintController.PrintJobs;
 using Zennenex.POS.RawInput.Business;
 using Zennenex.POS.RawInput.Business.Enums;
 using Zennenex.POS.Security.Business;
 using Zennenex.POS.SettingController.Business;
-using Zennenex.POS.SettingController.Business.Enums;
-using Zennenex.Utility.Sms;
 using Zennenex.POS.Console.ViewModel.StateMachine;
-using Zennenex.POS.Console.ViewModel.Main;
 
 namespace Zennenex.POS.Console.ViewModel.StateMachine
 {
-    enum FastFoodState { Start, WaitingForOrderAction, DivedWithOrderAction, DefaultActionStateMachine, ActionStateMachine, NestedActionStateMachine, MemberSelectorStateMachine, Successfully, Fail,LeaveOrderPage, CancelOrderAction, CancelLeaveOrderPage }
-
-    enum FastFoodCommand { Run, DivedWithOrderAction, ActionStateMachine, NestedActionStateMachine, MemberSelectorStateMachine, DefaultActionStateMachine, Success, Fail, OtherAction, DeselectMember, MemberReady, Cancel }
     /// <summary>
     /// Top-level flow of the fast-food order screen; inner action, default action and member
     /// selector machines report back through their success and failure events.

@@ -1,7 +1,6 @@
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.Console.ViewModel.ConsoleWindow;
-using Zennenex.POS.Console.ViewModel.Security;
 using Zennenex.POS.Console.ViewModel.Tools;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.Console.ViewModel.Tools;
-using Zennenex.POS.Model.Console;
 using Zennenex.POS.Model.Saloon;
 using Zennenex.POS.Model.Security;
 using Zennenex.POS.Security.Business;

@@ -1,16 +1,10 @@
-using Zennenex.Infrastructure.Tools.Common.Tools;
 using Zennenex.POS.BusinessLogic.Console.Grouping.Business;
 using Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupFiltering;
 using Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupFiltering.BaseFiltering;
-using Zennenex.POS.Common.ViewModel.POS.Grouping;
 using Zennenex.POS.Console.ViewModel.Dialog;
 using Zennenex.POS.Console.ViewModel.Dialog.DialogMultiView;
-using Zennenex.POS.Console.ViewModel.Ms.Core;
 using Zennenex.POS.Console.ViewModel.Order.Menu;
-using Zennenex.POS.Console.ViewModel.Routing;
 using Zennenex.POS.Console.ViewModel.Tools;
-using Zennenex.POS.Console.ViewModel.Wares;
-using Zennenex.POS.Lorviro.Core;
 using Zennenex.POS.ViewModel;
 using System;
 using System.Collections.Generic;

@@ -12,6 +12,7 @@ using Zennenex.POS.Model.Grouping.EntityModels;
 using Zennenex.POS.Console.ViewModel.Order.Menu;
 
 using Zennenex.POS.BusinessLogic.Console.Grouping.Business;
+using GroupMaster = Zennenex.POS.Model.Grouping.EntityModels.GroupMaster;
 
 namespace Zennenex.POS.Console.ViewModel.Grouping.WareGrouping
 {

@@ -1,12 +1,7 @@
 using DevExpress.Xpf.Data;
-using DevExpress.Xpf.Grid;
 using Zennenex.POS.BusinessLogic.Console.Invoice;
 using Zennenex.POS.BusinessLogic.Console.Member.BusinessClass;
-using Zennenex.POS.Common.ViewModel.POS.Members;
-using Zennenex.POS.Common.ViewModel.POS.Payment;
-using Zennenex.POS.Console.ViewModel.Member.MemberAccount;
 using Zennenex.POS.Console.ViewModel.Order;
-using Zennenex.POS.Model.Member;
 using Zennenex.POS.ViewModel;
 using System.Collections.Generic;
 using System.Linq;

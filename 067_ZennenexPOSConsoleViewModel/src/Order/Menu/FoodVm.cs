@@ -1,26 +1,15 @@
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Media;
-using Zennenex.POS.BusinessLogic.Console.Configuration;
 using Zennenex.POS.BusinessLogic.Console.Order.Menu;
 using Zennenex.POS.BusinessLogic.Console.Permissions;
 using Zennenex.POS.Console.ViewModel.ConsoleWindow;
-using Zennenex.POS.Console.ViewModel.ConsoleWindow.SendSms;
-using Zennenex.POS.Console.ViewModel.ConsoleWindow.Support;
-using Zennenex.POS.Console.ViewModel.ConsoleWindow.Support.Crud;
-using Zennenex.POS.Console.ViewModel.Data;
-using Zennenex.POS.Console.ViewModel.ExchangeData;
 using Zennenex.POS.Console.ViewModel.Reservation;
-using Zennenex.POS.Console.ViewModel.Session;
-using Zennenex.POS.Console.ViewModel.TableDefinition;
 using Zennenex.POS.Model;
 using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.POS.ViewModel;
 using Zennenex.POS.SettingController.Business;
 using Services = Zennenex.POS.SettingController.Business.Services;
-using static Zennenex.RabbitMQ.Sender.Constants.Constants;
-using IRelationShipRepository = Zennenex.POS.Model.IRelationShipRepository;
-using IWareRepository = Zennenex.POS.Model.LegacyInventory.IWareRepository;
 
 namespace Zennenex.POS.Console.ViewModel.Order.Menu
 {

@@ -7,7 +7,6 @@ using Zennenex.POS.BusinessLogic.Console.Invoice;
 using Zennenex.POS.Console.ViewModel.Order;
 using Zennenex.POS.Console.ViewModel.Tools;
 using Zennenex.POS.Entity;
-using Zennenex.POS.Model.Sales.Entities;
 using Zennenex.POS.NewBusiness.Sale;
 using Zennenex.POS.Security.Business;
 using Zennenex.POS.SettingController.Business;

@@ -4,7 +4,6 @@ using Zennenex.POS.Console.ViewModel.ConsoleWindow;
 using Zennenex.POS.Console.ViewModel.Dialog;
 using Zennenex.POS.Console.ViewModel.Member;
 using Zennenex.POS.Model.Grouping.EntityModels;
-using Zennenex.POS.Model.Invoices.EntityModels;
 using Zennenex.POS.Model.ViewModels;
 using Zennenex.POS.ViewModel;
 using System;
@@ -12,10 +11,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
-using Zennenex.POS.Model.Location.EntityModels;
 using Zennenex.POS.Model.Members.EntityModels;
 using Zennenex.POS.Model.Enums;
-using Zennenex.POS.BusinessLogic.Console.Location;
 using Zennenex.POS.Console.ViewModel.Tools;
 using System.Windows.Threading;
 

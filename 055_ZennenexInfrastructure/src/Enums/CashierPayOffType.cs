@@ -1,0 +1,11 @@
+namespace Zennenex.Infrastructure.Enums
+{
+    public enum CashierPayOffType
+    {
+        Cash,
+        Bank,
+        Company,
+        Deposit,
+        Withdraw
+    }
+}

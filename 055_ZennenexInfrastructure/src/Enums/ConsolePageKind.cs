@@ -1,0 +1,8 @@
+namespace Zennenex.Infrastructure.Enums
+{
+    public enum ConsolePageKind
+    {
+        SaloonPage,
+        Delivery
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zennenex.Infrastructure.Enums
+{
+    public enum TableActionType
+    {
+        SelectTable
+    }
+}

@@ -1,0 +1,9 @@
+namespace Zennenex.Infrastructure.Enums
+{
+    public enum TableMode
+    {
+        MethodsDisplayTables,
+        TableChartArrangement,
+        ChangeTable
+    }
+}

@@ -1,0 +1,9 @@
+namespace Zennenex.Infrastructure.Enums
+{
+    public enum TableShapes
+    {
+        Square,
+        Rectangle,
+        Triangle
+    }
+}

@@ -1,0 +1,11 @@
+namespace Zennenex.Infrastructure.Enums
+{
+    public enum TableStatus
+    {
+        Empty,
+        Avalible,
+        PreFinal,
+        Printed,
+        PrintFinal
+    }
+}
