@@ -4,6 +4,7 @@ using System.ServiceModel;
 using Ninject;
 using Zennenex.Infrastructure.Data;
 using Zennenex.Infrastructure.DependencyInjection;
+using Zennenex.LicenseManager.Client.Business;
 using Zennenex.POS.NewBusiness;
 using Zennenex.Utility;
 
@@ -18,6 +19,8 @@ namespace PPCServerAndroid
         {
             ConnectionUtility.ConnectionString = ConfigurationManager.ConnectionStrings["LORVIRO"].ConnectionString;
             new ServiceInitializer().Initialize();
+            // The waiter licence check (062's LockService) asks the licence server on this host.
+            LicenseController.Instance.Initialize(ConfigurationManager.AppSettings["LicenseServerAddress"]);
             // The sales, members and saloon modules the service hands on to, as 062's console joins them.
             var connectionStringProvider = new ConnectionStringProvider();
             connectionStringProvider.SetConnectionString(ConnectionUtility.ConnectionString);

@@ -295,7 +295,7 @@ namespace PPCServerWCFService
             var finished = Controller.GetService<IWareService>().GetFinishedWareList(wareIds).Select(w => w.WARE_NAME_VC).ToList();
             if (finished.Count == 0)
                 return string.Empty;
-            return "کالاهای زیر تمام شده است: " + string.Join("، ", finished);
+            return "محصولات زیر تمام شدند:\r\n " + string.Join("\r\n", finished);
         }
 
         public bool SaveFacture(DatasetFacture datasetFacture, bool isEdited)
