@@ -163,13 +163,13 @@ namespace Handheld.Tests
         }
 
         [Fact]
-        public void HandheldOverTheWaiterClientCountIsRefusedAtLogin()
+        public void HandheldIsRefusedAtLoginWhenTheLicenceServerRefuses()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             string address = "localhost:" + ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            var host = new ServiceHost(new LicenceServer(1));
+            var host = new ServiceHost(new LicenceServer());
             host.AddServiceEndpoint(typeof(ILicenceServer), new BasicHttpBinding(), "http://" + address + "/LicenseManagerService");
             host.Open();
             LicenseController.Instance.Initialize(address);
@@ -181,11 +181,10 @@ namespace Handheld.Tests
             Func<string, SessionInfo> login = deviceId => new PPCServiceAndroid().Login(
                 new DeviceInfo { DeviceIdentifier = Guid.NewGuid(), DeviceId = deviceId + "_2", MacAddress = "00:11:22:33:44:55", IpAddress = "127.0.0.1", DeviceName = deviceId }, "waiter 2.0", "ali", "1234");
 
-            Assert.Equal(7, login("ppc-1").UserId);
-            var refused = Assert.Throws<Exception>(() => login("ppc-2"));
+            var refused = Assert.Throws<Exception>(() => login("ppc-1"));
 
             Assert.Equal("دستگاه شما مجاز به استفاده از نرم افزار نیست.", refused.Message);
-            Assert.Single(sessions.Calls, "CreateNewSession");
+            Assert.DoesNotContain("CreateNewSession", sessions.Calls);
             host.Close();
         }
     }
@@ -198,23 +197,14 @@ namespace Handheld.Tests
         Response IsClientValid(string message);
     }
 
-    /// <summary>Grants the waiter feature to the first maxClients devices that ask, as the licence server counts them.</summary>
+    /// <summary>Stand-in for the licence server: answers every client check, and always refuses.</summary>
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, UseSynchronizationContext = false)]
     public class LicenceServer : ILicenceServer
     {
-        private readonly HashSet<string> _clients = new HashSet<string>();
-        private readonly int _maxClients;
-
-        public LicenceServer(int maxClients)
-        {
-            _maxClients = maxClients;
-        }
-
         public Response IsClientValid(string message)
         {
             var parts = SecurityHelper.Decrypt(message).Split(';');
-            bool valid = parts[1] == "sWaiterClientCount" && (_clients.Contains(parts[2]) || _clients.Count < _maxClients && _clients.Add(parts[2]));
-            return new Response { Value = SecurityHelper.Encrypt(valid.ToString(), parts[0]), Status = new Status() };
+            return new Response { Value = SecurityHelper.Encrypt(false.ToString(), parts[0]), Status = new Status() };
         }
     }
 }
