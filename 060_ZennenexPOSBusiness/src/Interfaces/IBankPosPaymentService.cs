@@ -7,7 +7,7 @@ namespace Zennenex.POS.Business.Interfaces
     /// </summary>
     public interface IBankPosPaymentService
     {
-        PaymentResult DoPayment(int orderId, int price, string terminalAddress);
+        PaymentResult DoPayment(int orderId, int price, string terminalAddress, string extraNeedCodes = null);
         void CancelPayment();
     }
 }

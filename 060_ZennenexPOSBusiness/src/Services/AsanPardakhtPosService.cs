@@ -7,7 +7,7 @@ namespace Zennenex.POS.Business.Services
 {
     public class AsanPardakhtPosService : IBankPosPaymentService
     {
-        public Model.BankPos.PaymentResult DoPayment(int orderId, int price, string terminalIpAddress)
+        public Model.BankPos.PaymentResult DoPayment(int orderId, int price, string terminalIpAddress, string extraNeedCodes)
         {
             PCPos pos = new PCPos();
             // Terminals are reached over LAN on port 17000 at the given address.

@@ -56,7 +56,7 @@ namespace Zennenex.POS.Business.Services
         /// The result is never null, because every branch, including default, assigns one. An
         /// unlisted type returns -1 with a message, not an exception.
         /// </summary>
-        public PaymentResult DoPayment(BankPosType posType, int bankId, int orderId, int price, string terminalAddress, string extraNeedCodes)
+        public PaymentResult DoPayment(BankPosType posType, int bankId, int orderId, int price, string terminalAddress, string extraNeedCodes = null)
         {
             Model.BankPos.PaymentResult result = null;
 

@@ -14,7 +14,7 @@ namespace Zennenex.POS.Business.Services
         private static bool _isInitialized = false;
 
         #region IBankPosPaymentService
-        public PaymentResult DoPayment(int orderId, int price, string terminalAddress)
+        public PaymentResult DoPayment(int orderId, int price, string terminalAddress, string extraNeedCodes)
         {
             
             if (!_isInitialized)

@@ -31,15 +31,15 @@ namespace Zennenex.POS.Business.Services
         public LandaroScaleService(string portName)
         {
             dicStatus = new Dictionary<string, string>();
-            dicStatus.Add(BriviTia.Business.Scale.ScaleStatus.Error.ToString(), "ترازو متصل است");
-            dicStatus.Add(BriviTia.Business.Scale.ScaleStatus.Disconnected.ToString(), "ارتباط با ترازو قطع است");
-            dicStatus.Add(BriviTia.Business.Scale.ScaleStatus.ErrorInDetermination.ToString(), "خطا در تشخیص وزن ترازو");
-            dicStatus.Add(BriviTia.Business.Scale.ScaleStatus.InitialNotConnected.ToString(), "ارتباط اولیه برقرار نشد");
-            dicStatus.Add(BriviTia.Business.Scale.ScaleStatus.Reset.ToString(), "در حال ریست شدن");
-            dicStatus.Add(BriviTia.Business.Scale.ScaleStatus.SetZero.ToString(), "در حال صفر کردن");
-            dicStatus.Add(BriviTia.Business.Scale.ScaleStatus.Setting.ToString(), "در حال کالیبره کردن");
-            dicStatus.Add(BriviTia.Business.Scale.ScaleStatus.Success.ToString(), "کالیبراسون با موفقیت انجام شد");
-            dicStatus.Add(BriviTia.Business.Scale.ScaleStatus.Unsuccess.ToString(), "کالیبراسون با خطا انجام شد");
+            dicStatus.Add(BriviTia.Business.Scale.ScaleStatus.Online.ToString(), "ترازو متصل است");
+            dicStatus.Add(BriviTia.Business.Scale.ScaleStatus.Offline.ToString(), "ارتباط با ترازو قطع است");
+            dicStatus.Add(BriviTia.Business.Scale.ScaleStatus.Error.ToString(), "خطا در تشخیص وزن ترازو");
+            dicStatus.Add(BriviTia.Business.Scale.ScaleStatus.ConnectionFailed.ToString(), "ارتباط اولیه برقرار نشد");
+            dicStatus.Add(BriviTia.Business.Scale.ScaleStatus.Reseting.ToString(), "در حال ریست شدن");
+            dicStatus.Add(BriviTia.Business.Scale.ScaleStatus.SettingZero.ToString(), "در حال صفر کردن");
+            dicStatus.Add(BriviTia.Business.Scale.ScaleStatus.CalibrationAwaitingReferenceWeight.ToString(), "در حال کالیبره کردن");
+            dicStatus.Add(BriviTia.Business.Scale.ScaleStatus.CalibrationSucceeded.ToString(), "کالیبراسون با موفقیت انجام شد");
+            dicStatus.Add(BriviTia.Business.Scale.ScaleStatus.CalibrationFailed.ToString(), "کالیبراسون با خطا انجام شد");
             WeightDelegate = new UpdateWightDelegate(UpdateWeight);
             StatusDelegate = new UpdateStatusDelegate(UpdateStatus);
             // Opens the scale on the given serial port at 115200 baud, 8 data bits, no parity, one
@@ -70,8 +70,8 @@ namespace Zennenex.POS.Business.Services
         {
             scaleResult.Weight = scaleManager.CurrentScale.Weight;
             scaleResult.Message = dicStatus[scaleManager.CurrentScale.Status.ToString()];
-            // IsSuccessful is true only for the Error status; every other status reports failure.
-            if (scaleManager.CurrentScale.Status.ToString() == BriviTia.Business.Scale.ScaleStatus.Error.ToString())
+            // IsSuccessful is true only for the Online status; every other status reports failure.
+            if (scaleManager.CurrentScale.Status.ToString() == BriviTia.Business.Scale.ScaleStatus.Online.ToString())
             {
                 scaleResult.IsSuccessful = true;
             }
@@ -84,7 +84,7 @@ namespace Zennenex.POS.Business.Services
 
         void UpdateStatus()
         {
-            if (scaleManager.CurrentScale.Status.ToString() == BriviTia.Business.Scale.ScaleStatus.Error.ToString())
+            if (scaleManager.CurrentScale.Status.ToString() == BriviTia.Business.Scale.ScaleStatus.Online.ToString())
             {
                 scaleResult.IsSuccessful = true;
             }

@@ -30,7 +30,7 @@ namespace Zennenex.POS.Business.Services
 				pcpos = new PcPosDll.PcPosBusiness();
 				pcpos.PcPosIp = terminalAddress;
 				pcpos.PcPosPort = 8888;
-				pcpos.PcPosMode = PcPosConnectionType.TcpIp;
+				pcpos.PcPosMode = PcPosConnectionType.Lan;
 				pcpos.Pc2PosAmount = price.ToString();
 				pcpos.PcPosRetryTimeOut = new int[] {5000, 5000, 5000};
 				// The first response wait is 60 seconds, leaving time for the card holder; the

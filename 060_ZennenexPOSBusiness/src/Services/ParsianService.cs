@@ -66,7 +66,7 @@ namespace Zennenex.POS.Business.Services
 			}
 			catch (Exception ex)
 			{
-			    LogManager.Logger.SaveError(ex, MethodBase.GetCurrentMethod());
+			    Zennenex.Utility.LogManager.Logger.SaveError(ex, MethodBase.GetCurrentMethod());
 				result.OrderId = _orderId;
 				result.Message = "تراکنش در زمان مورد نظر برقرار نشد";
 				result.Result = -1;

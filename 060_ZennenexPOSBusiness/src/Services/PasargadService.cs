@@ -18,7 +18,7 @@ namespace Zennenex.POS.Business.Services
         private PCPOS _pcPos;
         RecievedData _receivedData = null;
 
-        public PaymentResult DoPayment(int orderId, int price, string terminalAddress)
+        public PaymentResult DoPayment(int orderId, int price, string terminalAddress, string extraNeedCodes)
         {
             // A live terminal object means a payment is still running, so a second request is
             // refused.

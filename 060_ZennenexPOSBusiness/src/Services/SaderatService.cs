@@ -42,7 +42,7 @@ namespace Zennenex.POS.Business.Services
 				comm.BaundRate = 115200;
 				comm.TimeOut = 60;
 				transaction = new clsMessage();
-				req.msgTyp = clsMessage.msgType.SLEP;
+				req.msgTyp = clsMessage.msgType.Sale;
 				req.bankId = 1;
 				req.terminalID = "";
 				req.amount = price.ToString();

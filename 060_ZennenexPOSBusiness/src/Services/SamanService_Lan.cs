@@ -5,7 +5,7 @@ using Zennenex.POS.Business.Interfaces;
 using SSP1126.PcPos;
 using SSP1126.PcPos.BaseClasses;
 using SSP1126.PcPos.Infrastructure;
-using AccountType = Telbebex.Pc2Pos.Infrastructure.AccountType;
+using AccountType = SSP1126.PcPos.Infrastructure.AccountType;
 
 namespace Zennenex.POS.Business.Services
 {
