@@ -7,6 +7,8 @@ using Zennenex.POS.Business.Services;
 using Zennenex.POS.Model.BankPos;
 using Zennenex.POS.Model.Enums;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PosBusiness060.Tests
 {
     /// <summary>
