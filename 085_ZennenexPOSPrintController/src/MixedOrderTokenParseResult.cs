@@ -1,8 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
-using Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet;
-using Zennenex.POS.Model.Global.EntityModels;
+using static Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet;
 
 namespace Zennenex.POS.PrintController
 {

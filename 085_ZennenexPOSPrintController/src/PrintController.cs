@@ -8,6 +8,7 @@ using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.PrintController.DAL;
 using Zennenex.POS.PrintController.Strategies;
 using Zennenex.POS.SettingController.Business;
+using Services = Zennenex.POS.SettingController.Business.Services;
 
 namespace Zennenex.POS.PrintController
 {

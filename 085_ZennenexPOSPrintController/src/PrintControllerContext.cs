@@ -6,7 +6,6 @@ using Zennenex.POS.PrintController.BaseClasses;
 using Zennenex.POS.PrintController.DAL;
 using Zennenex.POS.Model.Sales.DTO;
 
-using Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSetTableAdapters;
 using Zennenex.Infrastructure.Enums;
 using System.Reflection;
 using Zennenex.Utility;
@@ -148,7 +147,7 @@ namespace Zennenex.POS.PrintController
                 // treated as a normal, non-online order.
                 try
                 {
-                    var onlineApi = Online.GetOnlineOrderSourceInfo(this.FactureId, false);
+                    var onlineApi = BusinessLogic.Console.Online.Online.GetOnlineOrderSourceInfo(this.FactureId, false);
                     onOrderSourceInfo = onlineApi;
                 }
                 catch (Exception ex)

@@ -321,7 +321,7 @@ namespace Zennenex.POS.PrintController
                 if (c.Top > labelMessage.Top)
                     c.Top = c.Top + deltaY;
         }
-        public void AddToRestaurantInfo(string text, int numberOfLines)
+        public void AddToRestaurantInfo(string text, int numberOfLines = 1)
         {
             // Controls at least 10 px below the label's top move by numberOfLines * 10, which
             // leaves the label itself in place. Empty text takes a further 12 off, so one empty
@@ -579,7 +579,7 @@ namespace Zennenex.POS.PrintController
                     c.Top = c.Top + deltaY;
         }
 
-        internal void HideTaxSection()
+        public void HideTaxSection()
         {
             // Controls whose top is below the tax amount's top move up by its height. The percent
             // label sits at 273, so it does not move, but it is hidden.

@@ -133,7 +133,7 @@ namespace Zennenex.POS.PrintController
             {
                 switch (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN)
                 {
-                    case (int)eFactureServiceKind.Dine:
+                    case (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Saloon:
                         {
                             if (MultiFolderDataset.GIVE_FOOD_PLACE.FindByGIVE_FOOD_PLACE_ID(giveFoodPlaceId).IS_PRINTER_SEPARATED_BY_FACTURE_OUTPUT_KIND_BL)
                             {
@@ -172,8 +172,8 @@ namespace Zennenex.POS.PrintController
                                         .GIVE_FOOD_PLACE_PRINTER_NAME_VC;
                         }
                         break;
-                    case (int)eFactureServiceKind.TakeAway:
-                    case (int)eFactureServiceKind.Delivery:
+                    case (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Packaging:
+                    case (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Delivery:
                     {
                         printers =
                             MultiFolderDataset.GIVE_FOOD_PLACE.FindByGIVE_FOOD_PLACE_ID(giveFoodPlaceId)

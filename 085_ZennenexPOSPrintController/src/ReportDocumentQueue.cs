@@ -35,7 +35,7 @@ namespace Zennenex.POS.PrintController
                 reports.Add(name, report);
             }
             // Templates are read as "<name>.rpt" from the installation folder.
-            var reportAdd = Path.Combine(ConfigFileUtility.ZennenexPOSInstallationFolder, name + ".rpt");
+            var reportAdd = Path.Combine(CurrentApplicationConfigFileUtility.ZennenexPOSInstallationFolder, name + ".rpt");
             if (!File.Exists(reportAdd))
             {
                 Messageboxes.ErrorMessageBox("خطا", "فایل مربوط به چاپ وجود ندارد" + "\r\n" + "*rpt Name = " + name, "برای رفع مشکل با شرکت نمونه تماس بگیرید", false, false);

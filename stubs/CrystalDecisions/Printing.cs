@@ -38,10 +38,15 @@ namespace CrystalDecisions.CrystalReports.Engine
 
         public void Export()
         {
+            Export(ExportOptions);
         }
 
         public void Export(ExportOptions options)
         {
+            // Nothing is rendered: a disk export leaves an empty file where the report would be.
+            var disk = (options.DestinationOptions ?? options.ExportDestinationOptions) as DiskFileDestinationOptions;
+            if (options.ExportDestinationType == ExportDestinationType.DiskFile && disk != null)
+                System.IO.File.WriteAllBytes(disk.DiskFileName, new byte[0]);
         }
 
         public void PrintToPrinter(int nCopies, bool collated, int startPageN, int endPageN)
@@ -54,7 +59,7 @@ namespace CrystalDecisions.CrystalReports.Engine
     public class PrintOptions
     {
         public string PrinterName { get; set; }
-        public bool NoPrinter { get { return string.IsNullOrEmpty(PrinterName); } }
+        public bool NoPrinter { get; set; }
     }
 
     public class DataDefinition

@@ -16,6 +16,12 @@ namespace CrystalDecisions.Shared
         public ExportDestinationType ExportDestinationType { get; set; }
         public object ExportDestinationOptions { get; set; }
         public object ExportFormatOptions { get; set; }
+        public object DestinationOptions { get; set; }
+        public object FormatOptions { get; set; }
+    }
+
+    public class PdfRtfWordFormatOptions
+    {
     }
 
     public class DiskFileDestinationOptions

@@ -24,6 +24,9 @@ namespace Zennenex.POS.PrintController.BaseClasses
         public FACTURE_SERVICE_KINDDataTable FACTURE_SERVICE_KIND { get; } = new FACTURE_SERVICE_KINDDataTable();
         public SettingsDataTable Settings { get; } = new SettingsDataTable();
         public FactureLastVersionTotalCountDataTable FactureLastVersionTotalCount { get; } = new FactureLastVersionTotalCountDataTable();
+        public FACTURE_CONTAINER_DESCRIPTIONDataTable FACTURE_CONTAINER_DESCRIPTION { get; } = new FACTURE_CONTAINER_DESCRIPTIONDataTable();
+        public NotifyKitchenDataTable NotifyKitchen { get; } = new NotifyKitchenDataTable();
+        public BarcodeDataTable Barcode { get; } = new BarcodeDataTable();
 
         public MultiFolderDataSet()
         {
@@ -43,6 +46,10 @@ namespace Zennenex.POS.PrintController.BaseClasses
             Tables.Add(FACTURE_SERVICE_KIND);
             Tables.Add(Settings);
             Tables.Add(FactureLastVersionTotalCount);
+            Tables.Add(FACTURE_CONTAINER_DESCRIPTION);
+            Tables.Add(NotifyKitchen);
+            Tables.Add(Barcode);
+            Relations.Add("FACTURE_CONTAINER_FACTURE_CONTAINER_DESCRIPTION", FACTURE_CONTAINER.Columns["FACTURE_CONTAINER_ID"], FACTURE_CONTAINER_DESCRIPTION.Columns["FACTURE_CONTAINER_ID"], false);
             Relations.Add("MEMBER_FACTURE", MEMBER.Columns["MEMBER_ID"], FACTURE.Columns["MEMBER_ID"], false);
             Relations.Add("FACTURE_OUTPUT_FACTURE", FACTURE_OUTPUT.Columns["FACTURE_OUTPUT_ID"], FACTURE.Columns["FACTURE_OUTPUT_ID"], false);
             Relations.Add("USERS_FACTURE", USERS.Columns["USERS_ID"], FACTURE.Columns["USERS_ID"], false);
@@ -345,6 +352,11 @@ namespace Zennenex.POS.PrintController.BaseClasses
             public void SetWARE_IDNull() { this["WARE_ID"] = DBNull.Value; }
             public FACTURERow FACTURERow { get { return (FACTURERow)GetParentRow("FACTURE_FACTURE_CONTAINER"); } }
             public WARERow WARERow { get { return (WARERow)GetParentRow("WARE_FACTURE_CONTAINER"); } }
+            public FACTURE_CONTAINER_DESCRIPTIONRow[] GetFACTURE_CONTAINER_DESCRIPTIONRows() { return (FACTURE_CONTAINER_DESCRIPTIONRow[])GetChildRows("FACTURE_CONTAINER_FACTURE_CONTAINER_DESCRIPTION"); }
+            /// <summary>The line's own description text, empty when it has none.</summary>
+            public string GetFactureContainerDescription() { return IsFACTURE_CONTAINER_DESCRIPTION_VCNull() ? "" : FACTURE_CONTAINER_DESCRIPTION_VC; }
+            /// <summary>True when the line has a description text or linked descriptions.</summary>
+            public bool HasAnyDescription() { return !string.IsNullOrWhiteSpace(GetFactureContainerDescription()) || GetFACTURE_CONTAINER_DESCRIPTIONRows().Length > 0; }
         }
 
         public class WAREDataTable : DataTable, IEnumerable<WARERow>
@@ -864,6 +876,100 @@ namespace Zennenex.POS.PrintController.BaseClasses
             public int FactureEditedTotalCount { get { return (int)this["FactureEditedTotalCount"]; } set { this["FactureEditedTotalCount"] = value; } }
             public bool IsFactureEditedTotalCountNull() { return IsNull("FactureEditedTotalCount"); }
             public void SetFactureEditedTotalCountNull() { this["FactureEditedTotalCount"] = DBNull.Value; }
+        }
+
+        public class FACTURE_CONTAINER_DESCRIPTIONDataTable : DataTable, IEnumerable<FACTURE_CONTAINER_DESCRIPTIONRow>
+        {
+            public FACTURE_CONTAINER_DESCRIPTIONDataTable() : base("FACTURE_CONTAINER_DESCRIPTION")
+            {
+                Columns.Add("FACTURE_CONTAINER_DESCRIPTION_ID", typeof(int));
+                Columns.Add("FACTURE_CONTAINER_ID", typeof(int));
+                Columns.Add("DESCRIPTION_ID", typeof(int));
+                Columns.Add("DESCRIPTION_PRICE_IN", typeof(int));
+                PrimaryKey = new[] { Columns["FACTURE_CONTAINER_DESCRIPTION_ID"] };
+            }
+
+            public FACTURE_CONTAINER_DESCRIPTIONRow this[int index] { get { return (FACTURE_CONTAINER_DESCRIPTIONRow)Rows[index]; } }
+            public int Count { get { return Rows.Count; } }
+            public FACTURE_CONTAINER_DESCRIPTIONRow NewFACTURE_CONTAINER_DESCRIPTIONRow() { return (FACTURE_CONTAINER_DESCRIPTIONRow)NewRow(); }
+            public FACTURE_CONTAINER_DESCRIPTIONRow AddFACTURE_CONTAINER_DESCRIPTIONRow(params object[] values) { for (int i = 0; i < values.Length; i++) { if (values[i] is DataRow) values[i] = ((DataRow)values[i])[0]; } return (FACTURE_CONTAINER_DESCRIPTIONRow)Rows.Add(values); }
+            public void AddFACTURE_CONTAINER_DESCRIPTIONRow(FACTURE_CONTAINER_DESCRIPTIONRow row) { Rows.Add(row); }
+            public void RemoveFACTURE_CONTAINER_DESCRIPTIONRow(FACTURE_CONTAINER_DESCRIPTIONRow row) { Rows.Remove(row); }
+            protected override Type GetRowType() { return typeof(FACTURE_CONTAINER_DESCRIPTIONRow); }
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new FACTURE_CONTAINER_DESCRIPTIONRow(builder); }
+            public IEnumerator<FACTURE_CONTAINER_DESCRIPTIONRow> GetEnumerator() { foreach (FACTURE_CONTAINER_DESCRIPTIONRow row in Rows) yield return row; }
+            IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+        }
+
+        public class FACTURE_CONTAINER_DESCRIPTIONRow : DataRow
+        {
+            internal FACTURE_CONTAINER_DESCRIPTIONRow(DataRowBuilder builder) : base(builder) { }
+            public int FACTURE_CONTAINER_DESCRIPTION_ID { get { return (int)this["FACTURE_CONTAINER_DESCRIPTION_ID"]; } set { this["FACTURE_CONTAINER_DESCRIPTION_ID"] = value; } }
+            public bool IsFACTURE_CONTAINER_DESCRIPTION_IDNull() { return IsNull("FACTURE_CONTAINER_DESCRIPTION_ID"); }
+            public void SetFACTURE_CONTAINER_DESCRIPTION_IDNull() { this["FACTURE_CONTAINER_DESCRIPTION_ID"] = DBNull.Value; }
+            public int FACTURE_CONTAINER_ID { get { return (int)this["FACTURE_CONTAINER_ID"]; } set { this["FACTURE_CONTAINER_ID"] = value; } }
+            public bool IsFACTURE_CONTAINER_IDNull() { return IsNull("FACTURE_CONTAINER_ID"); }
+            public void SetFACTURE_CONTAINER_IDNull() { this["FACTURE_CONTAINER_ID"] = DBNull.Value; }
+            public int DESCRIPTION_ID { get { return (int)this["DESCRIPTION_ID"]; } set { this["DESCRIPTION_ID"] = value; } }
+            public bool IsDESCRIPTION_IDNull() { return IsNull("DESCRIPTION_ID"); }
+            public void SetDESCRIPTION_IDNull() { this["DESCRIPTION_ID"] = DBNull.Value; }
+            public int DESCRIPTION_PRICE_IN { get { return (int)this["DESCRIPTION_PRICE_IN"]; } set { this["DESCRIPTION_PRICE_IN"] = value; } }
+            public bool IsDESCRIPTION_PRICE_INNull() { return IsNull("DESCRIPTION_PRICE_IN"); }
+            public void SetDESCRIPTION_PRICE_INNull() { this["DESCRIPTION_PRICE_IN"] = DBNull.Value; }
+        }
+
+        public class NotifyKitchenDataTable : DataTable, IEnumerable<NotifyKitchenRow>
+        {
+            public NotifyKitchenDataTable() : base("NotifyKitchen")
+            {
+                Columns.Add("NotifyText", typeof(string));
+            }
+
+            public NotifyKitchenRow this[int index] { get { return (NotifyKitchenRow)Rows[index]; } }
+            public int Count { get { return Rows.Count; } }
+            public NotifyKitchenRow NewNotifyKitchenRow() { return (NotifyKitchenRow)NewRow(); }
+            public NotifyKitchenRow AddNotifyKitchenRow(params object[] values) { for (int i = 0; i < values.Length; i++) { if (values[i] is DataRow) values[i] = ((DataRow)values[i])[0]; } return (NotifyKitchenRow)Rows.Add(values); }
+            public void AddNotifyKitchenRow(NotifyKitchenRow row) { Rows.Add(row); }
+            public void RemoveNotifyKitchenRow(NotifyKitchenRow row) { Rows.Remove(row); }
+            protected override Type GetRowType() { return typeof(NotifyKitchenRow); }
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new NotifyKitchenRow(builder); }
+            public IEnumerator<NotifyKitchenRow> GetEnumerator() { foreach (NotifyKitchenRow row in Rows) yield return row; }
+            IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+        }
+
+        public class NotifyKitchenRow : DataRow
+        {
+            internal NotifyKitchenRow(DataRowBuilder builder) : base(builder) { }
+            public string NotifyText { get { return (string)this["NotifyText"]; } set { this["NotifyText"] = value; } }
+            public bool IsNotifyTextNull() { return IsNull("NotifyText"); }
+            public void SetNotifyTextNull() { this["NotifyText"] = DBNull.Value; }
+        }
+
+        public class BarcodeDataTable : DataTable, IEnumerable<BarcodeRow>
+        {
+            public BarcodeDataTable() : base("Barcode")
+            {
+                Columns.Add("BarcodeImage", typeof(byte[]));
+            }
+
+            public BarcodeRow this[int index] { get { return (BarcodeRow)Rows[index]; } }
+            public int Count { get { return Rows.Count; } }
+            public BarcodeRow NewBarcodeRow() { return (BarcodeRow)NewRow(); }
+            public BarcodeRow AddBarcodeRow(params object[] values) { for (int i = 0; i < values.Length; i++) { if (values[i] is DataRow) values[i] = ((DataRow)values[i])[0]; } return (BarcodeRow)Rows.Add(values); }
+            public void AddBarcodeRow(BarcodeRow row) { Rows.Add(row); }
+            public void RemoveBarcodeRow(BarcodeRow row) { Rows.Remove(row); }
+            protected override Type GetRowType() { return typeof(BarcodeRow); }
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new BarcodeRow(builder); }
+            public IEnumerator<BarcodeRow> GetEnumerator() { foreach (BarcodeRow row in Rows) yield return row; }
+            IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+        }
+
+        public class BarcodeRow : DataRow
+        {
+            internal BarcodeRow(DataRowBuilder builder) : base(builder) { }
+            public byte[] BarcodeImage { get { return (byte[])this["BarcodeImage"]; } set { this["BarcodeImage"] = value; } }
+            public bool IsBarcodeImageNull() { return IsNull("BarcodeImage"); }
+            public void SetBarcodeImageNull() { this["BarcodeImage"] = DBNull.Value; }
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using Zennenex.POS.PrintController.BaseClasses;
+using static Zennenex.POS.PrintController.Helpers;
 
 namespace Zennenex.POS.PrintController.DAL
 {

@@ -13,7 +13,7 @@ namespace Zennenex.POS.PrintController.Strategies
     {
         public IPrintControllerContext Context { get; private set; }
 
-        public abstract bool Print();
+        public virtual bool Print() { return false; }
 
         public BaseReportPrintStrategy(IPrintControllerContext context)
         {

@@ -98,7 +98,7 @@ namespace Zennenex.POS.PrintController.Strategies
         private void SendAllToPrinters()
         {
             var path = "PPCServerWCFService.PrintersSetting.xsd";
-            var oldpath = ConfigFileUtility.ZennenexPOSPrinterSettingFilePath;
+            var oldpath = CurrentApplicationConfigFileUtility.ZennenexPOSPrinterSettingFilePath;
             var prefix = "Facture";
             var factureKindIn = Context.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN;
             // The printer list is looked up per service kind, for example "Facture" plus kind 2

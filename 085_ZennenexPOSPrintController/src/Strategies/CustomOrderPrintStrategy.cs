@@ -1,5 +1,4 @@
 using CrystalDecisions.CrystalReports.Engine;
-using NKnife.PrinterNamespace;
 using Zennenex.Utility.RalnozoMessageBox;
 using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.PrintController.BaseClasses;

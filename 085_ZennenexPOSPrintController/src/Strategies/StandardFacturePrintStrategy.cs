@@ -2,12 +2,9 @@ using System;
 using System.Data;
 using System.Collections;
 using System.Windows.Forms;
-using Zennenex.Infrastructure.Data.ADO;
 using Zennenex.POS.PrintController.DAL;  
-using Zennenex.POS.ControllerClass;
-using Zennenex.POS.BusinessLogic.DataAccess;
 using System.Collections.Generic;
-using Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet;
+using static Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet;
 using Zennenex.POS.SettingController.Business.Services;
 using Zennenex.POS.Business;
 using Zennenex.POS.BusinessLogic.Console.Online;
@@ -425,7 +422,7 @@ namespace Zennenex.POS.PrintController.Strategies
             // Refresh before printing so the control has laid out the values set above.
             uc.Refresh();
             var requestPrinterSettingFileName = "PPCServerWCFService.PrintersSetting.xsd";
-            var requestPrinterSettingFilePath = Zennenex.Utility.ConfigFileUtility.ZennenexPOSPrinterSettingFilePath;
+            var requestPrinterSettingFilePath = Zennenex.Utility.CurrentApplicationConfigFileUtility.ZennenexPOSPrinterSettingFilePath;
             // The printer settings table name is "Facture" plus the service kind number.
             var kindNameTable = "Facture" + Context.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN;
             var dataRowCollection = PrinterHelper.PrinterNames(requestPrinterSettingFileName,
@@ -450,7 +447,7 @@ namespace Zennenex.POS.PrintController.Strategies
                             // it, and printing carries on with the rest.
                             if (!PrinterHelper.IsPrinterAvailable(pName))
                                 Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", $"پرینتر {pName} پیدا نشد.",
-                                    "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + @"منوی مدیریت -> تنظیمات چاپگرها ", false, clsDesign: false);
+                                    "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + @"منوی مدیریت -> تنظیمات چاپگرها ", false, false);
                             else
                                 uc.PrintToPrinter(pName);
                         }
@@ -469,7 +466,7 @@ namespace Zennenex.POS.PrintController.Strategies
                         if (!PrinterHelper.IsPrinterAvailable(pName))
                             Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد",
                                 "پرینتر " + pName + " پیدا نشد.",
-                                "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + @"منوی مدیریت -> تنظیمات ایستگاهی -> چاپگر 1 -> پرینترهای فاکتور ", false, clsDesign: false);
+                                "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + @"منوی مدیریت -> تنظیمات ایستگاهی -> چاپگر 1 -> پرینترهای فاکتور ", false, false);
                         else
                             for (int count = 0; count < Settings.FacturePrintCount; count++)
                                 uc.PrintToPrinter(pName);
@@ -519,7 +516,7 @@ namespace Zennenex.POS.PrintController.Strategies
                     var pCount = item.Item2;
                     if (!PrinterHelper.IsPrinterAvailable(pName))
                         Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", $"پرینتر {pName} پیدا نشد.",
-                                     "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + @"منوی مدیریت -> سایر تنظیمات -> چاپگرها 1 -> پرینترهای فاکتور ", false, clsDesign: false);
+                                     "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + @"منوی مدیریت -> سایر تنظیمات -> چاپگرها 1 -> پرینترهای فاکتور ", false, false);
                     else
                         for (int count = 0; count < pCount; count++)
                             uc.PrintToPrinter(pName);

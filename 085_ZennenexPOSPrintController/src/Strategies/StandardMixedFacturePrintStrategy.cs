@@ -538,7 +538,7 @@ namespace Zennenex.POS.PrintController.Strategies
             printFactureUC.Refresh();
 
             string filePath = "PPCServerWCFService.PrintersSetting.xsd";
-            var file = Zennenex.Utility.ConfigFileUtility.ZennenexPOSPrinterSettingFilePath;
+            var file = Zennenex.Utility.CurrentApplicationConfigFileUtility.ZennenexPOSPrinterSettingFilePath;
             // The printer table is chosen by the service kind of the first bill, for example a key
             // like "Facture2".
             DataRowCollection rows = PrinterHelper.PrinterNames(filePath, file, "Facture" + Context.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN);

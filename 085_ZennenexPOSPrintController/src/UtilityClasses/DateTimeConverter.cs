@@ -4,13 +4,13 @@ using Zennenex.Utility;
 
 namespace Zennenex.POS.PrintController.UtilityClasses
 {
-    public class DateTimeConverter
+    public static class DateTimeConverter
     {
         /// <summary>
         /// Gives the Persian calendar date followed by the 24-hour time. Parts are not zero-padded,
         /// so month 3, day 7 gives "1402/3/7 14:05".
         /// </summary>
-        public static string getJalaliLongDateStr(DateTime inDate)
+        public static string getJalaliLongDateStr(this DateTime inDate)
         {
             PersianCalendar pc = new PersianCalendar();
 

@@ -2,14 +2,14 @@ using System;
 
 namespace Zennenex.POS.PrintController.UtilityClasses
 {
-    public class StringUtility
+    public static class StringUtility
     {
         /// <summary>
         /// Inserts a comma every three characters counting from the right: "1234567" gives
         /// "1,234,567". It works on characters, so a sign or a decimal point counts as a digit. An
         /// empty input returns "0", and a null input throws.
         /// </summary>
-        public static String GetCommaDelimitedNumber(String StrIn)
+        public static String GetCommaDelimitedNumber(this String StrIn)
         {
             int iLength;
             int i;
@@ -43,7 +43,7 @@ namespace Zennenex.POS.PrintController.UtilityClasses
         }
 
         [Obsolete("use Zennenex.Utility.StringExtensions.GetTextSizeInPixels instead")]
-        public static String TrimLongStringLenght(String strIn, int len)
+        public static String TrimLongStringLenght(this String strIn, int len)
         {
             int i;
             int j;

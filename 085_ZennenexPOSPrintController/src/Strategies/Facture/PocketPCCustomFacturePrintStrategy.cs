@@ -1,8 +1,8 @@
 namespace Zennenex.POS.PrintController.Strategies.Facture
 {
     using Model;
-    using PrintController.BaseClasses;
-    using PrintController.DAL;
+    using Zennenex.POS.PrintController.BaseClasses;
+    using Zennenex.POS.PrintController.DAL;
     using Zennenex.Utility.RalnozoMessageBox;
     using Spire.Pdf;
     using Spire.Pdf.Graphics;
@@ -15,12 +15,13 @@ namespace Zennenex.POS.PrintController.Strategies.Facture
     using System.Reflection;
     using BusinessLogic.Console.Online;
     using Online.Core.Enums;
-    using PrintController;
     using SettingController.Business;
     using Utility.Extenstion;
     using CrystalDecisions.Shared;
     using Zennenex.POS.Business;
     using Model.Sales.DTO;
+    using Settings = Zennenex.POS.PrintController.Settings;
+    using Services = Zennenex.POS.SettingController.Business.Services;
 
     public class PocketPCCustomFacturePrintStrategy : CrystalReportPrintStrategy
     {
@@ -491,7 +492,7 @@ namespace Zennenex.POS.PrintController.Strategies.Facture
             if (Context.FactureIds.Count != 1)
                 return;
 
-            var onlineInfo = Online.GetOnlineOrderSourceInfo(Context.FactureIds.First(), false);
+            var onlineInfo = BusinessLogic.Console.Online.Online.GetOnlineOrderSourceInfo(Context.FactureIds.First(), false);
 
             if (onlineInfo == null || onlineInfo.OnlineOrderId <= 0)
                 return;

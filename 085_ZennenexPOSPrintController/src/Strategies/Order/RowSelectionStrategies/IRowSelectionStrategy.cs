@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using Zennenex.POS.PrintController.BaseClasses;
-using Zennenex.POS.PrintController.BaseClasses.OrderTypes;
 using Zennenex.POS.PrintController.Strategies.Order.RowSelection;
-using Zennenex.POS.PrintController.Strategies.Order.TokenParser;
 
 namespace Zennenex.POS.PrintController.Strategies.Order.RowSelectionStrategies
 {
