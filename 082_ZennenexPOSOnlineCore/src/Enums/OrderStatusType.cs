@@ -12,6 +12,7 @@ namespace Zennenex.POS.Online.Core.Enums
         AutoAccepted=4,
         Canceled=5,
         Expired=6,
+        Failed=7,
         Pending=Created
     }
 }

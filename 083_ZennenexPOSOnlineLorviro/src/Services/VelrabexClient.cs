@@ -15,12 +15,14 @@ namespace Zennenex.POS.Online.Lorviro.Services
     using VMSCore.ViewModel;
     using Model;
     using Models;
+    using OnlineOrdersVelrabex = Models.OnlineOrdersVelrabex;
+    using OnlineOrderDetail = Models.OnlineOrderDetail;
     using System.Data;
     using log4net;
     using Security.Business.Shared;
     using Zennenex.POS.SettingController.Business.Shared;
     using Zennenex.Infrastructure;
-    using Zennenex.POS.Model.Account.EntityModels;
+    using DependencyInjection = Zennenex.Infrastructure.DependencyInjection;
     using Zennenex.POS.Model.Enums;
     using Zennenex.POS.SettingController.Business.Services;
     using Model.Sales.EntityModels;
@@ -34,8 +36,6 @@ namespace Zennenex.POS.Online.Lorviro.Services
     using Zennenex.Accounting.Business.Services;
     using Zennenex.Accounting.Business.Shared;
     using Zennenex.LegacyInventory.Business.Shared;
-    using Zennenex.POS.Model.Inventory.EntityModels;
-    using Zennenex.POS.Sales.Business.BusinessLogic;
     using NLog;
     using System.Globalization;
     using System.Linq.Expressions;
@@ -150,7 +150,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
                         var order = onlineService.OnlineOrders.Get(telrotecOrder.OnlineOrderId);
                         if (order != null)
                         {
-                            telrotecOrder.OnlineOrder.OrderStatus = (int)OnlineOrderStatus.Failed;
+                            telrotecOrder.OnlineOrder.OrderStatus = (int)OrderStatusType.Failed;
                             onlineService.OnlineOrders.Update(order);
                         }
                     }
@@ -171,7 +171,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             using (var context = new LORVIROBankAccountingEntities(CurrentSettings.OnlineConnectionString))
             {
                 var onlineService = new OnlineService(context);
-                var onlineInterface = onlineService.Interfaces.FindWhere(i => i.InterfaceType == (int)OnlineType.Virtual && i.IsActive == true).FirstOrDefault();
+                var onlineInterface = onlineService.Interfaces.FindWhere(i => i.InterfaceType == (int)OnlineInterfaceType.VelraBex && i.IsActive == true).FirstOrDefault();
                 // An active virtual interface must exist; the alert handler does not check for
                 // null.
                 onNewMessageReceived(new MessageReceivedEventArgs(onlineInterface.OnlineInterfaceId, alert.Message));
@@ -208,7 +208,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
         /// </summary>
         public void StartConnection(OnlineService onlineService)
         {
-            var isActive = onlineService.Interfaces.FindWhere(i => i.InterfaceType == (int)OnlineType.Virtual && i.IsActive == true).FirstOrDefault();
+            var isActive = onlineService.Interfaces.FindWhere(i => i.InterfaceType == (int)OnlineInterfaceType.VelraBex && i.IsActive == true).FirstOrDefault();
 
             if (isActive != null) // active
             {
@@ -260,7 +260,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             // 10.
             var result = OrderManager.AcceptOrder(_vendorId, telrotecOrder.OrderCode, deliveryPrice / 10, (int)telrotecOrder.PackingPrice/10, totalPrice / 10,
                 0, deliveryTime, preparationTime, telrotecOrder.AddressId,
-                telrotecOrder.Subscription, new Tuple<string, string>(_accessToken, _refreshToken));
+                telrotecOrder.Subscription, DEVICE_TYPE, new Tuple<string, string>(_accessToken, _refreshToken));
 
             logger.Info("Get accept order id : " + onlineOrderId + " status: " + result.Status.ToString() + " response : " + result.Response.ToString());
 
@@ -322,7 +322,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             telrotecOrder.RejectComment = comment;
             onlineService.VelrabexOrders.Update(telrotecOrder);
 
-            telrotecOrder.OnlineOrder.OrderStatus = (int)OnlineOrderStatus.Rejected;
+            telrotecOrder.OnlineOrder.OrderStatus = (int)OrderStatusType.RejectedByOperator;
             telrotecOrder.OnlineOrder.CauseOfRejectComment = comment;
             onlineService.OnlineOrders.Update(telrotecOrder.OnlineOrder);
         }
@@ -343,7 +343,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             telrotecOrder.RejectComment = comment;
             onlineService.VelrabexOrders.Update(telrotecOrder);
 
-            telrotecOrder.OnlineOrder.OrderStatus = (int)OnlineOrderStatus.Rejected;
+            telrotecOrder.OnlineOrder.OrderStatus = (int)OrderStatusType.RejectedByOperator;
             telrotecOrder.OnlineOrder.CauseOfRejectComment = comment;
             onlineService.OnlineOrders.Update(telrotecOrder.OnlineOrder);
         }
@@ -507,7 +507,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
 
         public void ActivateWare(int wareId, OnlineService onlineService)
         {
-            var isActive = onlineService.Interfaces.FindWhere(i => i.InterfaceType == (int)OnlineType.Virtual && i.IsActive == true).FirstOrDefault();
+            var isActive = onlineService.Interfaces.FindWhere(i => i.InterfaceType == (int)OnlineInterfaceType.VelraBex && i.IsActive == true).FirstOrDefault();
 
             if (isActive != null) // active
             {
@@ -520,12 +520,12 @@ namespace Zennenex.POS.Online.Lorviro.Services
 
         public void DeactivateWare(int wareId, OnlineService onlineService)
         {
-            var isActive = onlineService.Interfaces.FindWhere(i => i.InterfaceType == (int)OnlineType.Virtual && i.IsActive == true).FirstOrDefault();
+            var isActive = onlineService.Interfaces.FindWhere(i => i.InterfaceType == (int)OnlineInterfaceType.VelraBex && i.IsActive == true).FirstOrDefault();
 
             if (isActive != null) // active
             {
                 var velrabexCustomerId = _settingController.GlobalSettings.CustomerId;
-                var result = MenuManager.DeactiveProducts(new List<int>() { wareId }, velrabexCustomerId);
+                var result = MenuManager.DeactiveProducts(new List<int>() { wareId }, velrabexCustomerId, false);
                 if (result.Status == false)
                     throw new Exception($"Error on activating product for Velrabex. Error Code: {result.Code} - Message: {result.Message}");
             }
@@ -555,7 +555,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             if (_isConnected == true)
                 return;
 
-            var virtualInterface = onlineService.Interfaces.FindWhere(i => i.InterfaceType == (int)OnlineType.Virtual && i.IsActive == true).FirstOrDefault();
+            var virtualInterface = onlineService.Interfaces.FindWhere(i => i.InterfaceType == (int)OnlineInterfaceType.VelraBex && i.IsActive == true).FirstOrDefault();
             if (virtualInterface == null)
             {
                 Log("Velrabex interface is deactive.", MethodInfo.GetCurrentMethod());
@@ -692,7 +692,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             if (declineReasonResult.Status == false)
                 return;
 
-            var inDbRejectReasons = onlineService.CauseOfRejects.FindWhere(c => c.InterfaceId == (int)OnlineType.Virtual).ToList();
+            var inDbRejectReasons = onlineService.CauseOfRejects.FindWhere(c => c.InterfaceId == (int)OnlineInterfaceType.VelraBex).ToList();
 
             var onlineReasons = declineReasonResult.Response;
 
@@ -704,7 +704,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             {
                 var item = new OnlineCauseOfReject
                 {
-                    InterfaceId = (int)OnlineType.Virtual,
+                    InterfaceId = (int)OnlineInterfaceType.VelraBex,
                     Cause = newReason.Title,
                     ExternalId = newReason.Id,
                     IsActive = true
@@ -807,7 +807,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
         private OnlineOrdersVelrabex insertOrderInDb(Order order, OnlineService onlineService)
         {
             logger.Info("Insert to db id : " + order.OrderCode);
-            var virtualInterface = onlineService.Interfaces.FindWhere(i => i.InterfaceType == (int)OnlineType.Virtual && i.IsActive == true).FirstOrDefault();
+            var virtualInterface = onlineService.Interfaces.FindWhere(i => i.InterfaceType == (int)OnlineInterfaceType.VelraBex && i.IsActive == true).FirstOrDefault();
             int memberId = processMemberForOrder(order, onlineService);
 
             // An order with no Subscription gets the local member id, both on the platform and on
@@ -819,9 +819,9 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 order.Subscription = memberId.ToString();
             }
 
-            var onlinePaymentMethod = PaymentMethodType.Unknown;
-            if (order.PaymentType == PaymentType.PrePayment)
-                onlinePaymentMethod = PaymentMethodType.OnlineBank;
+            var onlinePaymentMethod = PaymentMethodType.CashOnDelivery;
+            if (order.PaymentType == PaymentType.Online)
+                onlinePaymentMethod = PaymentMethodType.Paid;
 
             var telrotecAddress = onlineService.VelrabexAddresses.FindWhere(a => a.VelrabexAddressId == order.AddressId).FirstOrDefault();
 
@@ -832,10 +832,10 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 AddressId = telrotecAddress?.MemberAddressId,
                 RegionId = telrotecAddress?.RegionId,
                 OnlineInterfaceId = virtualInterface.OnlineInterfaceId,
-                OrderStatus = (int)OnlineOrderStatus.New,
+                OrderStatus = (int)OrderStatusType.Created,
                 PaymentMethod = (byte)onlinePaymentMethod,
-                DeliveryPlace = (byte)(order.DeliveryType == DeliveryType.Delivery ? PurchasePlaceType.Customer : PurchasePlaceType.SellLocation),
-                ServiceKind = order.DeliveryType == DeliveryType.Delivery ? (int)AutomationServicesKind.Delivery : (int)AutomationServicesKind.Restaurant
+                DeliveryPlace = (byte)(order.DeliveryType == DeliveryType.Delivery ? DeliveryPlace.Out : DeliveryPlace.In),
+                ServiceKind = order.DeliveryType == DeliveryType.Delivery ? (int)ServiceType.Delivery : (int)ServiceType.Saloon
             };
 
             foreach (var product in order.Products)
@@ -1225,17 +1225,17 @@ namespace Zennenex.POS.Online.Lorviro.Services
             invoice.MemberId = int.Parse(telrotecOrder.Subscription);
             if (telrotecOrder.InPlaceDelivery)
             {
-                invoice.ServiceKind = 2;
+                invoice.ServiceKind = ServiceType.Delivery;
             }
             else
             {
-                invoice.ServiceKind = 1;
+                invoice.ServiceKind = ServiceType.Packaging;
             }
             invoice.Address = telrotecOrder.UserAddress;
             invoice.Descriptions = telrotecOrder.Comment;
             // Cash-after-delivery orders are marked paid off at once under the current user; every
             // other payment type stays unpaid.
-            if(telrotecOrder.PaymentTypeId == (int)PaymentType.CashAfterDelivery)// Cash On Delivery
+            if(telrotecOrder.PaymentTypeId == (int)PaymentType.Cash)// Cash On Delivery
             {
                 invoice.IsPaidOff = true;
                 invoice.PayoffDate = DateTime.Now;
@@ -1264,7 +1264,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             invoice.SourceTypeId = 5;
 
             if(telrotecOrder.DiscountValue != 0)
-            invoice.DiscountSourceTypeId = 10;
+            invoice.DiscountSourceTypeId = Model.Discount.Enums.DiscountSourceType.OnlineDiscount;
             invoice.KitchenDescription = telrotecOrder.Comment;
 
             var container = telrotecOrder.OnlineOrder.OnlineOrderDetails.ToList();
@@ -1446,7 +1446,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 return;
             }
 
-            order.OrderStatus = (int)OnlineOrderStatus.Accepted;
+            order.OrderStatus = (int)OrderStatusType.AcceptedByOperator;
             order.DateChecked = getMiladiAddHourDateTime(0);
             order.FactureId = factureId;
             onlineService.OnlineOrders.Update(order);
@@ -1476,7 +1476,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 telrotecOrder.RejectDate = d;
                 onlineService.VelrabexOrders.Update(telrotecOrder);
 
-                telrotecOrder.OnlineOrder.OrderStatus = (int)OnlineOrderStatus.Canceled;
+                telrotecOrder.OnlineOrder.OrderStatus = (int)OrderStatusType.Canceled;
                 telrotecOrder.OnlineOrder.DateChecked = d;
                 onlineService.OnlineOrders.Update(telrotecOrder.OnlineOrder);
                 logger.Info("Online Order Canceled : " + telrotecOrder.OrderCode);
