@@ -24,6 +24,7 @@ namespace Zennenex.POS.Online.Lorviro.Models
         /// </summary>
         public byte OnlineStatus { get; set; }
         public string InterfaceKey { get; set; }
+        public string WebsiteAddress { get; set; }
         public string Name { get; set; }
         public Nullable<bool> IsActive { get; set; }
         /// <summary>

@@ -25,6 +25,10 @@ namespace Zennenex.POS.Online.Lorviro.Models
         public string Description { get; set; }
         public Nullable<int> PackingPrice { get; set; }
         public Nullable<int> OnlineMenuShiftId { get; set; }
+        /// <summary>
+        /// 0 active, 1 deactivated for now, 2 deactivated for good (the menu push reads it).
+        /// </summary>
+        public byte Status { get; set; }
     
         public virtual OnlineCategory OnlineCategory { get; set; }
         public virtual OnlineInterface OnlineInterface { get; set; }

@@ -1,9 +1,10 @@
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.POS.Online.Core;
+using Zennenex.POS.Online.Core.Enums;
 using Zennenex.POS.Online.Lorviro.Models;
 using Zennenex.POS.SettingController.Business.Services;
 using Zennenex.POS.SettingController.Business.Shared;
-using Zennenex.Utility.LogManager;
+using LogManager = Zennenex.Utility.LogManager;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
@@ -56,7 +57,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
 
         public void StartConnection(OnlineService onlineService)
         {
-            if (onlineService.Interfaces.Find(i => i.InterfaceType == InterfaceTypes.Velrabex && i.IsActive == true) != null)
+            if (onlineService.Interfaces.Find(i => i.InterfaceType == (int)OnlineInterfaceType.VelraBex && i.IsActive == true) != null)
             {
                 Login(onlineService);
             }
@@ -76,6 +77,13 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 telrotecOrder.PickDate = DateTime.Now;
                 onlineService.VelrabexOrders.Update(telrotecOrder);
             }
+        }
+
+        public void AcceptOrder(int onlineOrderId, int regionId, int deliveryPrice, int totalPrice, int preparationTime, int deliveryTime, OnlineService onlineService)
+        {
+            var r = onlineService.Regions.Find(x => x.REGION_ID == regionId);
+            var region = r == null ? null : new POS.Model.Delivery.EntityModels.Region { Id = r.REGION_ID, DeliveryPaymentPrice = r.REGION_MEMBER_PRICE_IN, DriverSharePrice = r.REGION_FACTURE_OUTPUT_PRICE_IN };
+            AcceptOrder(onlineService.OnlineOrders.Find(o => o.Id == onlineOrderId), region, deliveryPrice, totalPrice, preparationTime, deliveryTime, onlineService);
         }
 
         public bool AcceptOrder(OnlineOrder order, POS.Model.Delivery.EntityModels.Region region,
@@ -234,7 +242,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
         public void ActivateWare(int wareId, OnlineService onlineService)
 
         {
-            if (onlineService.Interfaces.Find(i => i.InterfaceType == InterfaceTypes.Velrabex && i.IsActive == true) == null)
+            if (onlineService.Interfaces.Find(i => i.InterfaceType == (int)OnlineInterfaceType.VelraBex && i.IsActive == true) == null)
             {
                 return;
             }
@@ -248,9 +256,14 @@ namespace Zennenex.POS.Online.Lorviro.Services
             }
         }
 
+        public void DeactivateWare(int wareId, OnlineService onlineService)
+        {
+            DeactivateWare(wareId, false, onlineService);
+        }
+
         public void DeactivateWare(int wareId, bool forever, OnlineService onlineService)
         {
-            if (onlineService.Interfaces.Find(i => i.InterfaceType == InterfaceTypes.Velrabex
+            if (onlineService.Interfaces.Find(i => i.InterfaceType == (int)OnlineInterfaceType.VelraBex
                                                    && i.IsActive == true) == null)
             {
                 return;
@@ -280,7 +293,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
 
         public List<OnlineCauseOfReject> GetCausesOfReject(int onlineOrderId, OnlineService onlineService)
         {
-            return onlineService.CauseOfRejects.FindWhere(c => c.InterfaceId == InterfaceTypes.Velrabex).ToList();
+            return onlineService.CauseOfRejects.FindWhere(c => c.InterfaceId == (int)OnlineInterfaceType.VelraBex).ToList();
         }
 
         public void UpdateMenu(int interfaceId, OnlineService onlineService)
@@ -413,7 +426,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             using (var context = new LORVIROBankAccountingEntities(CurrentSettings.OnlineConnectionString))
             {
                 var onlineService = new OnlineService(context);
-                var interfaceId = onlineService.Interfaces.FindWhere(i => i.InterfaceType == InterfaceTypes.Velrabex
+                var interfaceId = onlineService.Interfaces.FindWhere(i => i.InterfaceType == (int)OnlineInterfaceType.VelraBex
                                                                           && i.IsActive == true).FirstOrDefault()
                                                                           .OnlineInterfaceId;
                 OnNewMessageReceived(new MessageReceivedEventArgs(interfaceId, alert.Message));
@@ -465,7 +478,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 return;
             }
 
-            OnlineInterface _interface = onlineService.Interfaces.Find(i => i.InterfaceType == InterfaceTypes.Velrabex && i.IsActive == true);
+            OnlineInterface _interface = onlineService.Interfaces.Find(i => i.InterfaceType == (int)OnlineInterfaceType.VelraBex && i.IsActive == true);
             if (_interface == null)
             {
                 LogManager.Logger.SaveError(new Exception("There is no active OnlineInterface for velrabex"),
@@ -607,7 +620,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 OrderPrintCount = 0,
                 PaidOffByBankPosPrice = 0,
                 PaidOffByCompanyCardPrice = 0,
-                ServiceKind = telrotecOrder.InPlaceDelivery ? Model.Sales.Enums.ServiceType.InPlaceDelivery : Model.Sales.Enums.ServiceType.HomeDelivery,
+                ServiceKind = telrotecOrder.InPlaceDelivery ? Model.Sales.Enums.ServiceType.Delivery : Model.Sales.Enums.ServiceType.Packaging,
                 TotalPrint = 0,
                 UserId = securityService.CurrentUser.Id,
                 WareDefaultDiscountTotalPrice = 0,
@@ -636,7 +649,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
 
             newFacture.SourceTypeId = 5; //Online Sales
 
-            newFacture.DiscountSourceTypeId = (telrotecOrder.DiscountValue == 0 ? null : (POS.Model.Discount.Enums.DiscountSourceType?)POS.Model.Discount.Enums.DiscountSourceType.Other); //Other
+            newFacture.DiscountSourceTypeId = (telrotecOrder.DiscountValue == 0 ? null : (POS.Model.Discount.Enums.DiscountSourceType?)POS.Model.Discount.Enums.DiscountSourceType.OnlineDiscount);
 
             // RoundedPrice holds the gap between the marketplace's price and the locally computed
             // total. Example: Price 520000 and TotalPrice 519800 give 200.
@@ -719,37 +732,37 @@ namespace Zennenex.POS.Online.Lorviro.Services
         private List<Schedule> GetProductSchedules(OnlineMenu menuItem)
         {
             List<Schedule> schedules = new List<Schedule>();
-            if (menuItem.OnlineMenuShift.Sat)
+            if (menuItem.OnlineMenuShift.Sat == true)
             {
                 schedules.Add(GetSchedule(menuItem, Day.Saturday));
             }
 
-            if (menuItem.OnlineMenuShift.Sun)
+            if (menuItem.OnlineMenuShift.Sun == true)
             {
                 schedules.Add(GetSchedule(menuItem, Day.Sunday));
             }
 
-            if (menuItem.OnlineMenuShift.Mon)
+            if (menuItem.OnlineMenuShift.Mon == true)
             {
                 schedules.Add(GetSchedule(menuItem, Day.Monday));
             }
 
-            if (menuItem.OnlineMenuShift.Tue)
+            if (menuItem.OnlineMenuShift.Tue == true)
             {
                 schedules.Add(GetSchedule(menuItem, Day.Tuesday));
             }
 
-            if (menuItem.OnlineMenuShift.Wed)
+            if (menuItem.OnlineMenuShift.Wed == true)
             {
                 schedules.Add(GetSchedule(menuItem, Day.Wednseday));
             }
 
-            if (menuItem.OnlineMenuShift.Thu)
+            if (menuItem.OnlineMenuShift.Thu == true)
             {
                 schedules.Add(GetSchedule(menuItem, Day.Thursday));
             }
 
-            if (menuItem.OnlineMenuShift.Fri)
+            if (menuItem.OnlineMenuShift.Fri == true)
             {
                 schedules.Add(GetSchedule(menuItem, Day.Friday));
             }
@@ -766,8 +779,8 @@ namespace Zennenex.POS.Online.Lorviro.Services
             return new Schedule
             {
                 Day = (int)day,
-                StartTime = menuItem.OnlineMenuShift.HasTimeLim ? menuItem.OnlineMenuShift.FromTime + ":00" : "00:00:00",
-                StopTime = menuItem.OnlineMenuShift.HasTimeLim ? menuItem.OnlineMenuShift.ToTime + ":00" : "23:59:59"
+                StartTime = menuItem.OnlineMenuShift.HasTimeLim == true ? menuItem.OnlineMenuShift.FromTime + ":00" : "00:00:00",
+                StopTime = menuItem.OnlineMenuShift.HasTimeLim == true ? menuItem.OnlineMenuShift.ToTime + ":00" : "23:59:59"
             };
         }
 

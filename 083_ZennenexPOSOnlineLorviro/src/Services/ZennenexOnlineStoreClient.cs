@@ -7,7 +7,6 @@ using Zennenex.POS.Online.Lorviro.Models;
 using Newtonsoft.Json;
 using Zennenex.POS.Model.Delivery.EntityModels;
 using Zennenex.POS.Model;
-using Zennenex.POS.Security.BusinessLayer;
 using System.Data.Entity;
 using System.Net;
 using System.Net.Http.Headers;
@@ -69,6 +68,11 @@ namespace Zennenex.POS.Online.Lorviro.Services
                     throw new Exception(" عدم ارتباط با سرور. کد وضعیت : " + response.StatusCode.ToString());
                 }
             }
+        }
+
+        public void DeactivateWare(int wareId, OnlineService onlineService)
+        {
+            DeactivateWare(wareId, false, onlineService);
         }
 
         public void DeactivateWare(int wareId, bool forever, OnlineService onlineService)
@@ -167,6 +171,11 @@ namespace Zennenex.POS.Online.Lorviro.Services
                     throw new Exception(" عدم ارتباط با سرور. کد وضعیت : " + response.StatusCode.ToString());
                 }
             }
+        }
+
+        public void AcceptOrder(int onlineOrderId, int regionId, int deliveryPrice, int totalPrice, int preparationTime, int deliveryTime, OnlineService onlineService)
+        {
+            AcceptOrder(onlineService.OnlineOrders.Find(o => o.Id == onlineOrderId), null, deliveryPrice, totalPrice, preparationTime, deliveryTime, onlineService);
         }
 
         public bool AcceptOrder(OnlineOrder order, Region region, int deliveryPrice, int totalPrice, int preparationTime, int deliveryTime, OnlineService onlineService)
