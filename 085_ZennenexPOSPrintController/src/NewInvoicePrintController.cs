@@ -13,6 +13,7 @@ using System.Linq;
 using Zennenex.POS.Model.Sales.Enums;
 using Zennenex.POS.Sales.Business.Shared;
 using Zennenex.POS.PrintController.Reports;
+using LogManager = Zennenex.Utility.LogManager;
 
 namespace Zennenex.POS.PrintController
 {
@@ -319,9 +320,9 @@ namespace Zennenex.POS.PrintController
                 // printer is active for the invoice's service kind, so reprinting an order never
                 // reprints labels.
                 if (invoice.OrderPrintCount == 1 && CurrentSettings.LabelPrinterIsActive && CurrentSettings.LabelPrinterPrintAfterOrder &&
-                    ((invoice.ServiceKind == ServiceType.AtSite && CurrentSettings.LabelPrinterIsActiveForService0) ||
-                     (invoice.ServiceKind == ServiceType.Restaurant && CurrentSettings.LabelPrinterIsActiveForService1) ||
-                     (invoice.ServiceKind == ServiceType.Delivery && CurrentSettings.LabelPrinterIsActiveForService2)))
+                    ((invoice.ServiceKind == Zennenex.POS.Model.Sales.Enums.ServiceType.Saloon && CurrentSettings.LabelPrinterIsActiveForService0) ||
+                     (invoice.ServiceKind == Zennenex.POS.Model.Sales.Enums.ServiceType.Packaging && CurrentSettings.LabelPrinterIsActiveForService1) ||
+                     (invoice.ServiceKind == Zennenex.POS.Model.Sales.Enums.ServiceType.Delivery && CurrentSettings.LabelPrinterIsActiveForService2)))
                 {
                     p.PrintLabel();
                 }
