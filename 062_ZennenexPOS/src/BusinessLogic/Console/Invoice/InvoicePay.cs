@@ -145,7 +145,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice {
                     GetSingleFacture.DiscountPercent = 0;
                 }
 
-                GetSingleFacture.DiscountSourceTypeId = (int)discountType;
+                GetSingleFacture.DiscountSourceTypeId = (Model.Discount.Enums.DiscountSourceType)(int)discountType;
                 var invoice = Factures.First();
                 // Recomputes TotalPrice from the new discount before the due amount is read back.
                 _invoiceService.CalculateTotalPayment(GetSingleFacture, true);
@@ -196,7 +196,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice {
                 case PayOffType.Cash:
                     AddCashAmount(amount);
                     break;
-                case PayOffType.Bank:
+                case PayOffType.BankCard:
                     AddBankPOSAmount(amount, id, sendDataToDevice);
                     break;
                 case PayOffType.CompanyCard:
@@ -244,7 +244,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice {
                 GetSingleFacture.PayoffUserId = null;
             }
 
-            var bank = ReceiveTypes.Where(r => r.PayOffType == PayOffType.Bank).FirstOrDefault();
+            var bank = ReceiveTypes.Where(r => r.PayOffType == PayOffType.BankCard).FirstOrDefault();
             if (bank != null) {
                 GetSingleFacture.BankPosId = bank.Id;
                 GetSingleFacture.PaidOffByBankPosPrice = bank.Amount;
@@ -272,7 +272,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice {
                 item.PayoffUserId = Convert.ToInt32(CurrentSettings.CurrentUser.UserData["USERS_ID"].ToString());
                 // The one bank or company card receipt is applied to every invoice, each credited
                 // its full TotalPrice rather than a share of the receipt.
-                var bank = ReceiveTypes.Where(r => r.PayOffType == PayOffType.Bank).FirstOrDefault();
+                var bank = ReceiveTypes.Where(r => r.PayOffType == PayOffType.BankCard).FirstOrDefault();
                 if (bank != null) {
                     item.BankPosId = bank.Id;
                     item.PaidOffByBankPosPrice = item.TotalPrice;
@@ -316,7 +316,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice {
 
                 // First throws if the stored bank terminal is not in BanksPOS.
                 ReceiveTypes.Add(new ReceiveType() {
-                    PayOffType = PayOffType.Bank,
+                    PayOffType = PayOffType.BankCard,
                     Amount = GetSingleFacture.PaidOffByBankPosPrice ?? 0,
                     Id = GetSingleFacture.BankPosId ?? 0,
                     Name = BanksPOS.Where(b => b.Id == GetSingleFacture.BankPosId).First().Name,
@@ -457,7 +457,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice {
         }
 
         private void RemoveBankTransaction(int invoiceId) {
-            var bankPayment = _savedReceiveTypes.Where(r => r.PayOffType == PayOffType.Bank).FirstOrDefault();
+            var bankPayment = _savedReceiveTypes.Where(r => r.PayOffType == PayOffType.BankCard).FirstOrDefault();
             if (bankPayment != null) {
                 var bankPosTransactionService = Controller.GetService<IBankPosTransactionService>();
                 var bankPosTransaction = bankPosTransactionService.GetSingle(t => t.FactureId == invoiceId
@@ -469,7 +469,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice {
         }
 
         private void AddBankTransaction(int invoiceId) {
-            var bankPayment = ReceiveTypes.Where(r => r.PayOffType == PayOffType.Bank).FirstOrDefault();
+            var bankPayment = ReceiveTypes.Where(r => r.PayOffType == PayOffType.BankCard).FirstOrDefault();
             // A bank transaction is stored only when the terminal returned a transaction number,
             // so manually entered bank amounts leave no transaction row.
             if (bankPayment != null && string.IsNullOrEmpty(bankPayment.TransactionNumber) == false) {
@@ -516,13 +516,13 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice {
 
         private void AddBankPOSAmount(int amount, int id, bool sendDataToDevice) {
             if (IsSingleFacture == false && ReceiveTypes.Count > 0) {
-                if (ReceiveTypes.Where(r => r.PayOffType != PayOffType.Bank).Select(r => r.PayOffType).Count() > 0) {
+                if (ReceiveTypes.Where(r => r.PayOffType != PayOffType.BankCard).Select(r => r.PayOffType).Count() > 0) {
                     throw new Exception("امکان اضافه کردن بیش از یک نوع دریافت وجود ندارد");
                 }
             }
 
             if (amount + ReceiveAmount <= FactureAmount && amount != 0) {
-                if (ReceiveTypes.Where(r => r.PayOffType == PayOffType.Bank).Count() >= 1) {
+                if (ReceiveTypes.Where(r => r.PayOffType == PayOffType.BankCard).Count() >= 1) {
                     throw new Exception("امکان اضافه کردن بیش از یک بانک وجود ندارد");
                 }
 
@@ -544,7 +544,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice {
                         throw new Exception(result.Message);
                     }
                     ReceiveTypes.Add(new ReceiveType() {
-                        PayOffType = PayOffType.Bank,
+                        PayOffType = PayOffType.BankCard,
                         Amount = amount,
                         Id = id,
                         Name = BanksPOS.Where(b => b.Id == id).First().Name,
@@ -554,7 +554,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice {
 
                 } else {
                     ReceiveTypes.Add(new ReceiveType() {
-                        PayOffType = PayOffType.Bank,
+                        PayOffType = PayOffType.BankCard,
                         Amount = amount,
                         Id = id,
                         Name = BanksPOS.Where(b => b.Id == id).First().Name,

@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using Xunit;
+using Zennenex.Infrastructure.Enums;
+using Zennenex.POS.BusinessLogic.Console.Invoice;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
+using Zennenex.POS.Model.Sales.EntityModels;
+
+namespace PosBusiness.Tests
+{
+    /// <summary>Invoice sums and the pay-off rules, computed before anything is saved.</summary>
+    [Collection("container")]
+    public class InvoiceTests
+    {
+        private static Facture invoice(int unitPrice, int quantity, int earnest = 0, int discountPrice = 0)
+        {
+            var line = new FactureContainer { UnitPrice = unitPrice, Quantity = quantity, Ware = new Ware { UseFactureServiceTax = false } };
+            return new Facture { Id = 3, FactureContainers = new List<FactureContainer> { line }, EarnestMoneyPrice = earnest, DiscountPrice = discountPrice, DiscountPercent = 0, TaxPercent = 0 };
+        }
+
+        [Fact]
+        public void FixedDiscountIsTakenOffTheWares()
+        {
+            var total = new Invoice().CalculateTotalPayment(invoice(1000, 2, discountPrice: 300), false);
+
+            Assert.Equal(2000, total.WaresTotalPrice);
+            Assert.Equal(300, total.DiscountPrice);
+            Assert.Equal(1700, total.TotalPrice);
+        }
+
+        [Fact]
+        public void PercentDiscountLowersWhatIsDueAfterTheEarnestAndAPartReceiptIsNotAPayOff()
+        {
+            var pay = new InvoicePay(new[] { invoice(1000, 2, earnest: 500) }, false, false, false);
+
+            pay.ProcessDiscountOnFacture(10, DiscountSourceType.Manual);
+            pay.AddReceiveAmount(PayOffType.Cash, 1000);
+
+            Assert.Equal(1300, pay.FactureAmount);
+            Assert.Equal(300, pay.RemainAmount);
+            Assert.Throws<Exception>(() => pay.PayOffFacture());
+        }
+    }
+}
