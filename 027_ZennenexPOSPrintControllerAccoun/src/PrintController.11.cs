@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
+using Zennenex.POS.Barcode;
 using Zennenex.POS.PrintController.Accounting.DAL;
 using Zennenex.POS.PrintController.BaseClasses;
 using Zennenex.POS.SettingController.Business.Services;
@@ -62,6 +63,46 @@ namespace Zennenex.POS.PrintController.Accounting
             }
             customReservationReport.PrintOptions.PrinterName = printerName;
             customReservationReport.PrintToPrinter(1, false, 0, 0);
+        }
+
+        /// <summary>
+        /// Prints the parking-discount slip with the CustomBarcode report beside the program: a
+        /// Code 128 barcode of data, the restaurant name, the discount (the third '-' part of data)
+        /// and the date, FacturePrintCount times on every invoice printer.
+        /// </summary>
+        public void PrintStandardBarcode(string data, string restaurantName, string date)
+        {
+            MultiFolderDataset.Barcode.Rows.Clear();
+            MultiFolderDataset.Barcode.AddBarcodeRow(new BarcodeGenerator().GenerateBarcodeType128(data).ImageResult);
+
+            string s = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            if (!File.Exists(s + "\\CustomBarcode.rpt"))
+            {
+                Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("خطا", "فایل مربوط به چاپ بارکد وجود ندارد", "برای رفع مشکل با شرکت نمونه تماس بگیرید");
+                return;
+            }
+            var report = new ReportDocument();
+            report.Load(s + "\\CustomBarcode.rpt");
+            report.SetDataSource(MultiFolderDataset);
+            ((TextObject)report.ReportDefinition.Sections[1].ReportObjects["txtRestaurantInfo"]).Text = restaurantName;
+            ((TextObject)report.ReportDefinition.Sections[1].ReportObjects["txtLableBarCode"]).Text = data;
+            ((TextObject)report.ReportDefinition.Sections[1].ReportObjects["txtParkingDiscount"]).Text = Convert.ToDouble(data.Split('-')[2]).ToString("#,##");
+            ((TextObject)report.ReportDefinition.Sections[1].ReportObjects["txtDate"]).Text = date;
+
+            foreach (string printer in Settings.FacturePrinterNames.Split(',', ';'))
+            {
+                string printerName = string.IsNullOrEmpty(printer.Trim()) ? Settings.DefaultPrinterName : printer;
+                for (int i = 0; i < Settings.FacturePrintCount; i++)
+                {
+                    if (!IsPrinterAvailable(printerName))
+                    {
+                        Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", string.Format("پرینتر {0} پیدا نشد.", printerName), "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine);
+                        continue;
+                    }
+                    report.PrintOptions.PrinterName = printerName;
+                    report.PrintToPrinter(1, false, 0, 0);
+                }
+            }
         }
     }
 }

@@ -2,6 +2,7 @@ using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.BusinessLogic.Console.Bank;
 using Zennenex.POS.BusinessLogic.Console.Company;
+using Zennenex.POS.Business.Services;
 using Zennenex.POS.Model.Enums;
 using Zennenex.POS.Model.Sales.EntityModels;
 using Zennenex.POS.Model.Sales.ViewModels;
