@@ -28,6 +28,10 @@ namespace Zennenex.Infrastructure.Enums
         /// <summary>
         ///     آنلاین
         /// </summary>
-        Online
+        Online,
+
+        Common,
+        Account,
+        Network
     }
 }

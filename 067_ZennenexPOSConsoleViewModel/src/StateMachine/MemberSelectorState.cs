@@ -11,5 +11,6 @@ namespace Zennenex.POS.Console.ViewModel.StateMachine
         MemberEditor,
         MemberSelected,
         LeaveMemberSelector,
+        WaitingForMemberAction = WatingForMemberSelection,
     }
 }
