@@ -106,7 +106,11 @@ namespace Zennenex.CallerId.Model
         Answered = 1,
         Finished = 2,
         Missed = 3,
-        Outgoing = 4
+        Outgoing = 4,
+        AutoAnswer = 5,
+        // The console names a ringing call Ringing and an answered one InProgress.
+        Ringing = Incoming,
+        InProgress = Answered
     }
 
     public enum CallerIdEventType

@@ -45,6 +45,8 @@ using System.Linq;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Forms;
+using ServiceType = Zennenex.POS.Model.Sales.Enums.ServiceType;
+using Facture = Zennenex.POS.Model.Sales.EntityModels.Facture;
 
 namespace Zennenex.POS.Console.ViewModel
 {

@@ -29,6 +29,7 @@ using Zennenex.Utility;
 using Zennenex.Utility.LogManager;
 using Zennenex.POS.Console.ViewModel.Pager;
 using Zennenex.POS.Console.ViewModel.StateMachine;
+using ServiceType = Zennenex.POS.Model.Sales.Enums.ServiceType;
 
 
 

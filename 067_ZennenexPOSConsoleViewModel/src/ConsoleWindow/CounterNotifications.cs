@@ -6,6 +6,7 @@ using Zennenex.POS.BusinessLogic.Console.Member;
 using Zennenex.POS.BusinessLogic.Console.TempOrder;
 using Zennenex.POS.Console.ViewModel.Tools;
 using Zennenex.Utility;
+using LogManager = Zennenex.Utility.LogManager;
 
 namespace Zennenex.POS.Console.ViewModel.ConsoleWindow
 {

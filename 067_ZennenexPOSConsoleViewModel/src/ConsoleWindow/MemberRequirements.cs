@@ -6,6 +6,7 @@ using Zennenex.POS.Console.ViewModel.Member;
 using Zennenex.POS.Console.ViewModel.Tools;
 using Zennenex.POS.Model.Members.EntityModels;
 using Zennenex.Utility;
+using LogManager = Zennenex.Utility.LogManager;
 
 namespace Zennenex.POS.Console.ViewModel.ConsoleWindow
 {

@@ -15,6 +15,7 @@ using Zennenex.POS.Model.LegacyInventory.ViewModels;
 using Zennenex.POS.RawInput;
 using Zennenex.POS.SettingController.Business.Services;
 using Zennenex.Utility;
+using LogManager = Zennenex.Utility.LogManager;
 
 namespace Zennenex.POS.Console.ViewModel.ConsoleWindow
 {

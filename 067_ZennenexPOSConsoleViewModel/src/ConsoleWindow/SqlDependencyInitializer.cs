@@ -7,6 +7,7 @@ using Zennenex.POS.BusinessLogic.Console.Invoice;
 using Zennenex.POS.BusinessLogic.Console.Online;
 using Zennenex.POS.SettingController.Business.Services;
 using Zennenex.Utility;
+using LogManager = Zennenex.Utility.LogManager;
 
 namespace Zennenex.POS.Console.ViewModel.ConsoleWindow
 {

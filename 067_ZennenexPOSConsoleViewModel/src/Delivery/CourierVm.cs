@@ -15,6 +15,7 @@ using Zennenex.POS.Model.Delivery.EntityModels;
 using System.Collections.ObjectModel;
 using Zennenex.Utility;
 using Zennenex.Infrastructure.Enums;
+using LogManager = Zennenex.Utility.LogManager;
 
 namespace Zennenex.POS.Console.ViewModel.Delivery
 {

@@ -33,6 +33,7 @@ using Zennenex.Utility.LogManager;
 using Facture = Zennenex.POS.Model.Sales.EntityModels.Facture;
 using MessageBoxButton = Zennenex.POS.Console.ViewModel.Tools.MessageBoxButton;
 using MessageBoxImage = Zennenex.POS.Console.ViewModel.Tools.MessageBoxImage;
+using ServiceType = Zennenex.POS.Model.Sales.Enums.ServiceType;
 
 namespace Zennenex.POS.Console.ViewModel.Delivery
 {

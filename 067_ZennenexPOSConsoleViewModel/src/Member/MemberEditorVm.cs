@@ -21,6 +21,8 @@ using Zennenex.POS.BusinessLogic.Console.Permissions;
 using Region = Zennenex.POS.Model.Delivery.EntityModels.Region;
 using MessageBoxButton = Zennenex.POS.Console.ViewModel.Tools.MessageBoxButton;
 using MessageBoxImage = Zennenex.POS.Console.ViewModel.Tools.MessageBoxImage;
+using Services = Zennenex.POS.SettingController.Business.Services;
+using LogManager = Zennenex.Utility.LogManager;
 
 namespace Zennenex.POS.Console.ViewModel.Member
 {

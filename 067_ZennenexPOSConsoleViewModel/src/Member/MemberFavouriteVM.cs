@@ -4,6 +4,7 @@ using Zennenex.POS.Model.Members.EntityModels;
 using Zennenex.POS.BusinessLogic.Console.Member.BusinessClass;
 using System.ComponentModel;
 using Zennenex.POS.SettingController.Business;
+using Services = Zennenex.POS.SettingController.Business.Services;
 
 namespace Zennenex.POS.Console.ViewModel.Member
 {

@@ -13,6 +13,7 @@ using Zennenex.POS.Online.Core.Enums;
 using Zennenex.POS.PrintController;
 using Zennenex.POS.SettingController.Business;
 using Zennenex.POS.ViewModel;
+using Services = Zennenex.POS.SettingController.Business.Services;
 
 namespace Zennenex.POS.Console.ViewModel.OnlineOrder
 {

@@ -15,6 +15,7 @@ using System.Windows.Controls;
 using MessageBoxButton = Zennenex.POS.Console.ViewModel.Tools.MessageBoxButton;
 using MessageBoxImage = Zennenex.POS.Console.ViewModel.Tools.MessageBoxImage;
 using PayOffPermissions = Zennenex.POS.BusinessLogic.Console.Permissions.PayOff;
+using Services = Zennenex.POS.SettingController.Business.Services;
 
 namespace Zennenex.POS.Console.ViewModel.PayOff
 {

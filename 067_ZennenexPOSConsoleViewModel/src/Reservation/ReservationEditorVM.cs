@@ -27,6 +27,8 @@ using BusinessMember = Zennenex.POS.BusinessLogic.Console.Member.Member;
 using DialogResult = System.Windows.Forms.DialogResult;
 using MessageBoxButton = Zennenex.POS.Console.ViewModel.Tools.MessageBoxButton;
 using MessageBoxImage = Zennenex.POS.Console.ViewModel.Tools.MessageBoxImage;
+using Services = Zennenex.POS.SettingController.Business.Services;
+using LogManager = Zennenex.Utility.LogManager;
 
 namespace Zennenex.POS.Console.ViewModel.Reservation
 {

@@ -9,6 +9,7 @@ using System.Security.Cryptography.X509Certificates;
 using Zennenex.POS.Console.ViewModel.Dialog;
 using Zennenex.POS.Business;
 using Zennenex.POS.SettingController.Business;
+using Services = Zennenex.POS.SettingController.Business.Services;
 
 namespace Zennenex.POS.Console.ViewModel.Saloon
 {

@@ -13,6 +13,7 @@ using Zennenex.POS.Console.ViewModel.Order.Menu;
 
 using Zennenex.POS.BusinessLogic.Console.Grouping.Business;
 using GroupMaster = Zennenex.POS.Model.Grouping.EntityModels.GroupMaster;
+using LogManager = Zennenex.Utility.LogManager;
 
 namespace Zennenex.POS.Console.ViewModel.Grouping.WareGrouping
 {

@@ -2,6 +2,7 @@ using Zennenex.POS.SettingController.Business;
 using System;
 using System.Globalization;
 using System.Windows;
+using Services = Zennenex.POS.SettingController.Business.Services;
 
 namespace Zennenex.POS.Console.ViewModel.Member.DebtorMember
 {

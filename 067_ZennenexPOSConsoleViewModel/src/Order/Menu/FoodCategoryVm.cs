@@ -6,6 +6,7 @@ using System.Windows.Media;
 using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.POS.SettingController.Business;
 using Zennenex.POS.ViewModel;
+using Services = Zennenex.POS.SettingController.Business.Services;
 
 namespace Zennenex.POS.Console.ViewModel.Order.Menu
 {

@@ -10,6 +10,7 @@ using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.POS.ViewModel;
 using Zennenex.POS.SettingController.Business;
 using Services = Zennenex.POS.SettingController.Business.Services;
+using Ware = Zennenex.POS.Model.LegacyInventory.EntityModels.Ware;
 
 namespace Zennenex.POS.Console.ViewModel.Order.Menu
 {

@@ -18,6 +18,7 @@ using Zennenex.POS.BusinessLogic.RabbitMQListener;
 using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.Infrastructure.Enums;
 using Menu = Zennenex.POS.Model.LegacyInventory.EntityModels.Menu;
+using Services = Zennenex.POS.SettingController.Business.Services;
 namespace Zennenex.POS.Console.ViewModel.Order.Menu
 {
     /// <summary>

@@ -8,6 +8,7 @@ using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;
 using System.Windows;
+using Services = Zennenex.POS.SettingController.Business.Services;
 
 namespace Zennenex.POS.Console.ViewModel.Order.OnlineOrder
 {

@@ -11,6 +11,8 @@ using Zennenex.POS.NewBusiness.Sale;
 using Zennenex.POS.Security.Business;
 using Zennenex.POS.SettingController.Business;
 using Zennenex.Utility;
+using Services = Zennenex.POS.SettingController.Business.Services;
+using LogManager = Zennenex.Utility.LogManager;
 
 namespace Zennenex.POS.Console.ViewModel.Validations.Validator
 {
