@@ -51,6 +51,13 @@ namespace PosBusiness060.Tests
         }
 
         [Fact]
+        public void BehPardakhtWithoutATerminalIsAFailedPayment()
+        {
+            var result = BankPosServiceNew.GetInstance().DoPayment(BankPosType.BehPardakht, 1, 42, 15000, "127.0.0.1");
+            Assert.Equal((0, -1, ""), (result.OrderId, result.Result, result.TransactionNumber));
+        }
+
+        [Fact]
         public void AsanPardakhtSale()
         {
             var result = Pay(BankPosType.AsanPardakht, 17000, "0;;123456789012", out var request);
