@@ -151,7 +151,7 @@ namespace Zennenex.POS.Console.ViewModel.Order
         {
             _pageIndex = 0;
             _orders.Clear();
-            SelectedOrder = null;
+            ClearValue(SelectedOrderProperty);
             ReloadFactures(_pageIndex);
         }
 

@@ -69,8 +69,10 @@ namespace Zennenex.POS.Console.ViewModel.PayOff
             FactureDate = _invoicePay.GetFactureDate();
             BankPoses = _invoicePay.BanksPOS.Select(b => new BankPosVm(b)).ToList();
             CompanyCards = _invoicePay.CompanyCards.Select(c => new CompanyCardVm(c)).ToList();
-            SelectedBankPos = BankPoses.FirstOrDefault();
-            SelectedCompanyCard = CompanyCards.FirstOrDefault();
+            if (BankPoses.Count > 0)
+                SelectedBankPos = BankPoses[0];
+            if (CompanyCards.Count > 0)
+                SelectedCompanyCard = CompanyCards[0];
 
             AddReceiveAmountCommand = new GenericAlwaysOnCommand<PayOffType>(AddReceiveAmount);
             RemoveReceiveAmountCommand = new GenericAlwaysOnCommand<ReceiveRowVm>(RemoveReceiveAmount);

@@ -89,7 +89,6 @@ namespace Zennenex.POS.Console.ViewModel.TempOrder
             {
                 _tempOrders.Add(OrderVm.CreateOrderVmFromTempOrder(tempOrder));
             }
-            SelectedTempOrder = null;
             ConsoleWindowVm.Instance.SetConsoleHeaderKind(ConsoleHeaderKind.TemporaryOrders);
         }
 
@@ -98,6 +97,9 @@ namespace Zennenex.POS.Console.ViewModel.TempOrder
             if (SelectedTempOrder != null)
             {
                 SelectedItemPendingTempOrdersEventHandler?.Invoke(this, EventArgs.Empty);
+                // The chosen order now stands on the order page, so the list closes; the
+                // TemporaryOrders header stays for the save that follows.
+                OkDialogCommand.Execute();
             }
         }
 
