@@ -1,5 +1,5 @@
 using System.Windows;
-using Zennenex.POS.BusinessLogic.Console.Invoice.InvoicePay;
+using static Zennenex.POS.BusinessLogic.Console.Invoice.InvoicePay;
 using Zennenex.POS.Model.Sales.Enums;
 
 namespace Zennenex.POS.Console.ViewModel.PayOff
