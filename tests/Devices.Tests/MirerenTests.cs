@@ -1,5 +1,7 @@
+using System.Diagnostics;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using MIREREN;
 using Xunit;
 
@@ -30,6 +32,22 @@ namespace Devices.Tests
             Assert.Equal("00", sale.response.AppResponseCode);
             Assert.Equal("123456789012", sale.response.SystemTraceNumber);
             Assert.Equal("6037991234561234", sale.response.PAN.Trim());
+        }
+
+        [Fact]
+        public void UnansweredSaleTimesOut()
+        {
+            var gaveUp = new ManualResetEventSlim();
+            var terminal = Terminal.Tcp(s => { Terminal.Read(s, 76); gaveUp.Wait(20000); });
+            new clsCommunication { IPAddress = "127.0.0.1", IPPort = terminal.Port, ConnType = 1, TimeOut = 1 };
+            var sale = new clsMessage { request = new clsMessage.request_s { msgTyp = clsMessage.msgType.Sale, bankId = 1, terminalID = "", amount = "15000" } };
+
+            Assert.Equal(0, sale.SendMessage(0));
+            var waited = Stopwatch.StartNew();
+            Assert.Equal(-1, sale.ReceiveMessage(0));
+            Assert.InRange(waited.ElapsedMilliseconds, 500, 5000);   // TimeOut is in seconds
+            gaveUp.Set();
+            terminal.Done.Wait();
         }
     }
 }

@@ -21,13 +21,32 @@ namespace Devices.Tests
         [Fact]
         public void ApprovedPaymentCarriesPanAndTerminalId()
         {
+            var (paid, answer) = Pay(0);
+            Assert.Equal(0x06, answer);
+            Assert.Equal("00", paid.ResponseCode);
+            Assert.True(paid.IsSuccessful);
+            Assert.Equal("16037", paid.PaidAmount);
+            Assert.Equal("6037991234561234", paid.ReturnPAN);
+            Assert.Equal("12345", paid.TerminalID);
+        }
+
+        [Fact]
+        public void ResultWithABadLrcIsNakedAndGivesNoResult()
+        {
+            var (paid, answer) = Pay(1);
+            Assert.Equal(0x15, answer);
+            Assert.Null(paid);
+        }
+
+        static (PosResultEventArgs, byte) Pay(byte breakLrc)
+        {
             // The client keeps its log4net config and authorization id in the working directory.
             var cwd = Directory.GetCurrentDirectory();
             Directory.SetCurrentDirectory(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "pc2pos-" + Guid.NewGuid().ToString("N"))).FullName);
-            try { Pay(); } finally { Directory.SetCurrentDirectory(cwd); }
+            try { return Play(breakLrc); } finally { Directory.SetCurrentDirectory(cwd); }
         }
 
-        static void Pay()
+        static (PosResultEventArgs, byte) Play(byte breakLrc)
         {
             var ip = Dns.Resolve(Dns.GetHostName()).AddressList[0];
             var free = new TcpListener(ip, 0);
@@ -63,20 +82,17 @@ namespace Devices.Tests
                 Ascii("123456" + "00" + "987654321098").CopyTo(reply, 74);  // trace number, response code, serial id
                 Ascii("00012345").CopyTo(reply, 113);                       // terminal id
                 reply[122] = 0x03;
-                reply[123] = reply.Skip(38).Take(84).Aggregate((a, b) => (byte)(a ^ b));
+                reply[123] = (byte)(reply.Skip(38).Take(84).Aggregate((a, b) => (byte)(a ^ b)) ^ breakLrc);
                 Thread.Sleep(300);
                 stream.Write(new byte[] { 0x06 }, 0, 1);
                 Thread.Sleep(300);
                 stream.Write(reply, 0, reply.Length);
-                Assert.True(result.Task.Wait(10000));
-                Assert.Equal(0x06, Terminal.Read(stream, 1)[0]);
+                var ackOrNak = Terminal.Read(stream, 1)[0];
+                result.Task.Wait(2000);
+                stream.Write(new byte[] { 0x04 }, 0, 1);                   // EOT: the client closes its listener
+                Thread.Sleep(300);
+                return (result.Task.Status == TaskStatus.RanToCompletion ? result.Task.Result : null, ackOrNak);
             }
-            var paid = result.Task.Result;
-            Assert.Equal("00", paid.ResponseCode);
-            Assert.True(paid.IsSuccessful);
-            Assert.Equal("16037", paid.PaidAmount);
-            Assert.Equal("6037991234561234", paid.ReturnPAN);
-            Assert.Equal("12345", paid.TerminalID);
         }
     }
 }
