@@ -46,13 +46,19 @@ namespace Devices.Tests
             try { return Play(breakLrc); } finally { Directory.SetCurrentDirectory(cwd); }
         }
 
-        static (PosResultEventArgs, byte) Play(byte breakLrc)
+        // One free port for the class: like the POS, every payment listens where the last one did (the listener is static).
+        static readonly IPAddress ip = Dns.Resolve(Dns.GetHostName()).AddressList[0];
+        static readonly int port = FreePort();
+
+        static int FreePort()
         {
-            var ip = Dns.Resolve(Dns.GetHostName()).AddressList[0];
             var free = new TcpListener(ip, 0);
             free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            try { return ((IPEndPoint)free.LocalEndpoint).Port; } finally { free.Stop(); }
+        }
+
+        static (PosResultEventArgs, byte) Play(byte breakLrc)
+        {
 
             var client = new PosClientBase();
             Assert.True(client.Init(AccountType.Single, ClientLanguage.English, port, ip.ToString()));
