@@ -1,9 +1,13 @@
+using System;
 using System.Linq;
+using System.Reflection;
 using Xunit;
 using Zennenex.POS.PrintController;
 using Zennenex.POS.PrintController.BaseClasses;
+using Zennenex.POS.PrintController.Strategies;
 using Zennenex.POS.PrintController.Strategies.Order.RowSelection;
 using Zennenex.POS.PrintController.Strategies.Order.RowSelectionStrategies;
+using Zennenex.POS.SettingController.Business.Services;
 
 namespace Printing.Tests
 {
@@ -103,6 +107,22 @@ namespace Printing.Tests
             Assert.Empty(Ticket(mode, EditedOrder(), token));
             token.EnableControlServiceType();
             Assert.Equal(new[] { "Kebab 3 2" }, Ticket(mode, EditedOrder(), token));
+        }
+
+        [Fact]
+        public void MixedOrderPrint_ATokenWithoutPrinterFailsThePrint()
+        {
+            var context = EditedOrder();
+            var facture = context.MultiFolderDataset.FACTURE.NewFACTURERow();
+            facture.FACTURE_ID = 50;
+            facture.FactureNumber = 12;
+            facture.FACTURE_SERVICE_KIND_IN = 0;
+            facture.FACTURE_TIMEDATE_DT = new DateTime(2024, 3, 20, 12, 30, 0);
+            context.MultiFolderDataset.FACTURE.AddFACTURERow(facture);
+            // The station's mixed-order printers (settings table): place 9 has no lines, the second token has no printer.
+            typeof(CurrentSettings).GetField("_mixedOrderPrint", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, "P1:9-6-;3-6-");
+
+            Assert.False(new DefaultModeMixedOrderPrintStrategy(context).Print());
         }
     }
 }
