@@ -1,5 +1,4 @@
-using Zennenex.Infrastructure.Controls;
-using Zennenex.Infrastructure.DataAccess;
+using Zennenex.Infrastructure.UserInterface.WinForms.Common;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.Model;

@@ -7,7 +7,8 @@ namespace Zennenex.Infrastructure.UserInterface.WinForms.Common
     {
         Add,
         Edit,
-        Show
+        Show,
+        SaveNew = Add
     }
 
     /// <summary>
