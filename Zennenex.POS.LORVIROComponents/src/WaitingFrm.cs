@@ -4,28 +4,28 @@ using System.Windows.Forms;
 namespace Zennenex.POS.LORVIROComponents
 {
     /// <summary>
-    /// A small window that shows Message while the caller waits on a device (062's InvoicePay
-    /// while the card reader takes the payment).
+    /// A small borderless window that shows a message while a long call (e.g. the card terminal) runs.
     /// </summary>
     public class WaitingFrm : Form
     {
-        private readonly Label labelMessage = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, Font = new Font("Tahoma", 11F) };
+        private readonly Label lblMessage = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter };
 
         public WaitingFrm()
         {
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
             StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(340, 100);
+            ClientSize = new Size(320, 90);
             ControlBox = false;
+            ShowInTaskbar = false;
             TopMost = true;
             RightToLeft = RightToLeft.Yes;
-            Controls.Add(labelMessage);
+            Controls.Add(lblMessage);
         }
 
         public string Message
         {
-            get { return labelMessage.Text; }
-            set { labelMessage.Text = value; }
+            get { return lblMessage.Text; }
+            set { lblMessage.Text = value; }
         }
     }
 }
