@@ -16,7 +16,7 @@ namespace Zennenex.POS.LORVIROComponents
     public class CardCreateChargeFrm : Form
     {
         public CreditCard _creditCard;
-        public Member memberInfo;
+        public Model.Members.EntityModels.Member memberInfo;
         public bool Save;
 
         private readonly int _amount;
