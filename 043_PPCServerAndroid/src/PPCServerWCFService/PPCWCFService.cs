@@ -435,6 +435,8 @@ namespace PPCServerWCFService
                 if (doPayoff)
                     unitOfWork.Invoice.PayOffInvoice(invoice.FACTURE_ID, userId, bankId, bankPOSPrice);
                 unitOfWork.Save();
+                if (doPrint)
+                    new Zennenex.POS.PrintController.Accounting.PrintController(invoice.FACTURE_ID).PrintFacture(true);
                 return true;
             }
         }
