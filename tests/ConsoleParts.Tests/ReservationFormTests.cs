@@ -6,6 +6,9 @@ using Zennenex.Infrastructure.UserInterface.WinForms.Common;
 using Zennenex.POS.LORVIROComponents.Reservation;
 using Zennenex.POS.Model.Sales.EntityModels;
 
+// WinForms under Mono is not thread-safe: the forms of these tests are made one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ConsoleParts.Tests
 {
     public class ReservationFormTests
