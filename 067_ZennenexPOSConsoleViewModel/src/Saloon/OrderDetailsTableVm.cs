@@ -6,7 +6,6 @@ using Zennenex.POS.Model;
 using Zennenex.POS.Model.Enums;
 using Zennenex.POS.PrintController;
 using Zennenex.POS.LORVIROComponents;
-using Zennenex.POS.LORVIROComponents.Interfaces;
 using Zennenex.POS.Security.Business;
 using Zennenex.POS.SettingController.Business;
 using System;

@@ -24,7 +24,6 @@ using Zennenex.POS.Model.Delivery.EntityModels;
 using Zennenex.POS.Model.Sales.EntityModels;
 using Zennenex.POS.Model.Sales.ViewModels;
 using Zennenex.POS.PrintController;
-using Zennenex.POS.RawInput.AllInput;
 using Zennenex.POS.SettingController.Business;
 using Zennenex.POS.SettingController.Business.Services;
 using Zennenex.POS.ViewModel;

@@ -9,8 +9,6 @@ using Zennenex.POS.Console.ViewModel.Member;
 using Zennenex.POS.Console.ViewModel.Order;
 using Zennenex.POS.Console.ViewModel.Tools;
 using Zennenex.POS.Entity;
-using Zennenex.POS.RawInput.Business;
-using Zennenex.POS.RawInput.Business.Enums;
 using Zennenex.POS.Security.Business;
 using Zennenex.POS.SettingController.Business;
 using Zennenex.POS.Console.ViewModel.StateMachine;
