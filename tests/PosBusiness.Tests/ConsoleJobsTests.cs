@@ -25,7 +25,7 @@ namespace PosBusiness.Tests
             DIContainer.Current.Kernel.Rebind<IFactureService>().ToConstant(new Fake<IFactureService>().On("Edit", a => { edited.Add((Facture)a[0]); return a[0]; }).Object);
             var delivered = new DateTime(2020, 1, 2);
 
-            new Delivery().AssignInvoicesToDriver(new List<Facture> { new Facture { Id = 1, IsDelivered = true, DeliverDate = delivered }, new Facture { Id = 2 } }, 9);
+            Delivery.AssignInvoicesToDriver(new List<Facture> { new Facture { Id = 1, IsDelivered = true, DeliverDate = delivered }, new Facture { Id = 2 } }, 9);
 
             Assert.Equal(new int?[] { 9, 9 }, edited.Select(f => f.FactureOutputId));
             Assert.Equal(delivered, edited[0].DeliverDate);
@@ -42,7 +42,7 @@ namespace PosBusiness.Tests
             DIContainer.Current.Kernel.Rebind<IDescriptionService>().ToConstant(new Fake<IDescriptionService>()
                 .On("GetAll", a => new List<Description> { new Description { Id = 1 }, new Description { Id = 2 } }).Object);
 
-            var menu = new FoodCategory().GetAllFoodCategories();
+            var menu = FoodCategory.GetAllFoodCategories();
 
             Assert.Equal(new[] { 3, 0 }, menu.Select(c => c.Id));
             Assert.Equal(new[] { 30, 0 }, menu.Select(c => c.Wares.Single().Id));

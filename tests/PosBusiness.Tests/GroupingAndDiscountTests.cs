@@ -29,13 +29,12 @@ namespace PosBusiness.Tests
                 new BaseEntityFiltering(3, Comparison.GreaterThanOrEqual, StatementType.Having),
                 new BaseEntityFiltering(10, Comparison.LessThanOrEqual, StatementType.Having));
 
-            var groups = new GroupMaster();
-            Assert.Equal(5, groups.CreateSmartGroup(new GroupMasterEntity(), new List<BaseEntityData> { new BaseEntityData(filter, filter.QueryStringType) }));
+            Assert.Equal(5, GroupMaster.CreateSmartGroup(new GroupMasterEntity(), new List<BaseEntityData> { new BaseEntityData(filter, filter.QueryStringType) }));
 
             Assert.Equal("WHERE (facture.facture_timedate_dt > dateadd(day, -30, getdate())) AND (facture.facture_timedate_dt IS NOT NULL)"
                 + " AND (facture.member_id = @MemberId) AND (facture.facture_accounting_kind_in = 0) GROUP BY facture.member_id"
                 + " HAVING (count(facture.member_id) >= 3) AND (count(facture.member_id) <= 10)", saved.QueryStrings.Single().Value);
-            var readBack = (CountOfBuyingInPeriodFiltering)groups.GenerateFilterGroupToClass(saved.QueryStrings.ToList()).Single().ObjectData;
+            var readBack = (CountOfBuyingInPeriodFiltering)GroupMaster.GenerateFilterGroupToClass(saved.QueryStrings.ToList()).Single().ObjectData;
             Assert.Equal(30, readBack.GetPeriodCount);
             Assert.Equal("3", readBack.FromCount.Value);
             Assert.Equal("10", readBack.ToCount.Value);

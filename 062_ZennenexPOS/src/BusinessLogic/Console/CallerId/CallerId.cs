@@ -12,7 +12,7 @@ namespace Zennenex.POS.BusinessLogic.Console.CallerId
         /// Index and size page the result set; no bounds or date ordering are checked here, so
         /// invalid paging or a reversed range go straight to the data service.
         /// </summary>
-        public List<CallWithInvoiceInfo> GetAllPhoneCallsWithInvoice(DateTime startDate, DateTime endDate, int index, int size)
+        public static List<CallWithInvoiceInfo> GetAllPhoneCallsWithInvoice(DateTime startDate, DateTime endDate, int index, int size)
         {
             
                 try

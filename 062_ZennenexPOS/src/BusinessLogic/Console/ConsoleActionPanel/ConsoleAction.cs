@@ -16,7 +16,7 @@ namespace Zennenex.POS.BusinessLogic.Console.ConsoleActionPanel
     {
         private const string ClassName = "Zennenex.POS.BusinessLogic.Console.ConsoleActionPanel.ConsoleAction";
 
-        public List<ConsoleActionEntity> GetAllActions()
+        public static List<ConsoleActionEntity> GetAllActions()
         {
             try
             {
@@ -47,7 +47,7 @@ namespace Zennenex.POS.BusinessLogic.Console.ConsoleActionPanel
         }
 
 
-        public void UpdateActions(List<ConsoleActionEntity> actions)
+        public static void UpdateActions(List<ConsoleActionEntity> actions)
         {
             try
             {
@@ -97,7 +97,7 @@ namespace Zennenex.POS.BusinessLogic.Console.ConsoleActionPanel
         /// Replaces only the steps of one default action. The added steps are not forced to carry
         /// defaultActionID.
         /// </summary>
-        public void EditActionsteps(List<ConsoleDefaultActionStep> actionSteps, int defaultActionID)
+        public static void EditActionsteps(List<ConsoleDefaultActionStep> actionSteps, int defaultActionID)
         {
             try
             {
@@ -121,7 +121,7 @@ namespace Zennenex.POS.BusinessLogic.Console.ConsoleActionPanel
                 throw new ApplicationException(ex.Message);
             }
         }
-        public void AddActionsteps(List<ConsoleDefaultActionStep> actionSteps)
+        public static void AddActionsteps(List<ConsoleDefaultActionStep> actionSteps)
         {
             try
             {
@@ -138,7 +138,7 @@ namespace Zennenex.POS.BusinessLogic.Console.ConsoleActionPanel
             }
         }
 
-        public void AddDefaultAction(ConsoleDefaultAction defaultAction)
+        public static void AddDefaultAction(ConsoleDefaultAction defaultAction)
         {
             try
             {
@@ -151,7 +151,7 @@ namespace Zennenex.POS.BusinessLogic.Console.ConsoleActionPanel
             }
         }
 
-        public void EditDefaultAction(ConsoleDefaultAction defaultAction)
+        public static void EditDefaultAction(ConsoleDefaultAction defaultAction)
         {
             try
             {
@@ -178,7 +178,7 @@ namespace Zennenex.POS.BusinessLogic.Console.ConsoleActionPanel
             }
         }
 
-        public ConsoleDefaultAction GetDefaultActionByID(int defaultActionID)
+        public static ConsoleDefaultAction GetDefaultActionByID(int defaultActionID)
         {
 
             try
@@ -196,7 +196,7 @@ namespace Zennenex.POS.BusinessLogic.Console.ConsoleActionPanel
             }
         }
 
-        public List<ConsoleDefaultAction> GetAllConsoleDefaultAction()
+        public static List<ConsoleDefaultAction> GetAllConsoleDefaultAction()
         {
             try
             {

@@ -74,7 +74,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Delivery
         /// Each invoice is tied to the driver and saved one at a time, so a failure partway leaves
         /// earlier invoices already edited.
         /// </summary>
-        public void AssignInvoicesToDriver(List<Facture> invoices, int driverId)
+        public static void AssignInvoicesToDriver(List<Facture> invoices, int driverId)
         {
             try
             {
@@ -128,7 +128,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Delivery
             }
         }
 
-        public CourierDeliveryInfo GetCourierDeliveryInfo(int driverId)
+        public static CourierDeliveryInfo GetCourierDeliveryInfo(int driverId)
         {
             try
             {
@@ -141,7 +141,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Delivery
                 throw new ApplicationException(ex.Message);
             }
         }
-        public List<CourierDeliveryInfo> GetCourierDeliveryInfo(List<Driver> drivers)
+        public static List<CourierDeliveryInfo> GetCourierDeliveryInfo(List<Driver> drivers)
         {
             try
             {

@@ -80,7 +80,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Delivery
             }
         }
 
-        public List<DriverCategoryEntity> GetAllDriverCategories()
+        public static List<DriverCategoryEntity> GetAllDriverCategories()
         {
             try
             {

@@ -62,7 +62,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         }
         #endregion
         #region Get
-        public List<Facture> GetAll(int CountFacture)
+        public static List<Facture> GetAll(int CountFacture)
         {
             try
             {
@@ -117,7 +117,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
             }
         }
 
-        public Facture GetInvoiceById(int id)
+        public static Facture GetInvoiceById(int id)
         {
             try
             {
@@ -131,7 +131,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
             }
         }
 
-        public List<Facture> GetFactures(DateTime? fromDate, DateTime? toDate, 
+        public static List<Facture> GetFactures(DateTime? fromDate, DateTime? toDate, 
             string serviceType, int ? sourceType, bool? isPaidOff, bool? isDebit, 
             int? fromId, int? toId, bool? isDeleted, string outputIds,
             int index, int take, bool? isDelivered, int? memberId, int? userId , int? branchId, string memberName , int? factureNumber = null)
@@ -172,7 +172,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         /// category, by the ware itself, or otherwise with every description. Clearing first means
         /// a repeated call for the same ware does not duplicate entries. ware must not be null.
         /// </summary>
-        private void SetWareDescriptions(Ware ware, List<WareCategoryDescription> categoryDescriptions, List<WareDescription> wareDescriptions , List<Description> alldecriptions)
+        private static void SetWareDescriptions(Ware ware, List<WareCategoryDescription> categoryDescriptions, List<WareDescription> wareDescriptions , List<Description> alldecriptions)
         {
             if (CurrentSettings.SelectDescriptionType == SelectDescriptionType.ByCategory)
             {
@@ -481,7 +481,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         }
         #endregion
         #region TableDependency
-        public void StartTblDependencyFacture()
+        public static void StartTblDependencyFacture()
         {
             try
             {
@@ -525,7 +525,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
             }
         }
 
-        private void TableDependency_OnError(object sender, TableDependency.SqlClient.Base.EventArgs.ErrorEventArgs e)
+        private static void TableDependency_OnError(object sender, TableDependency.SqlClient.Base.EventArgs.ErrorEventArgs e)
         {
             throw e.Error;
         }
@@ -534,7 +534,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         /// This forwards the changed row and the change type. The event is a plain EventHandler, so
         /// subscribers must cast the EventArgs to InvoiceEventArg.
         /// </summary>
-        void TableDependency_OnChanged(object sender, RecordChangedEventArgs<Facture> e)
+        static void TableDependency_OnChanged(object sender, RecordChangedEventArgs<Facture> e)
         {
                 InvoiceEventArg InvoArgs = new InvoiceEventArg();
                 InvoArgs.Invoice = e.Entity;
@@ -544,11 +544,11 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         }
         private static SqlTableDependency<Facture> _tblDependencyFacture;
 
-        public event EventHandler ChangeFactureNotDeliveredEventHandler;
+        public static event EventHandler ChangeFactureNotDeliveredEventHandler;
 
-        private void OnChangeFactureNotDelivered(InvoiceEventArg arg)
+        private static void OnChangeFactureNotDelivered(InvoiceEventArg arg)
         {
-            ChangeFactureNotDeliveredEventHandler?.Invoke(this, arg);
+            ChangeFactureNotDeliveredEventHandler?.Invoke(null, arg);
         }
         #endregion
         #region Edit Facture Mode
@@ -932,7 +932,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         }
         #endregion
         #region Delete Invoice
-        public void DeleteInvoice(Facture invoice)
+        public static void DeleteInvoice(Facture invoice)
         {
             try
             {
@@ -992,7 +992,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         #endregion
 
         #region Keyboard
-        public DateTime GetServerDate()
+        public static DateTime GetServerDate()
         {
             try
             {
@@ -1119,7 +1119,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         #endregion
 
         #region Future Invoice
-        public bool IsExistFutureInvoice()
+        public static bool IsExistFutureInvoice()
         {
             try
             {
@@ -1134,7 +1134,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         }
         #endregion
         #region New Invoice
-        public void CreateNewInvoice(Facture entity)
+        public static void CreateNewInvoice(Facture entity)
         {
             try
             {
@@ -1250,7 +1250,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         #endregion
 
         #region Get Factures
-        public List<Facture> GetFactures(Expression<Func<Facture, bool>> filter)
+        public static List<Facture> GetFactures(Expression<Func<Facture, bool>> filter)
         {
             try
             {
@@ -1266,7 +1266,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         #endregion
 
         #region Reservation
-        public int GetTotalReservationCashPrice(DateTime fromDate, DateTime toDate, int userId)
+        public static int GetTotalReservationCashPrice(DateTime fromDate, DateTime toDate, int userId)
         {
             try
             {
@@ -1281,7 +1281,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         #endregion
 
         #region  Last Invoice
-        public bool IsLastInvoiceNotPaidOff(int userId)
+        public static bool IsLastInvoiceNotPaidOff(int userId)
         {
             try
             {
@@ -1300,7 +1300,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         #region DiscountCard
 
 
-        public void RemoveDiscountCardUsage(int invoiceId)
+        public static void RemoveDiscountCardUsage(int invoiceId)
         {
 
             try

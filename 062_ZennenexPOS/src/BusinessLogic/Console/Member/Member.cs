@@ -53,7 +53,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Member
             }
         }
          
-        public List<Model.Members.EntityModels.Member> SearchMembers(
+        public static List<Model.Members.EntityModels.Member> SearchMembers(
             string searchText,
             bool searchMemberById,
             bool searchMemberByName,
@@ -82,7 +82,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Member
             }
         }
 
-        public Model.Members.EntityModels.Member AddMember(Model.Members.EntityModels.Member member)
+        public static Model.Members.EntityModels.Member AddMember(Model.Members.EntityModels.Member member)
         {
             try
             {
@@ -103,7 +103,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Member
         /// first and fresh rows are built from the incoming lists. These are separate service
         /// calls, so a failure partway can leave the member with some or none of them.
         /// </summary>
-        public void Edit(Model.Members.EntityModels.Member member)
+        public static void Edit(Model.Members.EntityModels.Member member)
         {
             try
             {
@@ -174,7 +174,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Member
             }
         }
 
-        public void AddToMemberPhonesAndMemberAddress(int id)
+        public static void AddToMemberPhonesAndMemberAddress(int id)
         {
             try
             {
@@ -187,7 +187,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Member
             }
         }
 
-        public MemberDefaultAddressAndPhones LoadDefaultPhonesAndAddresses(int memberId)
+        public static MemberDefaultAddressAndPhones LoadDefaultPhonesAndAddresses(int memberId)
         {
             try
             {
@@ -200,7 +200,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Member
             }
         }
 
-        public MemberEntitiesInfo GetMemberRelatedEntities(int memberId)
+        public static MemberEntitiesInfo GetMemberRelatedEntities(int memberId)
         {
             try
             {
@@ -217,7 +217,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Member
         /// Builds the summary board for a member. If none of the four settings is on, or the member
         /// does not exist, it returns an empty MemberOverView instead of null.
         /// </summary>
-        public MemberOverView GetMemberFavourites(int id)
+        public static MemberOverView GetMemberFavourites(int id)
         {
             try
             {
@@ -287,7 +287,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Member
             }
         }
 
-        public List<Region> GetAllRegion()
+        public static List<Region> GetAllRegion()
         {
             try
             {
@@ -300,7 +300,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Member
             }
         }
 
-        public List<MemberKind> GetAllMemberKind()
+        public static List<MemberKind> GetAllMemberKind()
         {
             try
             {
@@ -313,7 +313,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Member
             }
         }
 
-        public List<MemberIntroductionMethod> GetAllMemberIntroductionMethod()
+        public static List<MemberIntroductionMethod> GetAllMemberIntroductionMethod()
         {
             try
             {
@@ -326,7 +326,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Member
             }
         }
 
-        public int GetDebtorCount()
+        public static int GetDebtorCount()
         {
             try
             {
@@ -385,7 +385,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Member
         /// Returns null for an empty phone or when nothing matches; otherwise returns only the
         /// first of the matching members.
         /// </summary>
-        public MemberSummeryWithStatus CheckDuplicatePhoneAndMobile(string phone)
+        public static MemberSummeryWithStatus CheckDuplicatePhoneAndMobile(string phone)
         {
             try
             {
@@ -488,7 +488,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Member
             }
         }
 
-        public List<Model.Members.EntityModels.Member> GetMembers(List<int> Ids)
+        public static List<Model.Members.EntityModels.Member> GetMembers(List<int> Ids)
         {
             try
             {

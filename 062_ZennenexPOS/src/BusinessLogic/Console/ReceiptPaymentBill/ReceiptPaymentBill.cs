@@ -23,7 +23,7 @@ namespace Zennenex.POS.BusinessLogic.Console.ReceiptPaymentBill
         /// member argument is passed along but is presumably ignored by the service. The total is
         /// an int.
         /// </summary>
-        public int GetTotalReceiptBill(bool hasDateLim, DateTime fromDate, DateTime toDate, bool hasUserLim,
+        public static int GetTotalReceiptBill(bool hasDateLim, DateTime fromDate, DateTime toDate, bool hasUserLim,
              int userId, bool hasMemberLim, int memberId)
         {
             try
@@ -42,7 +42,7 @@ namespace Zennenex.POS.BusinessLogic.Console.ReceiptPaymentBill
         /// <summary>
         /// Same filter contract as GetTotalReceiptBill, applied to payment bills.
         /// </summary>
-        public int GetTotalPaymentBill(bool hasDateLim, DateTime fromDate, DateTime toDate, bool hasUserLim,
+        public static int GetTotalPaymentBill(bool hasDateLim, DateTime fromDate, DateTime toDate, bool hasUserLim,
              int userId, bool hasMemberLim, int memberId)
         {
             try

@@ -215,7 +215,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Reservation
         /// Deletion is delegated entirely to the service. No history row is written for a deleted
         /// reservation.
         /// </summary>
-        public void Delete(int reservationId)
+        public static void Delete(int reservationId)
         {
             try
             {

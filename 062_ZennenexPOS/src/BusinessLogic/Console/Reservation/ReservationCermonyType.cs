@@ -16,7 +16,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Reservation
         public static string LogAppenderName = Settings.LogAppenderName;
         private static readonly ILog Logger = LogManager.GetLogger(LogAppenderName);
 
-        public List<Model.Sales.EntityModels.ReservationCermonyType> GetAll()
+        public static List<Model.Sales.EntityModels.ReservationCermonyType> GetAll()
         {
             try
             {

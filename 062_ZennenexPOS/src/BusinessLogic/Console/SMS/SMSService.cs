@@ -19,7 +19,7 @@ namespace Zennenex.POS.BusinessLogic.Console.SMS
         /// Every failure is logged and rethrown as ApplicationException carrying only the message,
         /// so callers lose the original exception type and stack.
         /// </summary>
-        public Model.SMS.EntityModels.SMS AddSMS(Model.SMS.EntityModels.SMS entity)
+        public static Model.SMS.EntityModels.SMS AddSMS(Model.SMS.EntityModels.SMS entity)
         {
             try
             {
@@ -32,7 +32,7 @@ namespace Zennenex.POS.BusinessLogic.Console.SMS
                 throw new ApplicationException(ex.Message);
             }
         }
-        public SMSGroup AddSMSGroup(SMSGroup entity)
+        public static SMSGroup AddSMSGroup(SMSGroup entity)
         {
             try
             {
@@ -49,7 +49,7 @@ namespace Zennenex.POS.BusinessLogic.Console.SMS
         /// Queues nothing unless delivery is enabled, the member id is not 1 and a mobile number is
         /// present; null and empty numbers are both skipped, but whitespace is not.
         /// </summary>
-        public void AddSMSDelivery(int memberId, string memberName, string memberMobileNumber, int facturePrice, string factureOutputName)
+        public static void AddSMSDelivery(int memberId, string memberName, string memberMobileNumber, int facturePrice, string factureOutputName)
         {
             try
             {
@@ -110,7 +110,7 @@ namespace Zennenex.POS.BusinessLogic.Console.SMS
         /// Same flow as the delivery message, gated on the member-creation setting, for a new
         /// member's welcome text.
         /// </summary>
-        public void AddSMSCreateMember(int memberId, string memberName, string memberMobileNumber)
+        public static void AddSMSCreateMember(int memberId, string memberName, string memberMobileNumber)
         {
             try
             {
@@ -201,7 +201,6 @@ namespace Zennenex.POS.BusinessLogic.Console.SMS
         /// </summary>
         public static void SendSMS(string mobile, byte sourceIn, string subject, string text, int timeLimitMinutes, DateTime date)
         {
-            var service = new SMSService();
             SMSGroup sMSGroup = new SMSGroup();
             sMSGroup.Date = date;
             sMSGroup.Subject = subject;
@@ -211,14 +210,14 @@ namespace Zennenex.POS.BusinessLogic.Console.SMS
             sMSGroup.Status = (int)Zennenex.POS.SettingController.Model.SMSStatusType.Active;
             sMSGroup.StartDate = date;
             sMSGroup.EndDate = date.AddMinutes(timeLimitMinutes);
-            sMSGroup = service.AddSMSGroup(sMSGroup);
+            sMSGroup = AddSMSGroup(sMSGroup);
             Model.SMS.EntityModels.SMS entity = new Model.SMS.EntityModels.SMS();
             entity.Receiver = mobile;
             entity.DeliveryStatus = (int)Zennenex.POS.SettingController.Model.SMSDeliveryStatusType.NotSend;
             entity.GroupId = sMSGroup.Id;
             entity.IsAutomatic = true;
             entity.ServerId = "-1";
-            service.AddSMS(entity);
+            AddSMS(entity);
         }
     }
 }

@@ -35,7 +35,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Saloon
                 throw new ApplicationException(ex.Message);
             }
         }
-        public List<Pager> GetAllPager()
+        public static List<Pager> GetAllPager()
         {
             try
             {
@@ -47,7 +47,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Saloon
                 throw new ApplicationException(ex.Message);
             }
         }
-        public Pager GetPagerById(int id)
+        public static Pager GetPagerById(int id)
         {
             try
             {
@@ -82,7 +82,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Saloon
                 throw new ApplicationException(ex.Message);
             }
         }
-        public List<Garcon> GetAllGarcons()
+        public static List<Garcon> GetAllGarcons()
         {
             try
             {
@@ -97,7 +97,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Saloon
             }
         }
         
-        public void UpdateChangeDriver(List<Driver> model)
+        public static void UpdateChangeDriver(List<Driver> model)
         {
             try
             {
@@ -118,7 +118,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Saloon
         /// Rewrites each entry in TableXML.xml, a file relative to the working directory, with its
         /// current position by deleting any old node for the id and appending a new one.
         /// </summary>
-        public void AddToTableXMLFile(List<Driver> drivers)
+        public static void AddToTableXMLFile(List<Driver> drivers)
         {
             try
             {
@@ -149,7 +149,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Saloon
                 throw new ApplicationException(ex.Message);
             }
         }
-        void CreateXMLFile()
+        static void CreateXMLFile()
         {
             try
             {
@@ -173,7 +173,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Saloon
                 throw new ApplicationException(ex.Message);
             }
         }
-        void AddToXML(string fileName, XmlDocument xmlDoc, Driver table)
+        static void AddToXML(string fileName, XmlDocument xmlDoc, Driver table)
         {
             try
             {
@@ -200,7 +200,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Saloon
                 throw new ApplicationException(ex.Message);
             }
         }
-        void DeleteFromXML(string fileName, XmlDocument xmlDoc, Driver table)
+        static void DeleteFromXML(string fileName, XmlDocument xmlDoc, Driver table)
         {
             try
             {
@@ -223,7 +223,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Saloon
         /// Leaves x and y unchanged when the file is missing or the id is not found, so callers
         /// must preset them.
         /// </summary>
-        public void ReadFromXML(int id, ref int x, ref int y)
+        public static void ReadFromXML(int id, ref int x, ref int y)
         {
             try
             {

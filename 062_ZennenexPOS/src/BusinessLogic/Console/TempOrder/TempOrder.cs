@@ -17,7 +17,7 @@ namespace Zennenex.POS.BusinessLogic.Console.TempOrder
         /// </summary>
         public static string LogAppenderName = Settings.LogAppenderName;
         private static readonly ILog Logger = LogManager.GetLogger(LogAppenderName);
-        public List<POS.Model.Sales.EntityModels.TempOrder> GetAll()
+        public static List<POS.Model.Sales.EntityModels.TempOrder> GetAll()
         {
             try
             { 
@@ -47,7 +47,7 @@ namespace Zennenex.POS.BusinessLogic.Console.TempOrder
             }
         }
 
-        public int GetCount(int serviceType)
+        public static int GetCount(int serviceType)
         {
             try
             {
@@ -61,7 +61,7 @@ namespace Zennenex.POS.BusinessLogic.Console.TempOrder
             }
         }
 
-        public POS.Model.Sales.EntityModels.TempOrder Add(POS.Model.Sales.EntityModels.TempOrder tempOrder)
+        public static POS.Model.Sales.EntityModels.TempOrder Add(POS.Model.Sales.EntityModels.TempOrder tempOrder)
         {
             try
             {
@@ -78,7 +78,7 @@ namespace Zennenex.POS.BusinessLogic.Console.TempOrder
             }
         }
 
-        public POS.Model.Sales.EntityModels.TempOrder Edit(POS.Model.Sales.EntityModels.TempOrder tempOrder)
+        public static POS.Model.Sales.EntityModels.TempOrder Edit(POS.Model.Sales.EntityModels.TempOrder tempOrder)
         {
             try
             {
@@ -115,7 +115,7 @@ namespace Zennenex.POS.BusinessLogic.Console.TempOrder
             }
         }
 
-        public void Delete(int id)
+        public static void Delete(int id)
         {
             try
             {

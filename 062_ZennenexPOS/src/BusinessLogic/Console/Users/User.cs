@@ -36,7 +36,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Users
             }
         }
 
-        public string GetGroupName()
+        public static string GetGroupName()
         {
             try
             {
@@ -80,7 +80,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Users
             }
         }
 
-        public List<UserDoEntity> GetUserActivities(Expression<Func<UserDoEntity, bool>> filter)
+        public static List<UserDoEntity> GetUserActivities(Expression<Func<UserDoEntity, bool>> filter)
         {
             try
             {

@@ -38,7 +38,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Discount.Business
             }
         }
 
-        public List<DiscountMasterEntity> GetDiscounts()
+        public static List<DiscountMasterEntity> GetDiscounts()
         {
             try
             {
@@ -69,7 +69,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Discount.Business
             }
         }
 
-        public void EditDiscount(DiscountMasterEntity entity)
+        public static void EditDiscount(DiscountMasterEntity entity)
         {
             try
             {
@@ -82,7 +82,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Discount.Business
             }
         }
 
-        public Boolean DeleteDiscountMaster(int discountMasterId)
+        public static Boolean DeleteDiscountMaster(int discountMasterId)
         {
             try
             {
@@ -161,7 +161,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Discount.Business
         /// True when any facture refers to this discount master, meaning the discount is already
         /// used on an invoice.
         /// </summary>
-        public Boolean IsExitDiscountInFactures(int discountId)
+        public static Boolean IsExitDiscountInFactures(int discountId)
         {
             try
             {

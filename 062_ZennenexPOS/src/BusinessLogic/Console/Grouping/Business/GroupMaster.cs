@@ -26,7 +26,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
     {
         public static string LogAppenderName = Settings.LogAppenderName;
         private static readonly log4net.ILog Logger = log4net.LogManager.GetLogger(LogAppenderName);
-        public int CreateManualGroup(Zennenex.POS.Model.Grouping.EntityModels.GroupMaster entity)
+        public static int CreateManualGroup(Zennenex.POS.Model.Grouping.EntityModels.GroupMaster entity)
         {
             try
             {
@@ -39,7 +39,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
             }
         }
 
-        public bool ExistsGroupMasterIdByDiscountIdInFacture(int GroupMasterId)
+        public static bool ExistsGroupMasterIdByDiscountIdInFacture(int GroupMasterId)
         {
             try
             {
@@ -52,7 +52,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
             }
         }
 
-        public void EditManualGroup(Zennenex.POS.Model.Grouping.EntityModels.GroupMaster entity)
+        public static void EditManualGroup(Zennenex.POS.Model.Grouping.EntityModels.GroupMaster entity)
         {
             try
             {
@@ -70,7 +70,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
         /// one entry per filter, each with its EnumFiltering value as QueryType. An empty list
         /// saves a smart group with no queries.
         /// </summary>
-        public void EditSmartGroup(Zennenex.POS.Model.Grouping.EntityModels.GroupMaster entity, List<BaseEntityData> filterList)
+        public static void EditSmartGroup(Zennenex.POS.Model.Grouping.EntityModels.GroupMaster entity, List<BaseEntityData> filterList)
         {
             try
             {
@@ -95,7 +95,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
             }
         }
 
-        public int CreateSmartGroup(Zennenex.POS.Model.Grouping.EntityModels.GroupMaster entity, List<BaseEntityData> filterList)
+        public static int CreateSmartGroup(Zennenex.POS.Model.Grouping.EntityModels.GroupMaster entity, List<BaseEntityData> filterList)
         {
             try
             {
@@ -121,7 +121,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
         /// Stores a single query with no QueryType set, unlike CreateSmartGroup, which records the
         /// filter type for each query.
         /// </summary>
-        public int CreateWareSmartGroup(Zennenex.POS.Model.Grouping.EntityModels.GroupMaster entity, WareCategoryFiltering filter)
+        public static int CreateWareSmartGroup(Zennenex.POS.Model.Grouping.EntityModels.GroupMaster entity, WareCategoryFiltering filter)
         {
             try
             {
@@ -155,7 +155,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
             }
         }
 
-        public List<Zennenex.POS.Model.Grouping.EntityModels.GroupMaster> GetAllGroupMaster(GroupMasterEntityType entityType, params string[] groupType)
+        public static List<Zennenex.POS.Model.Grouping.EntityModels.GroupMaster> GetAllGroupMaster(GroupMasterEntityType entityType, params string[] groupType)
         {
             try
             {
@@ -173,7 +173,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
         /// clauses and rebuilt as a filter object of the type named by QueryType. The output has
         /// one entry per input, in the same order.
         /// </summary>
-        public List<BaseEntityData> GenerateFilterGroupToClass(List<QueryString> queryStrings)
+        public static List<BaseEntityData> GenerateFilterGroupToClass(List<QueryString> queryStrings)
         {
             try
             {
@@ -198,7 +198,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
             }
         }
 
-        public List<int> GetMembersIdGroupMaster(int GroupMasterId, int index, int size)
+        public static List<int> GetMembersIdGroupMaster(int GroupMasterId, int index, int size)
         {
             try
             {
@@ -218,7 +218,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
         /// value is null are skipped. Only exact BaseEntityFiltering and BaseEntityGroupBy types
         /// are recognised; subclasses are ignored because GetType is compared exactly.
         /// </summary>
-        private string GenerateFilterGroupToString(object filter)
+        private static string GenerateFilterGroupToString(object filter)
         {
             try
             {
@@ -283,7 +283,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
         /// Builds one OR chain over the category ids, all against the first mapped column. For
         /// example, ids 3 and 7 give column = 3 OR column = 7.
         /// </summary>
-        private string GenerateWareCategoryFilterGroupToString(WareCategoryFiltering filter)
+        private static string GenerateWareCategoryFilterGroupToString(WareCategoryFiltering filter)
         {
             try
             {
@@ -335,7 +335,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
         /// Dispatches on the stored filter type to that class's parser. Returns null for any type
         /// not listed or when the parser returns null.
         /// </summary>
-        private BaseEntityData CreateFilteringClassTypeList(List<WhereClauseData> items, SelectQueryBuilder selectQueryBuilder, EnumFiltering enumFiltering)
+        private static BaseEntityData CreateFilteringClassTypeList(List<WhereClauseData> items, SelectQueryBuilder selectQueryBuilder, EnumFiltering enumFiltering)
         {
             try
             {

@@ -16,7 +16,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
         /// Search with optional code range, mobile, name and creation-date range, paged by index
         /// and take. Failures are rethrown as ApplicationException carrying only the message.
         /// </summary>
-        public List<Member> SearchMembersWithCustomFilter(int? fromCode, int? toCode, string Mobile, string Name, DateTime? fromCreateMemberDate, DateTime? toCreateMemberDate, int index, int take)
+        public static List<Member> SearchMembersWithCustomFilter(int? fromCode, int? toCode, string Mobile, string Name, DateTime? fromCreateMemberDate, DateTime? toCreateMemberDate, int index, int take)
         {
             try
             {

@@ -13,7 +13,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
     {
         public static string LogAppenderName = Settings.LogAppenderName;
         private static readonly log4net.ILog Logger = log4net.LogManager.GetLogger(LogAppenderName);
-        public List<Ware> SearchWareWithCustomFilter(string wareName)
+        public static List<Ware> SearchWareWithCustomFilter(string wareName)
         {
             try
             {
@@ -28,7 +28,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
             }
         }
 
-        public List<WareCategory> GetAllWareCategory()
+        public static List<WareCategory> GetAllWareCategory()
         {
             try
             {

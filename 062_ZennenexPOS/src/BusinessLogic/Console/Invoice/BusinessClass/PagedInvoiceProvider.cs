@@ -27,7 +27,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice.BusinessClass
         {
             Thread.Sleep(_fetchDelay);
            // Ignores startIndex and count and always asks for 50 invoices.
-           return new Invoice().GetAll(50);
+           return Invoice.GetAll(50);
            
         }
 

@@ -38,7 +38,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Order.Menu
             }
         }
 
-        public List<MyWareImage> GetAllWareImages()
+        public static List<MyWareImage> GetAllWareImages()
         {
             try
             {
@@ -52,7 +52,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Order.Menu
         }
 
 
-        public List<WareCategory> GetAllFoodCategories()
+        public static List<WareCategory> GetAllFoodCategories()
 
         {
             try
@@ -137,7 +137,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Order.Menu
         }
 
 
-        public void UpdateWareAndCategoryIndexStatus(List<WareCategory> wareCategories)
+        public static void UpdateWareAndCategoryIndexStatus(List<WareCategory> wareCategories)
         {
             try
             {
@@ -152,7 +152,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Order.Menu
             }
         }
 
-        public List<WareCategory> GetWareCategory(List<int> Ids)
+        public static List<WareCategory> GetWareCategory(List<int> Ids)
         {
             try
             {

@@ -15,7 +15,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Order.Menu
         {
 
         }
-        public List<POS.Model.LegacyInventory.EntityModels.Menu> GetAll()
+        public static List<POS.Model.LegacyInventory.EntityModels.Menu> GetAll()
         {
             try
             {
