@@ -132,6 +132,11 @@ namespace Zennenex.POS.Console.ViewModel.Discounts
             }
         }
 
+        private void View(DiscountDetailsVM discountDetailsVM)
+        {
+            DialogMultiViewService.ShowDialog(discountDetailsVM, Mode.Read);
+        }
+
         private void New()
         {
             // New discounts start active and editable.

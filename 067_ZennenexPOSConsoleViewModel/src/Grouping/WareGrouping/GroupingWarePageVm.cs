@@ -1,3 +1,4 @@
+using EntityType = Zennenex.Infrastructure.Enums.GroupMasterEntityType;
 using Zennenex.POS.BusinessLogic.Console.Grouping.Business;
 using Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupFiltering;
 using Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupFiltering.BaseFiltering;

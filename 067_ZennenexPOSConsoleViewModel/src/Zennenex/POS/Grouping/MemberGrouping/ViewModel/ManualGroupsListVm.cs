@@ -38,7 +38,7 @@ namespace Zennenex.POS.Grouping.MemberGrouping.ViewModel
         private void FillManualGroups()
         {
             //manual
-            foreach (var item in Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupMaster.GetAllGroupMaster(GroupMasterEntityType.مشتریان, new[] { ((int)Zennenex.POS.Model.Enums.GroupType.ManualGroup).ToString() }))
+            foreach (var item in Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupMaster.GetAllGroupMaster(GroupMasterEntityType.مشتریان, new[] { ((int)GroupMasterType.ManualGroup).ToString() }))
             {
                 var manualGroupingVm = new ManualGroupingVm(item);
                 _manualGroups.Add(manualGroupingVm);
@@ -161,7 +161,7 @@ namespace Zennenex.POS.Grouping.MemberGrouping.ViewModel
             Zennenex.POS.Model.Grouping.EntityModels.GroupMaster groupMaster = new Zennenex.POS.Model.Grouping.EntityModels.GroupMaster();
             groupMaster.Id = manualGroupingVm.Id;
             groupMaster.GroupName = manualGroupingVm.GroupName;
-            groupMaster.GroupType = (int)Zennenex.POS.Model.Enums.GroupType.ManualGroup;
+            groupMaster.GroupType = (int)GroupMasterType.ManualGroup;
             groupMaster.EntityType = (int)GroupMasterEntityType.مشتریان;
             groupMaster.GroupDescription = manualGroupingVm.GroupDescription;
             groupMaster.IsActive = manualGroupingVm.IsActive;
@@ -183,7 +183,7 @@ namespace Zennenex.POS.Grouping.MemberGrouping.ViewModel
         {
             Zennenex.POS.Model.Grouping.EntityModels.GroupMaster groupMaster = new Zennenex.POS.Model.Grouping.EntityModels.GroupMaster();
             groupMaster.GroupName = manualGroupingVm.GroupName;
-            groupMaster.GroupType = (int)Zennenex.POS.Model.Enums.GroupType.ManualGroup;
+            groupMaster.GroupType = (int)GroupMasterType.ManualGroup;
             groupMaster.EntityType = (int)GroupMasterEntityType.مشتریان;
             groupMaster.GroupDescription = manualGroupingVm.GroupDescription;
             groupMaster.IsActive = manualGroupingVm.IsActive;

@@ -198,12 +198,12 @@ namespace Zennenex.POS.Grouping.MemberGrouping.ViewModel.SmartGroup
 
                 foreach (var g in modelDatas)
                 {
-                    if ((EnumFiltering)g.EnumData == EnumFiltering.CountOfBuyingInPeriod)
+                    if ((EnumFiltering)g.EnumData == EnumFiltering.CountOfBuyingInPeriodFiltering)
                     {
                         CountOfBuyingInPeriodFiltering = new CountOfBuyingInPeriodFilteringVm((CountOfBuyingInPeriodFiltering)g.ObjectData);
                         CountOfBuyingInPeriodFiltering.IsSelected = true;
                     }
-                    else if ((EnumFiltering)g.EnumData == EnumFiltering.PriceOfBuyingInPeriod)
+                    else if ((EnumFiltering)g.EnumData == EnumFiltering.PriceOfBuyingInPeriodFiltering)
                     {
                         PriceOfBuyingInPeriodFiltering = new PriceOfBuyingInPeriodFilteringVm((PriceOfBuyingInPeriodFiltering)g.ObjectData);
                         PriceOfBuyingInPeriodFiltering.IsSelected = true;
