@@ -5,6 +5,7 @@ using Zennenex.POS.Data.SqlServer;
 using Zennenex.POS.Data.SqlServer.Repositories;
 using Zennenex.POS.Model;
 using Zennenex.POS.Model.CallCenter;
+using CallCenterFacture = Zennenex.POS.Model.CallCenterFacture;
 using System;
 using System.Collections.Generic;
 using System.Linq;

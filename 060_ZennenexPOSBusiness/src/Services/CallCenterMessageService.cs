@@ -5,6 +5,7 @@ using Zennenex.POS.Data.SqlServer;
 using Zennenex.POS.Data.SqlServer.Repositories;
 using Zennenex.POS.Model;
 using Zennenex.POS.Model.CallCenter;
+using CallCenterMessage = Zennenex.POS.Model.CallCenterMessage;
 using System;
 using System.Collections.Generic;
 using System.Linq;
