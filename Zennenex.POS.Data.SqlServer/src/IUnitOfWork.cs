@@ -2,7 +2,7 @@ using System;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 
-namespace Zennenex.POS.Data
+namespace Zennenex.POS.Data.SqlServer
 {
     /// <summary>
     /// The data context the repositories are built over; each repository saves its own changes.
