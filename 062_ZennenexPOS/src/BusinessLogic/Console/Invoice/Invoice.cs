@@ -134,14 +134,14 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         public static List<Facture> GetFactures(DateTime? fromDate, DateTime? toDate, 
             string serviceType, int ? sourceType, bool? isPaidOff, bool? isDebit, 
             int? fromId, int? toId, bool? isDeleted, string outputIds,
-            int index, int take, bool? isDelivered, int? memberId, int? userId , int? branchId, string memberName , int? factureNumber = null)
+            int index, int take, bool? isDelivered = null, int? memberId = null, int? userId = null, int? branchId = null, string memberName = null, bool? factureOnTable = null, int? factureNumber = null, string memberKindTitle = null)
         {
             try
             {
                 IFactureService serivce = Controller.GetService<IFactureService>();
                 List<Facture> factures = serivce.GetFactures(fromDate, toDate, 
                     serviceType, sourceType, isPaidOff, isDebit, fromId, toId, isDeleted, outputIds,
-                    index, take,  isDelivered,  memberId,  userId ,  branchId,memberName , null, factureNumber);
+                    index, take,  isDelivered,  memberId,  userId ,  branchId,memberName , factureOnTable, factureNumber, memberKindTitle);
                 // The description lists are loaded once here rather than per ware inside the
                 // loops.
                 var categoryDescriptions = Controller.GetService<IWareCategoryDescriptionService>().GetAll("Description");
@@ -259,7 +259,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
     
         #endregion
         #region Edit Facture
-        public void EditWithContainers(Facture entity, Facture lastEntity, int? UserId = null)
+        public static void EditWithContainers(Facture entity, Facture lastEntity, int? UserId = null)
         {
             try
             {
@@ -272,7 +272,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
                     try
                     {
                         FactureService.EditWithContainers(entity, UserId ?? Convert.ToInt32(CurrentSettings.CurrentUser.UserData["USERS_ID"]));
-                        this.SaveInvoiceHistory(lastEntity, UserId);
+                        SaveInvoiceHistory(lastEntity, UserId);
                         scope.Complete();
                     }
                     catch (Exception ef)
@@ -291,7 +291,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
             }
         }
 
-        public void EditPayoffFacture(Facture entity)
+        public static void EditPayoffFacture(Facture entity)
         {
             try
             {
@@ -309,7 +309,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         /// Stores a snapshot of the invoice as it was before an edit, with its container rows,
         /// under the next version number for that invoice.
         /// </summary>
-        public void SaveInvoiceHistory(Facture entity, int? UserId = null)
+        public static void SaveInvoiceHistory(Facture entity, int? UserId = null)
         {
             try
             {
@@ -589,7 +589,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         }
         #endregion
         #region Cash Box (Drawer Commands)
-        public void OpenCashBox(int serviceKind)
+        public static void OpenCashBox(int serviceKind)
         {
             try
             {
@@ -633,7 +633,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
             }
         }
 
-        private string GetPrinterName(int serviceKind)
+        private static string GetPrinterName(int serviceKind)
         {
             try
             {
@@ -668,7 +668,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         /// for kind 2. A PrinterName element that has child elements is not a leaf and is not
         /// matched.
         /// </summary>
-        private List<string> PrinterNames(XElement element, string serviceKind)
+        private static List<string> PrinterNames(XElement element, string serviceKind)
         {
             List<string> printerNames = new List<string>();
             if (element.HasElements)
@@ -687,7 +687,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
             }
             return printerNames;
         }
-        private byte[] GetPCLData(string inputString)
+        private static byte[] GetPCLData(string inputString)
         {
             string[] splits;
 
@@ -719,7 +719,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         /// a non-hex digit. Two hex digits stay within 0 to 255, so Convert.ToByte in the caller
         /// does not overflow.
         /// </summary>
-        private int FromHex(string value)
+        private static int FromHex(string value)
         {
             if (value.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
             {
@@ -1203,7 +1203,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         }
         #endregion
         #region Save Kitchen Monitor Data
-        public void SaveKitchenMonitorData(int factureId)
+        public static void SaveKitchenMonitorData(int factureId)
         {
             try
             {
@@ -1218,7 +1218,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         }
         #endregion
         #region Delete Kitchen Monitor Data
-        public void DeleteKitchenMonitorData(int factureId)
+        public static void DeleteKitchenMonitorData(int factureId)
         {
             try
             {
@@ -1234,7 +1234,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         #endregion
 
         #region update
-        public void UpdateKitchenMonitorData(int factureId)
+        public static void UpdateKitchenMonitorData(int factureId)
         {
             try
             {
@@ -1316,17 +1316,145 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
             }
         }
         #endregion
+        #region Tables
+        public static Facture GetInvoiceOnTable(int factureOutputId)
+        {
+            try
+            {
+                return Controller.GetService<IFactureService>().GetInvoiceOnTable(factureOutputId);
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("WPF-BLL", ex);
+                throw new ApplicationException(ex.Message);
+            }
+        }
+
+        public static void AutomaticFixTablesStatus()
+        {
+            try
+            {
+                Controller.GetService<IFactureService>().AutomaticFixTablesStatus();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("WPF-BLL", ex);
+                throw new ApplicationException(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Recomputes the state of the invoice's table (and of any table it left) in the database
+        /// and returns each affected table with its new state; driver is set to the invoice's own
+        /// table when it is among them.
+        /// </summary>
+        public static List<Zennenex.POS.Model.Delivery.EntityModels.Driver> FactureUpdateTableStatus(Facture invoice, ref Zennenex.POS.Model.Delivery.EntityModels.Driver driver, bool updateFacture)
+        {
+            try
+            {
+                var tables = Controller.GetService<IFactureService>().ChangeTableOfFacture(invoice.Id, invoice.FactureOutputId.GetValueOrDefault(), updateFacture,
+                    invoice.IsDeleted == true || invoice.IsPaidOff == true);
+                driver = tables.FirstOrDefault(t => t.Id == invoice.FactureOutputId) ?? driver;
+                return tables;
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("WPF-BLL", ex);
+                throw new ApplicationException(ex.Message);
+            }
+        }
+
+        private static Zennenex.RabbitMQ.Sender.Configuration _tablesStatusConfiguration;
+
+        /// <summary>
+        /// Sends each table's new state to the other consoles and handhelds over the table-status
+        /// exchange. As with the session messages, a queue outage is logged and does not fail the
+        /// invoice operation.
+        /// </summary>
+        public static void FacturePublishTableStatus(Facture invoice, List<Zennenex.POS.Model.Delivery.EntityModels.Driver> tables)
+        {
+            try
+            {
+                if (_tablesStatusConfiguration == null)
+                    _tablesStatusConfiguration = new Zennenex.RabbitMQ.Sender.Configuration(new Zennenex.RabbitMQ.Sender.Connections.ZennenexConnection());
+                var producer = new Zennenex.RabbitMQ.Sender.Producers.TablesStatusProducer(_tablesStatusConfiguration.rabbitProducer);
+                foreach (var table in tables)
+                    producer.Publish(new Zennenex.RabbitMQ.Sender.DTO.FactureOutputDto { Id = table.Id, FactureOutputState = table.FactureOutputState });
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("WPF-BLL", ex);
+            }
+        }
+        #endregion
+
+        public static int GetMemberInvoiceCount(int memberId, bool isPaidOff, bool isDebit, string find)
+        {
+            try
+            {
+                return Controller.GetService<IFactureService>().GetMemberInvoiceCount(memberId, isPaidOff, isDebit, find);
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("WPF-BLL", ex);
+                throw new ApplicationException(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// True when the stored invoice changed since this copy was loaded.
+        /// </summary>
+        public static bool CheckFactureConcurrency(Facture facture)
+        {
+            try
+            {
+                return Controller.GetService<IFactureService>().CheckFactureConcurrency(facture);
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("WPF-BLL", ex);
+                throw new ApplicationException(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// What the kitchen ticket is to show: a first order, an order whose items changed since
+        /// its last saved version, or one where only the service changed (items the same).
+        /// </summary>
+        public static Zennenex.POS.PrintController.OrderEditStatus GetOrderEditStatus(int factureId)
+        {
+            var invoice = new Invoice();
+            if (!invoice.isFactureEdited(factureId))
+                return Zennenex.POS.PrintController.OrderEditStatus.FirstTime;
+            if (invoice.isJustServiceKindEdited(factureId))
+                return Zennenex.POS.PrintController.OrderEditStatus.OnlyService;
+            return Zennenex.POS.PrintController.OrderEditStatus.InvoiceOrder | Zennenex.POS.PrintController.OrderEditStatus.Items;
+        }
+
+        /// <summary>The kitchen-monitor rows of an invoice, under the name the console calls them by.</summary>
+        public static class KitchenMonitor
+        {
+            public static void SaveKitchenMonitorData(int factureId) { Invoice.SaveKitchenMonitorData(factureId); }
+            public static void UpdateKitchenMonitorData(int factureId) { Invoice.UpdateKitchenMonitorData(factureId); }
+            public static void DeleteKitchenMonitorData(int factureId) { Invoice.DeleteKitchenMonitorData(factureId); }
+        }
+
+        /// <summary>The cash drawer, under the name the console calls it by.</summary>
+        public static class Cashbox
+        {
+            public static void OpenCashBox(int serviceKind) { Invoice.OpenCashBox(serviceKind); }
+        }
         /// <summary>
         /// Logger reads this once during type initialisation.
         /// </summary>
         public static string LogAppenderName = Zennenex.Infrastructure.Setting.Settings.LogAppenderName;
-        public void FactureUpdateGuest(int invoiceId,int GuestCount)
+        public static void FactureUpdateGuest(Facture facture,int GuestCount)
         {
 
             try
             {
 
-                Controller.GetService<IFactureService>().FactureUpdateGuest(new Facture { Id = invoiceId }, GuestCount);
+                Controller.GetService<IFactureService>().FactureUpdateGuest(facture, GuestCount);
 
             }
             catch (Exception ex)
@@ -1335,13 +1463,13 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
                 throw new ApplicationException(ex.Message);
             }
         }
-        public void FactureUpdateGarcon(int invoiceId, int GarconId)
+        public static void FactureUpdateGarcon(Facture facture, int GarconId)
         {
 
             try
             {
 
-                Controller.GetService<IFactureService>().FactureUpdateGarcon(new Facture { Id = invoiceId }, GarconId);
+                Controller.GetService<IFactureService>().FactureUpdateGarcon(facture, GarconId);
 
             }
             catch (Exception ex)

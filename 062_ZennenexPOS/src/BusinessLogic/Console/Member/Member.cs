@@ -53,6 +53,41 @@ namespace Zennenex.POS.BusinessLogic.Console.Member
             }
         }
          
+        /// <summary>
+        /// Every member matching the text on the chosen fields, unpaged.
+        /// </summary>
+        public static List<Model.Members.EntityModels.Member> SearchMembers(string searchText, bool searchMemberById, bool searchMemberByName,
+            bool searchMemberByNameWithPartial, bool searchMemberByTell, bool searchMemberByMobile, bool searchMemberByNatinoalCode)
+        {
+            try
+            {
+                return Controller.GetService<IMemberService>().SearchMembers(searchText, searchMemberById, searchMemberByName,
+                    searchMemberByNameWithPartial, searchMemberByTell, searchMemberByMobile, searchMemberByNatinoalCode);
+            }
+            catch (Exception e)
+            {
+                Logger.Error("WPF-BLL", e);
+                throw new ApplicationException(e.Message);
+            }
+        }
+
+        /// <summary>
+        /// A mobile number is accepted when no custom mobile format is set, or when it matches
+        /// that format (a regular expression).
+        /// </summary>
+        public static bool IsMobileFormatCorrect(string mobile)
+        {
+            return string.IsNullOrEmpty(CurrentSettings.CustomMobileFormat) || System.Text.RegularExpressions.Regex.IsMatch(mobile ?? "", CurrentSettings.CustomMobileFormat);
+        }
+
+        /// <summary>
+        /// As IsMobileFormatCorrect, for a phone number and the custom phone format.
+        /// </summary>
+        public static bool IsPhoneFormatCorrect(string phone)
+        {
+            return string.IsNullOrEmpty(CurrentSettings.CustomPhoneFormat) || System.Text.RegularExpressions.Regex.IsMatch(phone ?? "", CurrentSettings.CustomPhoneFormat);
+        }
+
         public static List<Model.Members.EntityModels.Member> SearchMembers(
             string searchText,
             bool searchMemberById,
@@ -344,11 +379,11 @@ namespace Zennenex.POS.BusinessLogic.Console.Member
         /// member. totalRecords is taken from TotalCount on the first row, or 0 when the page is
         /// empty.
         /// </summary>
-        public List<DebtorMember> GetDebtorMembers(int index, int take, ref int totalRecords)
+        public static List<DebtorMember> GetDebtorMembers(int index, int take, string find, ref int totalRecords)
         {
             try
             {
-                var dbDebtorMember = Controller.GetService<IMemberService>().GetDebtorMember(index, take, "");
+                var dbDebtorMember = Controller.GetService<IMemberService>().GetDebtorMember(index, take, find);
 
                 totalRecords = dbDebtorMember.FirstOrDefault()?.TotalCount ?? 0;
 

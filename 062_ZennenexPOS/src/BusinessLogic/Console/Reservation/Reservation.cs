@@ -258,6 +258,55 @@ namespace Zennenex.POS.BusinessLogic.Console.Reservation
             }
         }
         /// <summary>
+        /// Every stored reservation, hall and delivery, with the same related data as GetAll(serviceType).
+        /// </summary>
+        public static List<Model.Sales.EntityModels.Reservation> GetAll()
+        {
+            try
+            {
+                return Controller.GetService<IReservationService>().GetAll("ReservationContainers", "ReservationCermonyType", "ReservationContainers.Ware",
+                    "ReservationContainers.Ware.WareDescriptions", "ReservationContainers.Ware.WareDescriptions.Description",
+                    "Member", "Member.MemberGroups", "Member.MemberKind", "Member.Region", "Member.MemberAddresses", "Drivers");
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("WPF-BLL", ex);
+                throw new ApplicationException(ex.Message);
+            }
+        }
+
+        public static int GetTotalReservation()
+        {
+            try
+            {
+                return Controller.GetService<IReservationService>().GetTotalReservation();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("WPF-BLL", ex);
+                throw new ApplicationException(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// The id of another open reservation of the table whose time overlaps from..to, or 0 when
+        /// there is none. reservationId is the one being edited, so it never clashes with itself.
+        /// </summary>
+        public static int CheckReservationDateAndTable(DateTime from, DateTime to, int tableId, int reservationId)
+        {
+            try
+            {
+                var clash = Controller.GetService<IReservationService>().GetMany(r => r.Id != reservationId && r.IsActive && !r.IsDone &&
+                    r.Drivers.Any(d => d.Id == tableId) && r.FromDate < to && r.ToDate > from).FirstOrDefault();
+                return clash?.Id ?? 0;
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("WPF-BLL", ex);
+                throw new ApplicationException(ex.Message);
+            }
+        }
+        /// <summary>
         /// True when at least one open, alarm-enabled reservation of the given type has an alarm
         /// date in the current year and month, falling on or before today.
         /// </summary>

@@ -44,6 +44,40 @@ namespace Zennenex.POS.BusinessLogic.Console.Saloon
             }
         }
         
+        /// <summary>
+        /// A new token for the table, so a handheld holding the old one can no longer order on it.
+        /// </summary>
+        public static Guid ChangeTableToken(int tableId)
+        {
+            try
+            {
+                return Infrastructure.DependencyInjection.Controller.GetService<Zennenex.POS.Saloon.Data.Shared.ITableRepository>().ChangeTableToken(tableId);
+            }
+            catch (Exception ex)
+            {
+                throw new ApplicationException(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Moves each invoice to the table; the procedure recomputes the states of both tables.
+        /// </summary>
+        public static void ChangeTableOfFacture(List<Model.Sales.EntityModels.Facture> invoices, int tableId, bool updateFacture)
+        {
+            try
+            {
+                var serviceFacture = Infrastructure.DependencyInjection.Controller.GetService<Zennenex.POS.Sales.Business.Shared.IFactureService>();
+                foreach (var f in invoices)
+                {
+                    serviceFacture.ChangeTableOfFacture(f.Id, tableId, updateFacture, false);
+                }
+            }
+            catch (Exception ex)
+            {
+                throw new ApplicationException(ex.Message);
+            }
+        }
+
         public void UpdateChange(List<Driver> model)
         {
             try

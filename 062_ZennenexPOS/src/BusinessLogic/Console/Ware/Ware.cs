@@ -27,7 +27,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Ware
             }
         }
 
-        public void SaveStatus(int? wareId, bool status)
+        public static void SaveStatus(int? wareId, bool status)
         {
             try
             {
@@ -39,7 +39,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Ware
             }
         }
 
-        public List<WareInfo> GetWares(List<int> Ids)
+        public static List<WareInfo> GetWares(List<int> Ids)
         {
             try
             {

@@ -25,7 +25,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Discount.Business
         private static readonly ILog Logger = LogManager.GetLogger(LogAppenderName);
         #endregion
 
-        public int CreateDicountGroup(DiscountMasterEntity entity)
+        public static int CreateDiscountGroup(DiscountMasterEntity entity)
         {
             try
             {

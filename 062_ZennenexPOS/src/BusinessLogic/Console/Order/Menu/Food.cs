@@ -35,5 +35,15 @@ namespace Zennenex.POS.BusinessLogic.Console.Order.Menu
         {
             return Controller.GetService<IMenuService>().GetDescriptions(wareId);
         }
+
+        public static void SaveStatus(int? wareId, bool status)
+        {
+            Console.Ware.Ware.SaveStatus(wareId, status);
+        }
+
+        public static List<WareInfo> GetFoods(List<int> wareIds)
+        {
+            return Console.Ware.Ware.GetWares(wareIds);
+        }
     }
 }
