@@ -1379,9 +1379,9 @@ namespace Zennenex.POS.Console.ViewModel
         {
             var PayOffFrm = new LORVIROComponents.frmPayOff(invoices)
             {
-                IsBankFeatureEnable = CurrentSettings.HasFeature(LicenseManager.Business.FeatureTypes.Bank),
-                IsCompnayCartEnable = CurrentSettings.HasFeature(LicenseManager.Business.FeatureTypes.CompanyCard),
-                IsCreditCardEnable = CurrentSettings.HasFeature(LicenseManager.Business.FeatureTypes.CreditCard),
+                IsBankFeatureEnable = CurrentSettings.HasFeature(FeatureTypes.Bank),
+                IsCompnayCartEnable = CurrentSettings.HasFeature(FeatureTypes.CompanyCard),
+                IsCreditCardEnable = CurrentSettings.HasFeature(FeatureTypes.CreditCard),
                 IsInvoicePaidOff = false
             };
             PayOffFrm.ShowDialog();
@@ -1658,7 +1658,7 @@ namespace Zennenex.POS.Console.ViewModel
             {
                 if (facture.Member == null || facture.Member.Id <= 1)
                 {
-                    if ((facture.ServiceKind == ServiceType.PresentMode || facture.ServiceKind == ServiceType.SendProductMode))
+                    if ((facture.ServiceKind == ServiceType.Saloon || facture.ServiceKind == ServiceType.Delivery))
                     {
                         var PayOffPresentPersonFrm = new LORVIROComponents.Member.AddPresentMember();
                         PayOffPresentPersonFrm.ShowDialog();
@@ -1826,7 +1826,7 @@ namespace Zennenex.POS.Console.ViewModel
         {
             if (CurrentSettings.CustomerMonitorIsActive == true)
             {
-                if (!CurrentSettings.IsTrialMode && !CurrentSettings.HasFeature(LicenseManager.Business.FeatureTypes.CustomerMonitor)) return;
+                if (!CurrentSettings.IsTrialMode && !CurrentSettings.HasFeature(FeatureTypes.CustomerMonitor)) return;
                 _frmCustomerMonitor = new LORVIROComponents.CustomerMonitor.frmCustomerMonitor();
 
                 var screens = System.Windows.Forms.Screen.AllScreens;
@@ -1881,7 +1881,7 @@ namespace Zennenex.POS.Console.ViewModel
             SaloonPage.FillTableInvoicesInSaloonsAsync();
             if (CurrentSettings.SelectGarconAfterDelivery)
             {
-                SaloonPage.GarconPageVm.GetGarcons();
+                SaloonPage.GarconPageVm.GetGarcons(true);
             }
         }
 

@@ -13,6 +13,7 @@ using System.Linq;
 using System.Windows;
 using MessageBoxButton = Zennenex.POS.Console.ViewModel.Tools.MessageBoxButton;
 using MessageBoxImage = Zennenex.POS.Console.ViewModel.Tools.MessageBoxImage;
+using ConsoleAction = Zennenex.POS.BusinessLogic.Console.ConsoleActionPanel.ConsoleAction;
 
 namespace Zennenex.POS.Console.ViewModel.ConsoleActionEditor
 {

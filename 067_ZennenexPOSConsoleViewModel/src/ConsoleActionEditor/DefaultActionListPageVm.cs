@@ -15,6 +15,8 @@ using System.Linq;
 using System.Windows;
 using MessageBoxButton = Zennenex.POS.Console.ViewModel.Tools.MessageBoxButton;
 using MessageBoxImage = Zennenex.POS.Console.ViewModel.Tools.MessageBoxImage;
+using ConsoleAction = Zennenex.POS.BusinessLogic.Console.ConsoleActionPanel.ConsoleAction;
+using ConsoleDefaultAction = Zennenex.POS.Model.Sales.EntityModels.ConsoleDefaultAction;
 
 namespace Zennenex.POS.Console.ViewModel.ConsoleActionEditor
 {

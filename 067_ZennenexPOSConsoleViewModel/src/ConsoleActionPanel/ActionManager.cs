@@ -30,6 +30,7 @@ using Zennenex.Utility.LogManager;
 using Zennenex.POS.Console.ViewModel.Pager;
 using Zennenex.POS.Console.ViewModel.StateMachine;
 using ServiceType = Zennenex.POS.Model.Sales.Enums.ServiceType;
+using DiscountSourceType = Zennenex.POS.Model.Discount.Enums.DiscountSourceType;
 
 
 
@@ -417,7 +418,7 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
         {
             var sourceOrder = ConsoleWindowVm.Instance.GetSourceOrder();
 
-            if (sourceOrder != null && sourceOrder.Model != null && sourceOrder.Model.DiscountSourceTypeId == DiscountSourceType.CardDiscount
+            if (sourceOrder != null && sourceOrder.Model != null && sourceOrder.Model.DiscountSourceTypeId == DiscountSourceType.DiscountCard
                 && model != null)
             {
                 DialogBoxHelper.ShowDialog<MessageBoxVm>(
@@ -904,7 +905,7 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
             {
                 if ((orderpage.CurrentOrder.Member == null || orderpage.CurrentOrder.Member.MemberSubscriptionCode <= 1)
                     && (orderpage.CurrentOrder.OrderDetails.ServiceType == ServiceType.Saloon
-                    || orderpage.CurrentOrder.OrderDetails.ServiceType == ServiceType.FastFood))
+                    || orderpage.CurrentOrder.OrderDetails.ServiceType == ServiceType.Packaging))
                 {
                     var presentMember = new AddPresentMember();
                     ((System.Windows.Forms.Form)presentMember).ShowDialog();

@@ -10,6 +10,7 @@ using System.Linq;
 using System.Windows;
 using Zennenex.POS.BusinessLogic.Console;
 using Zennenex.POS.LORVIROComponents.CustomerMonitor;
+using Permissions = Zennenex.POS.BusinessLogic.Console.Permissions;
 
 namespace Zennenex.POS.Console.ViewModel.Order
 {

@@ -27,6 +27,12 @@ namespace Zennenex.POS.Console.ViewModel.Tools
             CancelCommand = DialogActionCommand.CreateCancelCommand(this);
         }
 
+        public MessageBoxVm()
+        {
+            OkCommand = DialogActionCommand.CreateOkCommand(this);
+            CancelCommand = DialogActionCommand.CreateCancelCommand(this);
+        }
+
         /// <summary>
         /// The older form: TypeMessage and KindMessage name the same buttons and images.
         /// </summary>

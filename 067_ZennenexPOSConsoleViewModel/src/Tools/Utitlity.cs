@@ -50,5 +50,23 @@ namespace Zennenex.POS.Console.ViewModel.Tools
             return consoleMode;
         }
 
+        /// <summary>
+        /// The service kind a console mode takes its orders in; modes without one go through
+        /// GetServiceType.
+        /// </summary>
+        public static ServiceType ConvertConsoleModeToServiceType(this ConsoleMode consoleMode)
+        {
+            switch (consoleMode)
+            {
+                case ConsoleMode.Saloon:
+                    return ServiceType.Saloon;
+                case ConsoleMode.FastFoodService:
+                    return ServiceType.Packaging;
+                case ConsoleMode.DeliveryService:
+                    return ServiceType.Delivery;
+                default:
+                    return GetServiceType(consoleMode);
+            }
+        }
     }
 }
