@@ -1,3 +1,4 @@
+using DevExpress.Xpf.Editors.Helpers;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.POS.BusinessLogic.Console.Invoice;
 using Zennenex.POS.Console.ViewModel.Dialog;

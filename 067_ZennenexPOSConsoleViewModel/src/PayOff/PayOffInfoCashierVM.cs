@@ -21,6 +21,7 @@ using System.Windows;
 using System.Windows.Controls;
 using MessageBoxButton = Zennenex.POS.Console.ViewModel.Tools.MessageBoxButton;
 using MessageBoxImage = Zennenex.POS.Console.ViewModel.Tools.MessageBoxImage;
+using CreditCard = Zennenex.POS.BusinessLogic.Console.CreditCard.CreditCard;
 
 namespace Zennenex.POS.Console.ViewModel.PayOff
 {
@@ -101,8 +102,8 @@ namespace Zennenex.POS.Console.ViewModel.PayOff
 
         public List<PayOffDetailCashier> _model;
 
-        public PayOffInfoCashierVM(List<PayOffDetailCashier> model, PayOffInfoCashier payOffInfoCashier, DateTime? lastCreatedReport, bool isEditMdde, DateTime? fromDateOnEditMode
-            , DateTime? toDateOnEditMode)
+        public PayOffInfoCashierVM(List<PayOffDetailCashier> model, PayOffInfoCashier payOffInfoCashier, DateTime? lastCreatedReport, bool isEditMdde, DateTime? fromDateOnEditMode = null
+            , DateTime? toDateOnEditMode = null)
         {
             {
                 _model = model;
@@ -329,8 +330,8 @@ namespace Zennenex.POS.Console.ViewModel.PayOff
 
         private void LoadRelatedInfos()
         {
-            BankPoses = Bank.GetAll();
-            CompanyCards = Company.GetAll();
+            BankPoses = BusinessLogic.Console.Bank.Bank.GetAll();
+            CompanyCards = BusinessLogic.Console.Company.Company.GetAll();
             CashierInfoPayOffTypes = LoadCashierInfoPayOffType();
         }
         /// <summary>

@@ -64,7 +64,7 @@ namespace Zennenex.POS.Console.ViewModel.PayOff
         {
             Id = _model.Id;
             Name = _model.Name;
-            Type = _model.PayOffType;
+            Type = (PayOffType)_model.PayOffType;
             Amount = _model.Amount;
             MemberBranchId = _model.MemberBranchId;
         }

@@ -24,6 +24,7 @@ using Zennenex.POS.ViewModel;
 using Zennenex.Utility;
 using System.Windows.Forms;
 using BusinessMember = Zennenex.POS.BusinessLogic.Console.Member.Member;
+using BusinessReservation = Zennenex.POS.BusinessLogic.Console.Reservation.Reservation;
 using DialogResult = System.Windows.Forms.DialogResult;
 using MessageBoxButton = Zennenex.POS.Console.ViewModel.Tools.MessageBoxButton;
 using MessageBoxImage = Zennenex.POS.Console.ViewModel.Tools.MessageBoxImage;
@@ -483,7 +484,7 @@ namespace Zennenex.POS.Console.ViewModel.Reservation
             {
                 var addEditPaymentBillFrm = new AddEditPaymentBillFrm();
 
-                addEditPaymentBillFrm.SetPayerAccount(DependencyInjection.Controller.GetService<ISecurityService>().CurrentUser.AccountId.GetValueOrDefault());
+                addEditPaymentBillFrm.SetPayerAccount(Zennenex.Infrastructure.DependencyInjection.Controller.GetService<ISecurityService>().CurrentUser.AccountId.GetValueOrDefault());
                 addEditPaymentBillFrm.SetRecieverAccount(Services.CurrentSettings
                     .ReservationEarnestMoneyAccountId);
                 addEditPaymentBillFrm.CanSelectPayerAccount = false;
@@ -547,7 +548,7 @@ namespace Zennenex.POS.Console.ViewModel.Reservation
             }
 
             // The customer is looked up by phone number and only the first match is taken.
-            Member result = BusinessMember.SearchMembers(Reservation.Tell, false,
+            Model.Members.EntityModels.Member result = BusinessMember.SearchMembers(Reservation.Tell, false,
                     false, false, true, true,false, 0, 1)
                 .FirstOrDefault();
 
@@ -562,7 +563,7 @@ namespace Zennenex.POS.Console.ViewModel.Reservation
                 {
                     name = Reservation.Name;
                 }
-                result = new Member
+                result = new Model.Members.EntityModels.Member
                 {
                     IsActive = true,
                     IsPresentMember = false,

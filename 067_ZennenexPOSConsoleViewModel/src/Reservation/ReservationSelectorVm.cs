@@ -26,6 +26,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
 using Services = Zennenex.POS.SettingController.Business.Services;
+using Invoice = Zennenex.POS.BusinessLogic.Console.Invoice.Invoice;
+using Zennenex.POS.Console.ViewModel.StateMachine;
 
 namespace Zennenex.POS.Console.ViewModel.Reservation
 {
@@ -129,7 +131,7 @@ namespace Zennenex.POS.Console.ViewModel.Reservation
         {
             // Clearing first stops a reload from adding duplicate rows.
             _orders.Clear();
-            foreach (var tr in BusinessLogic.Console.Reservation.Reservation.GetAll().OrderBy(a => a.FromDate).ToList())
+            foreach (var tr in BusinessLogic.Console.Reservation.Reservation.GetAll(ConsoleWindowVm.Instance.ConsoleMode.ConvertConsoleModeToServiceType()).OrderBy(a => a.FromDate).ToList())
             {
                 var facture = new Facture();
                 facture.Member = tr.Member;

@@ -30,6 +30,7 @@ using Zennenex.POS.ViewModel;
 using Zennenex.RabbitMQ.Sender;
 using MessageBoxButton = Zennenex.POS.Console.ViewModel.Tools.MessageBoxButton;
 using MessageBoxImage = Zennenex.POS.Console.ViewModel.Tools.MessageBoxImage;
+using Invoice = Zennenex.POS.BusinessLogic.Console.Invoice.Invoice;
 
 #endregion
 

@@ -27,7 +27,7 @@ namespace Zennenex.POS.Console.ViewModel.Saloon
             _model = model;
             TableName = model.Name;
             Id = model.Id;
-            saloon = model.DriverCategoryName;
+            saloon = model.DriverCategory?.Name;
 
             ChangeShapeCommand = new AlwaysOnCommand(ChangeShape);
             PrintInvoiceCommand = new AlwaysOnCommand(PrintInvoice);
