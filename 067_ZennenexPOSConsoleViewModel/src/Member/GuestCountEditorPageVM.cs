@@ -122,7 +122,7 @@ namespace Zennenex.POS.Console.ViewModel.Member
             // only GuestCount carries the new value.
             if ( ConsoleWindowVm.Instance.CurrentPage.GetType() != typeof(OrderPageVm) && Facture != null && Facture.Id != 0 )
             {
-                Invoice.FactureUpdateGuest(Facture.Id, GuestCount);
+                Invoice.FactureUpdateGuest(Facture, GuestCount);
             }
             // Re-enables the save-order button whether or not an invoice was updated.
             ConsoleWindowVm.Instance.SetButtonSaveOrderState(true);

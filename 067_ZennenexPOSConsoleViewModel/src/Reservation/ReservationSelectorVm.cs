@@ -131,7 +131,7 @@ namespace Zennenex.POS.Console.ViewModel.Reservation
         {
             // Clearing first stops a reload from adding duplicate rows.
             _orders.Clear();
-            foreach (var tr in BusinessLogic.Console.Reservation.Reservation.GetAll(ConsoleWindowVm.Instance.ConsoleMode.ConvertConsoleModeToServiceType()).OrderBy(a => a.FromDate).ToList())
+            foreach (var tr in BusinessLogic.Console.Reservation.Reservation.GetAll().OrderBy(a => a.FromDate).ToList())
             {
                 var facture = new Facture();
                 facture.Member = tr.Member;

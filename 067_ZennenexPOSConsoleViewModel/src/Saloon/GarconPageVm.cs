@@ -91,7 +91,7 @@ namespace Zennenex.POS.Console.ViewModel.Saloon
             {
                 if (Order.Model.Id != 0)
                 {
-                    Zennenex.POS.BusinessLogic.Console.Invoice.Invoice.FactureUpdateGarcon(Order.Model.Id, SelectedGarcon.Id);
+                    Zennenex.POS.BusinessLogic.Console.Invoice.Invoice.FactureUpdateGarcon(Order.Model, SelectedGarcon.Id);
 
                 }
                 Order.Model.GarconId = SelectedGarcon.Id;
