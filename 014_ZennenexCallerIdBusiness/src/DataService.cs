@@ -37,6 +37,24 @@ WHERE ComputerName = @computerName";
             }
         }
 
+        private const string GET_DEVICE_LINES = "SELECT Id, LineCount FROM dbo.CallerIdDevices ORDER BY Id";
+
+        /// <summary>
+        /// Every line of every caller-id device, numbered from 0 as the devices store them.
+        /// </summary>
+        public static List<LineEventArgs> GetActiveCallerIdLines()
+        {
+            using (Connection conn = new Connection())
+            {
+                var lines = new List<LineEventArgs>();
+                using (var dr = conn.GetCommand(GET_DEVICE_LINES).ExecuteReader())
+                    while (dr.Read())
+                        for (int line = 0; line < Convert.ToInt32(dr[1]); line++)
+                            lines.Add(new LineEventArgs(Convert.ToInt32(dr[0]), line));
+                return lines;
+            }
+        }
+
         public static List<CallWithInvoiceInfo> GetAllInboundPhoneCallsWithInvoice(DateTime start, DateTime end, int index, int size)
         {
             return Queries.GetAllInboundPhoneCallsWithInvoice(start, end, index, size);

@@ -81,7 +81,7 @@ namespace Zennenex.POS.Console.ViewModel.CallerId
             // The model's DateTime maps to DateTimeCall.
             DateTimeCall = Model.DateTime;
             Duration = Model.Duration;
-            Status = Model.Status;
+            Status = (CallerIdStatus)Model.Status;
             UserId = Model.UserId;
             UserName = Model.UserName;
             TotalPrice = Model.TotalPrice;

@@ -286,7 +286,7 @@ namespace Zennenex.POS.Console.ViewModel.CallerId
                     // The member lookup is repeated for every status, and the result is kept in
                     // _memberModel. When a member is found, its name replaces the raw number on
                     // the button.
-                    _memberModel = Zennenex.POS.BusinessLogic.Console.Member.Member.SearchMembers(callerIdInfo.PhoneNumber, true, true, true, true, true, true).FirstOrDefault();
+                    _memberModel = Zennenex.POS.BusinessLogic.Console.Member.Member.SearchMembers(callerIdInfo.PhoneNumber, true, true, true, true, true, true, 0, 1).FirstOrDefault();
                     if (_memberModel != null)
                     {
                         button.Title = _memberModel.Name;
@@ -298,11 +298,11 @@ namespace Zennenex.POS.Console.ViewModel.CallerId
                     // The filter text has no space between the title and the number, unlike the
                     // constructor's title, which does.
                     button.FilterText = TitleLine + Convert.ToInt16((activeCallerIdLines.IndexOf(button.LineEventArgs) + 1)).ToString();
-                    button.Status = callerIdInfo.Status;
+                    button.Status = (Status)callerIdInfo.Status;
                     button.callerIdInfo = callerIdInfo;
                     break;
                 case CallStatus.InProgress:
-                    _memberModel = Zennenex.POS.BusinessLogic.Console.Member.Member.SearchMembers(callerIdInfo.PhoneNumber, true, true, true, true, true, true).FirstOrDefault();
+                    _memberModel = Zennenex.POS.BusinessLogic.Console.Member.Member.SearchMembers(callerIdInfo.PhoneNumber, true, true, true, true, true, true, 0, 1).FirstOrDefault();
                     if (_memberModel != null)
                     {
                         button.Title = _memberModel.Name;
@@ -318,19 +318,19 @@ namespace Zennenex.POS.Console.ViewModel.CallerId
                     button.callerIdInfo = callerIdInfo;
                     break;
                 case CallStatus.Finished:
-                    _memberModel = Zennenex.POS.BusinessLogic.Console.Member.Member.SearchMembers(callerIdInfo.PhoneNumber, true, true, true, true, true, true).FirstOrDefault();
+                    _memberModel = Zennenex.POS.BusinessLogic.Console.Member.Member.SearchMembers(callerIdInfo.PhoneNumber, true, true, true, true, true, true, 0, 1).FirstOrDefault();
                     button.Title = TitleLine + Convert.ToInt16((activeCallerIdLines.IndexOf(button.LineEventArgs) + 1)).ToString();
                     button.FilterText = "";
                     // A finished call also clears the delivery page's selected member, and it
                     // drops callerIdInfo so the next ringing call on this line starts fresh.
                     ClearSelectedMember();
-                    button.Status = callerIdInfo.Status;
+                    button.Status = (Status)callerIdInfo.Status;
                     button.callerIdInfo = null;
                     break;
                 case CallStatus.Missed:
-                    _memberModel = Zennenex.POS.BusinessLogic.Console.Member.Member.SearchMembers(callerIdInfo.PhoneNumber, true, true, true, true, true, true).FirstOrDefault();
+                    _memberModel = Zennenex.POS.BusinessLogic.Console.Member.Member.SearchMembers(callerIdInfo.PhoneNumber, true, true, true, true, true, true, 0, 1).FirstOrDefault();
                     button.FilterText = TitleLine + Convert.ToInt16((activeCallerIdLines.IndexOf(button.LineEventArgs) + 1)).ToString();
-                    button.Status = callerIdInfo.Status;
+                    button.Status = (Status)callerIdInfo.Status;
                     button.callerIdInfo = null;
                     break;
                 default:

@@ -161,9 +161,9 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
         {
             try
             { 
-            // Only Pending and Registered invoices are listed, sent as their numeric ids joined by
-            // a comma.
-            string invoiceStatusId = ((int)Invoice.InvoiceStatusEnum.Pending).ToString() + "," + ((int)Invoice.InvoiceStatusEnum.Registered).ToString();
+            // Only delivery and online invoices are listed, sent as their service-type ids joined
+            // by a comma (FactureGetAll's @serviceType).
+            string invoiceStatusId = ((int)Zennenex.POS.Model.Sales.Enums.ServiceType.Delivery).ToString() + "," + ((int)Zennenex.POS.Model.Sales.Enums.ServiceType.Online).ToString();
             // Passing factureId as both bounds narrows the query to that one invoice; null leaves
             // it open. Index and take select the page.
             return POS.BusinessLogic.Console.Invoice.Invoice.GetFactures(null, null, invoiceStatusId, null, false, false, factureId, factureId, false, this.Model.Id.ToString(), index, take, true, null, null, null, null, false, null);
@@ -243,7 +243,7 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
         {
             if (!Invoices.Any(a => a.InvoiceNumber == factureId))
             {
-                string invoiceStatusId = ((int)Invoice.InvoiceStatusEnum.Pending).ToString() + "," + ((int)Invoice.InvoiceStatusEnum.Registered).ToString();
+                string invoiceStatusId = ((int)Zennenex.POS.Model.Sales.Enums.ServiceType.Delivery).ToString() + "," + ((int)Zennenex.POS.Model.Sales.Enums.ServiceType.Online).ToString();
                 // Asks for at most one row; a null result or empty list adds nothing.
                 Facture invoice = POS.BusinessLogic.Console.Invoice.Invoice.GetFactures(null, null, invoiceStatusId, null, false, false, factureId, factureId, false, this.Model.Id.ToString(), 0, 1)?.FirstOrDefault();
                 if (invoice != null)
@@ -367,7 +367,7 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
         {
             List<OrderVm> orderVms = new List<OrderVm>();
 
-            string invoiceStatusId = ((int)Invoice.InvoiceStatusEnum.Pending).ToString() + "," + ((int)Invoice.InvoiceStatusEnum.Registered).ToString();
+            string invoiceStatusId = ((int)Zennenex.POS.Model.Sales.Enums.ServiceType.Delivery).ToString() + "," + ((int)Zennenex.POS.Model.Sales.Enums.ServiceType.Online).ToString();
             List<Facture> factures = POS.BusinessLogic.Console.Invoice.Invoice.GetFactures(null, null, invoiceStatusId, null, false, false, null, null, false, this.Model.Id.ToString(), 0, 1000, true, null, null, null, null, false, null);
             foreach (var item in factures)
             {

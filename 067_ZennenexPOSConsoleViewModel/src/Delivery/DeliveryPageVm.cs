@@ -34,6 +34,7 @@ using Facture = Zennenex.POS.Model.Sales.EntityModels.Facture;
 using MessageBoxButton = Zennenex.POS.Console.ViewModel.Tools.MessageBoxButton;
 using MessageBoxImage = Zennenex.POS.Console.ViewModel.Tools.MessageBoxImage;
 using ServiceType = Zennenex.POS.Model.Sales.Enums.ServiceType;
+using Invoice = Zennenex.POS.BusinessLogic.Console.Invoice.Invoice;
 
 namespace Zennenex.POS.Console.ViewModel.Delivery
 {
@@ -114,7 +115,7 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
 
         public DeliveryPageVm()
         {
-            InvoiceModel.ChangeFactureNotDeliveredEventHandler += InvoiceModel_ChangeFactureNotDeliveredEventHandler;
+            Invoice.ChangeFactureNotDeliveredEventHandler += InvoiceModel_ChangeFactureNotDeliveredEventHandler;
 
             if (CallerIdSettings.CallerIdIsActive)
             {
@@ -187,7 +188,7 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
         /// </summary>
         public void UnSubscribeInvoiceDependancy()
         {
-            InvoiceModel.ChangeFactureNotDeliveredEventHandler -= InvoiceModel_ChangeFactureNotDeliveredEventHandler;
+            Invoice.ChangeFactureNotDeliveredEventHandler -= InvoiceModel_ChangeFactureNotDeliveredEventHandler;
             if (SearchMember != null)
                 SearchMember.MemberSelected -= SearchMember_MemberSelected;
             ConsoleWindowVm.Instance.SleepTracker.dispatcherTimer.Tick -= SleepTracker_OnChanged;
@@ -245,8 +246,8 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
 
         public void GetDeliveredInvoices(MemberVm member)
         {
-            // Recorded and Reserved are passed as a comma-separated list of status numbers.
-            var status = ((int)FactureStatus.Recorded).ToString() + "," + ((int)FactureStatus.Reserved).ToString();
+            // Delivery and online invoices, passed as a comma-separated list of service types.
+            var status = ((int)ServiceType.Delivery).ToString() + "," + ((int)ServiceType.Online).ToString();
             // Delivered orders are read from the last two hours, up to 50 of them. An output id of
             // 1 marks an order that has not been handed to a courier, so those are left out here.
             var factures = Invoice.GetFactures(DateTime.Now.AddHours(-2), DateTime.Now, status, null, false, null, null, null, false, null, 0, 50, null, member.MemberSubscriptionCode, null, null, null, false, null, null)
@@ -261,7 +262,7 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
 
         public void GetNotDeliveredInvoices(MemberVm member)
         {
-            var status = ((int)FactureStatus.Recorded).ToString() + "," + ((int)FactureStatus.Reserved).ToString();
+            var status = ((int)ServiceType.Delivery).ToString() + "," + ((int)ServiceType.Online).ToString();
             // Orders that are still pending have no date limit and are capped at 50.
             var factures = Invoice.GetFactures(null, null, status, null, false, null, null, null, false, null, 0, 50, null, member.MemberSubscriptionCode, null, null, null, false, null, null)
                                 .Where(f => f.IsDelivered == false && f.FactureOutputId == 1).ToList();
@@ -451,7 +452,7 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
         {
             get
             {
-                return CurrentSettings.EnableBistPay;
+                return CurrentSettings.EnableOnlinePay;
             }
         }
 
@@ -575,7 +576,7 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
         {
             if (memberNotDeliveredInvoice.Model != null)
             {
-                var status = ((int)FactureStatus.Recorded).ToString() + "," + ((int)FactureStatus.Reserved).ToString();
+                var status = ((int)ServiceType.Delivery).ToString() + "," + ((int)ServiceType.Online).ToString();
                 SelectedOrder = OrderVm.CreateOrderVmWithUpdateDriver(Invoice.GetFactures(null, null, status, null, null, null,
                                                                                           memberNotDeliveredInvoice.Model.Id, memberNotDeliveredInvoice.Model.Id,
                                                                                           false, null, 0, 1, false, null, null, null, null, false, null, null).FirstOrDefault(),
@@ -626,7 +627,7 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
 
         private void ViewMemberLastInvoice(int factureId)
         {
-            var status = ((int)FactureStatus.Recorded).ToString() + "," + ((int)FactureStatus.Reserved).ToString();
+            var status = ((int)ServiceType.Delivery).ToString() + "," + ((int)ServiceType.Online).ToString();
 
             SelectedOrder = OrderVm.CreateOrderVmWithUpdateDriver(Invoice.GetFactures(null, null, status, null, null, null,
                 factureId,
@@ -741,7 +742,7 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
                                     // model, so the item rows are replaced and do not pile up.
                                     pendingInvoiceOrder.OrderItems.Clear();
                                     pendingInvoiceOrder.FillOrderItemVMFromModel();
-                                    pendingInvoiceOrder.UpdateVmFromModelInDetails();
+                                    pendingInvoiceOrder.OrderDetails.UpdateVmFromModel();
                                     break;
                                 }
                                 var order = PendingInvoices.Where(f => f.Model.Id == pendingInvoiceOrder.Model.Id).FirstOrDefault();
@@ -1006,7 +1007,7 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
             try
             {
                 // Nothing is requested until a bank id above zero is configured.
-                if (CurrentSettings.BistPayBankId <= 0)
+                if (CurrentSettings.OnlinePayBankId <= 0)
                 {
                     throw new Exception("لطفا بانک مربوطه را از تنظیمات انتخاب نمایید");
                 }
@@ -1025,9 +1026,9 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
                 foreach (var driver in _couriers)
                 {
                     var info = _courierDeliveryInfos.Where(c => c.DriverId == driver.CourierId).FirstOrDefault();
-                    // Only bills with Success status settle an invoice. The match is between the
+                    // Only Approved bills settle an invoice. The match is between the
                     // bill's FactureId and the invoice model's Id.
-                    var factures = driver.Invoices.Where(i => existingBills.Where(b => b.StatusName == BistPayBillStatus.Success).Select(f => f.FactureId).Contains(i.Model.Id)).ToList();
+                    var factures = driver.Invoices.Where(i => existingBills.Where(b => b.StatusName == BistPayBillStatus.Approved).Select(f => f.FactureId).Contains(i.Model.Id)).ToList();
                     foreach (var item in factures)
                     {
                         var loc = driver.Invoices.IndexOf(item);
@@ -1383,9 +1384,9 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
             {
                 var yesterday = DateTime.Now.AddDays(-1);
                 var toDay = DateTime.Now;
-                // Pending invoices cover the last 24 hours and only Recorded status. They are read
+                // Pending invoices cover the last 24 hours and only delivery invoices. They are read
                 // one page at a time using _pagePendingInvoicesIndex and _pagePendingInvoicesSize.
-                return Invoice.GetFactures(yesterday, toDay, ((int)FactureStatus.Recorded).ToString(), null, null, null, null, null, false, null, _pagePendingInvoicesIndex, _pagePendingInvoicesSize, false, null, null, null, null, false, null, null);
+                return Invoice.GetFactures(yesterday, toDay, ((int)ServiceType.Delivery).ToString(), null, null, null, null, null, false, null, _pagePendingInvoicesIndex, _pagePendingInvoicesSize, false, null, null, null, null, false, null, null);
             }
             catch (Exception ex)
             {

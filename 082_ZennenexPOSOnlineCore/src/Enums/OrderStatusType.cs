@@ -13,6 +13,12 @@ namespace Zennenex.POS.Online.Core.Enums
         Canceled=5,
         Expired=6,
         Failed=7,
-        Pending=Created
+        Pending=Created,
+        // The console's names: an operator's or an automatic accept, an order the platform
+        // canceled, and a reject the platform confirmed.
+        ApprovedByOperator=AcceptedByOperator,
+        AcceptConfirm=AutoAccepted,
+        RejectedByServer=Canceled,
+        RejectConfirm=8
     }
 }

@@ -47,6 +47,7 @@ namespace Zennenex.POS.Online.Lorviro.Models
         public Nullable<int> TaxPrice { get; set; }
         public Nullable<int> StationId { get; set; }
         public Nullable<int> FactureNo { get; set; }
+        public Nullable<int> CouponId { get; set; }
 
         public virtual MEMBER MEMBER { get; set; }
         public virtual MEMBER_ADDRESS MEMBER_ADDRESS { get; set; }
@@ -59,5 +60,6 @@ namespace Zennenex.POS.Online.Lorviro.Models
         public virtual ICollection<OnlineOrdersVelrabex> OnlineOrdersVelrabexs { get; set; }
         public virtual BANK_POS BANK_POS { get; set; }
         public virtual FACTURE FACTURE { get; set; }
+        public virtual OnlineOrderCoupon OnlineOrderCoupon { get; set; }
     }
 }

@@ -9,6 +9,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows;
 using Services = Zennenex.POS.SettingController.Business.Services;
+using OnlineOrderCoupon = Zennenex.POS.Online.Lorviro.Models.OnlineOrderCoupon;
 
 namespace Zennenex.POS.Console.ViewModel.Order.OnlineOrder
 {
