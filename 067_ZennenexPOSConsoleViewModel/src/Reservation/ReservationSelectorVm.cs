@@ -26,6 +26,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
 using Services = Zennenex.POS.SettingController.Business.Services;
+using Invoice = Zennenex.POS.BusinessLogic.Console.Invoice.Invoice;
+using Zennenex.POS.Console.ViewModel.StateMachine;
 
 namespace Zennenex.POS.Console.ViewModel.Reservation
 {
