@@ -1,5 +1,6 @@
 using Zennenex.POS.Model;
 using Zennenex.POS.Model.CallCenter;
+using CallCenterIncomingMessage = Zennenex.POS.Model.CallCenterIncomingMessage;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;

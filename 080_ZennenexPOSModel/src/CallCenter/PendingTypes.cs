@@ -11,6 +11,8 @@ namespace Zennenex.POS.Model.CallCenter
         New = Add,
         AddNewFacture = Add,
         EditFacture = Edit,
-        DeleteFacture = Delete
+        DeleteFacture = Delete,
+        Confirm = Add,
+        Cancel = Delete
     }
 }
