@@ -7,7 +7,7 @@ namespace Zennenex.POS.Model
     /// Invoice header; nearly every field is nullable, so readers must treat null as unset rather
     /// than zero or false.
     /// </summary>
-    public class Facture
+    public partial class Facture
     {
         public Facture()
         {

@@ -5,6 +5,8 @@ using Zennenex.POS.Data.SqlServer;
 using Zennenex.POS.Data.SqlServer.Repositories;
 using Zennenex.POS.Model;
 using Zennenex.POS.Model.CallCenter;
+using CallCenterIncomingMessage = Zennenex.POS.Model.CallCenterIncomingMessage;
+using CallCenterMessage = Zennenex.POS.Model.CallCenterMessage;
 using System;
 
 namespace Zennenex.POS.Business.Services
@@ -773,7 +775,7 @@ namespace Zennenex.POS.Business.Services
             {
                 CreateDate = DateTime.Now,
                 ForeignId = serverFactureId,
-                MessageTypeId = (int)MessageTypes.FacturePadiOff
+                MessageTypeId = (int)MessageTypes.FacturePaidOff
             };
 
             _messageService.Add(message);

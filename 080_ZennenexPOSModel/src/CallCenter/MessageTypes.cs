@@ -28,6 +28,9 @@ namespace Zennenex.POS.Model.CallCenter
         EditFactureRejected = ClientEditedFactureRejected,
         DeleteFactureAccepted = ClientDeletedFactureAccepted,
         FactureDelivered = ClientAcceptedFactureDelivered,
-        FacturePaidOff = ClientAcceptedFacturePaidOff
+        FacturePaidOff = ClientAcceptedFacturePaidOff,
+        AddFactureRequest = ServerFactureAdded,
+        EditFactureRequest = ServerFactureEdited,
+        DeleteFactureRequest = ServerFactureDeleted
     }
 }
