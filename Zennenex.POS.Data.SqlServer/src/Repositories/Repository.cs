@@ -1,5 +1,6 @@
 using System.Data.Entity;
 using System.Linq;
+using System.Reflection;
 
 namespace Zennenex.POS.Data.SqlServer.Repositories
 {
@@ -50,12 +51,23 @@ namespace Zennenex.POS.Data.SqlServer.Repositories
         }
 
         /// <summary>
-        /// An entity read through this repository is saved as it stands; one from elsewhere is attached as modified.
+        /// An entity read through this repository is saved as it stands; one from elsewhere gives its values to the
+        /// entity of the same id this context already holds, or else is attached as modified.
         /// </summary>
         public T Update(T entity)
         {
             if (UnitOfWork.Entry(entity).State == EntityState.Detached)
-                UnitOfWork.Entry(entity).State = EntityState.Modified;
+            {
+                PropertyInfo id = typeof(T).GetProperty("Id");
+                T tracked = Set.Local.FirstOrDefault(e => Equals(id.GetValue(e), id.GetValue(entity)));
+                if (tracked != null)
+                {
+                    UnitOfWork.Entry(tracked).CurrentValues.SetValues(entity);
+                    entity = tracked;
+                }
+                else
+                    UnitOfWork.Entry(entity).State = EntityState.Modified;
+            }
             UnitOfWork.SaveChanges();
             return entity;
         }
