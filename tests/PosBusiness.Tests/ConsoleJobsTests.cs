@@ -63,7 +63,7 @@ namespace PosBusiness.Tests
                 .On("Add", a => { added.Add((ReservationContainer)a[0]); return a[0]; }).Object);
             var edited = new ReservationEntity { Id = 4, ReservationContainers = new List<ReservationContainer> { new ReservationContainer { WareId = 7, Quantity = 2 }, new ReservationContainer { WareId = 8, Quantity = 0 } } };
 
-            new Zennenex.POS.BusinessLogic.Console.Reservation.Reservation().Edit(edited, new ReservationEntity { Id = 4, GuestCount = 10 });
+            Zennenex.POS.BusinessLogic.Console.Reservation.Reservation.Edit(edited, new ReservationEntity { Id = 4, GuestCount = 10 });
 
             Assert.Equal(10, history.Single().GuestCount);
             Assert.Equal(1, deleted.Single().Id);

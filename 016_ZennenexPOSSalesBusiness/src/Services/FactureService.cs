@@ -396,9 +396,9 @@ namespace Zennenex.POS.Sales.Business.Services
             return _repository.GetMemberInvoiceCount(memberId, isPaidOff, isDebit, find);
         }
 
-        public List<Driver> ChangeTableOfFacture(int factureID, int factureOutputId, bool updateFacture, bool isFactureDeletedOrPaid)
+        public List<Driver> ChangeTableOfFacture(int factureID, int factureOutputId, bool updateFacture, bool isFactureDeletedOrPaid, bool returnOrderIntoTable = true)
         {
-            return _repository.ChangeTableOfFacture(factureID, factureOutputId, updateFacture, isFactureDeletedOrPaid);
+            return _repository.ChangeTableOfFacture(factureID, factureOutputId, updateFacture, isFactureDeletedOrPaid, returnOrderIntoTable);
         }
 
         public void DeleteInvoice(Facture facture, int userId)

@@ -70,7 +70,7 @@ namespace Zennenex.POS.Sales.Business.Shared
         /// <summary>
         /// Moves an invoice to another table and returns Driver entities.
         /// </summary>
-        List<Model.Delivery.EntityModels.Driver> ChangeTableOfFacture(int factureID, int factureOutputId, bool updateFacture, bool isFactureDeletedOrPaid);
+        List<Model.Delivery.EntityModels.Driver> ChangeTableOfFacture(int factureID, int factureOutputId, bool updateFacture, bool isFactureDeletedOrPaid, bool returnOrderIntoTable = true);
         int GetMemberInvoiceCount(int memberId, bool isPaidOff, bool isDebit, string find);
         void DeleteInvoice(Facture facture, int userId);
         int GetFactureLastEditorUserId(int factureId);

@@ -65,7 +65,7 @@ namespace Zennenex.POS.Sales.Data.Shared
         /// <summary>
         /// Moves an invoice to another table and returns a list of Driver.
         /// </summary>
-        List<Driver> ChangeTableOfFacture(int factureID, int factureOutputId, bool updateFacture, bool isFactureDeletedOrPaid);
+        List<Driver> ChangeTableOfFacture(int factureID, int factureOutputId, bool updateFacture, bool isFactureDeletedOrPaid, bool returnOrderIntoTable = true);
         int GetMemberInvoiceCount(int memberId, bool isPaidOff, bool isDebit, string find);
         void DeleteInvoice(Facture facture, int userId);
         int GetFactureLastEditorUserId(int factureId);

@@ -397,16 +397,16 @@ namespace Zennenex.POS.Sales.Data.SqlServer
        
 
         /// <summary>
-        /// Moves an invoice to another table output and returns drivers; the final true is always
-        /// passed to the context.
+        /// Moves an invoice to another table output and returns drivers; returnOrderIntoTable false
+        /// keeps the order off the table.
         /// </summary>
         public List<Zennenex.POS.Model.Delivery.EntityModels.Driver> ChangeTableOfFacture(int factureID,
-            int factureOutputId, bool updateFacture, bool isFactureDeletedOrPaid)
+            int factureOutputId, bool updateFacture, bool isFactureDeletedOrPaid, bool returnOrderIntoTable = true)
         {
             using (var context = this.Context)
             {
                 return context.ChangeTableOfFacture(factureID,
-                    factureOutputId, updateFacture, isFactureDeletedOrPaid,true);
+                    factureOutputId, updateFacture, isFactureDeletedOrPaid, returnOrderIntoTable);
             }
         }
 

@@ -164,7 +164,7 @@ namespace Zennenex.POS.BusinessLogic.Console.ConsoleActionPanel
             }
         }
 
-        public List<ConsoleDefaultActionStep> GetActionStepsByDefaultActionID(int defaultActionID)
+        public static List<ConsoleDefaultActionStep> GetActionStepsByDefaultActionID(int defaultActionID)
         {
             try
             {
@@ -214,7 +214,7 @@ namespace Zennenex.POS.BusinessLogic.Console.ConsoleActionPanel
         /// Steps are deleted before their parent default action so no step is left pointing at a
         /// missing action.
         /// </summary>
-        public void DeleteDefaultAction(int defaultActionId)
+        public static void DeleteDefaultAction(int defaultActionId)
         {
             try
             {

@@ -21,7 +21,7 @@ namespace Zennenex.POS.BusinessLogic.Console.CreditCard
         /// </param>
         /// <param name="toDate"> تا تاریخ</param>
         /// <returns>مجموع تسویه مانده پس انداز های تسویه شده از کارتخوان</returns>
-        public int GetTotalCreditCardPayOff(bool hasTimeLime, DateTime fromDate, DateTime toDate)
+        public static int GetTotalCreditCardPayOff(bool hasTimeLime, DateTime fromDate, DateTime toDate)
         {
             try
             {
@@ -51,7 +51,7 @@ namespace Zennenex.POS.BusinessLogic.Console.CreditCard
         /// <param name="toDate">تا تاریخ</param>
         /// <param name="memberTypeId">ارشد/جاری</param>
         /// <returns>جمع تراکنش های بانکی شان جاری</returns>
-        public int GetTotalCardCredit(bool hasUserLimit, bool hasMemberLimit, bool hasDateLimit, bool hasFactureIdLimit, int userId, int memberId, int fromFactureId, int toFactureId, DateTime fromDate, DateTime toDate, int? memberTypeId)
+        public static int GetTotalCardCredit(bool hasUserLimit, bool hasMemberLimit, bool hasDateLimit, bool hasFactureIdLimit, int userId, int memberId, int fromFactureId, int toFactureId, DateTime fromDate, DateTime toDate, int? memberTypeId)
         {
             try
             {

@@ -259,7 +259,11 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
     
         #endregion
         #region Edit Facture
-        public static void EditWithContainers(Facture entity, Facture lastEntity, int? UserId = null)
+        /// <summary>
+        /// After the save, the tables' states are recomputed and sent; isReturnInvoiceIntoTable false
+        /// keeps the order off its table (the console asks when the table meanwhile holds none).
+        /// </summary>
+        public static void EditWithContainers(Facture entity, Facture lastEntity, int? UserId = null, bool isReturnInvoiceIntoTable = true)
         {
             try
             {
@@ -283,6 +287,8 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
                         throw ef;
                     }
                 }
+                Zennenex.POS.Model.Delivery.EntityModels.Driver table = null;
+                FacturePublishTableStatus(entity, FactureUpdateTableStatus(entity, ref table, false, isReturnInvoiceIntoTable));
             }
             catch (Exception ex)
             {
@@ -291,12 +297,17 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
             }
         }
 
-        public static void EditPayoffFacture(Facture entity)
+        /// <summary>
+        /// As EditWithContainers: returnIntoTable false keeps the settled order off its table.
+        /// </summary>
+        public static void EditPayoffFacture(Facture entity, bool returnIntoTable = true)
         {
             try
             {
                 IFactureService FactureService = Controller.GetService<IFactureService>();
                 FactureService.Edit(entity);
+                Zennenex.POS.Model.Delivery.EntityModels.Driver table = null;
+                FacturePublishTableStatus(entity, FactureUpdateTableStatus(entity, ref table, false, returnIntoTable));
             }
             catch (Exception ex)
             {
@@ -428,7 +439,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         /// <summary>
         /// Get Facture Tax
         /// </summary>
-        public int GetTaxPrice()
+        public static int GetTaxPrice()
         {
             // The tax value is the TaxPercent setting itself, returned only when IsTaxEnabled is
             // on.
@@ -1348,12 +1359,12 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         /// and returns each affected table with its new state; driver is set to the invoice's own
         /// table when it is among them.
         /// </summary>
-        public static List<Zennenex.POS.Model.Delivery.EntityModels.Driver> FactureUpdateTableStatus(Facture invoice, ref Zennenex.POS.Model.Delivery.EntityModels.Driver driver, bool updateFacture)
+        public static List<Zennenex.POS.Model.Delivery.EntityModels.Driver> FactureUpdateTableStatus(Facture invoice, ref Zennenex.POS.Model.Delivery.EntityModels.Driver driver, bool updateFacture, bool returnOrderIntoTable = true)
         {
             try
             {
                 var tables = Controller.GetService<IFactureService>().ChangeTableOfFacture(invoice.Id, invoice.FactureOutputId.GetValueOrDefault(), updateFacture,
-                    invoice.IsDeleted == true || invoice.IsPaidOff == true);
+                    invoice.IsDeleted == true || invoice.IsPaidOff == true, returnOrderIntoTable);
                 driver = tables.FirstOrDefault(t => t.Id == invoice.FactureOutputId) ?? driver;
                 return tables;
             }

@@ -25,7 +25,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Reservation
         /// Builds a new entity from the caller's reservation, then writes the history from the
         /// caller's object, not from the saved entity. The caller's object only gets the new Id.
         /// </summary>
-        public Model.Sales.EntityModels.Reservation Add(Model.Sales.EntityModels.Reservation reservation)
+        public static Model.Sales.EntityModels.Reservation Add(Model.Sales.EntityModels.Reservation reservation)
         {
             try
             {
@@ -98,7 +98,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Reservation
         /// Saves the state from before the edit as history first, then replaces all item rows. The
         /// previous reservation may be null, in which case no history is written.
         /// </summary>
-        public Model.Sales.EntityModels.Reservation Edit(Model.Sales.EntityModels.Reservation reservation,
+        public static Model.Sales.EntityModels.Reservation Edit(Model.Sales.EntityModels.Reservation reservation,
             Model.Sales.EntityModels.Reservation previousVeservation)
         {
             try
@@ -150,7 +150,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Reservation
         /// Copies a reservation and its items into a new history row. The history has no link to
         /// which change produced it beyond ReservationId and the copied CreatedOn.
         /// </summary>
-        private void AddReservationHistory(Model.Sales.EntityModels.Reservation reservation)
+        private static void AddReservationHistory(Model.Sales.EntityModels.Reservation reservation)
         {
             try
             {
@@ -310,7 +310,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Reservation
         /// True when at least one open, alarm-enabled reservation of the given type has an alarm
         /// date in the current year and month, falling on or before today.
         /// </summary>
-        public bool ExistReservationToday(ServiceType serviceType)
+        public static bool ExistReservationToday(ServiceType serviceType)
         {
             try
             {
