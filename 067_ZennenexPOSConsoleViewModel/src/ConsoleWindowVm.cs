@@ -2085,7 +2085,7 @@ namespace Zennenex.POS.Console.ViewModel
                 }
 
                 //chek if BistPay is enable after deliver with courier
-                if (CurrentSettings.EnableBistPay)
+                if (CurrentSettings.EnableOnlinePay && CurrentSettings.OnlinePayType == OnlinePayType.BistPay)
                 {
                     foreach(var facture in factureList)
                     {
