@@ -788,14 +788,14 @@ namespace Zennenex.POS.Console.ViewModel
 
 
                     // On cancel, when the present-member setting is on, each invoice is still
-                    // passed to EditPayoffFacture with returnDebit true.
+                    // passed to EditPayoffFacture.
                     if (result != true)
                     {
                         if (CurrentSettings.PayOffPresentMemberInfo)
                         {
                             foreach (var invoice in factures)
                             {
-                                Zennenex.POS.BusinessLogic.Console.Invoice.Invoice.EditPayoffFacture(invoice, true);
+                                Zennenex.POS.BusinessLogic.Console.Invoice.Invoice.EditPayoffFacture(invoice);
                             }
                         }
                         return result;
@@ -853,7 +853,7 @@ namespace Zennenex.POS.Console.ViewModel
                                 Saloon.SaloonPageVm.ExcludeOrderFromAddingToTable(invoice.Id);
                             }
 
-                            Zennenex.POS.BusinessLogic.Console.Invoice.Invoice.EditPayoffFacture(invoice, returnDebit);
+                            Zennenex.POS.BusinessLogic.Console.Invoice.Invoice.EditPayoffFacture(invoice);
 
                         }
 

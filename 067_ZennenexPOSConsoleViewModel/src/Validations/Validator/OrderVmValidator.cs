@@ -111,11 +111,10 @@ namespace Zennenex.POS.Console.ViewModel.Validations.Validator
                 }
             }
 
-            bool isFull;
+            // 062's inventory check refuses a short ware outright; it gives no "full" warning.
+            bool isFull = false;
             string basket_error;
-            // The same basket_error text carries either the refusal or the warning, depending on
-            // the two flags.
-            bool canUpdateInvoice = Invoice.WareInventoryCanUpdateInvoice(entity.Model, out basket_error, out isFull);
+            bool canUpdateInvoice = Invoice.WareInventoryCanUpdateInvoice(entity.Model, out basket_error);
             brokenRule = new BrokenRule
             {
                 Message = basket_error,
