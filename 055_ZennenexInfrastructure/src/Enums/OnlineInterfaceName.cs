@@ -1,7 +1,11 @@
 namespace Zennenex.Infrastructure.Enums
 {
+    /// <summary>
+    /// An online interface by its id, which the console takes for its type: Telrotec is the
+    /// Velrabex platform (083's OnlineInterfaceType.VelraBex, its Velrabex client).
+    /// </summary>
     public enum OnlineInterfaceName
     {
-        Telrotec
+        Telrotec = 2
     }
 }

@@ -89,7 +89,7 @@ namespace Zennenex.POS.Console.ViewModel.Order.OnlineOrder
 
         public static readonly DependencyProperty OnlineOrderDateProperty =
             DependencyProperty.Register(nameof(OnlineOrderDate), typeof(DateTime), typeof(OnlineOrderVm),
-                new PropertyMetadata(null));
+                new PropertyMetadata(default(DateTime)));
 
         public static readonly DependencyProperty OnlineTimerProperty =
             DependencyProperty.Register(nameof(OnlineTimer), typeof(string), typeof(OnlineOrderVm),
@@ -124,7 +124,7 @@ namespace Zennenex.POS.Console.ViewModel.Order.OnlineOrder
                 new PropertyMetadata(""));
 
         public static readonly DependencyProperty OrderDateProperty =
-            DependencyProperty.Register(nameof(OrderDate), typeof(DateTime), typeof(OnlineOrderVm), new PropertyMetadata(null));
+            DependencyProperty.Register(nameof(OrderDate), typeof(DateTime), typeof(OnlineOrderVm), new PropertyMetadata(default(DateTime)));
 
         public static readonly DependencyProperty WareTotalPriceProperty =
          DependencyProperty.Register(nameof(WareTotalPrice), typeof(int), typeof(OnlineOrderVm),
