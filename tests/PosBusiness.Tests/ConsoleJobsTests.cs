@@ -70,5 +70,18 @@ namespace PosBusiness.Tests
             Assert.Equal(7, added.Single().WareId);
             Assert.Equal(4, added.Single().ReservationId);
         }
+
+        [Fact]
+        public void ReservationClashesWithAnotherOpenReservationOfTheTableOverlappingItsTime()
+        {
+            var day = new DateTime(2024, 5, 1);
+            Func<int, int, int, ReservationEntity> reservation = (id, from, to) => new ReservationEntity { Id = id, IsActive = true, FromDate = day.AddHours(from),
+                ToDate = day.AddHours(to), Drivers = new List<Zennenex.POS.Model.Delivery.EntityModels.Driver> { new Zennenex.POS.Model.Delivery.EntityModels.Driver { Id = 7 } } };
+            var stored = new List<ReservationEntity> { reservation(2, 15, 16), reservation(4, 13, 15), reservation(1, 12, 14) };
+            DIContainer.Current.Kernel.Rebind<IReservationService>().ToConstant(new Fake<IReservationService>()
+                .On("GetMany", a => stored.Where(((System.Linq.Expressions.Expression<Func<ReservationEntity, bool>>)a[0]).Compile()).ToList()).Object);
+
+            Assert.Equal(1, Zennenex.POS.BusinessLogic.Console.Reservation.Reservation.CheckReservationDateAndTable(day.AddHours(13), day.AddHours(15), 7, 4));
+        }
     }
 }
