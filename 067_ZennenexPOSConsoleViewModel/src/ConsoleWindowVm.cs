@@ -788,14 +788,14 @@ namespace Zennenex.POS.Console.ViewModel
 
 
                     // On cancel, when the present-member setting is on, each invoice is still
-                    // passed to EditPayoffFacture.
+                    // passed to EditPayoffFacture with returnDebit true.
                     if (result != true)
                     {
                         if (CurrentSettings.PayOffPresentMemberInfo)
                         {
                             foreach (var invoice in factures)
                             {
-                                Zennenex.POS.BusinessLogic.Console.Invoice.Invoice.EditPayoffFacture(invoice);
+                                Zennenex.POS.BusinessLogic.Console.Invoice.Invoice.EditPayoffFacture(invoice, true);
                             }
                         }
                         return result;
@@ -853,7 +853,7 @@ namespace Zennenex.POS.Console.ViewModel
                                 Saloon.SaloonPageVm.ExcludeOrderFromAddingToTable(invoice.Id);
                             }
 
-                            Zennenex.POS.BusinessLogic.Console.Invoice.Invoice.EditPayoffFacture(invoice);
+                            Zennenex.POS.BusinessLogic.Console.Invoice.Invoice.EditPayoffFacture(invoice, returnDebit);
 
                         }
 

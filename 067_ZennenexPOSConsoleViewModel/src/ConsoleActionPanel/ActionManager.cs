@@ -383,9 +383,9 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
                 }
             }
 
-            // The choice made above reaches the saloon page through ReturnInvoiceIntoTable and the
-            // exclusion list, not through the write.
-            BusinessLogic.Console.Invoice.Invoice.EditWithContainers(factureModel, lastFactureModel, CurrentSettings.CurrentUser.UserId);
+            // The boolean passed last matches the choice made above. It stays false in every mode
+            // except saloon.
+            BusinessLogic.Console.Invoice.Invoice.EditWithContainers(factureModel, lastFactureModel, CurrentSettings.CurrentUser.UserId, isReturnInvoiceIntoTable);
 
             logiicoFactureModel = orderpage.CurrentOrder.Model;
 
