@@ -29,6 +29,15 @@ namespace Zennenex.POS.Console.ViewModel.Order
             OrderMode = orderMode;
             OrderDetails = new OrderDetailsVm(this);
             OrderItems = new ObservableCollection<OrderItemVm>();
+            // A row's amount change and its removal (its commands) reach the order's total.
+            OrderItems.CollectionChanged += (s, e) =>
+            {
+                foreach (OrderItemVm item in e.NewItems ?? new OrderItemVm[0])
+                {
+                    item.OrderItemUpdateTotalRawPriceEventHandler += (o, i) => OnOrderItemUpdated();
+                    item.OrderItemDeletedEventHandler += (o, i) => OrderItemDeleted(i);
+                }
+            };
         }
 
         public Facture Model { get; set; }
