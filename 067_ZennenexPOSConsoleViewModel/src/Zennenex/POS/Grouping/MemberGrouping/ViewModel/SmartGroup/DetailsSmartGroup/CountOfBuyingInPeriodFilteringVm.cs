@@ -66,8 +66,8 @@ namespace Zennenex.POS.Grouping.MemberGrouping.ViewModel.SmartGroup.DetailsSmart
        {
            // FromCount and ToCount on the model are read through .Value, so this throws when
            // either is null; the cast to int also drops any fractional part.
-           FromCount = (int)_model.FromCount.Value;
-           ToCount = (int)_model.ToCount.Value;
+           FromCount = (int)System.Convert.ToDecimal(_model.FromCount.Value);
+           ToCount = (int)System.Convert.ToDecimal(_model.ToCount.Value);
            PeriodCount = _model.GetPeriodCount;
        }
     }

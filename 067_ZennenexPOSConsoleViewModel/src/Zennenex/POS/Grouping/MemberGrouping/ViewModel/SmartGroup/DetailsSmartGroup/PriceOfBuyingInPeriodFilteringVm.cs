@@ -81,8 +81,8 @@ namespace Zennenex.POS.Grouping.MemberGrouping.ViewModel.SmartGroup.DetailsSmart
         /// </summary>
         void UpdateVmFromModel()
         {
-            FromPrice = (int)_model.FromPrice.Value;
-            ToPrice = (int)_model.ToPrice.Value;
+            FromPrice = (int)System.Convert.ToDecimal(_model.FromPrice.Value);
+            ToPrice = (int)System.Convert.ToDecimal(_model.ToPrice.Value);
             PeriodCount = _model.GetPeriodCount;
         }
 
