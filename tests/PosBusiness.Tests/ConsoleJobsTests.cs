@@ -63,12 +63,25 @@ namespace PosBusiness.Tests
                 .On("Add", a => { added.Add((ReservationContainer)a[0]); return a[0]; }).Object);
             var edited = new ReservationEntity { Id = 4, ReservationContainers = new List<ReservationContainer> { new ReservationContainer { WareId = 7, Quantity = 2 }, new ReservationContainer { WareId = 8, Quantity = 0 } } };
 
-            new Zennenex.POS.BusinessLogic.Console.Reservation.Reservation().Edit(edited, new ReservationEntity { Id = 4, GuestCount = 10 });
+            Zennenex.POS.BusinessLogic.Console.Reservation.Reservation.Edit(edited, new ReservationEntity { Id = 4, GuestCount = 10 });
 
             Assert.Equal(10, history.Single().GuestCount);
             Assert.Equal(1, deleted.Single().Id);
             Assert.Equal(7, added.Single().WareId);
             Assert.Equal(4, added.Single().ReservationId);
+        }
+
+        [Fact]
+        public void ReservationClashesWithAnotherOpenReservationOfTheTableOverlappingItsTime()
+        {
+            var day = new DateTime(2024, 5, 1);
+            Func<int, int, int, ReservationEntity> reservation = (id, from, to) => new ReservationEntity { Id = id, IsActive = true, FromDate = day.AddHours(from),
+                ToDate = day.AddHours(to), Drivers = new List<Zennenex.POS.Model.Delivery.EntityModels.Driver> { new Zennenex.POS.Model.Delivery.EntityModels.Driver { Id = 7 } } };
+            var stored = new List<ReservationEntity> { reservation(2, 15, 16), reservation(4, 13, 15), reservation(1, 12, 14) };
+            DIContainer.Current.Kernel.Rebind<IReservationService>().ToConstant(new Fake<IReservationService>()
+                .On("GetMany", a => stored.Where(((System.Linq.Expressions.Expression<Func<ReservationEntity, bool>>)a[0]).Compile()).ToList()).Object);
+
+            Assert.Equal(1, Zennenex.POS.BusinessLogic.Console.Reservation.Reservation.CheckReservationDateAndTable(day.AddHours(13), day.AddHours(15), 7, 4));
         }
     }
 }
