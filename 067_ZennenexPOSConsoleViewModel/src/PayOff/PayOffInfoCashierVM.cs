@@ -330,8 +330,8 @@ namespace Zennenex.POS.Console.ViewModel.PayOff
 
         private void LoadRelatedInfos()
         {
-            BankPoses = BusinessLogic.Console.Bank.Bank.GetAll();
-            CompanyCards = BusinessLogic.Console.Company.Company.GetAll();
+            BankPoses = new BusinessLogic.Console.Bank.Bank().GetAll();
+            CompanyCards = new BusinessLogic.Console.Company.Company().GetAll();
             CashierInfoPayOffTypes = LoadCashierInfoPayOffType();
         }
         /// <summary>

@@ -199,7 +199,7 @@ namespace Zennenex.POS.BusinessLogic.Console.SMS
         /// Queues one message to a mobile number, as the other Add methods do: a group with the
         /// subject and text, open from date for timeLimitMinutes, and the message in it.
         /// </summary>
-        public static void SendSMS(string mobile, byte sourceIn, string subject, string text, int timeLimitMinutes, DateTime date)
+        public static void SendSMS(string mobile, byte sourceIn, string subject, string text, int timeLimitMinutes, DateTime date, int? memberId = null)
         {
             SMSGroup sMSGroup = new SMSGroup();
             sMSGroup.Date = date;
@@ -212,12 +212,19 @@ namespace Zennenex.POS.BusinessLogic.Console.SMS
             sMSGroup.EndDate = date.AddMinutes(timeLimitMinutes);
             sMSGroup = AddSMSGroup(sMSGroup);
             Model.SMS.EntityModels.SMS entity = new Model.SMS.EntityModels.SMS();
+            entity.MemberId = memberId;
             entity.Receiver = mobile;
             entity.DeliveryStatus = (int)Zennenex.POS.SettingController.Model.SMSDeliveryStatusType.NotSend;
             entity.GroupId = sMSGroup.Id;
             entity.IsAutomatic = true;
             entity.ServerId = "-1";
             AddSMS(entity);
+        }
+
+        /// <summary>A message to a member (the console's ready-order message): entered by hand, kept with the member.</summary>
+        public static void SendSMS(string mobile, int memberId, string subject, string text, int timeLimitMinutes, DateTime date)
+        {
+            SendSMS(mobile, (byte)Zennenex.POS.SettingController.Model.SMSSourceInType.Manual, subject, text, timeLimitMinutes, date, memberId);
         }
     }
 }

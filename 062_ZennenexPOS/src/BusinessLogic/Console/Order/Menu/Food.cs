@@ -45,5 +45,17 @@ namespace Zennenex.POS.BusinessLogic.Console.Order.Menu
         {
             return Console.Ware.Ware.GetWares(wareIds);
         }
+
+        /// <summary>The ware-status watcher (SQL change notifications on WARE), stopped when the menu closes.</summary>
+        private static TableDependency.SqlClient.SqlTableDependency<Ware> _tblDependencyFoodStatus;
+
+        public static void DisposeTblDependencyFoodStatus()
+        {
+            if (_tblDependencyFoodStatus != null)
+            {
+                _tblDependencyFoodStatus.Stop();
+                _tblDependencyFoodStatus.Dispose();
+            }
+        }
     }
 }
