@@ -1444,7 +1444,7 @@ namespace Zennenex.POS.Console.ViewModel
             {
                 var smsBody = CurrentSettings.FactureReadySmsContent.ToLower();
                 smsBody = smsBody.Replace("#facture", CurrentSettings.GetDailyFactureId(factureId, factureDate).ToString());
-                SMSService.SendSMS(memberMobileNumber, (byte)Zennenex.POS.SettingController.Model.SMSSourceInType.FactureReady, "حاضر شدن فاکتور", smsBody, CurrentSettings.TimeLimitSendSMSFactureReadySms, DateTime.Now);
+                SMSService.SendSMS(memberMobileNumber, memberId, "حاضر شدن فاکتور", smsBody, CurrentSettings.TimeLimitSendSMSFactureReadySms, DateTime.Now);
                 var messageBox = new Tools.MessageBoxVm("اطلاع", new Exception("پیامک با موفقیت ارسال شد"), Tools.MessageBoxButton.OK, Tools.MessageBoxImage.Information);
                 DialogService.ShowDialog(messageBox);
             }
