@@ -1016,7 +1016,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
             }
         }
 
-        public bool WareInventoryCanUpdateInvoice(Facture invoice, out string finishedWares)
+        public static bool WareInventoryCanUpdateInvoice(Facture invoice, out string finishedWares)
         {
             var con = new SqlConnection(CurrentSettings.ConnectionString);
             try
@@ -1086,7 +1086,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
             }
         }
 
-        private Dictionary<int, Double> GetCurrentFactureWareQuantities(Facture invoice)
+        private static Dictionary<int, Double> GetCurrentFactureWareQuantities(Facture invoice)
         {
             var dicWareQuantities = new Dictionary<int, Double>();
             foreach (FactureContainer factureContainer in invoice.FactureContainers)
