@@ -9,7 +9,7 @@ namespace Examples
 {
     /// <summary>
     /// Starts one back-office screen as 057's start does: connection string from the config, then each
-    /// module's data and business initializers; `Examples.exe branching|security|pagers|sales|callcenter`.
+    /// module's data and business initializers; `Examples.exe branching|security|pagers|sales|callcenter|inventory`.
     /// </summary>
     class Program
     {
@@ -27,7 +27,7 @@ namespace Examples
             ((IServiceInitializer)new Zennenex.POS.SettingController.Business.ModuleInitializer()).Initialize();
 
             string name = args.Length > 0 ? args[0] : "branching";
-            Form form = name == "security" ? SecurityExample.Create() : name == "pagers" ? PagersExample.Create() : name == "sales" ? SalesExample.Create() : name == "callcenter" ? CallCenterExample.Create() : BranchingExample.Create();
+            Form form = name == "security" ? SecurityExample.Create() : name == "pagers" ? PagersExample.Create() : name == "sales" ? SalesExample.Create() : name == "callcenter" ? CallCenterExample.Create() : name == "inventory" ? InventoryExample.Create() : BranchingExample.Create();
             Application.Run(form);
         }
     }

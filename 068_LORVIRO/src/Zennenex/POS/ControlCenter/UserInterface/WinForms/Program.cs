@@ -14,7 +14,7 @@ namespace Zennenex.POS.ControlCenter.UserInterface.WinForms
         /// <summary>
         /// The main entry point for the application.
         /// </summary>
-
+        [STAThread]
         public static void Main(string[] args)
         {
             Application.EnableVisualStyles();
