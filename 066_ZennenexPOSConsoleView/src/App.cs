@@ -1,5 +1,6 @@
 using System;
 using System.Windows;
+using Zennenex.POS.BusinessLogic.RabbitMQListener;
 using Zennenex.POS.Console.ViewModel;
 using Zennenex.POS.Console.ViewModel.Dialog;
 using Zennenex.POS.SettingController.Business.Services;
@@ -8,8 +9,10 @@ namespace Zennenex.POS.Console.View
 {
     /// <summary>
     /// The sales console's start: binds 062's modules and loads the settings (App.config:
-    /// LORVIROBankConnectionString), then shows a window over ConsoleWindowVm in the console mode the
-    /// settings hold (ServiceKind).
+    /// LORVIROBankConnectionString), binds 062's NewBusiness services (unit of work, invoices, sign-in),
+    /// signs the cashier in, then shows ConsoleWindow over ConsoleWindowVm in the console mode the
+    /// settings hold (ServiceKind), with every dialog view model registered to DialogWindow, and starts
+    /// the console's watches and its RabbitMQ consumer.
     /// </summary>
     public class App : Application
     {
@@ -17,9 +20,25 @@ namespace Zennenex.POS.Console.View
         public static void Main()
         {
             Zennenex.POS.BusinessLogic.Console.ModuleInitializer.Initializer();
-            var window = new Window { Title = "LORVIRO", WindowState = WindowState.Maximized };
-            window.DataContext = new ConsoleWindowVm(CurrentSettings.ServiceKind, new DialogService(window));
-            new App().Run(window);
+            new Zennenex.POS.NewBusiness.ServiceInitializer().Initialize();
+            // The sign-in window closes before the console's opens: the application waits for Run's window.
+            var app = new App { ShutdownMode = ShutdownMode.OnExplicitShutdown };
+            app.Resources.MergedDictionaries.Add(new ResourceDictionary
+                { Source = new Uri("pack://application:,,,/Zennenex.POS.Console.View;component/Views/Templates.xaml") });
+            if (new SignInWindow().ShowDialog() != true)
+            {
+                return;
+            }
+
+            var window = new ConsoleWindow();
+            var dialogService = new DialogService(window);
+            DialogRegistrations.Register<DialogWindow>(dialogService);
+            var console = new ConsoleWindowVm(CurrentSettings.ServiceKind, dialogService);
+            console.Initialize();
+            ConsoleMessageReceiver.Instance.Init();
+            window.DataContext = console;
+            app.ShutdownMode = ShutdownMode.OnMainWindowClose;
+            app.Run(window);
         }
     }
 }
