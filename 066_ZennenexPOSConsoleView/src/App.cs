@@ -37,6 +37,8 @@ namespace Zennenex.POS.Console.View
             console.Initialize();
             ConsoleMessageReceiver.Instance.Init();
             window.DataContext = console;
+            // The sign-in window, created first, was the main window until now.
+            app.MainWindow = window;
             app.ShutdownMode = ShutdownMode.OnMainWindowClose;
             app.Run(window);
         }
