@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Xml.Linq;
+using Xunit;
+
+namespace Console.Tests
+{
+    /// <summary>
+    /// The console's views (066 Views/*.xaml, read as XML) against 067's view-models, read through a
+    /// MetadataLoadContext (Mono has no PresentationFramework, so the view-models cannot be loaded to run).
+    /// </summary>
+    public class ViewBindingTests
+    {
+        [Fact]
+        public void EveryBindingPathNamesAMemberOfItsViewModel()
+        {
+            var dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "066_ZennenexPOSConsoleView"))) dir = Path.GetDirectoryName(dir);
+            var views = Path.Combine(dir, "066_ZennenexPOSConsoleView", "Views");
+            var runtime = Path.GetDirectoryName(typeof(object).Assembly.Location);
+            var paths = Directory.GetFiles(runtime, "*.dll").Concat(Directory.GetFiles(Path.Combine(runtime, "Facades"), "*.dll"))
+                .GroupBy(Path.GetFileName).Select(g => g.First()).ToList();
+            paths.AddRange(Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll").Where(f => !paths.Any(p => Path.GetFileName(p) == Path.GetFileName(f))));
+            var context = new MetadataLoadContext(new PathAssemblyResolver(paths));
+            var viewModels = context.LoadFromAssemblyPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Zennenex.POS.Console.ViewModel.dll"));
+
+            var wrong = new List<string>();
+            var templates = XDocument.Load(Path.Combine(views, "Templates.xaml")).Root;
+            Check(templates, null, viewModels, wrong);
+            var window = XDocument.Load(Path.Combine(views, "ConsoleWindow.xaml")).Root;
+            Check(window, viewModels.GetType("Zennenex.POS.Console.ViewModel.ConsoleWindowVm"), viewModels, wrong);
+
+            // Every dialog view-model (what 067 passes to ShowDialog) has its view.
+            var shown = templates.Elements().Where(e => e.Name.LocalName == "DataTemplate")
+                .Select(e => Resolve(e, Regex.Match((string)e.Attribute("DataType"), @"\{x:Type (\S+)\}").Groups[1].Value, viewModels)).ToList();
+            foreach (var dialog in viewModels.GetTypes().Where(t => t.IsClass && t.GetInterfaces().Any(i => i.Name == "IDialogCloseRequested")))
+                if (!shown.Contains(dialog)) wrong.Add("no view for " + dialog.FullName);
+            Assert.Equal("", string.Join("\n", wrong));
+        }
+
+        /// <summary>
+        /// A DataTemplate's bindings are read against its DataType (every template, nested ones too, names it);
+        /// a binding to another element (ElementName, RelativeSource) is not the view-model's and is left out, and
+        /// one with Source={x:Static T.Member} is read against that member's type.
+        /// </summary>
+        private static void Check(XElement element, Type type, Assembly viewModels, List<string> wrong)
+        {
+            if (element.Name.LocalName == "DataTemplate")
+            {
+                var dataType = (string)element.Attribute("DataType");
+                type = dataType == null ? null : Resolve(element, Regex.Match(dataType, @"\{x:Type (\S+)\}").Groups[1].Value, viewModels);
+                if (type == null) wrong.Add("DataTemplate with DataType " + dataType);
+            }
+            foreach (var attribute in element.Attributes().Where(a => a.Value.StartsWith("{Binding")))
+            {
+                var parts = Regex.Matches(attribute.Value.Substring(8, attribute.Value.Length - 9), @"(?:[^,{]|\{[^}]*\})+")
+                    .Cast<Match>().Select(m => m.Value.Trim()).ToList();
+                if (parts.Any(p => p.StartsWith("RelativeSource") || p.StartsWith("ElementName"))) continue;
+                var path = parts.FirstOrDefault(p => p.StartsWith("Path="))?.Substring(5) ?? parts.FirstOrDefault(p => !p.Contains("="));
+                var source = parts.FirstOrDefault(p => p.StartsWith("Source="));
+                var context = type;
+                if (source != null)
+                {
+                    var member = Regex.Match(source, @"\{x:Static (\S+)\.(\w+)\}");
+                    context = Resolve(element, member.Groups[1].Value, viewModels)?.GetProperty(member.Groups[2].Value)?.PropertyType;
+                }
+                if (path != null && (context == null || Walk(context, path) == null))
+                    wrong.Add(string.Format("{0} {1}=\"{2}\"", context?.Name ?? "?", attribute.Name.LocalName, attribute.Value));
+            }
+            foreach (var child in element.Elements()) Check(child, type, viewModels, wrong);
+        }
+
+        private static Type Resolve(XElement element, string name, Assembly viewModels)
+        {
+            var prefixed = name.Split(':');
+            var clr = element.GetNamespaceOfPrefix(prefixed[0])?.NamespaceName ?? "";
+            return viewModels.GetType(Regex.Match(clr, "clr-namespace:([^;]+)").Groups[1].Value + "." + prefixed[1]);
+        }
+
+        /// <summary>Follows a path ("A.B", "List/Member" for the list's current item) from the type.</summary>
+        private static Type Walk(Type type, string path)
+        {
+            foreach (Match step in Regex.Matches(path, @"([./]?)(\w+)"))
+            {
+                if (step.Groups[1].Value == "/")
+                    type = type.GetInterfaces().First(i => i.IsGenericType && i.GetGenericTypeDefinition().FullName == "System.Collections.Generic.IEnumerable`1").GetGenericArguments()[0];
+                var property = type.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).FirstOrDefault(p => p.Name == step.Groups[2].Value);
+                if (property == null) return null;
+                type = property.PropertyType;
+            }
+            return type;
+        }
+    }
+}
