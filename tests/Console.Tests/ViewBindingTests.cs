@@ -11,7 +11,7 @@ namespace Console.Tests
 {
     /// <summary>
     /// The console's views (066 Views/*.xaml, read as XML) against 067's view-models, read through a
-    /// MetadataLoadContext (Mono has no PresentationFramework, so the view-models cannot be loaded to run).
+    /// MetadataLoadContext over the reference assemblies (Mono has no PresentationFramework to load them to run).
     /// </summary>
     public class ViewBindingTests
     {
@@ -21,9 +21,10 @@ namespace Console.Tests
             var dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(dir, "066_ZennenexPOSConsoleView"))) dir = Path.GetDirectoryName(dir);
             var views = Path.Combine(dir, "066_ZennenexPOSConsoleView", "Views");
-            var runtime = Path.GetDirectoryName(typeof(object).Assembly.Location);
-            var paths = Directory.GetFiles(runtime, "*.dll").Concat(Directory.GetFiles(Path.Combine(runtime, "Facades"), "*.dll"))
-                .GroupBy(Path.GetFileName).Select(g => g.First()).ToList();
+            // The .NET Framework 4.8 reference assemblies the build uses (Directory.Build.props) hold WPF's types.
+            var packages = Environment.GetEnvironmentVariable("NUGET_PACKAGES") ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".nuget", "packages");
+            var reference = Path.Combine(Directory.GetDirectories(Path.Combine(packages, "microsoft.netframework.referenceassemblies.net48")).Max(), "build", ".NETFramework", "v4.8");
+            var paths = Directory.GetFiles(reference, "*.dll").Concat(Directory.GetFiles(Path.Combine(reference, "Facades"), "*.dll")).ToList();
             paths.AddRange(Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll").Where(f => !paths.Any(p => Path.GetFileName(p) == Path.GetFileName(f))));
             var context = new MetadataLoadContext(new PathAssemblyResolver(paths));
             var viewModels = context.LoadFromAssemblyPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Zennenex.POS.Console.ViewModel.dll"));
@@ -39,7 +40,7 @@ namespace Console.Tests
                 .Select(e => Resolve(e, Regex.Match((string)e.Attribute("DataType"), @"\{x:Type (\S+)\}").Groups[1].Value, viewModels)).ToList();
             foreach (var dialog in viewModels.GetTypes().Where(t => t.IsClass && t.GetInterfaces().Any(i => i.Name == "IDialogCloseRequested")))
                 if (!shown.Contains(dialog)) wrong.Add("no view for " + dialog.FullName);
-            Assert.Equal("", string.Join("\n", wrong));
+            Assert.True(wrong.Count == 0, string.Join("\n", wrong));
         }
 
         /// <summary>
