@@ -69,7 +69,12 @@ namespace Console.Tests
                     var member = Regex.Match(source, @"\{x:Static (\S+)\.(\w+)\}");
                     context = Resolve(element, member.Groups[1].Value, viewModels)?.GetProperty(member.Groups[2].Value)?.PropertyType;
                 }
-                if (path != null && (context == null || Walk(context, path) == null))
+                if (path == null) continue;
+                // Text of a TextBox, IsChecked and SelectedItem bind both ways: the property must take a value too.
+                var twoWay = attribute.Name.LocalName == "IsChecked" || attribute.Name.LocalName == "SelectedItem"
+                    || element.Name.LocalName == "TextBox" && attribute.Name.LocalName == "Text";
+                var property = context == null ? null : Walk(context, path);
+                if (property == null || twoWay && !parts.Contains("Mode=OneWay") && property.GetSetMethod() == null)
                     wrong.Add(string.Format("{0} {1}=\"{2}\"", context?.Name ?? "?", attribute.Name.LocalName, attribute.Value));
             }
             foreach (var child in element.Elements()) Check(child, type, viewModels, wrong);
@@ -82,18 +87,19 @@ namespace Console.Tests
             return viewModels.GetType(Regex.Match(clr, "clr-namespace:([^;]+)").Groups[1].Value + "." + prefixed[1]);
         }
 
-        /// <summary>Follows a path ("A.B", "List/Member" for the list's current item) from the type.</summary>
-        private static Type Walk(Type type, string path)
+        /// <summary>Follows a path ("A.B", "List/Member" for the list's current item) from the type to its last property.</summary>
+        private static PropertyInfo Walk(Type type, string path)
         {
+            PropertyInfo property = null;
             foreach (Match step in Regex.Matches(path, @"([./]?)(\w+)"))
             {
                 if (step.Groups[1].Value == "/")
                     type = type.GetInterfaces().First(i => i.IsGenericType && i.GetGenericTypeDefinition().FullName == "System.Collections.Generic.IEnumerable`1").GetGenericArguments()[0];
-                var property = type.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).FirstOrDefault(p => p.Name == step.Groups[2].Value);
+                property = type.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).FirstOrDefault(p => p.Name == step.Groups[2].Value);
                 if (property == null) return null;
                 type = property.PropertyType;
             }
-            return type;
+            return property;
         }
     }
 }
