@@ -28,10 +28,11 @@ namespace Reporting.Tests
                 XmlDataFilter = "Name = '1'",
             };
             grid.DataBinding();
-            var loaded = ((DataSet)grid.dataGrid.DataSource).Tables["element1"];
+            var shown = grid.dataGrid.BindingContext[grid.dataGrid.DataSource, grid.dataGrid.DataMember];
+            Assert.Equal(1, shown.Count);
+            Assert.Equal(5, ((DataRowView)shown.Current)["Count"]);
+            var loaded = ((DataRowView)shown.Current).Row.Table;
             Assert.Equal(2, loaded.Rows.Count);
-            Assert.Equal(5, loaded.DefaultView[0]["Count"]);
-            Assert.Single(loaded.DefaultView);
 
             loaded.Rows[0]["Count"] = 9;
             grid.DataBinding();

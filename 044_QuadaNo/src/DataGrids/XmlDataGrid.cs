@@ -221,9 +221,10 @@ namespace QuadaNo.DataGrids
             
             if (this.xmlDataFilter != "")
             {
-                // Applies only to the first table's default view. The schema must define at least
+                // Applies only to the first table, through the data set's view manager, whose views
+                // the grid bound to the data set shows. The schema must define at least
                 // one table, because this line is outside the try blocks.
-                this.dataSet.Tables[0].DefaultView.RowFilter = this.xmlDataFilter;
+                this.dataSet.DefaultViewManager.DataViewSettings[0].RowFilter = this.xmlDataFilter;
             }
             
             try
