@@ -43,6 +43,8 @@ namespace Examples
             tabs.TabPages.Add(new TabPage("دلایل برگشت سفارش"));
             form.Controls.Add(tabs);
             // Both screens are built on the settings in SQL Server: without them nothing is added.
+            // Their constructors read them too (ucPendingRequests through its service, after starting
+            // its 15 s refresh timer, which would then tick with no service); so they are read first.
             form.Load += (s, e) =>
             {
                 var settings = Controller.GetService<ISettingControllerService>().GlobalSettings;
