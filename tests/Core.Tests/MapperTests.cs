@@ -1,5 +1,6 @@
 using AutoMapper;
 using Xunit;
+using Zennenex.Infrastructure.BusinessLogic;
 using Zennenex.POS.Model.Accounting.DTO;
 using Zennenex.POS.Model.Accounting.EntityModels;
 
@@ -10,8 +11,7 @@ namespace Core.Tests
         [Fact]
         public void AccountMapsBothWaysAs047ConfiguresIt()
         {
-            Mapper.CreateMap<Account, AccountDto>();
-            Mapper.CreateMap<AccountDto, Account>();
+            ((IServiceInitializer)new Zennenex.Accounting.Business.ModuleInitializer()).Initialize();
             var account = new Account { Id = 7, Name = "Cash", AccountTypeId = 2, ParentId = 1, BranchEntityId = 3 };
 
             var dto = Mapper.Map<AccountDto>(account);
