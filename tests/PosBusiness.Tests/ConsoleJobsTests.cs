@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Ninject;
+using Handheld.Tests;
 using Xunit;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.LegacyInventory.Business.Shared;

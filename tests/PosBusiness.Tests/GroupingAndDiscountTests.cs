@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using QueryBuilder.Enums;
 using Ninject;
+using Handheld.Tests;
 using Xunit;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.POS.BusinessLogic.Console.Discount.Business;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Handheld.Tests;
 using Xunit;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.POS.Entity;
