@@ -3,6 +3,7 @@ using System.Windows;
 using Zennenex.POS.BusinessLogic.RabbitMQListener;
 using Zennenex.POS.Console.ViewModel;
 using Zennenex.POS.Console.ViewModel.Dialog;
+using Zennenex.POS.Console.ViewModel.Dialog.DialogMultiView;
 using Zennenex.POS.SettingController.Business.Services;
 
 namespace Zennenex.POS.Console.View
@@ -11,8 +12,9 @@ namespace Zennenex.POS.Console.View
     /// The sales console's start: binds 062's modules and loads the settings (App.config:
     /// LORVIROBankConnectionString), binds 062's NewBusiness services (unit of work, invoices, sign-in),
     /// signs the cashier in, then shows ConsoleWindow over ConsoleWindowVm in the console mode the
-    /// settings hold (ServiceKind), with every dialog view model registered to DialogWindow, and starts
-    /// the console's watches and its RabbitMQ consumer.
+    /// settings hold (ServiceKind), with every dialog view model registered to DialogWindow (and, for the
+    /// pages' multi-view dialogs, DialogWindow to edit, ReadOnlyDialogWindow to read), and starts the
+    /// console's watches and its RabbitMQ consumer.
     /// </summary>
     public class App : Application
     {
@@ -33,6 +35,9 @@ namespace Zennenex.POS.Console.View
             var window = new ConsoleWindow();
             var dialogService = new DialogService(window);
             DialogRegistrations.Register<DialogWindow>(dialogService);
+            var multiViewService = new DialogMultiViewService(window);
+            DialogRegistrations.Register<DialogWindow, ReadOnlyDialogWindow>(multiViewService);
+            window.DialogMultiViewService = multiViewService;
             var console = new ConsoleWindowVm(CurrentSettings.ServiceKind, dialogService);
             console.Initialize();
             ConsoleMessageReceiver.Instance.Init();

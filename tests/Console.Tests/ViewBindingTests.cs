@@ -26,7 +26,7 @@ namespace Console.Tests
             var reference = Path.Combine(Directory.GetDirectories(Path.Combine(packages, "microsoft.netframework.referenceassemblies.net48")).Max(), "build", ".NETFramework", "v4.8");
             var paths = Directory.GetFiles(reference, "*.dll").Concat(Directory.GetFiles(Path.Combine(reference, "Facades"), "*.dll")).ToList();
             paths.AddRange(Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll").Where(f => !paths.Any(p => Path.GetFileName(p) == Path.GetFileName(f))));
-            var context = new MetadataLoadContext(new PathAssemblyResolver(paths));
+            var context = loaded = new MetadataLoadContext(new PathAssemblyResolver(paths));
             var viewModels = context.LoadFromAssemblyPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Zennenex.POS.Console.ViewModel.dll"));
 
             var wrong = new List<string>();
@@ -80,12 +80,17 @@ namespace Console.Tests
             foreach (var child in element.Elements()) Check(child, type, viewModels, wrong);
         }
 
+        /// <summary>A type of 067, or of the other assembly its prefix names (a row of 080's model, say).</summary>
         private static Type Resolve(XElement element, string name, Assembly viewModels)
         {
             var prefixed = name.Split(':');
             var clr = element.GetNamespaceOfPrefix(prefixed[0])?.NamespaceName ?? "";
-            return viewModels.GetType(Regex.Match(clr, "clr-namespace:([^;]+)").Groups[1].Value + "." + prefixed[1]);
+            var type = Regex.Match(clr, "clr-namespace:([^;]+)").Groups[1].Value + "." + prefixed[1];
+            var assembly = Regex.Match(clr, "assembly=(.+)").Groups[1].Value;
+            return viewModels.GetType(type) ?? (assembly == "" ? null : loaded.LoadFromAssemblyName(assembly).GetType(type));
         }
+
+        private static MetadataLoadContext loaded;
 
         /// <summary>Follows a path ("A.B", "List/Member" for the list's current item) from the type to its last property.</summary>
         private static PropertyInfo Walk(Type type, string path)
