@@ -60,11 +60,16 @@ namespace Zennenex.POS.Console.ViewModel.Order
             return ActionEditor.AllActions.FirstOrDefault(a => a.ActionKind == actionKind);
         }
 
+        /// <summary>
+        /// The member becomes the order's; a delivery order takes the fee of the member's region.
+        /// </summary>
         public void SetCurrentMember(MemberVm member)
         {
             CurrentOrder.Member = member;
             if (member != null && string.IsNullOrEmpty(CurrentOrder.Address))
                 CurrentOrder.Address = member.Model?.Address;
+            if (member != null && CurrentOrder.OrderMode == ConsoleMode.DeliveryService)
+                CurrentOrder.OrderDetails.DeliveryPrice.Value = member.DefaultDeliveryPaymentPrice;
         }
 
         /// <summary>

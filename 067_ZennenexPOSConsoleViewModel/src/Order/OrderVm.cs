@@ -12,7 +12,9 @@ using Zennenex.POS.Console.ViewModel.ConsoleWindow;
 using Zennenex.POS.Model.Delivery.EntityModels;
 using Zennenex.POS.Model.Sales.EntityModels;
 using Zennenex.POS.SettingController.Business.Services;
+using Zennenex.POS.Console.ViewModel.Tools;
 using InvoicePermissions = Zennenex.POS.BusinessLogic.Console.Permissions.Invoice;
+using InvoiceBusiness = Zennenex.POS.BusinessLogic.Console.Invoice.Invoice;
 
 namespace Zennenex.POS.Console.ViewModel.Order
 {
@@ -83,10 +85,17 @@ namespace Zennenex.POS.Console.ViewModel.Order
 
         #region Factories
 
+        /// <summary>
+        /// A new order of the mode's service kind, with the settings' service and tax percents
+        /// (the delivery fee comes with the member's region).
+        /// </summary>
         public static OrderVm CreateEmptyOrderVm(ConsoleMode orderMode)
         {
-            var order = new OrderVm(new Facture { Date = DateTime.Now, FactureContainers = new List<FactureContainer>() }, orderMode);
+            var serviceType = orderMode.ConvertConsoleModeToServiceType();
+            var order = new OrderVm(new Facture { Date = DateTime.Now, FactureContainers = new List<FactureContainer>(), ServiceKind = (Zennenex.POS.Model.Sales.Enums.ServiceType)serviceType,
+                ServiceTaxPercent = new InvoiceBusiness().GetServicePrice(serviceType), TaxPercent = InvoiceBusiness.GetTaxPrice() }, orderMode);
             order.OrderDate = DateTime.Now;
+            order.OrderDetails.UpdateVmFromModel();
             return order;
         }
 
