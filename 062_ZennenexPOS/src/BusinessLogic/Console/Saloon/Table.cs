@@ -60,7 +60,8 @@ namespace Zennenex.POS.BusinessLogic.Console.Saloon
         }
 
         /// <summary>
-        /// Moves each invoice to the table; the procedure recomputes the states of both tables.
+        /// Moves each invoice to the table; the procedure recomputes the states of both tables,
+        /// which are sent on the table-status exchange as a save sends them.
         /// </summary>
         public static void ChangeTableOfFacture(List<Model.Sales.EntityModels.Facture> invoices, int tableId, bool updateFacture)
         {
@@ -69,7 +70,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Saloon
                 var serviceFacture = Infrastructure.DependencyInjection.Controller.GetService<Zennenex.POS.Sales.Business.Shared.IFactureService>();
                 foreach (var f in invoices)
                 {
-                    serviceFacture.ChangeTableOfFacture(f.Id, tableId, updateFacture, false);
+                    Invoice.Invoice.FacturePublishTableStatus(f, serviceFacture.ChangeTableOfFacture(f.Id, tableId, updateFacture, false));
                 }
             }
             catch (Exception ex)
