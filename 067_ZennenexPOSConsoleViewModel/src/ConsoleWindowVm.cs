@@ -586,8 +586,9 @@ namespace Zennenex.POS.Console.ViewModel
 
         private void TempOrder_SelectedItemPendingTempOrdersEventHandler(object sender, EventArgs e)
         {
+            // A recalled temporary order is saved as a new invoice; parked again, it edits its temp order.
             OrderPage.CurrentOrder = (sender as TempOrder.TempOrderPageVm).SelectedTempOrder;
-            OrderPage.CurrentOrder.IsEdit = true;
+            OrderPage.CurrentOrder.IsEditTempOrder = true;
             MoveNextStateMachineEditedOrder();
         }
 

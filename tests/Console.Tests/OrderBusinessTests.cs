@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using Xunit;
@@ -6,6 +7,8 @@ using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.Console.ViewModel.Member;
 using Zennenex.POS.Console.ViewModel.Order;
 using Zennenex.POS.Model.Members.EntityModels;
+using Zennenex.POS.Model.Sales.EntityModels;
+using Zennenex.POS.SettingController.Business.Classes;
 using Settings = Zennenex.POS.SettingController.Business.Services.CurrentSettings;
 using SalesServiceType = Zennenex.POS.Model.Sales.Enums.ServiceType;
 
@@ -43,6 +46,31 @@ namespace Console.Tests
             Assert.Equal(10, model.ServiceTaxPercent);
             Assert.Equal(9, model.TaxPercent);
             Assert.Equal(20000, model.DeliveryPaymentPrice);
+        }
+
+        [Fact]
+        public void ARecalledTempOrderKeepsItsRowsAndMemberAndIsSavedAsNew()
+        {
+            Settings.CurrentUser = new UserClass();
+            var parked = OrderVm.CreateEmptyOrderVm(ConsoleMode.DeliveryService);
+            parked.Model.FactureContainers = new List<FactureContainer>
+            {
+                new FactureContainer { WareId = 3, Quantity = -2, UnitPrice = 15000, FactureContainerDescriptions = new List<FactureContainerDescription> { new FactureContainerDescription { DescriptionId = 8, UnitPrice = 2000 } } },
+                new FactureContainer { WareId = 4, Quantity = -1, UnitPrice = 30000, FactureContainerDescriptions = new List<FactureContainerDescription>() }
+            };
+            parked.Model.MemberId = 5;
+            var tempOrder = parked.ConvertOrderToTempOrder(parked.Model, "Sara");
+            // The stored temp order comes back with its member (062's TempOrder.GetAll includes it).
+            tempOrder.Member = new Member { Id = 5, Name = "Sara", Descriptions = "", MemberPhones = new List<MemberPhone>() };
+
+            var recalled = OrderVm.CreateOrderVmFromTempOrder(tempOrder);
+
+            Assert.Equal(new int?[] { 3, 4 }, recalled.Model.FactureContainers.Select(r => r.WareId));
+            Assert.Equal(new double?[] { -2, -1 }, recalled.Model.FactureContainers.Select(r => r.Quantity));
+            Assert.Equal(8, recalled.Model.FactureContainers.First().FactureContainerDescriptions.Single().DescriptionId);
+            Assert.Equal(5, recalled.Member.Model.Id);
+            Assert.Equal(SalesServiceType.Delivery, recalled.Model.ServiceKind);
+            Assert.True(recalled.IsTempOrder && !recalled.IsEdit);
         }
     }
 }

@@ -129,17 +129,14 @@ namespace Zennenex.POS.Console.ViewModel.Order
         }
 
         /// <summary>
-        /// A parked (temporary) order reopened: its invoice fields come from the temp order.
+        /// A parked (temporary) order reopened: its invoice fields, rows and their tastes come from
+        /// the temp order (the rows' order items from the menu: FillOrderItemVMFromModel).
         /// </summary>
         public static OrderVm CreateOrderVmFromTempOrder(Zennenex.POS.Model.Sales.EntityModels.TempOrder tempOrder)
         {
-            var model = new Facture { FactureContainers = new List<FactureContainer>() };
-            foreach (var property in typeof(Zennenex.POS.Model.Sales.EntityModels.TempOrder).GetProperties().Where(p => p.CanRead))
-            {
-                var target = typeof(Facture).GetProperty(property.Name);
-                if (target != null && target.CanWrite && target.PropertyType == property.PropertyType && property.Name != "Id")
-                    target.SetValue(model, property.GetValue(tempOrder));
-            }
+            var model = CopyFields(tempOrder, new Facture());
+            model.FactureContainers = tempOrder.TempOrderItems.Select(i => CopyFields(i, new FactureContainer { FactureContainerDescriptions =
+                i.TempOrderItemDescriptions.Select(d => CopyFields(d, new FactureContainerDescription())).ToList() })).ToList();
             var serviceKind = tempOrder.ServiceKind.GetValueOrDefault();
             var orderMode = serviceKind == Zennenex.POS.Model.Sales.Enums.ServiceType.Delivery ? ConsoleMode.DeliveryService
                 : serviceKind == Zennenex.POS.Model.Sales.Enums.ServiceType.Saloon ? ConsoleMode.SaloonService : ConsoleMode.FastFoodService;
@@ -147,6 +144,20 @@ namespace Zennenex.POS.Console.ViewModel.Order
             order.IsTempOrder = true;
             order.TempModel = tempOrder;
             return order;
+        }
+
+        /// <summary>
+        /// Copies the fields of the same name and type, all but the id.
+        /// </summary>
+        private static T CopyFields<T>(object source, T target)
+        {
+            foreach (var property in source.GetType().GetProperties().Where(p => p.CanRead))
+            {
+                var field = typeof(T).GetProperty(property.Name);
+                if (field != null && field.CanWrite && field.PropertyType == property.PropertyType && property.Name != "Id")
+                    field.SetValue(target, property.GetValue(source));
+            }
+            return target;
         }
 
         #endregion

@@ -87,7 +87,9 @@ namespace Zennenex.POS.Console.ViewModel.TempOrder
             _tempOrders.Clear();
             foreach (var tempOrder in BusinessLogic.Console.TempOrder.TempOrder.GetAll())
             {
-                _tempOrders.Add(OrderVm.CreateOrderVmFromTempOrder(tempOrder));
+                var order = OrderVm.CreateOrderVmFromTempOrder(tempOrder);
+                order.FillOrderItemVMFromModel();
+                _tempOrders.Add(order);
             }
             ConsoleWindowVm.Instance.SetConsoleHeaderKind(ConsoleHeaderKind.TemporaryOrders);
         }
