@@ -2,7 +2,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using Ninject;
 using Xunit;
+using Zennenex.Infrastructure.DependencyInjection;
+using Zennenex.POS.BusinessLogic.Console.Discount.Services.IServices;
 using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.Console.ViewModel.Member;
 using Zennenex.POS.Console.ViewModel.Order;
@@ -10,6 +13,7 @@ using Zennenex.POS.Model.Members.EntityModels;
 using Zennenex.POS.Model.Sales.EntityModels;
 using Zennenex.POS.SettingController.Business.Classes;
 using Settings = Zennenex.POS.SettingController.Business.Services.CurrentSettings;
+using DiscountMasterEntity = Zennenex.POS.Model.Discount.EntityModels.DiscountMaster;
 using SalesServiceType = Zennenex.POS.Model.Sales.Enums.ServiceType;
 
 namespace Console.Tests
@@ -71,6 +75,24 @@ namespace Console.Tests
             Assert.Equal(5, recalled.Member.Model.Id);
             Assert.Equal(SalesServiceType.Delivery, recalled.Model.ServiceKind);
             Assert.True(recalled.IsTempOrder && !recalled.IsEdit);
+        }
+
+        [Fact]
+        public void AMembersDiscountPickedByTheRulesReachesTheOrdersTotal()
+        {
+            DIContainer.Current.Kernel.Rebind<IDiscountMasterService>().ToConstant(new ServiceFake<IDiscountMasterService>().On("CalculationsMemberDiscount", a => new List<DiscountMasterEntity>
+            {
+                new DiscountMasterEntity { Id = 4, Percent = 10, IsActive = true },
+                new DiscountMasterEntity { Id = 6, Price = 1500, IsActive = true }
+            }).Object);
+            var page = Page(ConsoleMode.DeliveryService);
+
+            // A 20000 delivery fee: the group's 10% (2000) beats the fixed 1500 and the member's own 5% (1000).
+            page.SettingWithMember(new MemberVm(new Member { Id = 5, Name = "Sara", Descriptions = "", DefaultDeliveryPaymentPrice = 20000, DefaultDiscountPercent = 5, MemberPhones = new List<MemberPhone>() }));
+
+            Assert.Equal(2000, page.CurrentOrder.Model.DiscountPrice);
+            Assert.Equal(4, page.CurrentOrder.Model.DiscountMasterId);
+            Assert.Equal(18000, page.CurrentOrder.OrderDetails.TotalPayment);
         }
     }
 }

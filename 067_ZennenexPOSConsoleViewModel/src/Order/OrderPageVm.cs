@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using Zennenex.Infrastructure.Enums;
+using Zennenex.POS.BusinessLogic.Console.Discount.Business;
 using Zennenex.POS.Console.ViewModel.ConsoleActionEditor;
 using Zennenex.POS.Console.ViewModel.ConsoleActionPanel;
 using Zennenex.POS.Console.ViewModel.Member;
@@ -82,10 +83,33 @@ namespace Zennenex.POS.Console.ViewModel.Order
             SetTotalPriceLable();
         }
 
+        /// <summary>
+        /// The order takes the discount 062's rules pick among the member's discount groups and its
+        /// own percent, on the order's wares and delivery fee; none leaves the order's discount.
+        /// </summary>
         public void CalculationsMemberDiscountaAndShowDiscountInformation()
         {
-            if (CurrentOrder.Member != null)
-                CurrentOrder.Member.LoadDiscountDetails();
+            CurrentOrder.OrderDetails.UpdateTotalPayment();
+            if (CurrentOrder.Member == null)
+                return;
+            CurrentOrder.Member.LoadDiscountDetails();
+            var model = CurrentOrder.Model;
+            var discountable = model.WaresTotalPrice.GetValueOrDefault() + model.DescriptionsTotalPrice.GetValueOrDefault() + model.DeliveryPaymentPrice.GetValueOrDefault();
+            var rules = new DiscountMaster();
+            var discounts = rules.CalculationsMemberDiscount(CurrentOrder.Member.Model.Id, discountable);
+            if (CurrentOrder.Member.DefaultDiscount > 0)
+            {
+                discounts.Add(rules.CreateBaseDiscountData(DiscountSourceType.MemberDiscount, CurrentOrder.Member.MemberName, null, CurrentOrder.Member.DefaultDiscount));
+                discounts = rules.CalculationsBaseDiscountDataList(discounts, discountable);
+            }
+            var selected = discounts.FirstOrDefault(d => d.DiscountInfo.IsSelected);
+            if (selected == null)
+                return;
+            // The price is the invoice's flat discount: 016's total reads a percent first (null counts as one).
+            CurrentOrder.OrderDetails.DiscountPrice.Value = selected.DiscountMaster.Price.GetValueOrDefault();
+            model.DiscountPercent = 0;
+            model.DiscountSourceTypeId = (Zennenex.POS.Model.Discount.Enums.DiscountSourceType)selected.DiscountInfo.DiscountType;
+            model.DiscountMasterId = selected.DiscountInfo.DiscountType == DiscountSourceType.DiscountGroup ? selected.DiscountMaster.Id : (int?)null;
             CurrentOrder.OrderDetails.UpdateTotalPayment();
         }
 
