@@ -137,6 +137,7 @@ namespace Zennenex.POS.Console.ViewModel.OnlineOrder
             Online.ChangeOnlineOrdersEventHandler += Online_ChangeFactureNotDeliveredEventHandler;
             ClosePageCommand = new AlwaysOnCommand(ClosePage);
             AcceptOrderCommand = new AlwaysOnCommand(AcceptOrder);
+            OnlineOrderIsReadyCommand = new AlwaysOnCommand(OnlineOrderIsReady);
             CancelOrderCommand = new AlwaysOnCommand(CancelOrder);
             AcceptedOrderCommand = new AlwaysOnCommand(AcceptedOrder);
             RejectedOrderCommand = new AlwaysOnCommand(RejectedOrder);
@@ -688,6 +689,25 @@ namespace Zennenex.POS.Console.ViewModel.OnlineOrder
                        new Exception(exception.Message),
                        MessageBoxButton.OK, MessageBoxImage.Error));
                 }
+            }
+        }
+
+        /// <summary>
+        /// Tells the platform that the selected accepted order's invoice is ready; errors are shown.
+        /// </summary>
+        private void OnlineOrderIsReady()
+        {
+            try
+            {
+                if (SelectedOnlineOrder?._model.FactureId == null)
+                    throw new Exception("لطفا سفارشی را انتخاب نمایید");
+                Online.OrderIsReady(SelectedOnlineOrder._model.FactureId.Value);
+            }
+            catch (Exception exception)
+            {
+                DialogBoxHelper.ShowDialog(new MessageBoxVm("خطا",
+                   new Exception(exception.Message),
+                   MessageBoxButton.OK, MessageBoxImage.Error));
             }
         }
 

@@ -38,7 +38,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Online
         private static readonly string[] OrderParts =
         {
             "OnlineInterface", "MEMBER.MemberPhones", "MEMBER.REGION", "FACTURE.USER", "OnlineOrderCoupon",
-            "OnlineOrderDetails.WARE", "OnlineOrderDetails.OnlineOrderDetailDescriptions.DESCRIPTION"
+            "OnlineOrderDetails.WARE", "OnlineOrderDetails.OnlineOrderDetailDescriptions.DESCRIPTION", "OnlineOrdersVelrabexs"
         };
 
         private static T Use<T>(Func<OnlineService, T> job)
@@ -120,13 +120,18 @@ namespace Zennenex.POS.BusinessLogic.Console.Online
         }
 
         /// <summary>
-        /// Accepts a waiting order on its platform at the given total. ReCall when another station
-        /// has already handled it; Success when the order is accepted with its invoice, which then
-        /// replaces the given order; UnSuccess while the platform has not confirmed it yet.
+        /// Accepts a waiting order on its platform at the given total, with the preparation and
+        /// delivery times its Velrabex record holds (as 084's dialog offers them: none to prepare a
+        /// DELIVERY order). ReCall when another station has already handled it; Success when the
+        /// order is accepted with its invoice, which then replaces the given order; UnSuccess while
+        /// the platform has not confirmed it yet.
         /// </summary>
         public static OrderState AcceptOrder(ref OnlineOrder order, int totalPrice)
         {
             var orderId = order.Id;
+            var velrabex = order.OnlineOrdersVelrabexs.FirstOrDefault();
+            var preparationTime = velrabex == null || velrabex.ExpeditionType?.ToLower() == "delivery" ? 0 : velrabex.PreparationTime;
+            var deliveryTime = velrabex?.DeliveryTime ?? 0;
             var current = GetOnlineOrder(orderId);
             if (current == null || current.OrderStatus != (byte)OrderStatusType.Created)
                 return OrderState.ReCall;
@@ -134,7 +139,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Online
             Use(service =>
             {
                 OnlineGateway.Instance.AcceptOrder(orderId, current.RegionId.GetValueOrDefault(), current.DeliveryPrice.GetValueOrDefault(),
-                    totalPrice, 0, 0, service);
+                    totalPrice, preparationTime, deliveryTime, service);
                 return 0;
             });
 
@@ -144,6 +149,18 @@ namespace Zennenex.POS.BusinessLogic.Console.Online
                 return OrderState.UnSuccess;
             order = accepted;
             return OrderState.Success;
+        }
+
+        /// <summary>
+        /// Tells the platform of an accepted order that its invoice is ready.
+        /// </summary>
+        public static void OrderIsReady(int factureId)
+        {
+            Use(service =>
+            {
+                OnlineGateway.Instance.OrderIsReady(factureId, service);
+                return 0;
+            });
         }
 
         public static void RejectOrder(OnlineOrder order, int causeOfRejectId)
