@@ -1,0 +1,98 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using Ninject;
+using Xunit;
+using Zennenex.Infrastructure.DependencyInjection;
+using Zennenex.POS.BusinessLogic.Console.Discount.Services.IServices;
+using Zennenex.Infrastructure.Enums;
+using Zennenex.POS.Console.ViewModel.Member;
+using Zennenex.POS.Console.ViewModel.Order;
+using Zennenex.POS.Model.Members.EntityModels;
+using Zennenex.POS.Model.Sales.EntityModels;
+using Zennenex.POS.SettingController.Business.Classes;
+using Settings = Zennenex.POS.SettingController.Business.Services.CurrentSettings;
+using DiscountMasterEntity = Zennenex.POS.Model.Discount.EntityModels.DiscountMaster;
+using SalesServiceType = Zennenex.POS.Model.Sales.Enums.ServiceType;
+
+namespace Console.Tests
+{
+    /// <summary>The order page's business (067) over 062's invoice and discount rules, with the settings set in memory.</summary>
+    public class OrderBusinessTests
+    {
+        static void Set(string field, object value) =>
+            typeof(Settings).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
+
+        // The order page without its action panel (which needs the whole console window), holding a new order as the console makes it.
+        static OrderPageVm Page(ConsoleMode mode)
+        {
+            var page = (OrderPageVm)FormatterServices.GetUninitializedObject(typeof(OrderPageVm));
+            page.CurrentOrder = OrderVm.CreateEmptyOrderVm(mode);
+            return page;
+        }
+
+        [Fact]
+        public void ANewDeliveryOrderTakesItsKindTheSettingsPercentsAndTheMembersRegionFee()
+        {
+            Set("_isTaxEnabled", true);
+            Set("_taxPercent", 9);
+            Set("_servicePercent2", 10);
+            Set("_doesServiceHaveTimeLimit", false);
+            var page = Page(ConsoleMode.DeliveryService);
+            Set("_isTaxEnabled", false);
+
+            page.SetCurrentMember(new MemberVm(new Member { Id = 5, Name = "Sara", Descriptions = "", DefaultDeliveryPaymentPrice = 20000, MemberPhones = new List<MemberPhone>() }));
+            page.CurrentOrder.UpdateModelFromVm();
+
+            var model = page.CurrentOrder.Model;
+            Assert.Equal(SalesServiceType.Delivery, model.ServiceKind);
+            Assert.Equal(10, model.ServiceTaxPercent);
+            Assert.Equal(9, model.TaxPercent);
+            Assert.Equal(20000, model.DeliveryPaymentPrice);
+        }
+
+        [Fact]
+        public void ARecalledTempOrderKeepsItsRowsAndMemberAndIsSavedAsNew()
+        {
+            Settings.CurrentUser = new UserClass();
+            var parked = OrderVm.CreateEmptyOrderVm(ConsoleMode.DeliveryService);
+            parked.Model.FactureContainers = new List<FactureContainer>
+            {
+                new FactureContainer { WareId = 3, Quantity = -2, UnitPrice = 15000, FactureContainerDescriptions = new List<FactureContainerDescription> { new FactureContainerDescription { DescriptionId = 8, UnitPrice = 2000 } } },
+                new FactureContainer { WareId = 4, Quantity = -1, UnitPrice = 30000, FactureContainerDescriptions = new List<FactureContainerDescription>() }
+            };
+            parked.Model.MemberId = 5;
+            var tempOrder = parked.ConvertOrderToTempOrder(parked.Model, "Sara");
+            // The stored temp order comes back with its member (062's TempOrder.GetAll includes it).
+            tempOrder.Member = new Member { Id = 5, Name = "Sara", Descriptions = "", MemberPhones = new List<MemberPhone>() };
+
+            var recalled = OrderVm.CreateOrderVmFromTempOrder(tempOrder);
+
+            Assert.Equal(new int?[] { 3, 4 }, recalled.Model.FactureContainers.Select(r => r.WareId));
+            Assert.Equal(new double?[] { -2, -1 }, recalled.Model.FactureContainers.Select(r => r.Quantity));
+            Assert.Equal(8, recalled.Model.FactureContainers.First().FactureContainerDescriptions.Single().DescriptionId);
+            Assert.Equal(5, recalled.Member.Model.Id);
+            Assert.Equal(SalesServiceType.Delivery, recalled.Model.ServiceKind);
+            Assert.True(recalled.IsTempOrder && !recalled.IsEdit);
+        }
+
+        [Fact]
+        public void AMembersDiscountPickedByTheRulesReachesTheOrdersTotal()
+        {
+            DIContainer.Current.Kernel.Rebind<IDiscountMasterService>().ToConstant(new ServiceFake<IDiscountMasterService>().On("CalculationsMemberDiscount", a => new List<DiscountMasterEntity>
+            {
+                new DiscountMasterEntity { Id = 4, Percent = 10, IsActive = true },
+                new DiscountMasterEntity { Id = 6, Price = 1500, IsActive = true }
+            }).Object);
+            var page = Page(ConsoleMode.DeliveryService);
+
+            // A 20000 delivery fee: the group's 10% (2000) beats the fixed 1500 and the member's own 5% (1000).
+            page.SettingWithMember(new MemberVm(new Member { Id = 5, Name = "Sara", Descriptions = "", DefaultDeliveryPaymentPrice = 20000, DefaultDiscountPercent = 5, MemberPhones = new List<MemberPhone>() }));
+
+            Assert.Equal(2000, page.CurrentOrder.Model.DiscountPrice);
+            Assert.Equal(4, page.CurrentOrder.Model.DiscountMasterId);
+            Assert.Equal(18000, page.CurrentOrder.OrderDetails.TotalPayment);
+        }
+    }
+}
