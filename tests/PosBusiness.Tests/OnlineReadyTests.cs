@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Reflection;
+using Handheld.Tests;
 using Xunit;
 using Zennenex.POS.Online.Lorviro.Services;
 using Zennenex.POS.SettingController.Business.Services;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Ninject;
+using Handheld.Tests;
 using Xunit;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.POS.BusinessLogic.RabbitMQListener;
