@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -93,6 +94,34 @@ namespace Console.Tests
             Assert.Equal(2000, page.CurrentOrder.Model.DiscountPrice);
             Assert.Equal(4, page.CurrentOrder.Model.DiscountMasterId);
             Assert.Equal(18000, page.CurrentOrder.OrderDetails.TotalPayment);
+        }
+
+        [Fact]
+        public void ATypedDiscountReachesTheTotalOfANewOrder()
+        {
+            var page = Page(ConsoleMode.DeliveryService);
+            page.CurrentOrder.OrderDetails.DeliveryPrice.Value = 20000;
+            page.CurrentOrder.OrderDetails.DiscountPrice.Value = 1500;
+
+            page.CurrentOrder.OnOrderItemUpdated();
+
+            Assert.Equal(18500, page.CurrentOrder.OrderDetails.TotalPayment);
+        }
+
+        [Fact]
+        public void ClearingTheMemberTellsThePageOfTheOrdersMemberAndTotals()
+        {
+            var page = Page(ConsoleMode.FastFoodService);
+            var changed = new List<string>();
+            ((INotifyPropertyChanged)page).PropertyChanged += (s, e) => changed.Add("page." + e.PropertyName);
+            ((INotifyPropertyChanged)page.CurrentOrder).PropertyChanged += (s, e) => changed.Add("order." + e.PropertyName);
+            ((INotifyPropertyChanged)page.CurrentOrder.OrderDetails).PropertyChanged += (s, e) => changed.Add("details." + e.PropertyName);
+
+            page.SettingWithMember(null);
+
+            Assert.Contains("order.Member", changed);
+            Assert.Contains("details.TotalPayment", changed);
+            Assert.Contains("page.TotalPriceLable", changed);
         }
     }
 }

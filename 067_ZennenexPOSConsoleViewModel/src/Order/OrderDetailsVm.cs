@@ -6,16 +6,19 @@ namespace Zennenex.POS.Console.ViewModel.Order
     /// <summary>
     /// One adjustable amount of the order's details panel (service, tax, delivery, discount, tip).
     /// </summary>
-    public class PriceLineVm
+    public class PriceLineVm : System.ComponentModel.INotifyPropertyChanged
     {
-        public int Value { get; set; }
+        private int _value;
+        public int Value { get { return _value; } set { _value = value; PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Value))); } }
+
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
     }
 
     /// <summary>
     /// The order's details panel: service and tax percents, delivery price, discount and tip as
     /// the cashier sets them, and the total the invoice business computes from them.
     /// </summary>
-    public class OrderDetailsVm
+    public class OrderDetailsVm : System.ComponentModel.INotifyPropertyChanged
     {
         private readonly OrderVm _order;
 
@@ -34,7 +37,10 @@ namespace Zennenex.POS.Console.ViewModel.Order
 
         public ServiceType ServiceType { get; set; }
 
-        public int TotalPayment { get; private set; }
+        private int _totalPayment;
+        public int TotalPayment { get { return _totalPayment; } private set { _totalPayment = value; PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(TotalPayment))); } }
+
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
         public void UpdateVmFromModel()
         {

@@ -16,7 +16,7 @@ namespace Zennenex.POS.Console.ViewModel.Order
     /// The order-taking page: the current order, the menu with its selected category, the action
     /// panel and its editor, and the order's member.
     /// </summary>
-    public class OrderPageVm : DependencyObject
+    public class OrderPageVm : DependencyObject, System.ComponentModel.INotifyPropertyChanged
     {
         public OrderPageVm(ConsoleMode consoleMode)
         {
@@ -30,7 +30,8 @@ namespace Zennenex.POS.Console.ViewModel.Order
         }
 
         public ConsoleMode ConsoleMode { get; private set; }
-        public OrderVm CurrentOrder { get; set; }
+        private OrderVm _currentOrder;
+        public OrderVm CurrentOrder { get { return _currentOrder; } set { _currentOrder = value; NotifyPropertyChanged(nameof(CurrentOrder)); } }
 
         /// <summary>
         /// The action panel reads the current order under this name.
@@ -44,12 +45,23 @@ namespace Zennenex.POS.Console.ViewModel.Order
         public ActionEditorVm ActionEditor { get; private set; }
         public DefaultActionSelectorPageVm defaultActionSelectorPageVm { get; private set; }
         public SaveTemporaryOrderVm SaveTemporaryOrderVm { get; private set; }
-        public FoodCategoryVm SelectedFoodCategory { get; set; }
+        private FoodCategoryVm _selectedFoodCategory;
+        public FoodCategoryVm SelectedFoodCategory { get { return _selectedFoodCategory; } set { _selectedFoodCategory = value; NotifyPropertyChanged(nameof(SelectedFoodCategory)); } }
         public TableVm EditingTable { get; set; }
         public bool IsEnableMagicButton { get; set; }
         public bool IsShowDefaultActionSelectorPageVm { get; set; }
         public bool IsEnableSaveTemporary { get; set; }
-        public string TotalPriceLable { get; private set; }
+        private string _totalPriceLable;
+        public string TotalPriceLable { get { return _totalPriceLable; } private set { _totalPriceLable = value; NotifyPropertyChanged(nameof(TotalPriceLable)); } }
+
+        // Tells the page's bindings of a new order, total or category (each can be null, which a
+        // dependency property refuses under Mono).
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        private void NotifyPropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+        }
 
         public MenuVm Menu
         {
@@ -105,7 +117,7 @@ namespace Zennenex.POS.Console.ViewModel.Order
             var selected = discounts.FirstOrDefault(d => d.DiscountInfo.IsSelected);
             if (selected == null)
                 return;
-            // The price is the invoice's flat discount: 016's total reads a percent first (null counts as one).
+            // The price is the invoice's flat discount: 016's total reads a percent first (an edited invoice may hold one).
             CurrentOrder.OrderDetails.DiscountPrice.Value = selected.DiscountMaster.Price.GetValueOrDefault();
             model.DiscountPercent = 0;
             model.DiscountSourceTypeId = (Zennenex.POS.Model.Discount.Enums.DiscountSourceType)selected.DiscountInfo.DiscountType;

@@ -23,7 +23,7 @@ namespace Zennenex.POS.Console.ViewModel.Order
     /// panel and the texts the cashier edits; it converts back to the invoice and the temporary
     /// order, and checks the user's permissions on it (a refused check throws with its message).
     /// </summary>
-    public class OrderVm : DependencyObject, ICloneable
+    public class OrderVm : DependencyObject, System.ComponentModel.INotifyPropertyChanged, ICloneable
     {
         private OrderVm(Facture model, ConsoleMode orderMode)
         {
@@ -44,12 +44,15 @@ namespace Zennenex.POS.Console.ViewModel.Order
 
         public Facture Model { get; set; }
         public Zennenex.POS.Model.Sales.EntityModels.TempOrder TempModel { get; set; }
-        public ConsoleMode OrderMode { get; set; }
+        private ConsoleMode _orderMode;
+        public ConsoleMode OrderMode { get { return _orderMode; } set { _orderMode = value; NotifyPropertyChanged(nameof(OrderMode)); } }
         public OrderDetailsVm OrderDetails { get; private set; }
         public ObservableCollection<OrderItemVm> OrderItems { get; private set; }
-        public MemberVm Member { get; set; }
+        private MemberVm _member;
+        public MemberVm Member { get { return _member; } set { _member = value; NotifyPropertyChanged(nameof(Member)); } }
         public ReservationVM Reservation { get; set; }
-        public TableVm Table { get; set; }
+        private TableVm _table;
+        public TableVm Table { get { return _table; } set { _table = value; NotifyPropertyChanged(nameof(Table)); } }
         public GarconVm Garcon { get; set; }
         public bool IsSelected { get; set; }
         public bool IsEdit { get; set; }
@@ -57,7 +60,8 @@ namespace Zennenex.POS.Console.ViewModel.Order
         public bool IsEditTempOrder { get; set; }
         public bool IsDelivered { get; set; }
         public bool IsPaidOff { get; set; }
-        public int InvoiceNumber { get; set; }
+        private int _invoiceNumber;
+        public int InvoiceNumber { get { return _invoiceNumber; } set { _invoiceNumber = value; NotifyPropertyChanged(nameof(InvoiceNumber)); } }
         public DateTime OrderDate { get; set; }
         public int? PrintCount { get; set; }
         public int? KitchenPrintCount { get; set; }
@@ -65,10 +69,14 @@ namespace Zennenex.POS.Console.ViewModel.Order
         public int PagerId { get; set; }
         public int? PhoneId { get; set; }
         public int? AddressId { get; set; }
-        public string Phone { get; set; }
-        public string Address { get; set; }
-        public string Descriptions { get; set; }
-        public string KitchenDescription { get; set; }
+        private string _phone;
+        public string Phone { get { return _phone; } set { _phone = value; NotifyPropertyChanged(nameof(Phone)); } }
+        private string _address;
+        public string Address { get { return _address; } set { _address = value; NotifyPropertyChanged(nameof(Address)); } }
+        private string _descriptions;
+        public string Descriptions { get { return _descriptions; } set { _descriptions = value; NotifyPropertyChanged(nameof(Descriptions)); } }
+        private string _kitchenDescription;
+        public string KitchenDescription { get { return _kitchenDescription; } set { _kitchenDescription = value; NotifyPropertyChanged(nameof(KitchenDescription)); } }
         public string MiscellaneousMemberName { get; set; }
         public DateTime? DeliveryTime { get; set; }
         public TimeSpan EntryTime { get; private set; }
@@ -83,16 +91,25 @@ namespace Zennenex.POS.Console.ViewModel.Order
 
         public event EventHandler OrderItemUpdated;
 
+        // Tells the order page's bindings of a changed field.
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        private void NotifyPropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+        }
+
         #region Factories
 
         /// <summary>
         /// A new order of the mode's service kind, with the settings' service and tax percents
-        /// (the delivery fee comes with the member's region).
+        /// (the delivery fee comes with the member's region) and a zero discount percent (016's
+        /// total reads a percent before the typed discount price, and null counts as one).
         /// </summary>
         public static OrderVm CreateEmptyOrderVm(ConsoleMode orderMode)
         {
             var serviceType = orderMode.ConvertConsoleModeToServiceType();
-            var order = new OrderVm(new Facture { Date = DateTime.Now, FactureContainers = new List<FactureContainer>(), ServiceKind = (Zennenex.POS.Model.Sales.Enums.ServiceType)serviceType,
+            var order = new OrderVm(new Facture { Date = DateTime.Now, DiscountPercent = 0, FactureContainers = new List<FactureContainer>(), ServiceKind = (Zennenex.POS.Model.Sales.Enums.ServiceType)serviceType,
                 ServiceTaxPercent = new InvoiceBusiness().GetServicePrice(serviceType), TaxPercent = InvoiceBusiness.GetTaxPrice() }, orderMode);
             order.OrderDate = DateTime.Now;
             order.OrderDetails.UpdateVmFromModel();
