@@ -126,11 +126,11 @@ namespace BriviTia.Business
             if (Tare > 0)
             {
                 double weightCache = 0;
-                // For example, with tare 1.2 and weight 3.0, the reading becomes 1.2. Setting it
+                // For example, with tare 1.2 and weight 3.0, the reading stays 3.0. Setting it
                 // through Weight raises the notification.
                 if (DisplayWeight > 0)
                 {
-                    weightCache = Tare;
+                    weightCache = weight;
                 }
                 else
                 {
