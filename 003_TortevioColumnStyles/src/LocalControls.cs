@@ -145,7 +145,7 @@ namespace Tortevio.ColumnStyles
 
 		/// <summary>
 		/// Returns true only for messages whose WParam equals the Tab key code, which stops them
-		/// here. It returns false for every other key message, without calling the base method.
+		/// here. Every other key message is passed to the base method.
 		/// </summary>
 		protected override bool ProcessKeyMessage(ref Message m)
 		{
@@ -155,7 +155,7 @@ namespace Tortevio.ColumnStyles
 			}
 			else
 			{
-				return false;
+				return base.ProcessKeyMessage(ref m);
 			}
 		}
 
