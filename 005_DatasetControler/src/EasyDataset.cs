@@ -33,6 +33,8 @@ namespace DatasetControler
 		public Exception FillTable()
 		{
 			
+			bool enforce=dataSet.EnforceConstraints;
+			dataSet.EnforceConstraints=false;
 			// BeginLoadData on every named table first keeps indexes and constraints suspended
 			// across the whole batch; names missing from dataSet throw here.
 			for(int i=0;i<=DataTableNames.Count-1;i++)
@@ -46,6 +48,7 @@ namespace DatasetControler
 						if((ex=	this.FillTable(table))!=null)
 						{
 							MessageBox.Show(ex.ToString());
+							try{ dataSet.EnforceConstraints=enforce; }catch(ConstraintException){}
 							// The first failing table stops the fill, leaving later tables
 							// unloaded and all tables still in load mode.
 							return ex;
@@ -56,6 +59,7 @@ namespace DatasetControler
 			for(int i=0;i<=DataTableNames.Count-1;i++)
 				if(((string)DataTableNames[i])!=null)
 					dataSet.Tables[(string)DataTableNames[i]].EndLoadData();
+			try{ dataSet.EnforceConstraints=enforce; }catch(Exception ce){ return ce; }
 			
 			return null;
 		}
@@ -65,6 +69,7 @@ namespace DatasetControler
 			// Constraints stay off while a single table loads so rows referencing tables not
 			// filled yet do not fail; re-enabling in finally throws if the loaded data violates
 			// them.
+			bool enforce=dataSet.EnforceConstraints;
 			dataSet.EnforceConstraints=false;
 			
 			try
@@ -79,8 +84,8 @@ namespace DatasetControler
 				return ex;
 			}finally{
 				
-				dataSet.EnforceConstraints=true;
 				Connection.Close();
+				dataSet.EnforceConstraints=enforce;
 			}
 			
 			return null;
