@@ -163,7 +163,7 @@ namespace DevExpress.Xpf.Core.FilteringUI {
                 // A lookup editor supplies its own list. If ShowCounts is unset, only a
                 // ComboBoxEdit keeps its own popup and skips the extra combo box. An explicit
                 // ShowCounts of true always adds the combo box, and false never does.
-                if(!(FilterModel.ShowCounts ?? mainEditor is ComboBoxEdit))
+                if(!(FilterModel.ShowCounts ?? !(mainEditor is ComboBoxEdit)))
                     return new EditorsContainer(mainEditor);
             }
             // The unique-values combo box serves as a popup host for the main editor. Clearing
