@@ -56,6 +56,8 @@ namespace DevExpress.Xpf.Grid.AutoComplete.Native {
 					e.Handled = true;
 					Grid.DataView.MovePrevPage();
 					break;
+				default:
+					return false;
 			}
 			return true;
 		}
