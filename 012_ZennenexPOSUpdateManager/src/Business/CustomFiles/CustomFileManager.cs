@@ -110,7 +110,11 @@ namespace Zennenex.POS.UpdateManager.Business.CustomFiles
             }
             Status = CustomFileManagerStatus.InProgress;
             // Only the first sender is started; the rest follow through FileSender_StatusChanged.
-            CustomFiles[0].Start();
+            // A first sender that already finished is passed over like any later one.
+            if(CustomFiles[0].Status == CustomFileStatus.Finished)
+                startNext(CustomFiles[0]);
+            else
+                CustomFiles[0].Start();
         }
         /// <summary>
         /// Status becomes Canceled even when no file is in flight, which stops startNext from going
@@ -128,6 +132,9 @@ namespace Zennenex.POS.UpdateManager.Business.CustomFiles
             if (Status == CustomFileManagerStatus.Canceled)
                 return;
             CustomFileSender nextFile = getNextFile(currentFile);
+            // A sender that already finished ignores Start and raises no event, so it is passed over.
+            while(nextFile != null && nextFile.Status == CustomFileStatus.Finished)
+                nextFile = getNextFile(nextFile);
             if(nextFile != null)
             {
                 nextFile.Start();
