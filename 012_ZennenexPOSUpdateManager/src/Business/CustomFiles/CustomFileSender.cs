@@ -43,11 +43,11 @@ namespace Zennenex.POS.UpdateManager.Business.CustomFiles
                 case CustomFileStatus.NotStarted:
                 case CustomFileStatus.SendFileFailed:
                     Status = CustomFileStatus.SendingFile;
-                    // Runs the request even when this upload failed; the request step then
-                    // overwrites Status and Exception, so a failed upload can end as Finished or
-                    // SendUpdateRequestFailed with an empty file URL.
+                    // Runs the request only when this upload succeeded, so the request always
+                    // carries the URL from the upload.
                     startSendFile();
-                    startSendRequest();
+                    if (Status == CustomFileStatus.SendFileSucceeded)
+                        startSendRequest();
                     break;
                 case CustomFileStatus.SendUpdateRequestFailed:
                     Status = CustomFileStatus.SendingUpdateRequest;
@@ -56,8 +56,8 @@ namespace Zennenex.POS.UpdateManager.Business.CustomFiles
             }
         }
         /// <summary>
-        /// Only UpdateManagerException is caught; a file read error from a missing path escapes to
-        /// the caller.
+        /// UpdateManagerException and file read errors are caught; a file read error is kept as
+        /// the inner exception of an UpdateManagerException.
         /// </summary>
         private void startSendFile()
         {
@@ -79,6 +79,11 @@ namespace Zennenex.POS.UpdateManager.Business.CustomFiles
             catch (UpdateManagerException ex)
             {
                 Exception = ex;
+                Status = CustomFileStatus.SendFileFailed;
+            }
+            catch (Exception ex) when (ex is System.IO.IOException || ex is ArgumentException)
+            {
+                Exception = new UpdateManagerException("خطایی در هنگام ارسال فایل اتفاق افتاده است.", "خطایی در هنگام ارسال فایل اتفاق افتاده است.", ex);
                 Status = CustomFileStatus.SendFileFailed;
             }
         }
