@@ -69,7 +69,7 @@ namespace Zennenex.POS.UpdateManager.Business.FileDownload
 
         public void Start()
         {
-            if (Status == DownloadManagerStatus.InProgress || Status == DownloadManagerStatus.UnAvailable)
+            if (Status == DownloadManagerStatus.InProgress || Status == DownloadManagerStatus.NoFile)
                 return;
 
             if (Status == DownloadManagerStatus.Finished)
