@@ -211,8 +211,7 @@ namespace Zennenex.POS.UpdateManager.Business.FileDownload
                 }
                 else
                 {
-                    Status = DownloadStatus.Failed;
-                    StartDownload();
+                    startDownload();
                 }
             }
             else if (e.Error != null && ((WebException)e.Error).Status == WebExceptionStatus.RequestCanceled)
@@ -224,7 +223,10 @@ namespace Zennenex.POS.UpdateManager.Business.FileDownload
                     File.Delete(tempFileName);
                 }
 
-                downloadFinished();
+                if (_alreadyDownloaded)
+                {
+                    downloadFinished();
+                }
             }
             else
             {
