@@ -15,6 +15,8 @@ namespace Zennenex.POS.UpdateManager.Business.Upgrade.Commands
         /// </summary>
         private Dictionary<Process, bool> _processes;
 
+        private readonly object _processesLock = new object();
+
         #endregion
         
 
@@ -51,32 +53,35 @@ namespace Zennenex.POS.UpdateManager.Business.Upgrade.Commands
         public override void Execute()
         {
             Status = CommandStatus.InProgress;
-            try
+            lock (_processesLock)
             {
-                Process[] processes = Process.GetProcessesByName(ProcessName);
-
-                _processes = new Dictionary<Process, bool>();
-                foreach (Process process in processes)
+                try
                 {
-                    _processes.Add(process, false);
-                    // Exited is raised only when EnableRaisingEvents is true, so it must be set
-                    // before Kill.
-                    process.EnableRaisingEvents = true;
-                    process.Exited += process_Exited;
-                    process.Kill();
-                }
-            }
-            catch (Exception e)
-            {
-                Exception = new UpdateManagerException("امکان بستن نرم افزار وجود ندارد.", "خطایی در هنگام بستن نرم افزار اتفاق افتاده است.", e);
-                Status = CommandStatus.Failed;
-            }
+                    Process[] processes = Process.GetProcessesByName(ProcessName);
 
-            // The command finishes here only when no matching process was found. Otherwise it
-            // finishes when the last Exited event arrives.
-            if (_processes.Count == 0)
-            {
-                Status = CommandStatus.Finished;
+                    _processes = new Dictionary<Process, bool>();
+                    foreach (Process process in processes)
+                    {
+                        _processes.Add(process, false);
+                        // Exited is raised only when EnableRaisingEvents is true, so it must be set
+                        // before Kill.
+                        process.EnableRaisingEvents = true;
+                        process.Exited += process_Exited;
+                        process.Kill();
+                    }
+                }
+                catch (Exception e)
+                {
+                    Exception = new UpdateManagerException("امکان بستن نرم افزار وجود ندارد.", "خطایی در هنگام بستن نرم افزار اتفاق افتاده است.", e);
+                    Status = CommandStatus.Failed;
+                }
+
+                // The command finishes here only when no matching process was found. Otherwise it
+                // finishes when the last Exited event arrives.
+                if (_processes.Count == 0)
+                {
+                    Status = CommandStatus.Finished;
+                }
             }
         }
 
@@ -86,15 +91,18 @@ namespace Zennenex.POS.UpdateManager.Business.Upgrade.Commands
         {
             Process process = (Process)sender;
             // Exited can arrive on another thread while the loop above is still adding processes,
-            // and this dictionary is not locked.
-            if (_processes.Keys.Contains(process))
+            // so access to this dictionary is locked.
+            lock (_processesLock)
             {
-                _processes.Remove(process);
-            }
+                if (_processes.Keys.Contains(process))
+                {
+                    _processes.Remove(process);
 
-            if (_processes.Count == 0)
-            {
-                Status = CommandStatus.Finished;
+                    if (_processes.Count == 0)
+                    {
+                        Status = CommandStatus.Finished;
+                    }
+                }
             }
         }
     }
