@@ -54,6 +54,16 @@ namespace Zennenex.POS.UpdateManager.Business.Upgrade.Commands
             catch (Exception e)
             {
                 Exception = new UpdateManagerException("امکان بازگردانی نسخه پشتیبان دیتابیس وجود ندارد.", "خطایی در هنگام بازگردانی پشتیبان دیتابیس اتفاق افتاده است.", e);
+                if (conn.State == System.Data.ConnectionState.Open)
+                {
+                    try
+                    {
+                        multiUserCommand.ExecuteNonQuery();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
                 Status = CommandStatus.Failed;
             }
             finally
