@@ -32,7 +32,7 @@ namespace Zennenex.POS.UpdateManager.Business.Upgrade
             string scripts = File.ReadAllText(scriptPath, Encoding.UTF8);
             // Splits on lines starting with GO in any case, because GO is a batch separator and
             // not SQL the server can run itself.
-            Regex regex = new Regex(@"^[\s]*go", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+            Regex regex = new Regex(@"^[\s]*go\b", RegexOptions.IgnoreCase | RegexOptions.Multiline);
             // Empty or whitespace-only pieces can remain, for example before a leading GO or after
             // a trailing one.
             return regex.Split(scripts).ToList();
