@@ -77,6 +77,7 @@ namespace Zennenex.POS.UpdateManager.Business.Upgrade
             // server is local. On a remote server only the files are upgraded.
             bool shouldUpgradeDatabase = DatabaseUtility.IsLocal(Settings.ConnectionString);
             List<ICommand> _upgradeCommands = new List<ICommand>();
+            bool scriptsReadFailed = false;
 
             // The folder name joins the old version, the new version and the current time, so each
             // upgrade attempt gets its own backup folder.
@@ -167,10 +168,8 @@ namespace Zennenex.POS.UpdateManager.Business.Upgrade
             {
                 // Get list of commands which should be executed to upgrade database version.
                 List<string> scripts = new List<string>();
-                // If reading the scripts fails, the manager is marked Failed but the command is
-                // still built with an empty script list. Start only refuses to run when Status is
-                // NotStarted, and the final line of this method resets Status to NotStarted
-                // anyway.
+                // If reading the scripts fails, the manager is marked Failed and stays Failed at the
+                // end of this method, so Start refuses to run.
                 try
                 {
                     scripts = UpgradeDatabaseScriptHelper.GetCommands(_versionInfo);
@@ -178,6 +177,7 @@ namespace Zennenex.POS.UpdateManager.Business.Upgrade
                 catch (Exception ex)
                 {
                     Exception = new UpdateManagerException("خطایی در هنگام خواندن اسکریپت های به روزرسانی اتفاق افتاده است.", "", ex);
+                    scriptsReadFailed = true;
                     Status = UpgradeManagerStatus.Failed;
                 }
 
@@ -325,13 +325,16 @@ namespace Zennenex.POS.UpdateManager.Business.Upgrade
 
             // This must come last: Start rejects the default value, and NotStarted is presumably
             // that default.
-            Status = UpgradeManagerStatus.NotStarted;
+            if (!scriptsReadFailed)
+            {
+                Status = UpgradeManagerStatus.NotStarted;
+            }
         }
 
         public void Start()
         {
             // Status still holding the enum default means Initialize has not run.
-            if (Status != default(UpgradeManagerStatus))
+            if (Status != default(UpgradeManagerStatus) && Status != UpgradeManagerStatus.Failed)
             {
                 // Normal update process.
                 Status = UpgradeManagerStatus.InProgress;
@@ -487,8 +490,9 @@ namespace Zennenex.POS.UpdateManager.Business.Upgrade
 
         private void startRollback()
         {
-            // When no step reached had a rollback, the rollback finishes at once.
-            if (RollbackCommands.Count == 0)
+            // When no step reached had a rollback, or Initialize failed before any step ran, the
+            // rollback finishes at once.
+            if (RollbackCommands == null || RollbackCommands.Count == 0)
             {
                 Status = UpgradeManagerStatus.RollbackFinished;
             }
