@@ -39,7 +39,7 @@ namespace Zennenex.POS.UpdateManager.Business
                 ConfigFileUtility.GetBoolValue(Settings.ConfigFilePath, "MultiplePrinterSetsCustomInvoice1", false));
             UsesCustomInvoice2 =
                 ConfigFileUtility.GetBoolValue(Settings.ConfigFilePath, "OnePrinterSetCustomInvoice", false) &&
-                ConfigFileUtility.GetBoolValue(Settings.ConfigFilePath, "MultiplePrinterSetsCustomInvoice1", false);
+                ConfigFileUtility.GetBoolValue(Settings.ConfigFilePath, "MultiplePrinterSetsCustomInvoice2", false);
             UsesCustomOrder = ConfigFileUtility.GetBoolValue(Settings.ConfigFilePath, "CustomOrder", false);
 
             DatabaseBackupPath = ConfigFileUtility.GetStringValue(Settings.ConfigFilePath, "BackupsPath", "");
