@@ -209,7 +209,7 @@ namespace Zennenex.POS.UpdateManager.Utilities
             Configuration config;
             try
             {
-                config = ConfigurationManager.OpenExeConfiguration(configFilePath);
+                config = ConfigurationManager.OpenExeConfiguration(configFilePath.Replace(".config", ""));
             }
             catch
             {
