@@ -36,15 +36,24 @@ namespace Zennenex.CallerId.Business.DeviceControllers
             string incommingData = "";
             _serialPort.BaseStream.Flush();
             // Keeps reading until the buffer is empty and the text ends with "@" or a newline; if
-            // no terminator ever comes this loop never exits.
+            // nothing more arrives after a pause, the unterminated message is dropped.
             while(_serialPort.BytesToRead > 0 || !incommingData.EndsWith("@") && !incommingData.EndsWith("\n"))
             {
-                incommingData += _serialPort.ReadExisting();
+                string chunk = _serialPort.ReadExisting();
+                if (chunk.Length == 0)
+                {
+                    Thread.Sleep(100);
+                    if (_serialPort.BytesToRead == 0)
+                        return;
+                }
+                incommingData += chunk;
             }
-            // Expects "id:number"; a message without a colon throws at index 1, and an id with no
-            // digits throws in int.Parse.
+            // Expects "id:number"; a message without a colon or with no digits in the id is
+            // ignored.
             string[] dataArray = incommingData.Split(':');
-            int dataID = int.Parse(Regex.Replace(dataArray[0], @"\D", ""));
+            int dataID;
+            if (dataArray.Length < 2 || !int.TryParse(Regex.Replace(dataArray[0], @"\D", ""), out dataID))
+                return;
             string dataContent = Regex.Replace(dataArray[1], @"\D", "");
             // Strips the local prefix, e.g. "02112345678" becomes "12345678"; "21" is only removed
             // when more than eight digits remain.
