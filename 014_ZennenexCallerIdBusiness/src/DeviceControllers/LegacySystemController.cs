@@ -65,9 +65,17 @@ namespace Zennenex.CallerId.Business.DeviceControllers
             sourceFileName = files[0];
             string sourceFileShortName = "";
             sourceFileShortName = sourceFileName.Replace(_path,"").Replace("\\","");
-            // Waits until exclusive write access succeeds, i.e. the writer has finished; this
-            // spins with no delay or limit.
-            waitWhileFileIsInUse(sourceFileName);
+            // Checks that exclusive access succeeds, i.e. the writer has finished; otherwise the
+            // file is tried again on a later tick.
+            try
+            {
+                waitWhileFileIsInUse(sourceFileName);
+            }
+            catch
+            {
+                _timer.Enabled = true;
+                return;
+            }
 
             processLines(sourceFileName);
 
@@ -99,7 +107,7 @@ namespace Zennenex.CallerId.Business.DeviceControllers
                         }
                         catch
                         {
-                            number = number.Substring(number.Length - 7, 7);
+                            number = number.Length >= 7 ? number.Substring(number.Length - 7, 7) : number;
                         }
                     }
                     // The line field is not known for these files, so a fixed label is passed
@@ -114,6 +122,8 @@ namespace Zennenex.CallerId.Business.DeviceControllers
             finally
             {
                 reader.Close();
+                // A read-only file is made writable first, so that it can be deleted.
+                File.SetAttributes(fileNameSource, FileAttributes.Normal);
                 File.Delete(fileNameSource);
             }
         }
@@ -125,13 +135,13 @@ namespace Zennenex.CallerId.Business.DeviceControllers
             {
                 try
                 {
-                    FileStream stream = File.Open(sourceFileName, FileMode.Open, FileAccess.Write, FileShare.None);
+                    FileStream stream = File.Open(sourceFileName, FileMode.Open, FileAccess.Read, FileShare.None);
                     shouldIWait = false;
                     stream.Close();
                 }
                 catch
                 {
-                    shouldIWait = true;
+                    throw;
                 }
             }
         }
