@@ -27,7 +27,7 @@ namespace Zennenex.CallerId.Business.DeviceManagers
         /// </summary>
         public static DanjehDeviceController DanjehTestDeviceController { get { return DeviceControllers.OfType<DanjehDeviceController>().First(); } }
         public static OjeSegalDeviceController OjeSegalTestDeviceController { get { return DeviceControllers.OfType<OjeSegalDeviceController>().First(); } }
-        public static TildaKishDeviceController TildaDeviceController { get { return DeviceControllers.OfType<TildaKishDeviceController>().First(); } set { TildaDeviceController = value; } }
+        public static TildaKishDeviceController TildaDeviceController { get { return DeviceControllers.OfType<TildaKishDeviceController>().First(); } set { _deviceControllers[value.DeviceInfo.PortName] = value; } }
 
         public enum RegisterDeviceResult
         {
