@@ -83,8 +83,8 @@ namespace Zennenex.CallerId.Business.Devices
             {
                 _serialPort = new SerialPort(DeviceInfo.PortName, 57600, Parity.None, 8, StopBits.One);
                 _serialPort.DataReceived += new SerialDataReceivedEventHandler(_serialPort_DataReceived);
-                // This throws on the port's event thread rather than to the caller of Open.
-                _serialPort.ErrorReceived += (o, e) => { throw new Exception(e.EventType.ToString() + " PORT ERROR REC"); };
+                // Port errors are reported on the port's event thread and only written to the console.
+                _serialPort.ErrorReceived += (o, e) => { if (Environment.UserInteractive) Console.WriteLine(e.EventType.ToString() + " PORT ERROR REC"); };
 
             }
         }
