@@ -189,8 +189,8 @@ WITH SubQuery AS (
 )
 UPDATE SubQuery
 SET CallStatus = {1}, 
-    CallDurationSeconds = DATEDIFF(SECOND, CallDateTime, GETDATE())",
-                (int)CallStatus.Finished, (int)CallStatus.Finished);
+    CallDurationSeconds = 0",
+                (int)CallStatus.Finished, (int)CallStatus.Missed);
 
         /// <summary>
         /// Missed and finished-by-id calls both have their duration set to 0.
