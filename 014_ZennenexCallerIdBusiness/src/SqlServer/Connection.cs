@@ -104,7 +104,7 @@ namespace Zennenex.CallerId.Business.SqlServer
         public IEnumerable<SqlCommand> GetCommands(string cmdTxtWithGO, SqlTransaction tran)
         {
             return
-                cmdTxtWithGO.Split(new string[] { "GO\r\n" }, StringSplitOptions.None)
+                cmdTxtWithGO.Split(new string[] { "GO\r\n" }, StringSplitOptions.RemoveEmptyEntries)
                 .Select(x =>
                 {
                     return new SqlCommand(x, _conn, tran);
