@@ -58,7 +58,7 @@ namespace Zennenex.POS.Sales.Business.Services
                 ware.DescriptionPrice = descriptionPrice;
 
                 totalWarePrice = CalculateTotalBasicPrice(ware);
-                if (ware.Ware.UseFactureServiceTax == true)
+                if (ware.Ware?.UseFactureServiceTax == true)
                 {
                     ware.ServiceTaxPrice = CalculateServiceTaxPrice(totalWarePrice, serviceTaxPercent);
                     ware.ServiceTaxPercent = serviceTaxPercent;
@@ -88,7 +88,7 @@ namespace Zennenex.POS.Sales.Business.Services
                 ware.DiscountPercent = percentDiscount;
                 totalWarePrice = totalWarePrice - (ware.DiscountPrice ?? 0);
 
-                if (ware.Ware.UseFactureTax == true && CurrentSettings.IsTaxEnabled && factureTax >= 0)
+                if (ware.Ware?.UseFactureTax == true && CurrentSettings.IsTaxEnabled && factureTax >= 0)
                 {
                     ware.TaxPercent = ware.Ware.TaxPercent;
                 }
