@@ -109,29 +109,31 @@ namespace Zennenex.POS.Sales.Business.Services
             int TaxPercentEqualCount = 0;
             int DiscountPercentEqualCount = 0;
             int ServiceTaxPercentEqualCount = 0;
+            bool firstFacture = true;
 
             foreach (int facture in list)
             {
                 containers = GetFactureContainers(facture);
                 fctrInfo = GetFacturesInfo(facture);
 
-                // The start value is 0, so the first nonzero percent counts once. Example: taxes
+                // The first invoice always counts once. Example: taxes
                 // 9, 9 give count 1 and keep 9. Taxes 9, 0 give count 2 and reset to 0.
-                if (OutputInfo.TaxPercent != fctrInfo.TaxPercent)
+                if (firstFacture || OutputInfo.TaxPercent != fctrInfo.TaxPercent)
                 {
                     TaxPercentEqualCount++;
                     OutputInfo.TaxPercent = fctrInfo.TaxPercent;
                 }
-                if (OutputInfo.ServiceTaxPercent != fctrInfo.ServiceTaxPercent)
+                if (firstFacture || OutputInfo.ServiceTaxPercent != fctrInfo.ServiceTaxPercent)
                 {
                     ServiceTaxPercentEqualCount++;
                     OutputInfo.ServiceTaxPercent = fctrInfo.ServiceTaxPercent;
                 }
-                if (OutputInfo.DiscountPercent != fctrInfo.DiscountPercent)
+                if (firstFacture || OutputInfo.DiscountPercent != fctrInfo.DiscountPercent)
                 {
                     DiscountPercentEqualCount++;
                     OutputInfo.DiscountPercent = fctrInfo.DiscountPercent;
                 }
+                firstFacture = false;
                 // Money fields are plain sums across invoices.
                 OutputInfo.WaresTotalPrice += fctrInfo.WaresTotalPrice;
                 OutputInfo.TaxPrice = OutputInfo.TaxPrice + fctrInfo.TaxPrice;
