@@ -297,12 +297,11 @@ namespace QuaroBex.FingerReader
         [DispId(47)]
         bool WaitForFingerRaise
         {
-            // The accessors carry dispatch ID 40 while the property is declared as 47, and 40 is
-            // also the ID of CompareFt9052vs9052; IDispatch callers resolve by these IDs, so
-            // renumbering either side changes which member a late-bound call reaches.
-            [DispId(40)]
+            // The accessors repeat the property's dispatch ID 47; IDispatch callers resolve by
+            // these IDs, so renumbering either side changes which member a late-bound call reaches.
+            [DispId(47)]
             get;
-            [DispId(40)]
+            [DispId(47)]
             set;
         }
     }
