@@ -415,7 +415,13 @@ namespace QuaroBex.FingerReader
             goodImage = null;
             lastScanStatus = -1;
 
-            scanThread = new Thread(new ThreadStart(ScanThread));
+            Thread previousThread = scanThread;
+            scanThread = new Thread(new ThreadStart(() =>
+            {
+                // let a stopped scan release the scanner first
+                if (previousThread != null) previousThread.Join();
+                ScanThread();
+            }));
             scanThread.IsBackground = true;
             scanThread.Start();
         }//StartScanning
@@ -696,8 +702,14 @@ namespace QuaroBex.FingerReader
             {
                 ShowError("Problem from scan thread: " + ex.Message);
             }
-            _scanInProgress = false;
+            if (scanThread == Thread.CurrentThread) _scanInProgress = false;
         }//ScanThread
+
+        // True while this thread is the current scan and scanning is wanted
+        private bool ScanActive()
+        {
+            return _scanInProgress && scanThread == Thread.CurrentThread;
+        }
 
         #region public scanner methods
 
@@ -891,7 +903,7 @@ namespace QuaroBex.FingerReader
             {
 
                 bool foundImage = false;
-                while (_scanInProgress && !foundImage)
+                while (ScanActive() && !foundImage)
                 {
                     this.BlinkLED(false, false, true);
                     int ret = BioNetACSDLL._GetNetAccessImage(scanImage);
@@ -909,9 +921,10 @@ namespace QuaroBex.FingerReader
                         // 4 = locked
                         switch (ret)
                         {
-                            case 2:
                             case 3:
                             case 4:
+                                break;
+                            case 2:
                                 // evaluate NFIQ
                                 if (this.NFIQGood(scanImage))
                                 {
@@ -929,7 +942,7 @@ namespace QuaroBex.FingerReader
 
                     // Update preview with rotated image 
                     Bitmap bmp = this.CreateBitmap(scanImage, rawBitmapBits, imageWidth, imageHeight, foundImage);
-                    pbFingerprint.Image = bmp;
+                    this.Invoke(new System.Windows.Forms.MethodInvoker(() => { pbFingerprint.Image = bmp; }));
 
                     if (!ControlTouch)
                     {
@@ -957,7 +970,7 @@ namespace QuaroBex.FingerReader
                 scanImage = new byte[101376];
                 bool fingerPresent = true;
                 bool indicateFingerLift = true;
-                while (_scanInProgress && fingerPresent && WaitForFingerRaise)
+                while (ScanActive() && fingerPresent && WaitForFingerRaise)
                 {
                     this.BlinkLED(true, true, false);
 
@@ -986,7 +999,7 @@ namespace QuaroBex.FingerReader
                 BioNetACSDLL._CloseNetAccessDevice();
             }
 
-            if (goodImage != null)
+            if (goodImage != null && scanThread == Thread.CurrentThread)
             {
                 _scanInProgress = false;
                 this.FingerReadControl_HaveImage();
@@ -1037,11 +1050,14 @@ namespace QuaroBex.FingerReader
             }//for
             unsafe
             {
-                // kept pinned to speed-up process.
+                // pinned only while the pixels are copied into the returned bitmap.
                 fixed (byte* p1 = rawBitmapData)
                 {
                    IntPtr ptr1 = new IntPtr((void*)p1);
-                   return new Bitmap(iImageHeight, iImageWidth, iImageHeight * 3, System.Drawing.Imaging.PixelFormat.Format24bppRgb, ptr1);
+                   using (Bitmap pinnedBitmap = new Bitmap(iImageHeight, iImageWidth, iImageHeight * 3, System.Drawing.Imaging.PixelFormat.Format24bppRgb, ptr1))
+                   {
+                       return new Bitmap(pinnedBitmap);
+                   }
                 }
             }
         }//CreateBitmap
