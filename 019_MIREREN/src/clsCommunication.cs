@@ -250,13 +250,18 @@ namespace MIREREN
         {
             try
             {
+                tc = new TcpClient();
                 tc.Connect(IPAddress, IPPort);
                 if (tc.Connected)
                 {
                     stm = tc.GetStream();
-                    // TimeOut is in seconds, e.g. 5 gives a 5000 ms read timeout. The checked
-                    // block throws on overflow, and the catch below turns that into -2.
-                    stm.ReadTimeout = checked(TimeOut * 1000);
+                    // TimeOut is in seconds, e.g. 5 gives a 5000 ms read timeout; zero or less
+                    // keeps the stream's default. The checked block throws on overflow, and the
+                    // catch below turns that into -2.
+                    if (TimeOut > 0)
+                    {
+                        stm.ReadTimeout = checked(TimeOut * 1000);
+                    }
                     stm.Write(msg, 0, msg.Length);
                     // Result codes: 0 when sent, -1 when not connected, -2 when connecting or
                     // writing threw.
@@ -276,14 +281,20 @@ namespace MIREREN
 
         public byte[] ethernetRecieveMessage()
         {
-            // The buffer has one spare slot, and at most 512 bytes are taken from a single Read
-            // call.
+            // The buffer has one spare slot, and at most 512 bytes are read.
             byte[] array = new byte[512 + 1];
             byte[] array2 = new byte[0];
             ASCIIEncoding aSCIIEncoding = new ASCIIEncoding();
             try
             {
-                stm.Read(array, 0, 512);
+                int total = 0;
+                int got;
+                do
+                {
+                    got = stm.Read(array, total, 512 - total);
+                    total += got;
+                }
+                while (got > 0 && total < 3);
                 checked
                 {
                     // The first three received bytes are an ASCII decimal payload length. For
@@ -292,6 +303,11 @@ namespace MIREREN
                     // catch, which returns the empty array.
                     int num2 = int.Parse(aSCIIEncoding.GetString(array, 0, 3));
                     array2 = new byte[num2 + 1];
+                    while (got > 0 && total < Math.Min(num2 + 3, 512))
+                    {
+                        got = stm.Read(array, total, 512 - total);
+                        total += got;
+                    }
                     int num3 = num2 + 3 - 1;
                     for (int num = 3; num <= num3; num++)
                     {
@@ -375,16 +391,10 @@ namespace MIREREN
                 }
                 while (firstByte < 0);
 
-                // After the first byte arrives, a one-shot timer waits 500 ms and then drains the
-                // remaining bytes into bufOut. The loop below spins until the port's input is
-                // empty, and bufOut holds the message with firstByte at index 0.
-                StartTimer(500);
-                do
-                {
-                }
-                while (srPort.BytesToRead != 0);
-
-                return bufOut;
+                // After the first byte arrives, the call waits 500 ms and then drains the
+                // remaining bytes into bufOut, which holds the message with firstByte at index 0.
+                Thread.Sleep(500);
+                return comreceive_sub();
             }
         }
 
