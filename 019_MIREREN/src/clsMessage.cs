@@ -431,7 +431,7 @@ public class clsMessage : clsMessage._clsMessage
                 }
                 else
                 {
-                    lenVal = 2 + int.Parse(chk);
+                    lenVal = 2 + int.Parse(chk) + 2;
                     msgLenStr = lenVal.ToString().PadLeft(4, '0');
                 }
 
@@ -856,7 +856,7 @@ public class clsMessage : clsMessage._clsMessage
                 }
                 else
                 {
-                    lenVal = 2 + int.Parse(chk);
+                    lenVal = 2 + int.Parse(chk) + 2;
                     msgLenStr = lenVal.ToString().PadLeft(4, '0');
                 }
 
@@ -882,7 +882,7 @@ public class clsMessage : clsMessage._clsMessage
                 bufApp(buf, str2bcd(chk));
                 bufApp(buf, _request.spServiceID);
                 bufApp(buf, str2bcd(chk2));
-                bufApp(buf, _request.MultiAccData!);
+                bufApp(buf, _request.MultiAccData ?? "");
                 if (_request.MultiAccTableVer)
                     bufApp(buf, _request.MultiAccTableVerData!.PadLeft(4, '0'));
             }
