@@ -1314,8 +1314,8 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Client
         public void UpdateMembers(List<MemberDto> memberDtos)
         {
             var currentMembers = _memberService.GetAll();
-            // Every new member is put in the first region that GetAll returns. An edited member
-            // takes RegionId from the mapped DTO instead.
+            // Every new member is put in the first region that GetAll returns, or in none if there
+            // is no region. An edited member takes RegionId from the mapped DTO instead.
             var region = _regionService.GetAll().FirstOrDefault();
             foreach (var item in memberDtos)
             {
@@ -1324,7 +1324,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Client
                 if (currentMember == null)
                 {
                     var entity = Mapper.Map<Zennenex.POS.Model.Members.EntityModels.Member>(item);
-                    entity.RegionId = region.Id;
+                    entity.RegionId = region?.Id;
                     // New members from the office are stored with IsPresentMember false. On edit
                     // only the local Id is carried over, and everything else comes from the DTO.
                     entity.IsPresentMember = false;
