@@ -48,12 +48,6 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
         private IWareImageService _wareImageService;
         private IMemberService _memberService;
         private IOnlineOrderService _onlineOrderService;
-        /// <summary>
-        /// Wares of the branch last passed to GetWares; starts empty. Shared by every call on this
-        /// instance, so the branch it holds is whichever branch GetWares was last called for, not
-        /// the branchId given to the image methods.
-        /// </summary>
-        IEnumerable<int> waresIdOfBranch = new List<int>();
 
 
         public BranchDataProviderService(IControlCenterBranchConfigurationService branchConfigurationService,
@@ -140,13 +134,6 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
             List<int> menuIds =
                 _branchMenuService.GetMany(bm => bm.BranchId == branchId).Select(bm => bm.MenuId).ToList();
             List<Model.LegacyInventory.EntityModels.Ware> wares = _menuService.GetWares(menuIds);
-
-            // Overwrites the wares field that GetImageContents and GetWareImages filter on, so the
-            // branch image methods only see this branch's wares after GetWares has run for it on
-            // the same instance. Until then the field is an empty list and both image methods
-            // return nothing. The menu service is queried a second time here, and Select is
-            // deferred, so the ids are not evaluated until the image methods enumerate them.
-            waresIdOfBranch = _menuService.GetWares(menuIds).Select(w => w.Id);
             return wares;
         }
 
@@ -414,9 +401,9 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
 
         public List<Model.LegacyInventory.EntityModels.ImageContent> GetImageContents(int branchId)
         {
-
+            List<int> wareIds = GetWareIdsOfBranch(branchId);
             return
-                _imageContentService.GetMany(ic => waresIdOfBranch.Contains(ic.WareImages.FirstOrDefault().Ware.Id),
+                _imageContentService.GetMany(ic => wareIds.Contains(ic.WareImages.FirstOrDefault().Ware.Id),
                     "WareImages.Ware");
 
         }
@@ -424,10 +411,17 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
         public List<Model.LegacyInventory.EntityModels.WareImage> GetWareImages(int branchId)
         {
 
-            // Filters on the wares stored by the last GetWares call, not on branchId, so GetWares
-            // must run first for the same branch.
-            return _wareImageService.GetMany(wi => waresIdOfBranch.Contains(wi.Ware.Id), "Ware");
+            // Filters on the wares of the menus of the given branch.
+            List<int> wareIds = GetWareIdsOfBranch(branchId);
+            return _wareImageService.GetMany(wi => wareIds.Contains(wi.Ware.Id), "Ware");
 
+        }
+
+        private List<int> GetWareIdsOfBranch(int branchId)
+        {
+            List<int> menuIds =
+                _branchMenuService.GetMany(bm => bm.BranchId == branchId).Select(bm => bm.MenuId).ToList();
+            return _menuService.GetWares(menuIds).Select(w => w.Id).ToList();
         }
 
         public List<Model.Members.EntityModels.Member> GetMembers(int branchId)
