@@ -55,8 +55,9 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
             var driverCategory = _driverCategoryService
                 .GetSingleFactureOutputKind(dc => dc.BranchId == branchId && dc.BranchEntityId == entity.DriverCategoryId);
             
-            var account = _accountService
-                .GetSingle(a => a.BranchId == branchId && a.BranchEntityId == entity.AccountId);
+            var account = entity.AccountId != null
+                ? GetBranchAccount(branchConfiguration, entity.AccountId)
+                : null;
 
             // All lookups run before any write. A missing link returns Failed and leaves the
             // driver untouched. A null id on the dto means no link, so it is not a failure.
