@@ -161,12 +161,12 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
                 Menu updatedMenu = null;
 
                 // When the menu is defined on the server, the branch sends central ware and menu
-                // ids. Otherwise it sends its own ids, which are matched by branch. In the central
-                // case a null WareId or MenuId throws when .Value is read.
+                // ids. Otherwise it sends its own ids, which are matched by branch. In either case
+                // a null WareId or MenuId matches nothing.
                 if (configuration.IsMenuDefinedOnServer)
                 {
-                    updatedWare = _wareService.GetSingle(w => w.Id == factureContainer.WareId.Value);
-                    updatedMenu = _menuService.GetSingle(m => m.Id == factureContainer.MenuId.Value);
+                    updatedWare = _wareService.GetSingle(w => w.Id == factureContainer.WareId);
+                    updatedMenu = _menuService.GetSingle(m => m.Id == factureContainer.MenuId);
                 }
                 else
                 {
@@ -185,9 +185,8 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
 
                 FactureContainerLastVersion savedFactureContainer = Mapper.Map<FactureContainerLastVersion>(factureContainer);
                 savedFactureContainer.FacturePreviousVersionId = savedFacture.Id;
-                // A line is expected to always have a ware. A null WareId on a branch-side lookup
-                // reaches this line with no ware found.
-                savedFactureContainer.WareId = updatedWare.Id;
+                // A null WareId leaves the line without a ware.
+                savedFactureContainer.WareId = updatedWare?.Id;
                 savedFactureContainer.MenuId = updatedMenu?.Id;
                 
                 _factureContainerPreviousVersionService.Add(savedFactureContainer);
