@@ -33,7 +33,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
             }
             else
             {
-                entity.UserId = user.Id;
+                entity.UserId = user?.Id;
             }
 
             //Validate BankPos
@@ -152,10 +152,10 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
         private UpdatedEntityResult ValidateFactureContainerSync(FactureContainerDto factureContainer, ControlCenterBranchConfiguration config, out int? relatedWareId, out int? relatedMenuId)
         {
             Zennenex.POS.Model.LegacyInventory.EntityModels.Ware ware = config.IsMenuDefinedOnServer ?
-            _wareService.GetSingle(w => w.Id == factureContainer.WareId.Value) :
+            _wareService.GetSingle(w => w.Id == factureContainer.WareId) :
             _wareService.GetSingle(w => w.BranchId == config.BranchId && w.BranchEntityId == factureContainer.WareId);
             Zennenex.POS.Model.LegacyInventory.EntityModels.Menu menu = config.IsMenuDefinedOnServer ?
-            _menuService.GetSingle(m => m.Id == factureContainer.MenuId.Value) :
+            _menuService.GetSingle(m => m.Id == factureContainer.MenuId) :
             _menuService.GetSingle(m => m.BranchId == config.BranchId && m.BranchEntityId == factureContainer.MenuId);
             relatedMenuId = menu?.Id;
             relatedWareId = ware?.Id;
