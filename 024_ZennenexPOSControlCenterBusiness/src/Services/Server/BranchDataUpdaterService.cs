@@ -49,9 +49,12 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
             if (entity.ParentId != null)
             {
                 // The parent is looked up by its branch-side number, and the central parent.Id is
-                // stored below. A parent id under 200 is not mapped here, so a system parent is
-                // looked up as a branch record.
-                parent = _accountService.GetSingle(a => a.BranchId == branchId & a.BranchEntityId == entity.ParentId);
+                // stored below. A parent id under 200 is a system account and is matched on the
+                // central Id, as in GetBranchAccount.
+                if (entity.ParentId.Value < 200)
+                    parent = _accountService.GetSingle(a => a.Id == entity.ParentId.Value);
+                else
+                    parent = _accountService.GetSingle(a => a.BranchId == branchId & a.BranchEntityId == entity.ParentId);
             }
             // Accounts are matched on the pair (BranchId, BranchEntityId), so the same branch-side
             // number from two branches gives two separate central records.
