@@ -27,7 +27,7 @@ namespace Zennenex.Infrastructure.UserInterface.WinForms.BaseControls
         /// Always RowCount * ColumnCount, recomputed by both setters; a 3x4 grid gives 12, so page
         /// 2 shows items 24 to 35.
         /// </summary>
-        private int _itemsPerPage;
+        private int _itemsPerPage = 1;
         /// <summary>
         /// One button per grid cell, rebuilt by createButtonList; arrangeItems indexes it up to
         /// _itemsPerPage, so its count must equal that product.
