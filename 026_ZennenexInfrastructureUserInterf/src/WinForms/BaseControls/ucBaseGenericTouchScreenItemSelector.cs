@@ -31,7 +31,7 @@ namespace Zennenex.Infrastructure.UserInterface.WinForms.BaseControls
         /// Always RowCount times ColumnCount. For example, 3 rows by 4 columns gives 12 items per
         /// page and 12 buttons.
         /// </summary>
-        private int _itemsPerPage;
+        private int _itemsPerPage = 1;
         private List<TSelectableControl> _buttons;
         /// <summary>
         /// Set in Load. Until then RefreshControls returns early and arrangeItems is skipped, so
@@ -62,7 +62,7 @@ namespace Zennenex.Infrastructure.UserInterface.WinForms.BaseControls
                 List<TEntity> updatedSelectedItems = new List<TEntity>();
                 foreach (TEntity selectedItem in selectedItems)
                 {
-                    TEntity item =
+                    TEntity item = _items == null ? null :
                         _items.Where(i => i.Equals(selectedItem)).FirstOrDefault();
                     if (item != null)
                     {
@@ -348,10 +348,13 @@ namespace Zennenex.Infrastructure.UserInterface.WinForms.BaseControls
             }
 
             // Steps back a page when the current one shows no items, for example after Items
-            // shrank. The buttons are not refilled until the next arrangeItems call.
+            // shrank. The buttons are then refilled for the earlier page.
             if (_buttons.All(i => i.Visible == false) && _currentPage > 0)
             {
                 _currentPage--;
+                mainContainer.ResumeLayout();
+                arrangeItems();
+                return;
             }
             mainContainer.ResumeLayout();
 
