@@ -287,7 +287,7 @@ namespace Zennenex.Infrastructure.UserInterface.WinForms
                 List<TEntity> output = new List<TEntity>();
 
                 //get all items except for selected items
-                List<TEntity> selectedItems = this.SelectedItems;
+                List<TEntity> selectedItems = this.SelectedItems ?? new List<TEntity>();
 
                 foreach (var item in Items)
                 {
@@ -459,7 +459,7 @@ namespace Zennenex.Infrastructure.UserInterface.WinForms
 
             // Space toggles the IsSelected cell of the current row; an empty cell counts as
             // unticked and becomes ticked.
-            if (e.KeyChar == ' ')
+            if (e.KeyChar == ' ' && Grid.CurrentCell != null)
             {
                 //toggle current cell
                 if (Grid.Rows[Grid.CurrentCell.RowIndex].Cells["IsSelected"].Value == null)
