@@ -303,20 +303,20 @@ namespace Zennenex.POS.PrintController.Accounting.DAL
                 // MEMBER_ID comes from the first loaded facture row, so the FACTURE query must
                 // have returned a row. The parameter stays on this command until the command is
                 // replaced.
-                da.SelectCommand.Parameters.AddWithValue("@MEMBER_ID", dataset.FACTURE[0].MEMBER_ID);
+                da.SelectCommand.Parameters.AddWithValue("@MEMBER_ID", dataset.FACTURE[0]["MEMBER_ID"]);
                 da.Fill(dataset.MEMBER);
             }
 
             // MEMBER_KIND
-            if (dataset.MEMBER_KIND.Rows.Count == 0)
+            if (dataset.MEMBER_KIND.Rows.Count == 0 && dataset.MEMBER.Rows.Count > 0)
             {
                 // A fresh command is created so that the @MEMBER_ID parameter added earlier is not
                 // sent with this query.
                 da.SelectCommand = new SqlCommand();
                 da.SelectCommand.Connection = connection;
                 da.SelectCommand.CommandText = query10;
-                // Indexing row 0 requires at least one MEMBER row. With no member row, this line
-                // throws.
+                // Indexing row 0 requires at least one MEMBER row. With no member row, this block
+                // is skipped.
                 da.SelectCommand.Parameters.AddWithValue("@MEMBER_KIND_ID", dataset.MEMBER[0].MEMBER_KIND_ID);
                 da.Fill(dataset.MEMBER_KIND);
             }
@@ -610,13 +610,13 @@ namespace Zennenex.POS.PrintController.Accounting.DAL
             }
 
             // MEMBER_KIND
-            if (dataset.MEMBER_KIND.Rows.Count == 0)
+            if (dataset.MEMBER_KIND.Rows.Count == 0 && dataset.MEMBER.Rows.Count > 0)
             {
                 da.SelectCommand = new SqlCommand();
                 da.SelectCommand.Connection = connection;
                 da.SelectCommand.CommandText = query11;
                 // Only the first member's kind is loaded. Indexing row 0 requires at least one
-                // MEMBER row, otherwise this line throws.
+                // MEMBER row, otherwise this block is skipped.
                 da.SelectCommand.Parameters.AddWithValue("@MEMBER_KIND_ID", dataset.MEMBER[0].MEMBER_KIND_ID);
                 da.Fill(dataset.MEMBER_KIND);
             }
