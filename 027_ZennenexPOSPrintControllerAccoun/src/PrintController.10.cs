@@ -29,14 +29,15 @@ namespace Zennenex.POS.PrintController.Accounting
             {
                 // A fresh ReportDocument is created on every call, so parameters and suppressed
                 // sections from the previous invoice do not carry over. The old instance is
-                // dropped without being closed.
+                // closed and disposed first.
                 if (ReportCustomInvoice == null)
                 {
                     ReportCustomInvoice = new ReportDocument();
                 }
                 else
                 {
-                    ReportCustomInvoice = null;
+                    ReportCustomInvoice.Close();
+                    ReportCustomInvoice.Dispose();
                     ReportCustomInvoice = new ReportDocument();
                 }
 
@@ -62,12 +63,12 @@ namespace Zennenex.POS.PrintController.Accounting
                 }
                 // If the template has no "FactureDescriptionPrice" parameter, the exception is
                 // swallowed and printing goes on without it.
+                double dblFactureDescriptionPrice = 0;
                 try
                 {
                     // Sums quantity times description price over all lines. Rows with either value
                     // null add nothing. For example, 2 × 5000 plus 1 × 3000 gives 13000. The
                     // result goes to the "FactureDescriptionPrice" parameter.
-                    double dblFactureDescriptionPrice = 0;
                     foreach (MultiFolderDataSet.FACTURE_CONTAINERRow item in MultiFolderDataset.FACTURE_CONTAINER)
                     {
                         if (!item.IsFACTURE_CONTAINER_DESCRIPTION_PRICE_INNull()
@@ -78,12 +79,6 @@ namespace Zennenex.POS.PrintController.Accounting
                         }
                     }
 
-                    // The parameter is looked up on the document before Load is called further
-                    // down. Any failure here lands in the empty catch.
-                    ParameterField paramField = ReportCustomInvoice.ParameterFields["FactureDescriptionPrice"];
-                    ParameterDiscreteValue value = new ParameterDiscreteValue();
-                    value.Value = dblFactureDescriptionPrice;
-                    paramField.CurrentValues.Add(value);
                 }
                 catch
                 {
@@ -141,6 +136,18 @@ namespace Zennenex.POS.PrintController.Accounting
                 // SetDataSource binds the reduced line list.
                 ReportCustomInvoice.Load(reportpash);
                 ReportCustomInvoice.SetDataSource(MultiFolderDataset);
+                try
+                {
+                    // The parameter is looked up after Load and SetDataSource. Any failure here
+                    // lands in the empty catch.
+                    ParameterField paramField = ReportCustomInvoice.ParameterFields["FactureDescriptionPrice"];
+                    ParameterDiscreteValue value = new ParameterDiscreteValue();
+                    value.Value = dblFactureDescriptionPrice;
+                    paramField.CurrentValues.Add(value);
+                }
+                catch
+                {
+                }
 
 
 
