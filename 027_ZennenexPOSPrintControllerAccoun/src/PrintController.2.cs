@@ -194,14 +194,14 @@ namespace Zennenex.POS.PrintController.Accounting
                                 // all count as a change.
                                 bool foundChange = true;
                                 MultiFolderDataSet.FACTURE_CONTAINERRow[] changedFacCons = null;
-                                // A null note and an empty note are both matched against an empty
-                                // note in the previous version.
+                                // A null note is matched against a null or empty note in the
+                                // previous version, and an empty note against an empty note.
                                 if (drFacCon.IsALL_DESCRIPTIONS_VCNull())
                                 {
                                     changedFacCons =
                                         (MultiFolderDataSet.FACTURE_CONTAINERRow[])
                                         MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER.Select(
-                                            string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''",
+                                            string.Format("WARE_ID = {0} AND (ALL_DESCRIPTIONS_VC IS NULL OR ALL_DESCRIPTIONS_VC = '')",
                                                           drFacCon.WARE_ID.ToString()));
                                 }
                                 else
@@ -344,7 +344,7 @@ namespace Zennenex.POS.PrintController.Accounting
                     foreach (
                         MultiFolderDataSet.FACTURE_CONTAINERRow drFacCon in MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER)
                     {
-                        if (drFacCon.WARERow.GIVE_FOOD_PLACE_ID == drGiveFoodPlace.GIVE_FOOD_PLACE_ID)
+                        if (!drFacCon.WARERow.IsGIVE_FOOD_PLACE_IDNull() && drFacCon.WARERow.GIVE_FOOD_PLACE_ID == drGiveFoodPlace.GIVE_FOOD_PLACE_ID)
                         {
                             bool foundChange = true;
                             MultiFolderDataSet.FACTURE_CONTAINERRow[] changedFacCons = null;
@@ -353,7 +353,7 @@ namespace Zennenex.POS.PrintController.Accounting
                                 changedFacCons =
                                     (MultiFolderDataSet.FACTURE_CONTAINERRow[])
                                     MultiFolderDataset.FACTURE_CONTAINER.Select(
-                                        string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''",
+                                        string.Format("WARE_ID = {0} AND (ALL_DESCRIPTIONS_VC IS NULL OR ALL_DESCRIPTIONS_VC = '')",
                                                       drFacCon.WARE_ID.ToString()));
                             }
                             else
@@ -595,7 +595,7 @@ namespace Zennenex.POS.PrintController.Accounting
                                 changedFacCons =
                                     (MultiFolderDataSet.FACTURE_CONTAINERRow[])
                                     MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER.Select(
-                                        string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''",
+                                        string.Format("WARE_ID = {0} AND (ALL_DESCRIPTIONS_VC IS NULL OR ALL_DESCRIPTIONS_VC = '')",
                                                       drFacCon.WARE_ID.ToString()));
                             }
                             else
@@ -734,7 +734,7 @@ namespace Zennenex.POS.PrintController.Accounting
                                 changedFacCons =
                                     (MultiFolderDataSet.FACTURE_CONTAINERRow[])
                                     MultiFolderDataset.FACTURE_CONTAINER.Select(
-                                        string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''",
+                                        string.Format("WARE_ID = {0} AND (ALL_DESCRIPTIONS_VC IS NULL OR ALL_DESCRIPTIONS_VC = '')",
                                                       drFacCon.WARE_ID.ToString()));
                             }
                             else
@@ -819,6 +819,10 @@ namespace Zennenex.POS.PrintController.Accounting
                     orderQuantity.Add("0");
                     orderQuantity.Add("0");
                     orderQuantity.Add("0");
+                    isDescriptions.Add(false);
+                    isDescriptions.Add(false);
+                    isDescriptions.Add(false);
+                    isDescriptions.Add(false);
                 }
                 printOrder.IsDescriptions = isDescriptions;
                 printOrder.WareNameList = orderNames;
