@@ -176,11 +176,11 @@ namespace Zennenex.POS.PrintController.Accounting
                                 MultiFolderDataSet.FACTURE_CONTAINERRow[] dra = null;
                                 if (dr.IsALL_DESCRIPTIONS_VCNull())
                                 {
-                                    dra = (MultiFolderDataSet.FACTURE_CONTAINERRow[])(MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER.Select("WARE_ID = " + dr.WARE_ID.ToString() + " AND ALL_DESCRIPTIONS_VC = ''"));
+                                    dra = (MultiFolderDataSet.FACTURE_CONTAINERRow[])(MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER.Select("WARE_ID = " + dr.WARE_ID.ToString() + " AND (ALL_DESCRIPTIONS_VC IS NULL OR ALL_DESCRIPTIONS_VC = '')"));
                                 }
                                 else if (String.IsNullOrEmpty(dr.ALL_DESCRIPTIONS_VC))
                                 {
-                                    dra = (MultiFolderDataSet.FACTURE_CONTAINERRow[])(MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER.Select("WARE_ID = " + dr.WARE_ID.ToString() + " AND ALL_DESCRIPTIONS_VC = ''"));
+                                    dra = (MultiFolderDataSet.FACTURE_CONTAINERRow[])(MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER.Select("WARE_ID = " + dr.WARE_ID.ToString() + " AND (ALL_DESCRIPTIONS_VC IS NULL OR ALL_DESCRIPTIONS_VC = '')"));
                                 }
                                 else
                                 {
@@ -291,18 +291,18 @@ namespace Zennenex.POS.PrintController.Accounting
                 {
                     foreach (MultiFolderDataSet.FACTURE_CONTAINERRow dr in MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER)
                     {
-                        if (dr.WARERow.GIVE_FOOD_PLACE_ID == drGiveFoodPlace.GIVE_FOOD_PLACE_ID)
+                        if (!dr.WARERow.IsGIVE_FOOD_PLACE_IDNull() && dr.WARERow.GIVE_FOOD_PLACE_ID == drGiveFoodPlace.GIVE_FOOD_PLACE_ID)
                         {
                             bool isChanged = true;
 
                             MultiFolderDataSet.FACTURE_CONTAINERRow[] dra = null;
                             if (dr.IsALL_DESCRIPTIONS_VCNull())
                             {
-                                dra = (MultiFolderDataSet.FACTURE_CONTAINERRow[])(MultiFolderDataset.FACTURE_CONTAINER.Select("WARE_ID = " + dr.WARE_ID.ToString() + " AND ALL_DESCRIPTIONS_VC = ''"));
+                                dra = (MultiFolderDataSet.FACTURE_CONTAINERRow[])(MultiFolderDataset.FACTURE_CONTAINER.Select("WARE_ID = " + dr.WARE_ID.ToString() + " AND (ALL_DESCRIPTIONS_VC IS NULL OR ALL_DESCRIPTIONS_VC = '')"));
                             }
                             else if (String.IsNullOrEmpty(dr.ALL_DESCRIPTIONS_VC))
                             {
-                                dra = (MultiFolderDataSet.FACTURE_CONTAINERRow[])(MultiFolderDataset.FACTURE_CONTAINER.Select("WARE_ID = " + dr.WARE_ID.ToString() + " AND ALL_DESCRIPTIONS_VC = ''"));
+                                dra = (MultiFolderDataSet.FACTURE_CONTAINERRow[])(MultiFolderDataset.FACTURE_CONTAINER.Select("WARE_ID = " + dr.WARE_ID.ToString() + " AND (ALL_DESCRIPTIONS_VC IS NULL OR ALL_DESCRIPTIONS_VC = '')"));
                             }
                             else
                             {
@@ -473,9 +473,8 @@ namespace Zennenex.POS.PrintController.Accounting
             else
             {
                 // On the combined ticket, cancellation is checked first, so a cancelled order
-                // always prints the notice without building the item lists. Unlike the separated
-                // path, isDescriptions is not refilled here, so it stays empty beside the four
-                // notice rows.
+                // always prints the notice without building the item lists. As on the separated
+                // path, isDescriptions is refilled here alongside the four notice rows.
                 if (!MultiFolderDataset.FACTURE[0].FACTURE_ACCOUNTING_KIND_IN)
                 {
                     foreach (MultiFolderDataSet.FACTURE_CONTAINERRow dr in MultiFolderDataset.FACTURE_CONTAINER)
@@ -678,9 +677,15 @@ namespace Zennenex.POS.PrintController.Accounting
                 }
                 else
                 {
+                    printOrderUC.IsFactureDeleted = true;
                     alWareNameList.Clear();
                     alQuantityList.Clear();
                     alQuantityList_Previous.Clear();
+                    isDescriptions.Clear();
+                    isDescriptions.Add(false);
+                    isDescriptions.Add(false);
+                    isDescriptions.Add(false);
+                    isDescriptions.Add(false);
 
                     alWareNameList.Add("این سفارش ابطال");
                     alWareNameList.Add("شده است");
