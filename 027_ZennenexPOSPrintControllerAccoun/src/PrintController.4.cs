@@ -713,6 +713,7 @@ namespace Zennenex.POS.PrintController.Accounting
                     sWareNameList.Clear();
                     sFactorQuantityList.Clear();
                     sQuantityListPrevious.Clear();
+                    isDescription.Clear();
                     sWareNameList.Add("این سفارش ابطال");
                     sWareNameList.Add("شده است");
                     sWareNameList.Add("لطفا از صف سفارش ها");
@@ -721,6 +722,10 @@ namespace Zennenex.POS.PrintController.Accounting
                     sFactorQuantityList.Add("0");
                     sFactorQuantityList.Add("0");
                     sFactorQuantityList.Add("0");
+                    isDescription.Add(false);
+                    isDescription.Add(false);
+                    isDescription.Add(false);
+                    isDescription.Add(false);
                 }
 
                 ucPrintOrderOnlyEdit.IsDescriptions = isDescription;
