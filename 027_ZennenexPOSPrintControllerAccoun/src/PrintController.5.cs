@@ -154,7 +154,7 @@ namespace Zennenex.POS.PrintController.Accounting
                     // ones appear only when JustPrintChangesOnOrder is off.
                     foreach (MultiFolderDataSet.FACTURE_CONTAINERRow row in MultiFolderDataset.FACTURE_CONTAINER)
                     {
-                        if (!placeIds.Contains(row.WARERow.GIVE_FOOD_PLACE_ID) || !serviceMatches || !outputMatches)
+                        if (row.WARERow.IsGIVE_FOOD_PLACE_IDNull() || !placeIds.Contains(row.WARERow.GIVE_FOOD_PLACE_ID) || !serviceMatches || !outputMatches)
                         {
                             continue;
                         }
@@ -164,7 +164,7 @@ namespace Zennenex.POS.PrintController.Accounting
                         // empty description.
                         if (row.IsALL_DESCRIPTIONS_VCNull() || string.IsNullOrEmpty(row.ALL_DESCRIPTIONS_VC))
                         {
-                            filter = string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''", row.WARE_ID.ToString());
+                            filter = string.Format("WARE_ID = {0} AND ISNULL(ALL_DESCRIPTIONS_VC, '') = ''", row.WARE_ID.ToString());
                         }
                         else
                         {
@@ -172,8 +172,9 @@ namespace Zennenex.POS.PrintController.Accounting
                             // inside the DataTable.Select filter.
                             filter = string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = '{1}'", row.WARE_ID.ToString(), row.ALL_DESCRIPTIONS_VC.Replace("'", "''"));
                         }
-                        MultiFolderDataSet.FACTURE_CONTAINERRow[] previousRows =
-                            (MultiFolderDataSet.FACTURE_CONTAINERRow[])MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER.Select(filter);
+                        MultiFolderDataSet.FACTURE_CONTAINERRow[] previousRows = MultiFolderDatasetPreviousVersion == null
+                            ? new MultiFolderDataSet.FACTURE_CONTAINERRow[0]
+                            : (MultiFolderDataSet.FACTURE_CONTAINERRow[])MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER.Select(filter);
 
                         // An item counts as changed unless the previous version has a row with the
                         // same ware and description and an identical quantity, so a new item or a
@@ -212,7 +213,7 @@ namespace Zennenex.POS.PrintController.Accounting
                         // "-" as the new quantity and the old quantity beside it.
                         foreach (MultiFolderDataSet.FACTURE_CONTAINERRow previousRow in MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER)
                         {
-                            if (!placeIds.Contains(previousRow.WARERow.GIVE_FOOD_PLACE_ID) || !serviceMatches || !outputMatches)
+                            if (previousRow.WARERow.IsGIVE_FOOD_PLACE_IDNull() || !placeIds.Contains(previousRow.WARERow.GIVE_FOOD_PLACE_ID) || !serviceMatches || !outputMatches)
                             {
                                 continue;
                             }
@@ -220,7 +221,7 @@ namespace Zennenex.POS.PrintController.Accounting
                             string filter;
                             if (previousRow.IsALL_DESCRIPTIONS_VCNull() || string.IsNullOrEmpty(previousRow.ALL_DESCRIPTIONS_VC))
                             {
-                                filter = string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''", previousRow.WARE_ID.ToString());
+                                filter = string.Format("WARE_ID = {0} AND ISNULL(ALL_DESCRIPTIONS_VC, '') = ''", previousRow.WARE_ID.ToString());
                             }
                             else
                             {
