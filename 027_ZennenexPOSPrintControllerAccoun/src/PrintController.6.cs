@@ -37,13 +37,13 @@ namespace Zennenex.POS.PrintController.Accounting
                     return;
                 }
                 string NetMixPrinter = oneprinter[0].Trim();
-                // The part after ':' must split into at least three '-' pieces, or the indexing
-                // below throws. Example: "Kitchen1: 3,5-6-2" gives ids "3,5", group "6" and kind
+                // The part after ':' splits into '-' pieces, and a missing group or kind piece is
+                // taken as empty. Example: "Kitchen1: 3,5-6-2" gives ids "3,5", group "6" and kind
                 // "2".
                 string[] others = oneprinter[1].Trim().Split('-');
                 string ids = others[0];
-                string groupprint = others[1];
-                string kindidstr = others[2];
+                string groupprint = others.Length > 1 ? others[1] : "";
+                string kindidstr = others.Length > 2 ? others[2] : "";
                 string[] idsofeachmixprinter = ids.Split(',');
                 // String.Split never returns an empty array, so this check does not fire. An empty
                 // id list becomes a single empty string, and parsing it fails below.
@@ -213,6 +213,10 @@ namespace Zennenex.POS.PrintController.Accounting
                     bool flagprinted = true;
                     foreach (MultiFolderDataSet.FACTURE_CONTAINERRow Fc in MultiFolderDataset.FACTURE_CONTAINER)
                     {
+                        if (Fc.WARERow.IsGIVE_FOOD_PLACE_IDNull())
+                        {
+                            continue;
+                        }
                         for (int i = 0; i < changedidsofeachmixprinter.Length; i++)
                         {
                             if (changedidsofeachmixprinter[i] == Fc.WARERow.GIVE_FOOD_PLACE_ID)
@@ -231,7 +235,7 @@ namespace Zennenex.POS.PrintController.Accounting
                     // item is not marked.
                     foreach (MultiFolderDataSet.FACTURE_CONTAINERRow Fc in MultiFolderDataset.FACTURE_CONTAINER)
                     {
-                        if (changedidsofeachmixprinter.Contains(Fc.WARERow.GIVE_FOOD_PLACE_ID))
+                        if (!Fc.WARERow.IsGIVE_FOOD_PLACE_IDNull() && changedidsofeachmixprinter.Contains(Fc.WARERow.GIVE_FOOD_PLACE_ID))
                         {
                             if (flagALL)
                             {
@@ -382,7 +386,7 @@ namespace Zennenex.POS.PrintController.Accounting
                         {
                             // Fc.WARERow here comes from the previous dataset, while the printed
                             // name is looked up in the current dataset's WARE table by WARE_ID.
-                            if (changedidsofeachmixprinter.Contains(Fc.WARERow.GIVE_FOOD_PLACE_ID))
+                            if (!Fc.WARERow.IsGIVE_FOOD_PLACE_IDNull() && changedidsofeachmixprinter.Contains(Fc.WARERow.GIVE_FOOD_PLACE_ID))
                             {
                                 if (flagALL)
                                 {
@@ -475,8 +479,7 @@ namespace Zennenex.POS.PrintController.Accounting
                     }
                     foreach (MultiFolderDataSet.FACTURE_CONTAINERRow Fc in MultiFolderDataset.FACTURE_CONTAINER)
                     {
-                        // Only the new-order branch skips wares with no GIVE_FOOD_PLACE_ID. The
-                        // edited branch reads that value without this check.
+                        // Wares with no GIVE_FOOD_PLACE_ID are skipped, as in the edited branch.
                         if (!Fc.WARERow.IsGIVE_FOOD_PLACE_IDNull())
                         {
                             if (changedidsofeachmixprinter.Contains(Fc.WARERow.GIVE_FOOD_PLACE_ID))
