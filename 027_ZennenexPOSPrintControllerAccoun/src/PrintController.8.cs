@@ -105,7 +105,7 @@ namespace Zennenex.POS.PrintController.Accounting
                             }
                         }
                     }
-                    // With JustPrintChangesOnOrder on an edited order, the entry stops the loop
+                    // With JustPrintChangesOnOrder on an edited order, the entry is skipped
                     // when every item of these places has a nonzero quantity and is not marked
                     // changed. If no item belongs to these places the list stays empty and
                     // printing goes ahead.
@@ -132,7 +132,7 @@ namespace Zennenex.POS.PrintController.Accounting
                     }
                     if (AreAllFoodsAlreadyPrinted.Count() > 0)
                         if (AreAllFoodsAlreadyPrinted.All(b => b))
-                            break;
+                            continue;
 
                     // The report object is kept between calls and loaded from the config file's
                     // folder only once; each call just swaps the data source.
@@ -182,7 +182,7 @@ namespace Zennenex.POS.PrintController.Accounting
                         // items still appear with their previous quantity.
                         if (isEdited)
                         {
-                            for (int i = 0; i > MultiFolderDataset.FACTURE_CONTAINER.Rows.Count; i++)
+                            for (int i = 0; i < MultiFolderDataset.FACTURE_CONTAINER.Rows.Count; i++)
                             {
                                 if (!MultiFolderDataset.FACTURE_CONTAINER[i].WARERow.WARE_NAME_VC.StartsWith("**"))
                                 {
