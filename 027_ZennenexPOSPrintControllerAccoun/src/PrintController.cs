@@ -356,23 +356,22 @@ namespace Zennenex.POS.PrintController.Accounting
                 }
 
                 var giveFoodPlaceNew = new Dictionary<int, string>();
+                bool onlyChanges = Settings.JustPrintChangesOnOrderOnlyQuantity && isEdited && !isEdited2;
                 for (int i = 0; i < MultiFolderDataset.FACTURE_CONTAINER.Rows.Count; i++)
                 {
-                    // The condition after ContainsKey is always true, so every station that has at
-                    // least one line is collected once.
-                    if (!giveFoodPlaceNew.ContainsKey(MultiFolderDataset.FACTURE_CONTAINER[i].WARERow.GIVE_FOOD_PLACERow.GIVE_FOOD_PLACE_ID) && (isEdited || !isEdited || MultiFolderDataset.FACTURE_CONTAINER[i].FACTURE_CONTAINER_IS_CHANGED_BL))
+                    // In quantity-only edit mode only stations with a changed line are collected;
+                    // otherwise every station that has at least one line is collected once.
+                    if (!giveFoodPlaceNew.ContainsKey(MultiFolderDataset.FACTURE_CONTAINER[i].WARERow.GIVE_FOOD_PLACERow.GIVE_FOOD_PLACE_ID) && (!onlyChanges || MultiFolderDataset.FACTURE_CONTAINER[i].FACTURE_CONTAINER_IS_CHANGED_BL))
                     {
                         giveFoodPlaceNew.Add(MultiFolderDataset.FACTURE_CONTAINER[i].WARERow.GIVE_FOOD_PLACERow.GIVE_FOOD_PLACE_ID, MultiFolderDataset.FACTURE_CONTAINER[i].WARERow.GIVE_FOOD_PLACERow.GIVE_FOOD_PLACE_NAME_VC);
                     }
                     // In quantity-only mode an edited reprint drops unchanged lines and prints
-                    // only the quantity delta. Example: previous 2, now 5, prints 3. Removing the
-                    // station after an unchanged line can drop a station that still has changed
-                    // lines earlier in the list, and a later changed line re-adds it.
-                    if (Settings.JustPrintChangesOnOrderOnlyQuantity && isEdited)
+                    // only the quantity delta. Example: previous 2, now 5, prints 3. A station is
+                    // kept when any of its lines changed.
+                    if (onlyChanges)
                     {
                         if (!MultiFolderDataset.FACTURE_CONTAINER[i].FACTURE_CONTAINER_IS_CHANGED_BL)
                         {
-                            giveFoodPlaceNew.Remove(MultiFolderDataset.FACTURE_CONTAINER[i].WARERow.GIVE_FOOD_PLACERow.GIVE_FOOD_PLACE_ID);
                             MultiFolderDataset.FACTURE_CONTAINER[i].Delete();
                         }
                         else
@@ -608,9 +607,8 @@ namespace Zennenex.POS.PrintController.Accounting
             {
                 foreach (MultiFolderDataSet.FACTURE_CONTAINERRow dr in this.MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER)
                 {
-                    // Deleted lines are looked up without checking for a null station id, unlike
-                    // the loop above.
-                    if (dr.WARERow.GIVE_FOOD_PLACE_ID == drGiveFoodPlace.GIVE_FOOD_PLACE_ID)
+                    // Deleted lines without a station id are skipped, as in the loop above.
+                    if (dr.WARERow.IsGIVE_FOOD_PLACE_IDNull() == false && dr.WARERow.GIVE_FOOD_PLACE_ID == drGiveFoodPlace.GIVE_FOOD_PLACE_ID)
                     {
                         bool isDeleted = true;
                         MultiFolderDataSet.FACTURE_CONTAINERRow[] currentRows = null;
