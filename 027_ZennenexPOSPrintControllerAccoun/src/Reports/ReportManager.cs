@@ -28,11 +28,10 @@ namespace Zennenex.POS.PrintController.Accounting.Reports
             {
 
                 // Null date, price, member id and accounting flag fall back to now, 0, 0 and
-                // false; item.Member is dereferenced directly, so each facture needs a loaded
-                // Member.
+                // false; a facture without a loaded Member gets an empty member name.
                 factureUnpaidDataSet1.UNPAID_FACTURE.AddUNPAID_FACTURERow(item.Id, item.Date ?? DateTime.Now,
                item.TotalPrice ?? 0, UnpaidFactureOutputId, item.MemberId ?? 0, "", item.IsSavedForAccounting ?? false,
-               false,item.Member.Name);
+               false,item.Member?.Name ?? "");
 
             }
 
