@@ -82,7 +82,7 @@ namespace Tortevio.ColumnStyles {
 		    // int is positive when the wheel turns away from the user and steps up; zero or
 		    // negative steps down.
 		    if (m.Msg == 522){
-				if (((int)m.WParam) > 0 ){
+				if (((int)m.WParam.ToInt64()) > 0 ){
 					UpButton();
 				} else {
 					DownButton();
@@ -136,7 +136,7 @@ namespace Tortevio.ColumnStyles {
 		}
 	    protected override void WndProc (ref Message m ) {
 		    if (m.Msg == 522){
-				if (((int)m.WParam) > 0 ){
+				if (((int)m.WParam.ToInt64()) > 0 ){
 					UpButton();
 				} else {
 					DownButton();
