@@ -1225,7 +1225,7 @@ namespace Tortevio.ColumnStyles
                     // Retry Case handling
                     if (e2 != null)
                         detestThisCase = e2.ProposedValue;
-
+                    else
                     // Try Overriding the Current State of the Control
                     switch (state)
                     {
@@ -1282,10 +1282,11 @@ namespace Tortevio.ColumnStyles
                     // Graceful Exit
                     if (!e2.Retry)
                     {
-                        // gettingFirstFocus is left set on this path, unlike the normal exit
+                        // gettingFirstFocus is cleared on this path too, like the normal exit
                         // below.
                         state = AbortState;
                         verifiedClick = false;
+                        gettingFirstFocus = false;
                         return true;
                     }
                 }
