@@ -739,18 +739,19 @@ namespace Tortevio.ColumnStyles
 					shouldLoop = cfee.Retry;
 					
 					// When the consumer gives up, the control text goes back to the value captured
-					// in Edit and Commit still returns true. editStarted is not cleared on this
-					// path.
+					// in Edit and Commit still returns true. editStarted is cleared on this path
+					// too.
 					if(!cfee.Retry)
 					{
 						upDown.Text = originalText;
 						inEdit = false;
+						editStarted = false;
 						return true;
 					}
 				}
 			}
 
-			// Both flags are reset only after a successful pass or a cancelled commit, so the next
+			// Both flags are reset after a successful pass or a cancelled commit, so the next
 			// Edit starts a fresh edit cycle and ConcedeFocus can hide the control again.
 			inEdit = false;
 			editStarted = false;
@@ -1318,7 +1319,7 @@ namespace Tortevio.ColumnStyles
 			// The design surface and columns not yet attached to a grid are skipped. Otherwise the
 			// editing control is hidden so that it does not show stale content over the repainted
 			// grid.
-			if(!DesignMode && DataGridTableStyle != null)
+			if(!DesignMode && DataGridTableStyle != null && DataGridTableStyle.DataGrid != null)
 			{
 				DataGridTableStyle.DataGrid.Invalidate();
 				upDown.Visible = false;
