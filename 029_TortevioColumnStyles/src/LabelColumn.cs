@@ -577,6 +577,7 @@ namespace Tortevio.ColumnStyles
 			{
 				String value;
 				Rectangle r = bounds;
+				Graphics labelGraphics = null;
 				{
 					int rowHeaderWidth = DataGridTableStyle.RowHeaderWidth;
 
@@ -610,7 +611,8 @@ namespace Tortevio.ColumnStyles
 				// The row being edited is drawn on the label's own surface at 0,0, so the bounds
 				// are reset to the label's origin.
 				if (this.IsEditing & (EditingControlRow == rowNum)){
-					g = label.CreateGraphics();
+					labelGraphics = label.CreateGraphics();
+					g = labelGraphics;
 					bounds.X = 0;
 					bounds.Y = 0;
 					if (!selected) {
@@ -675,6 +677,9 @@ namespace Tortevio.ColumnStyles
 									strnfmt, 
 									readOnly);
 								g.ResetClip();
+								backBrush.Dispose();
+								foreBrush.Dispose();
+								if (labelGraphics != null) labelGraphics.Dispose();
 							}
 						}
 					}
@@ -690,7 +695,7 @@ namespace Tortevio.ColumnStyles
 		new void Invalidate()
 		{
 			if (!base.DesignMode) {
-				if (DataGridTableStyle != null) {
+				if ((DataGridTableStyle != null) && (DataGridTableStyle.DataGrid != null)) {
 					label.Visible = false;
 					DataGridTableStyle.DataGrid.Invalidate();
 					EditingControlRow = -1;	// necessitates reinstantiate new cell edit control
