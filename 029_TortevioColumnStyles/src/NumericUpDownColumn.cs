@@ -459,6 +459,10 @@ namespace Tortevio.ColumnStyles
 			CommitFailedEventArgs fe = null;
 
 			proposedValue = numericUpDown.Text;
+			if (numericUpDown.Hexadecimal && !this.NullText.Equals(proposedValue))
+			{
+				proposedValue = numericUpDown.Value;
+			}
                         
 			while (retry) 
 			{
@@ -489,7 +493,7 @@ namespace Tortevio.ColumnStyles
 						// check that the number the user entered does not exceed the 
 						// limits as defined by the maximum and minimums set in this object
 
-						decimal testVal = Convert.ToDecimal(be.ProposedValue);
+						decimal testVal = be.ProposedValue is DBNull ? this.numericUpDown.Minimum : Convert.ToDecimal(be.ProposedValue);
 
 
 						// The range check runs on be.ProposedValue after BeforeCommit, so a value
@@ -539,6 +543,7 @@ namespace Tortevio.ColumnStyles
 						
 						numericUpDown.Text = oldText;
 						isEditing = false;
+						userJustStartedEditing = false;
 
 						return true;
 					}
