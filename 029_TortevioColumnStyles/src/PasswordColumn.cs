@@ -574,6 +574,7 @@ namespace Tortevio.ColumnStyles
 						// Reset value
 						this.txtChild.Text = this.forceValue;
 						this.editting = false;
+						this.editted = false;
 						return true;
 					}
 				}
@@ -1069,7 +1070,7 @@ namespace Tortevio.ColumnStyles
 			// hiding the textbox makes the next Edit place it again.
 			if (! this.DesignMode)
 			{
-				if (this.DataGridTableStyle != null)
+				if (this.DataGridTableStyle != null && this.DataGridTableStyle.DataGrid != null)
 				{
 					this.DataGridTableStyle.DataGrid.Invalidate();
 					this.txtChild.Visible = false;
