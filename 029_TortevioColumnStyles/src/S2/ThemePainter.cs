@@ -71,7 +71,10 @@ namespace Tortevio.ColumnStyles.S2
                                 else
                                 {
                                     if (!XPThemeSupport.IsAppThemed() || !XPThemeSupport.IsThemeActive())
+                                    {
                                         themesAvailable = false;
+                                        scrollBarThemeSupported = false;
+                                    }
                                     else
                                         scrollBarThemeSupported = true;
                                 }
