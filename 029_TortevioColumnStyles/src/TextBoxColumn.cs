@@ -522,6 +522,7 @@ namespace Tortevio.ColumnStyles
           {
             MyTextBox.Text = oldValue;
             inEdit = false;
+            inEditOnTextChange = false;
             return true;
           }
         }
@@ -1162,7 +1163,7 @@ namespace Tortevio.ColumnStyles
     {
       if (!base.DesignMode && DataGridTableStyle != null)
       {
-        DataGridTableStyle.DataGrid.Invalidate();
+        DataGridTableStyle.DataGrid?.Invalidate();
         MyTextBox.Visible = false;
       }
     }
