@@ -177,20 +177,27 @@ namespace PcPos
                 {
                     byte[] bytesSend;
                     bytesSend = Encoding.ASCII.GetBytes(CreateMessage());
-                    clientSocket.Send(bytesSend);
                     var bytes = new byte[1024];
                     try
                     {
-                        // A single Receive returns whatever has arrived. A reply split across
-                        // packets fails to parse and comes back as -1.
-                        int bytesRec = clientSocket.Receive(bytes);
-                        char[] byteChar = new char[bytesRec];
-                        // The request is encoded as ASCII but the reply is decoded as UTF-8, so a
-                        // multibyte reply can hold fewer chars than bytesRec. In that case the
-                        // unused tail of byteChar stays as null characters.
-                        Encoding.UTF8.GetDecoder().GetChars(bytes, 0, bytesRec, byteChar, 0);
-                        RecvString = new string(byteChar);
-                        ParseResp(RecvString);
+                        clientSocket.Send(bytesSend);
+                        // Receive is repeated until the reply parses or the terminal closes the
+                        // connection, so a reply split across packets is read whole.
+                        Decoder decoder = Encoding.UTF8.GetDecoder();
+                        RecvString = string.Empty;
+                        int bytesRec;
+                        do
+                        {
+                            bytesRec = clientSocket.Receive(bytes);
+                            char[] byteChar = new char[bytesRec];
+                            // The request is encoded as ASCII but the reply is decoded as UTF-8, so a
+                            // multibyte reply can hold fewer chars than bytesRec. Only the decoded
+                            // chars are kept.
+                            int charCount = decoder.GetChars(bytes, 0, bytesRec, byteChar, 0);
+                            RecvString += new string(byteChar, 0, charCount);
+                            ParseResp(RecvString);
+                        } while (!RecvPacket.valid && bytesRec > 0);
+                        clientSocket.Close();
                         LastError = string.Empty;
                         // -1 covers both an unparsable reply and a nonzero result code, and
                         // LastError is empty in both cases.
@@ -241,12 +248,14 @@ namespace PcPos
                     catch (Exception ex)
                     {
                         LastError = ex.Message;
+                        serialPort.Close();
                         return -1;
                     }
 
                     Stopwatch sw = new Stopwatch();
                     sw.Start();
                     string _str = string.Empty;
+                    RecvString = string.Empty;
                     // ReadExisting does not block, so this loop polls until the terminal has sent
                     // a full reply or TimeOut seconds pass.
                     while (sw.Elapsed < TimeSpan.FromSeconds(TimeOut))
@@ -254,8 +263,8 @@ namespace PcPos
                         _str = serialPort.ReadExisting();
                         if (_str != string.Empty)
                         {
-                            // RecvString is appended to rather than reset, so text left over from
-                            // an earlier call comes before the new reply.
+                            // RecvString is cleared before the loop and appended to, so a reply
+                            // split across reads is parsed whole.
                             RecvString += _str;
                             ParseResp(RecvString);
                             if (RecvPacket.valid && RecvPacket.responseCode == 0)
@@ -277,6 +286,7 @@ namespace PcPos
                 else
                 {
                     LastError = "ECR Type Error";
+                    serialPort.Close();
                     return -1;
                 }
             }
