@@ -881,7 +881,7 @@ namespace Tortevio.ColumnStyles
             // from the passive colours.
             Brush foreBrush = new SolidBrush(ForeColor);
 
-            Paint(g, bounds, source, rowNum, foreBrush, backBrush, alignToRight);
+            Paint(g, bounds, source, rowNum, backBrush, foreBrush, alignToRight);
         }
 
 
