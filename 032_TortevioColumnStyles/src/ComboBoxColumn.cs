@@ -1151,7 +1151,7 @@ namespace Tortevio.ColumnStyles {
                         DataTable table = (DataTable)(dataSource);
 
                         // Filter for the valuemember/displaymember pair
-                        string filter = "[" + ValueMember + "] = '" + Convert.ToString(value).Replace("'", "''") + "'";
+                        string filter = "[" + (ValueMember.Length > 0 ? ValueMember : DisplayMember) + "] = '" + Convert.ToString(value).Replace("'", "''") + "'";
                         // The value is turned into a quoted string literal and each single quote
                         // is doubled, so a value like O'Brien becomes 'O''Brien' and cannot end
                         // the literal early. The column name is wrapped in brackets so names with
@@ -1173,7 +1173,7 @@ namespace Tortevio.ColumnStyles {
                     } else { // We have an arraylist or non-datatable, so we have to iterate
                         // This is the path for non-DataTable sources. Values are compared by their
                         // ToString() text, so an int 5 and a string "5" are treated as equal.
-                        foreach (object item in comboBox.Items) {
+                        foreach (object item in dataSource as System.Collections.IEnumerable ?? comboBox.Items) {
                             // If we have a dataset, we run a similar filter
                             if (item is DataRowView) {
                                 // Rows from a DataView or a DataTable bound through a view arrive
@@ -1218,7 +1218,7 @@ namespace Tortevio.ColumnStyles {
                 }
             } else { // We are a simple item, ie just string data, so we show that - can be lots
                      // of types, and we don't look up texts, just raw output
-                text = value.ToString();
+                text = Convert.ToString(value);
             }
 
             // We have our user editable text, so we now start drawing out the cell
