@@ -571,7 +571,7 @@ namespace Tortevio.ColumnStyles {
 
 		    // The edited value is read once from the picker. A retry after a failed save replaces
 		    // it with the handler's ProposedValue instead.
-		    value = dtp.Value;
+		    value = (dtp.ShowCheckBox && !dtp.Checked) ? Convert.DBNull : (Object)dtp.Value;
 
           // Loops while a CommitFailed handler asks for a retry. Each pass saves that handler's
           // ProposedValue. The loop ends once a save succeeds, a BeforeCommit handler cancels, or
@@ -740,6 +740,8 @@ namespace Tortevio.ColumnStyles {
                       }
                       else dtp.Value = (DateTime) value;             
 		  
+
+			  dtp.Checked = !(value is System.DBNull);
 
 			  // make sure the backup reflects the real val
 			  this.backupValue = dtp.Value;
@@ -1410,7 +1412,8 @@ namespace Tortevio.ColumnStyles {
                 case "t":
                     // Only the first character of the AM/PM designator is shown for "t". This is
                     // the first character of whatever the current culture supplies for "tt".
-                    string str3 = theDateTime.ToString("tt").Substring(0, 1);
+                    string str3 = theDateTime.ToString("tt");
+                    str3 = str3.Length > 0 ? str3.Substring(0, 1) : str3;
 
                     printRect = new RectangleF(boundsOrigin, g.MeasureString(str3, theFont, origin, rightFormat));
                     S1.WindowsThemeSupport.DrawText(g, str3, theFont, foreBrush, printRect, rightFormat, readOnly);
