@@ -368,8 +368,17 @@ namespace Tortevio.ColumnStyles
 
 			backBrush = new SolidBrush(eArgs.CellBackColor);
 			foreBrush = new SolidBrush(eArgs.ControlForeColor);
+			backBrush.Dispose();
 			backBrush = new SolidBrush(eArgs.ControlBackColor);
-			base.Paint(g, bounds, source, rowNum, backBrush, foreBrush, alignToRight);
+			try
+			{
+				base.Paint(g, bounds, source, rowNum, backBrush, foreBrush, alignToRight);
+			}
+			finally
+			{
+				backBrush.Dispose();
+				foreBrush.Dispose();
+			}
 		}
 		#endregion
 
@@ -380,7 +389,7 @@ namespace Tortevio.ColumnStyles
 		/// </summary>
 		private void Redraw()
 		{
-			if ((!DesignMode) && (this.DataGridTableStyle != null))
+			if ((!DesignMode) && (this.DataGridTableStyle != null) && (this.DataGridTableStyle.DataGrid != null))
 			{
 				this.DataGridTableStyle.DataGrid.Invalidate();
 				cellControl.Visible = false;
