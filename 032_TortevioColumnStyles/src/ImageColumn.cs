@@ -794,7 +794,7 @@ namespace Tortevio.ColumnStyles
 			{
 				// Repainting needs a table style and its grid; until the column is added this does
 				// nothing.
-				if(this.DataGridTableStyle != null)
+				if(this.DataGridTableStyle != null && this.DataGridTableStyle.DataGrid != null)
 				{
 					this.DataGridTableStyle.DataGrid.Invalidate();
 					// Hiding the box forces the next edit to reposition it with the new settings.
