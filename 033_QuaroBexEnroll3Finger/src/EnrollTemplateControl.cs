@@ -493,10 +493,10 @@ namespace QuaroBex.Enroll3Finger
             // values are from 0 (best) to 5 (worst, not acceptable) so we don't have to worry about negative numbers.
             short nfiq = this.fingerReadControl1.EnrollSingleTemplate(image1, image2, image3, out index1Template, out index2Template, 
                                                                       out privateTemplate, out publicTemplate);
-            if (nfiq <= 0)
+            if (nfiq < 0)
             {
-                this.enrollResult = 0;  // error
-                // leave this.lastErrorMessage alone.  nfiq will be zero.
+                this.enrollResult = -1;  // error, as a scan error; 0 is the best NFIQ
+                // leave this.lastErrorMessage alone.  nfiq will be negative.
             }
             else
             {
