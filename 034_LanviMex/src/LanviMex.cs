@@ -69,7 +69,11 @@ namespace LanviMex
                 // not redelivered if the callback throws.
                 channel.BasicConsume(queueName, true, consumer);
             }
-            catch (Exception) { }
+            catch (Exception)
+            {
+                QueueClose();
+                throw;
+            }
         }
 
         public void QueueClose()
