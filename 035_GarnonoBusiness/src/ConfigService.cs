@@ -102,11 +102,10 @@ namespace Garnono.Business
         {
             try
             {
-                // In shared mode only the global collection is written. Otherwise only the current
-                // branch's settings are written, and that branch can be null.
-                if (IsUsingSharedSettings())
-                    SettingDataService.WriteGlobalSettings(globalSettings);
-                else
+                // The global collection is always written. Outside shared mode the current
+                // branch's settings are written too, and that branch can be null.
+                SettingDataService.WriteGlobalSettings(globalSettings);
+                if (!IsUsingSharedSettings())
                     SettingDataService.WriteBranchSettings(GetCurrentBranch());
             }
             catch (Exception ex)
