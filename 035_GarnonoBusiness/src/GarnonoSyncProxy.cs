@@ -109,6 +109,7 @@ namespace Garnono.Business
             // A null branch id changes nothing, so ids cached by an earlier call remain.
             if (!branchId.HasValue) return;
             var branch = _configService.GetBranches().FirstOrDefault(x => x.Id == branchId);
+            if (branch != null) _configService.SwitchBranch(branch);
             var dbName = _configService.GetSettingValue<string>(SettingItemKind.GarnonoDbName);
 
             //متادیتاهای مربوط به بخش فروش
