@@ -210,6 +210,10 @@ namespace Garnono.Business
             try
             {
                 Connect();
+                if (this.Garnono.FiscalPeriod != null)
+                {
+                    _dataService.SetupLink(this.Garnono.DbName, this.Garnono.FiscalPeriod.Id);
+                }
                 getir.ItemDataService itemDataService = new getir.ItemDataService();
                 return itemDataService.CreateItemRequests(zennenexItems, this.Garnono.DbName, this.Garnono.FiscalPeriod, customerId, _SAId, _SFAId, _CCFAId, _stockroomId);
             }
