@@ -21,7 +21,7 @@ namespace Garnono.Core.Models
 
             set
             {
-                if (_values.Length <= index) _values = _values.Concat(new string[index]).ToArray();
+                if (_values.Length <= index) _values = _values.Concat(new string[index + 1 - _values.Length]).ToArray();
 
                 _values.SetValue(value, index);
             }
