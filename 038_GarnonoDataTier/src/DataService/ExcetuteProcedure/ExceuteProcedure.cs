@@ -13,8 +13,8 @@ namespace Garnono.DataTier.DataService.ExcetuteProcedure
     public  class ExceuteProcedure
     {
         /// <summary>
-        /// Any failure, including a bad procedure name or a bad parameter, is swallowed and returns
-        /// an empty table, so callers can't tell an error from no rows.
+        /// Any failure, including a bad procedure name or a bad parameter, is passed on to the
+        /// caller, so an error is never mistaken for no rows.
         /// </summary>
         public DataTable Execute(string procName, Dictionary<string, object> param = null)
         {
@@ -73,7 +73,7 @@ namespace Garnono.DataTier.DataService.ExcetuteProcedure
             }
             catch (Exception ex)
             {
-                return new DataTable();
+                throw;
             }
         }
 
