@@ -29,9 +29,9 @@ namespace Garnono.DataTier.DataService.Garnono
                 p.Add("@TransId", transId);
                 // The detail's Id is used both as the article id and as its article number.
                 p.Add("@ANO", cyvetixDocumentDetail.Id);
-                // float.Parse uses the current culture and throws on empty or non-numeric text.
-                p.Add("@Debit", float.Parse(cyvetixDocumentDetail.Debit.Replace(",", "")));
-                p.Add("@Credit", float.Parse(cyvetixDocumentDetail.Credit.Replace(",", "")));
+                // decimal.Parse uses the current culture and throws on empty or non-numeric text.
+                p.Add("@Debit", decimal.Parse(cyvetixDocumentDetail.Debit.Replace(",", "")));
+                p.Add("@Credit", decimal.Parse(cyvetixDocumentDetail.Credit.Replace(",", "")));
                 p.Add("@AccountIdText", cyvetixDocumentDetail.AccountId);
                 p.Add("@FPID", cyvetixDocumentDetail.Year);
                 // The "Text" suffix makes ExceuteProcedure send the value as a string under the
