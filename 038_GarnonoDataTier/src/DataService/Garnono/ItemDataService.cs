@@ -3,6 +3,7 @@ using Garnono.Common.Models;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Globalization;
 
 namespace Garnono.DataTier.DataService.Garnono
 {
@@ -147,7 +148,7 @@ INSERT INTO dbo.__MasterMIOItems__
 VALUES  ( @maxItemId , -- Id - int
           @maxId  , -- MId - int
           {i.GarnonoId} , -- MerchId - int
-          {i.PrimaryQuantity} , -- Amount - float
+          {Convert.ToString(i.PrimaryQuantity, CultureInfo.InvariantCulture)} , -- Amount - float
           0 , -- AAmount - float
           {stockroomId} , -- StockId - int
           {primaryoruSecondary} , -- UnitId - smallint
@@ -188,8 +189,8 @@ INSERT INTO dbo.__MIOItemShedule__
 VALUES  ( @maxItemScheduleId , -- Id - int
           @maxId  , -- MId - int (MasterMIO.PK)
           @maxItemId, --MAId - int (MasterMIOItem.PK)
-          {i.PrimaryQuantity}, --Amount - float
-          {i.PrimaryQuantity}, --AAmount - float
+          {Convert.ToString(i.PrimaryQuantity, CultureInfo.InvariantCulture)}, --Amount - float
+          {Convert.ToString(i.PrimaryQuantity, CultureInfo.InvariantCulture)}, --AAmount - float
           GETDATE(), --DDate - datetime
           1, --DWay - int
           0, --DType - int
