@@ -170,7 +170,7 @@ select ISNULL(MAX(ID), 0) from dbo.__Merchandise__
 
             var newThirdLevelCode = lastThirdLevelCode.IsNull
                 ? parentCode.AddNextLevel(0.ToString(new string(Enumerable.Range(0, _merchCodeLengths[2]).Select(x => '0').ToArray())))
-                : new MerchandiseCode(firstLevelCode, lastThirdLevelCode[1], lastThirdLevelCode[2]);
+                : new MerchandiseCode(lastThirdLevelCode[0], lastThirdLevelCode[1], lastThirdLevelCode[2]);
             newThirdLevelCode.Increment();
             _merchList.Add(new KeyValuePair<MerchandiseCode, string>(newThirdLevelCode, name));
             garnonoMaxId++;
@@ -226,7 +226,7 @@ select ISNULL(MAX(ID), 0) from dbo.__Merchandise__
 	            --check if temp group exists
 	            if((select count(*)
                         from [{_garnono}].dbo.__Merchandise__
-                        where ((Name = {name.ToSqlUnicodeString()} AND Code LIKE '%{groupCode[0]}') OR Code = '{groupCode}') and FPId = @FPID) = 0)
+                        where ((Name = {name.ToSqlUnicodeString()} AND Code LIKE '{groupCode[0]}%') OR Code = '{groupCode}') and FPId = @FPID) = 0)
 
                 begin
                     --set @garnonoMaxID = @garnonoMaxID + 1;
