@@ -229,13 +229,13 @@ VALUES  ( @ArticleId , -- Id - int
           0  -- BdgId - int
         )
 "
-, config.SC.Id                                      // 0
+, DESCRIPTION.Replace("'", "''")                    // 0
 , config.FP.Id                                      // 1
 , GARNONO_HAS_IDENTITY ? "" : "Id,"                 // 2
 , GARNONO_HAS_IDENTITY ? "" : "(SELECT MAX(Id)+1 FROM dbo.__Transaction__), -- Id - int "  // 3
 , config.FP.Id                                      // 4
 , config.FP.Id                                      // 5
-, config.SC.Id                                      // 6
+, DESCRIPTION.Replace("'", "''")                    // 6
 , config.FP.Id                                      // 7
 , totalAmount                                       // 8
 , config.Customer.Id                                // 9
