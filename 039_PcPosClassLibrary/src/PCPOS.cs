@@ -133,7 +133,8 @@ namespace PcPosClassLibrary
                                 length += sp.Read(receivedData, 16 + length, (payloadLen + 20 - length));
                             Console.WriteLine("receivedData= " + BitConverter.ToString(receivedData));
                             Console.WriteLine("parse response" + ((SerialPort)sender).BytesToRead);
-                            recievedData = handleTransactionStatus(receivedData);
+                            if (!recievedData.HasError)
+                                recievedData = handleTransactionStatus(receivedData);
                             RecievedData parsedData = parsResponse(receivedData);
                             Console.WriteLine(BitConverter.ToString(receivedData));
                             parsedData.HasError = recievedData.HasError;
@@ -184,8 +185,10 @@ namespace PcPosClassLibrary
             {
                 sp.Write(sendBytes, 0, sendBytes.Length);
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                this.OnDataRecieved(new DataRecievedArgs { recievedData = new RecievedData { ErrorMessage = ex.Message, HasError = true } });
+            }
 
         }
         private void addDigestToPacket(byte[] packet, int length)
@@ -797,7 +800,7 @@ namespace PcPosClassLibrary
                     date[end++] = data[index++];
                 }
                 index += 1;
-                if (end == 0 && index > max - 20)
+                if (index > max - 20)
                 {
                     recievedData.RequestCode = encoding.GetString(requestCode);
                     recievedData.TransactionStatus = encoding.GetString(transactionCode);
