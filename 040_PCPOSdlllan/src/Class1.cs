@@ -44,9 +44,13 @@ namespace PCPOSdll_lan
 
             // Receive a response from the server
             byte[] responseBytes = new byte[client.ReceiveBufferSize];
-            // Only one Read is made, so a reply split across TCP segments arrives partly and later
-            // checks throw FormatException.
-            int bytesRead = stream.Read(responseBytes, 0, client.ReceiveBufferSize);
+            // Reads repeatedly until the reply declared by its length prefix and field headers has
+            // fully arrived, or the server closes the connection.
+            int bytesRead = 0;
+            int n;
+            while (!IsResponseComplete(responseBytes, bytesRead) && bytesRead < responseBytes.Length
+                && (n = stream.Read(responseBytes, bytesRead, responseBytes.Length - bytesRead)) > 0)
+                bytesRead += n;
             client.Close();
             string responseString = System.Text.Encoding.ASCII.GetString(responseBytes, 0, bytesRead);
             if (responseString.Length < 4)
@@ -100,6 +104,29 @@ namespace PCPOSdll_lan
                 i++;
             }
             return response;
+        }
+
+        private static bool IsResponseComplete(byte[] buffer, int count)
+        {
+            if (count < 4)
+                return false;
+            string s = System.Text.Encoding.ASCII.GetString(buffer, 0, count);
+            int end;
+            if (!int.TryParse(s.Substring(0, 4), out end))
+                return true;
+            int i = 4;
+            while (i < end)
+            {
+                int length;
+                if (i + 5 > s.Length)
+                    return false;
+                if (!int.TryParse(s.Substring(i + 2, 3), out length) || length < 0)
+                    return true;
+                if (i + 5 + length > s.Length)
+                    return false;
+                i += 5 + length;
+            }
+            return true;
         }
     }
 }
