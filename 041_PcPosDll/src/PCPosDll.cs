@@ -549,7 +549,7 @@ namespace PcPosDll
         /// </summary>
         public void AborSearchOperation()
         {
-            _cancelSearch.Cancel();
+            _cancelSearch?.Cancel();
         }
 
         public Job<IEnumerable<PosDevice>> SearchPos(
