@@ -1025,6 +1025,9 @@ namespace PcPosDll
 
             _posCommand.OnTransactionResult = OnSaleResult;
             _posCommand.OnCardInfoResult = OnCardInfoResult;
+            _isCardInfoStopRequested = false;
+            // A stop while no loop was waiting leaves the event set; it is cleared for this loop.
+            AutoResetEvent.Reset();
             _isWaitingForCardInfo = true;
             _isWaitingForTransaction = false;
             var totalTime = 0;
@@ -1043,9 +1046,8 @@ namespace PcPosDll
                     // Status 4 means a card read has finished and a transaction is expected. The
                     // loop then stops polling and sleeps until SignalAutoResetEvent fires or the
                     // timeout ends, and after that resumes reading. Any other status, or a null
-                    // result, polls again at once. A null result makes this line throw, which ends
-                    // the loop.
-                    if (SyncCardInfo().PcPosStatusCode == 4)
+                    // result, polls again at once.
+                    if (SyncCardInfo()?.PcPosStatusCode == 4)
                     {
                         _isWaitingForCardInfo = false;
                         _isWaitingForTransaction = true;
@@ -1053,6 +1055,8 @@ namespace PcPosDll
                         // The flags are flipped before waiting so that SignalAutoResetEvent only
                         // sets the event while this thread is waiting for a transaction.
                         AutoResetEvent.WaitOne(timeOut);
+
+                        if (_isCardInfoStopRequested) break;
 
                         _isWaitingForCardInfo = true;
                         _isWaitingForTransaction = false;
@@ -1093,7 +1097,7 @@ namespace PcPosDll
 
         /// <summary>
         /// Clears the card-info flag and marks a transaction as awaited, so the loop exits after
-        /// its current read or wait. Closing the shared event affects every instance. The current
+        /// its current read or wait. Setting the shared event wakes a waiting loop. The current
         /// operation is then aborted.
         /// </summary>
         public virtual void StopGettingCardInfo()
@@ -1102,10 +1106,11 @@ namespace PcPosDll
             {
                 try
                 {
+                    _isCardInfoStopRequested = true;
                     _isWaitingForCardInfo = false;
                     _isWaitingForTransaction = true;
 
-                    AutoResetEvent.Close();
+                    AutoResetEvent.Set();
                 }
                 catch (Exception ex)
                 {
@@ -2009,6 +2014,7 @@ namespace PcPosDll
         /// </summary>
         private static bool _isWaitingForTransaction;
         private static bool _isWaitingForCardInfo;
+        private static volatile bool _isCardInfoStopRequested;
         private static readonly AutoResetEvent AutoResetEvent = new AutoResetEvent(false);
 
         #endregion
