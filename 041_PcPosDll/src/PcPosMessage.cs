@@ -85,27 +85,27 @@ namespace PcPosDll
 
                         case (byte)PacketType.Nack:
 
-                            return new Tuple<PacketError, PacketType, byte[]>(PacketError.MsgSuccessError, PacketType.Nack, Frame.GetRange(FramePduLen.Header + FramePduLen.Length + FramePduLen.Version + FramePduLen.PacketType, PduLen - FramePduLen.PacketType - FramePduLen.Version).ToArray());
+                            return new Tuple<PacketError, PacketType, byte[]>(PacketError.MsgSuccessError, PacketType.Nack, Frame.GetRange(FramePduLen.Header + FramePduLen.Length + FramePduLen.Version + FramePduLen.PacketType, PduLen - FramePduLen.Lrc - FramePduLen.Footer - FramePduLen.Version - FramePduLen.PacketType).ToArray());
 
                         case (byte)PacketType.Etx:
 
-                            return new Tuple<PacketError, PacketType, byte[]>(PacketError.MsgSuccessError, PacketType.Etx, Frame.GetRange(FramePduLen.Header + FramePduLen.Length + FramePduLen.Version + FramePduLen.PacketType, PduLen - FramePduLen.PacketType - FramePduLen.Version).ToArray());
+                            return new Tuple<PacketError, PacketType, byte[]>(PacketError.MsgSuccessError, PacketType.Etx, Frame.GetRange(FramePduLen.Header + FramePduLen.Length + FramePduLen.Version + FramePduLen.PacketType, PduLen - FramePduLen.Lrc - FramePduLen.Footer - FramePduLen.Version - FramePduLen.PacketType).ToArray());
 
                         case (byte)PacketType.Stx:
 
-                            return new Tuple<PacketError, PacketType, byte[]>(PacketError.MsgSuccessError, PacketType.Stx, Frame.GetRange(FramePduLen.Header + FramePduLen.Length + FramePduLen.Version + FramePduLen.PacketType, PduLen - FramePduLen.PacketType - FramePduLen.Version).ToArray());
+                            return new Tuple<PacketError, PacketType, byte[]>(PacketError.MsgSuccessError, PacketType.Stx, Frame.GetRange(FramePduLen.Header + FramePduLen.Length + FramePduLen.Version + FramePduLen.PacketType, PduLen - FramePduLen.Lrc - FramePduLen.Footer - FramePduLen.Version - FramePduLen.PacketType).ToArray());
 
                         case (byte)PacketType.Inm:
 
-                            return new Tuple<PacketError, PacketType, byte[]>(PacketError.MsgSuccessError, PacketType.Inm, Frame.GetRange(FramePduLen.Header + FramePduLen.Length + FramePduLen.Version + FramePduLen.PacketType, PduLen - FramePduLen.PacketType - FramePduLen.Version).ToArray());
+                            return new Tuple<PacketError, PacketType, byte[]>(PacketError.MsgSuccessError, PacketType.Inm, Frame.GetRange(FramePduLen.Header + FramePduLen.Length + FramePduLen.Version + FramePduLen.PacketType, PduLen - FramePduLen.Lrc - FramePduLen.Footer - FramePduLen.Version - FramePduLen.PacketType).ToArray());
 
                         case (byte)PacketType.Request:
 
-                            return new Tuple<PacketError, PacketType, byte[]>(PacketError.MsgSuccessError, PacketType.Request, Frame.GetRange(FramePduLen.Header + FramePduLen.Length + FramePduLen.Version + FramePduLen.PacketType, PduLen - FramePduLen.PacketType - FramePduLen.Version).ToArray());
+                            return new Tuple<PacketError, PacketType, byte[]>(PacketError.MsgSuccessError, PacketType.Request, Frame.GetRange(FramePduLen.Header + FramePduLen.Length + FramePduLen.Version + FramePduLen.PacketType, PduLen - FramePduLen.Lrc - FramePduLen.Footer - FramePduLen.Version - FramePduLen.PacketType).ToArray());
 
                         case (byte)PacketType.Response:
 
-                            return new Tuple<PacketError, PacketType, byte[]>(PacketError.MsgSuccessError, PacketType.Response, Frame.GetRange(FramePduLen.Header + FramePduLen.Length + FramePduLen.Version + FramePduLen.PacketType, PduLen - FramePduLen.PacketType - FramePduLen.Version).ToArray());
+                            return new Tuple<PacketError, PacketType, byte[]>(PacketError.MsgSuccessError, PacketType.Response, Frame.GetRange(FramePduLen.Header + FramePduLen.Length + FramePduLen.Version + FramePduLen.PacketType, PduLen - FramePduLen.Lrc - FramePduLen.Footer - FramePduLen.Version - FramePduLen.PacketType).ToArray());
 
                         case (byte)PacketType.Eot:
 
