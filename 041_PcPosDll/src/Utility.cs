@@ -177,7 +177,10 @@ namespace PcPosDll
             var responseData = new List<byte>();
             while (!cancel.IsCancellationRequested)
             {
-                var currentByte = (byte)serialPort.ReadByte();
+                var readValue = serialPort.ReadByte();
+                if (readValue == -1)
+                    break;
+                var currentByte = (byte)readValue;
                 if (currentByte != 10)
                 {
                     responseData.Add(currentByte);
