@@ -646,6 +646,7 @@ namespace POS_PC
                     if (MerchantadditionalData.Length > 100) return return_codes.ERR_PC_INVALID_INPUT_MERCHANT_FIELD;
                     rLen = MerchantadditionalData.Length;
                     byte[] cBytes = Encoding.UTF8.GetBytes(MerchantadditionalData);
+                    if (cBytes.Length > 255) return return_codes.ERR_PC_INVALID_INPUT_MERCHANT_FIELD;
                     MerchantadditionalDataByte = new byte[cBytes.Length];
                     System.Array.Copy(cBytes, MerchantadditionalDataByte, cBytes.Length);
 
@@ -912,14 +913,22 @@ namespace POS_PC
                     TransactionAcceptDescriptor.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, Globals.POSPC_TCPCOMMU_SocketRecTimeout);
 
                     int ReceiveBytes = 0;
-                    // A single Receive call of up to 1024 bytes is taken as the whole reply. A
-                    // reply split across packets fails the length check in ExtractReceiveBytes.
+                    // Receive is repeated until the declared length (up to 1024 bytes) has arrived,
+                    // so a reply split across packets is read whole.
                     ReceiveBytes = TransactionAcceptDescriptor.Receive(ReceiveBuffer);
                     if (ReceiveBytes == 0)
                     {
                         //If connection is closed ReceiveLen is zero
                         TCPSocketClose();
                         return return_codes.ERR_PC_TCP_SOCKET_RECEIVED_MSG_FAILED;
+                    }
+                    int DeclaredLen = 0;
+                    while (ReceiveBytes < RecBufferLen &&
+                           (ReceiveBytes < 4 || (Int32.TryParse(Encoding.ASCII.GetString(ReceiveBuffer, 0, 4), out DeclaredLen) && ReceiveBytes < DeclaredLen)))
+                    {
+                        int MoreBytes = TransactionAcceptDescriptor.Receive(ReceiveBuffer, ReceiveBytes, RecBufferLen - ReceiveBytes, SocketFlags.None);
+                        if (MoreBytes == 0) break;
+                        ReceiveBytes += MoreBytes;
                     }
                     byte[] RecByteArray = new byte[ReceiveBytes];
                     // The reply is trimmed to the bytes actually read, because ExtractReceiveBytes
