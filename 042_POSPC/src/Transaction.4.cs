@@ -323,8 +323,8 @@ namespace POS_PC
                     // below closes the socket.
                     TransactionAcceptDescriptor.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, Globals.POSPC_TCPCOMMU_SocketRecTimeout);
                     CommunicationValue = 0;
-                    // A single Receive call with a 1024-byte buffer is made. Only what that call
-                    // returns is handed to the parser.
+                    // The first Receive call uses a 1024-byte buffer. The rest of the reply is then
+                    // read up to the length given in its 4-digit prefix.
                     CommunicationValue = TransactionAcceptDescriptor.Receive(TcpReceiveBuf);
                     // Zero bytes from Receive means the terminal closed the connection, so the
                     // socket is closed and a receive error is returned.
@@ -333,6 +333,7 @@ namespace POS_PC
                         TCPSocketClose();
                         return return_codes.ERR_PC_TCP_SOCKET_RECEIVED_MSG_FAILED;
                     }
+                    CommunicationValue = ReceiveRemainingReply(ref TcpReceiveBuf, CommunicationValue);
                     byte[] ByteFinalArray = new Byte[CommunicationValue];
                     for (i = 0; i < CommunicationValue; i++)
                     { ByteFinalArray[i] = TcpReceiveBuf[i]; }
@@ -564,6 +565,8 @@ namespace POS_PC
                     // The additional data is sent as UTF-8 text, not hex-decoded like the
                     // bill-payment merchant message.
                     byte[] bufffff = System.Text.Encoding.UTF8.GetBytes(MerchantadditionalData);
+                    if (bufffff.Length > 255)
+                        return return_codes.ERR_PC_INVALID_INPUT_MERCHANT_FIELD;
                     Merchantadditionaltemp = new Byte[bufffff.Length];
                     System.Array.Copy(bufffff, Merchantadditionaltemp, bufffff.Length);
                 }
@@ -777,6 +780,7 @@ namespace POS_PC
                         TCPSocketClose();
                         return return_codes.ERR_PC_TCP_SOCKET_RECEIVED_MSG_FAILED;
                     }
+                    CommunicationValue = ReceiveRemainingReply(ref TcpReceiveBuf, CommunicationValue);
                     byte[] ByteFinalArray = new Byte[CommunicationValue];
                     for (i = 0; i < CommunicationValue; i++)
                     { ByteFinalArray[i] = TcpReceiveBuf[i]; }
@@ -935,6 +939,27 @@ namespace POS_PC
                 }
             }
             return Test;
+        }
+
+        private int ReceiveRemainingReply(ref byte[] buf, int count)
+        {
+            int n, total;
+            while (count < 4)
+            {
+                n = TransactionAcceptDescriptor.Receive(buf, count, 4 - count, SocketFlags.None);
+                if (n == 0) return count;
+                count += n;
+            }
+            if (!int.TryParse(Encoding.ASCII.GetString(buf, 0, 4), out total) || total <= count)
+                return count;
+            if (total > buf.Length) Array.Resize(ref buf, total);
+            while (count < total)
+            {
+                n = TransactionAcceptDescriptor.Receive(buf, count, total - count, SocketFlags.None);
+                if (n == 0) break;
+                count += n;
+            }
+            return count;
         }
     }
 }
