@@ -487,6 +487,8 @@ namespace POS_PC
                         return return_codes.ERR_PC_INVALID_INPUT_MERCHANT_FIELD;
                     data1 = MerchantadditionalData.Length;
                     Byte[] result = System.Text.Encoding.UTF8.GetBytes(MerchantadditionalData);
+                    if (result.Length > 255)
+                        return return_codes.ERR_PC_INVALID_INPUT_MERCHANT_FIELD;
 
                     Merchantadditionalata = new Byte[result.Length];
                     System.Array.Copy(result, Merchantadditionalata, result.Length);
