@@ -263,8 +263,8 @@ namespace POS_PC
                     //set Socket receive timeout option , seconds = milli_seconds/1000.0
                     TransactionAcceptDescriptor.SetSocketOption(System.Net.Sockets.SocketOptionLevel.Socket, System.Net.Sockets.SocketOptionName.ReceiveTimeout, Globals.POSPC_TCPCOMMU_SocketRecTimeout);
                     int rcvd_len = 0;
-                    // A single Receive of up to 1024 bytes is treated as the whole reply. Bytes
-                    // arriving in a later segment are not read here.
+                    // The first Receive uses a 1024-byte buffer. The rest of the reply is then read
+                    // up to the length given in its 4-digit prefix.
                     rcvd_len = TransactionAcceptDescriptor.Receive(temp_buff);
                     // A zero count means the peer closed the connection, so the socket is closed
                     // as well.
@@ -274,6 +274,7 @@ namespace POS_PC
                         TCPSocketClose();
                         return Transaction.return_codes.ERR_PC_TCP_SOCKET_RECEIVED_MSG_FAILED;
                     }
+                    rcvd_len = ReceiveRemainingReply(ref temp_buff, rcvd_len);
                     byte[] rxDataBuff = new byte[rcvd_len];
 
                     for (int u = 0; u < rcvd_len; u++)
@@ -509,6 +510,8 @@ namespace POS_PC
                     // The merchant text is sent as UTF-8 bytes. The account list, by contrast, is
                     // sent as ASCII.
                     byte[] tempb = Encoding.UTF8.GetBytes(MerchantadditionalData);
+                    if (tempb.Length > 255)
+                        return Transaction.return_codes.ERR_PC_INVALID_INPUT_MERCHANT_FIELD;
                     AdditionalField = new byte[tempb.Length];
                     Array.Copy(tempb, AdditionalField, tempb.Length);
                     
@@ -743,6 +746,7 @@ namespace POS_PC
                         TCPSocketClose();
                         return Transaction.return_codes.ERR_PC_TCP_SOCKET_RECEIVED_MSG_FAILED;
                     }
+                    rcvd_len = ReceiveRemainingReply(ref temp_buff, rcvd_len);
                     byte[] rxDataBuff = new byte[rcvd_len];
 
                     for (int u = 0; u < rcvd_len; u++)
