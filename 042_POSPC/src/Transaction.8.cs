@@ -757,14 +757,16 @@ namespace POS_PC
                         TransactionAcceptDescriptor.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, Globals.POSPC_TCPCOMMU_SocketRecTimeout);
 
                         BytesRead = 0;
-                        // Only what this single Receive returns, up to 1024 bytes, is passed to
-                        // ExtractReceiveBytes. A return of 0 means the peer closed the connection.
+                        // The first Receive waits for the reply, and the rest is then read up to the
+                        // length given in its 4-digit prefix. A first return of 0 means the peer
+                        // closed the connection.
                         BytesRead = TransactionAcceptDescriptor.Receive(TransmitBufferTemp);
                         if (BytesRead ==0)
                         {
                             TCPSocketClose();
                             return return_codes.ERR_PC_TCP_SOCKET_RECEIVED_MSG_FAILED;
                         }
+                        BytesRead = ReceiveRemainingReply(ref TransmitBufferTemp, BytesRead);
 
                         byte[] POSRequestData = new byte[BytesRead];
                         for (i = 0; i < BytesRead; i++)
