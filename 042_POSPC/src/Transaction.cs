@@ -367,11 +367,11 @@ namespace POS_PC
                 DllListennerDescriptor.Bind(Ip_endpoint);
                 // The backlog is 1, so only one terminal connection is expected per transaction.
                 DllListennerDescriptor.Listen(1);
-                // A timeout of zero means Accept waits with no limit. Otherwise StopMe closes the
-                // listener after the timeout, which makes the blocking Accept throw, and this
+                // A timeout of zero means Accept waits with no limit. Otherwise StopListener closes
+                // this listener after the timeout, which makes the blocking Accept throw, and this
                 // method then returns ERR_PC_TCP_SOCKET_FAILED.
                 if (Globals.POSPC_TCPCOMMU_SocketListenTimeout != 0)
-                    new Thread(new ThreadStart(StopMe)).Start();
+                    new Thread(new ParameterizedThreadStart(StopListener)).Start(DllListennerDescriptor);
                 // Blocks the calling thread until the terminal connects or the listener is closed.
                 TransactionAcceptDescriptor = DllListennerDescriptor.Accept();               
             }
@@ -397,6 +397,21 @@ namespace POS_PC
             catch (Exception)
             {
                 
+            }
+        }
+        private static void StopListener(object state)
+        {
+            // Closes only the listener this timer was started for, so a later transaction's
+            // listener is left alone.
+            Socket listener = (Socket)state;
+            Thread.Sleep(Globals.POSPC_TCPCOMMU_SocketListenTimeout);
+            try
+            {
+                listener.Close();
+                if (DllListennerDescriptor == listener) DllListennerDescriptor = null;
+            }
+            catch (Exception)
+            {
             }
         }
         /// <summary>
@@ -539,7 +554,7 @@ namespace POS_PC
                 rec_data = POS_Serial_Port.ReadLine();
                 POS_Serial_Port.Close();
                 // A reply shorter than 8 characters or with a non-numeric length throws an
-                // exception that neither catch handles, so it propagates to the caller.
+                // exception that is reported as ERR_PC_INVALID_REC_SIZE.
                 if (Convert.ToInt16(rec_data.Substring(0, 4)) != rec_data.Length)
                 {
                     return return_codes.ERR_PC_INVALID_REC_SIZE;
@@ -561,6 +576,16 @@ namespace POS_PC
             {
                 POS_Serial_Port.Close();
                 return return_codes.ERR_POS_CARD_SWIPE_FAILED;
+            }
+            catch (FormatException)
+            {
+                POS_Serial_Port.Close();
+                return return_codes.ERR_PC_INVALID_REC_SIZE;
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                POS_Serial_Port.Close();
+                return return_codes.ERR_PC_INVALID_REC_SIZE;
             }
             catch (InvalidOperationException)
             {
