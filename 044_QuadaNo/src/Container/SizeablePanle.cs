@@ -40,9 +40,9 @@ namespace QuadaNo.Container
 		#endregion
 		/// <summary>
 		/// A Tag starting with "W" makes a child keep a fixed gap to the panel's right edge. The
-		/// first time a control is seen, gap = child width − panel width is stored under its
-		/// handle. For example, a 300 px child in a 400 px panel stores −100, and after the panel
-		/// grows to 500 px the child becomes 500 − (−100) = 600 px.
+		/// first time a control is seen, gap = panel width − child width is stored under its
+		/// handle. For example, a 300 px child in a 400 px panel stores 100, and after the panel
+		/// grows to 500 px the child becomes 500 − 100 = 400 px.
 		/// </summary>
 		private void SameSize(Control BaseControl)
 		{
@@ -59,7 +59,7 @@ namespace QuadaNo.Container
 							Width = GetWidth(ctrl.Handle.ToInt32());
 							if (Width == int.MinValue )
 							{//آگر اندازه ای در لیست نباشد آزمن علاقمد به بزرگ شدن نیست
-								Diff = ctrl.Width - this.Width   ;
+								Diff = this.Width - ctrl.Width   ;
 								SetWidth(ctrl.Handle.ToInt32(),Diff );
 								ctrl.Width = this.Width - Diff ;
 							}
@@ -68,9 +68,8 @@ namespace QuadaNo.Container
 								ctrl.Width = this.Width - Width;
 							}
 						}
-						// For a one-character Tag, Substring(1,1) throws, and the catch then stops
-						// processing every remaining child.
-						if (ctrl.Tag.ToString().Substring(1,1).ToUpper  () == "H")
+						// A one-character Tag has no second character and is skipped here.
+						if (ctrl.Tag.ToString().Length > 1 && ctrl.Tag.ToString().Substring(1,1).ToUpper  () == "H")
 						{
 						}
 					}
