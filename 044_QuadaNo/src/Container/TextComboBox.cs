@@ -27,6 +27,7 @@ namespace QuadaNo.Container
 			InitializeComponent();
 			comboBox1.Visible = false;
 			checkBox1.Visible = false;		
+			datePicker1.Visible = false;
 		}
 
 		/// <summary> 
@@ -251,9 +252,9 @@ namespace QuadaNo.Container
 				// The list source is set before the SelectedValue binding, so the binding has
 				// items to select among.
 				comboBox1.DataSource = DataSource;
-				comboBox1.DataBindings.Add("SelectedValue",DataSource,SelectedValue);
 				comboBox1.DisplayMember = DisplayMember;
 				comboBox1.ValueMember = ValueMember;
+				comboBox1.DataBindings.Add("SelectedValue",DataSource,SelectedValue);
 			}
 			catch (Exception)
 			{
