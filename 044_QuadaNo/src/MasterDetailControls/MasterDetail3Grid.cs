@@ -39,6 +39,15 @@ namespace QuadaNo.MasterDetailControls
 		{
 			InitializeComponent();
 			((DataGridTextBoxColumn)(this.grdDetail2Col1)).TextBox.KeyUp +=new KeyEventHandler(IngrdDetail2Col1KeyPress);
+			grdDetail2.ControlAdded +=new ControlEventHandler(grdDetail2ControlAdded);
+		}
+
+		// A combo column puts its combo box on the grid, so the key press handler is attached
+		// when the box is added there.
+		private void grdDetail2ControlAdded(object sender, ControlEventArgs e)
+		{
+			if (e.Control is ComboBox)
+				e.Control.KeyPress +=new KeyPressEventHandler(DetailCombo2Press);
 		}
 
 		public event KeyPressEventHandler DetailCombo2KeyPress;
