@@ -106,7 +106,7 @@ namespace QuadaNo.TreeViews
 			DataRow[] Rows;
 			// When the next relation is "*", only rows whose child column of that relation is null
 			// are taken, so only the top rows of a self-linked table appear as roots.
-			if (Relations[StartLevel + 1].ToString() == "*")
+			if (StartLevel + 1 < Relations.Count && Relations[StartLevel + 1].ToString() == "*")
 			{
 				Rows = thisDataSet.Tables[(string) TableNames[StartLevel]].Select( 
 					thisDataSet.Relations[Relations[StartLevel].ToString()].ChildColumns[0 ].ToString()
