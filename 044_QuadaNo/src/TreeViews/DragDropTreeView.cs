@@ -510,7 +510,8 @@ namespace QuadaNo.TreeViews
 					ClearChangeNodes(ChangeNodes);
 					break;
 				case "Delete":
-					DeleteNode((TreeNodeWithID) SelectedNode);
+					if (ChangeNodes.Count == 0)
+						DeleteNode((TreeNodeWithID) SelectedNode);
 					break;
 				case "X, Control":
 					CutNode(SelectedNode);
@@ -584,6 +585,9 @@ namespace QuadaNo.TreeViews
 		/// </summary>
 		private void PasteToRoot(ArrayList treeNodes,TreeNode CurrentNode,ChangeNodeState State)
 		{
+			if (CurrentNode == null)
+				return;
+
 			// ClearChangeNodes inside the loop empties the list, so the loop stops after the first
 			// node.
 			for (int i = 0; i < ChangeNodes.Count; i++)
@@ -657,6 +661,9 @@ namespace QuadaNo.TreeViews
 		/// </summary>
 		private void PasteToBranch(ArrayList treeNodes,TreeNode CurrentNode,ChangeNodeState State)
 		{
+			if (CurrentNode == null)
+				return;
+
 			for (int i = 0; i < ChangeNodes.Count; i++)
 			{
 				//اگر پدر و فرزند برابر باشند یا بودند
