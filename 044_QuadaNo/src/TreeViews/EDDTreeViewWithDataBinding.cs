@@ -99,9 +99,8 @@ namespace QuadaNo.TreeViews
 		/// <param name="e"></param>
 		private void this_AfterEdit(object sender, NodeLabelEditEventArgs e)
 		{
-			// Works on the selected node rather than e.Node; the two are the same only while the
-			// edited node is selected.
-			TreeNodeWithID treeNode = (TreeNodeWithID) e.Node.TreeView.SelectedNode;
+			// Works on the edited node, e.Node, whether or not it is the selected node.
+			TreeNodeWithID treeNode = (TreeNodeWithID) e.Node;
 			// A null label means the edit was canceled, so the row keeps its value.
 			if(e.Label != null)
 			{
