@@ -133,7 +133,7 @@ namespace QuadaNo.TreeViews
 		private void CreateChiledNodes(int Level,DataRow Row,TreeNode Node)
 		{
 			// Recursion ends once there are no more configured levels.
-			if (Level >= TableNames.Count)
+			if (Level >= TableNames.Count - 1)
 				return;
 			TreeNode childNode;
 			foreach (DataRow ChildRow in Row.GetChildRows((string)this.Relations[Level]))	
