@@ -15,7 +15,7 @@ namespace Telbebex.Pc2Pos.Infrastructure
         {
             this.Result = result;
             this.Transaction = tran;
-            string details = "Your payment is Done." + Environment.NewLine;
+            string details = (result ? "Your payment is Done." : "Your payment failed.") + Environment.NewLine;
             details += "Authorization Id: " + Transaction.AuthorizationId + Environment.NewLine;
             details += "PAN: " + Transaction.PAN + Environment.NewLine;
             details += "Terminal: " + Transaction.TerminalId + Environment.NewLine;
