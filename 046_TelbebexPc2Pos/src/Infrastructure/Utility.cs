@@ -65,7 +65,7 @@ namespace Infrastructure
 			String MaskedValue;
 
 			if (pan.Count() > 4)
-				MaskedValue = pan.Substring(0, pan.Count() - 4).PadLeft(pan.Count(), 'X') + pan.Substring(pan.Count() - 4);
+				MaskedValue = new String('X', pan.Count() - 4) + pan.Substring(pan.Count() - 4);
 			else
 				MaskedValue = pan;
 
@@ -93,7 +93,7 @@ namespace Infrastructure
 			if (data.Length != fixedSize * 2 && toPad)
 				data = data.PadLeft(fixedSize * 2, '0');
 			char[] tmpData = data.ToCharArray();
-			byte[] retVal = new byte[tmpData.Length / 2];
+			byte[] retVal = new byte[(tmpData.Length + 1) / 2];
 			for (int i = 0; i < tmpData.Length / 2; i++)
 			{
 				if (tmpData[2 * i] >= '0' && tmpData[2 * i] <= '9')
