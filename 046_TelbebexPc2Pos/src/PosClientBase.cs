@@ -24,6 +24,10 @@ namespace Telbebex.Pc2Pos
         private PosClient _PosClientRS232;
         private PosClientLAN _PosClientLAN;
 
+        private CardSwipedDelegate _attachedCardSwiped;
+        private ErrorReceivedDelegate _attachedErrorReceived;
+        private PosResultReceivedDelegate _attachedPosResultReceived;
+
         private AccountType _accountType;
         /// <summary>
         /// Stored by Init but not read anywhere in this class.
@@ -181,8 +185,8 @@ namespace Telbebex.Pc2Pos
         /// <returns>true if request process was successful.</returns>
         public bool WaitForPos()
         {
-            // Attaches the handlers on every call, so calling this repeatedly makes each event
-            // fire more than once.
+            // Passes on the handlers currently attached on every call, replacing the ones passed
+            // on before.
             PosClientInitialize();
             if (_MediaType == MediaType.RS232)
                 return _PosClientRS232.WaitForPos();
@@ -217,18 +221,30 @@ namespace Telbebex.Pc2Pos
         }
 
         /// <summary>
-        /// Adds the handlers currently attached to this object's events; handlers added later are
-        /// not passed on until this runs again.
+        /// Replaces the handlers passed on before with those currently attached to this object's
+        /// events; handlers added later are not passed on until this runs again.
         /// </summary>
         private bool PosClientInitialize()
         {
-            _PosClientRS232.CardSwiped += CardSwiped;
-            _PosClientRS232.ErrorReceived += ErrorReceived;
-            _PosClientRS232.PosResultReceived += PosResultReceived;
+            _PosClientRS232.CardSwiped -= _attachedCardSwiped;
+            _PosClientRS232.ErrorReceived -= _attachedErrorReceived;
+            _PosClientRS232.PosResultReceived -= _attachedPosResultReceived;
 
-            _PosClientLAN.CardSwiped += CardSwiped;
-            _PosClientLAN.ErrorReceived += ErrorReceived;
-            _PosClientLAN.PosResultReceived += PosResultReceived;
+            _PosClientLAN.CardSwiped -= _attachedCardSwiped;
+            _PosClientLAN.ErrorReceived -= _attachedErrorReceived;
+            _PosClientLAN.PosResultReceived -= _attachedPosResultReceived;
+
+            _attachedCardSwiped = CardSwiped;
+            _attachedErrorReceived = ErrorReceived;
+            _attachedPosResultReceived = PosResultReceived;
+
+            _PosClientRS232.CardSwiped += _attachedCardSwiped;
+            _PosClientRS232.ErrorReceived += _attachedErrorReceived;
+            _PosClientRS232.PosResultReceived += _attachedPosResultReceived;
+
+            _PosClientLAN.CardSwiped += _attachedCardSwiped;
+            _PosClientLAN.ErrorReceived += _attachedErrorReceived;
+            _PosClientLAN.PosResultReceived += _attachedPosResultReceived;
             return true;
         }
 
