@@ -216,6 +216,12 @@ namespace Zennenex.CallerId.Service
                 _resetEvent.Wait();
                 _resetEvent.Reset();
 
+                if (!_running)
+                {
+                    _resetEvent.Set();
+                    break;
+                }
+
                 try
                 {
                     _listener.DoPeriodicWork();
