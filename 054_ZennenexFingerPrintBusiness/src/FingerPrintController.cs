@@ -164,10 +164,8 @@ namespace Zennenex.FingerPrint.Business
 
             resultUFS = m_ScannerManager.Init();
 
-            if (resultUFS != UFS_STATUS.UFS_OK)
+            if (resultUFS != UFS_STATUS.UFS_OK && resultUFS != UFS_STATUS.UFS_ERR_ALREADY_INITIALIZED)
             {
-                if (resultUFS == UFS_STATUS.UFS_ERR_ALREADY_INITIALIZED)
-                    return;
                 UFScanner.GetErrorString(resultUFS, out strError);
 
                 throw new Exception("خطایی در هنگام اتصال به دستگاه اتفاق افتاده است" + Environment.NewLine + strError);
