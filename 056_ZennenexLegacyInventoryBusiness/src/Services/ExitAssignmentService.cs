@@ -163,11 +163,12 @@ namespace Zennenex.LegacyInventory.Business.Services
 
             foreach (var exitAssignmentContainer in exitAssignmentContainers)
             {
-                // If no relation matches the item's unit pair, unitRelation is null and the next
-                // line throws.
+                // If no relation matches the item's unit pair, unitRelation is null and the
+                // container's UnitRelation is left unset.
                 var unitRelation = unitRelations.Where(ur => exitAssignmentContainer.Item.PrimaryUnitId == ur.PrimaryUnitId && exitAssignmentContainer.Item.SecondaryUnitId == ur.SecondaryUnitId)
                         .FirstOrDefault();
-                exitAssignmentContainer.UnitRelation = unitRelation.Relation;
+                if (unitRelation != null)
+                    exitAssignmentContainer.UnitRelation = unitRelation.Relation;
             }
             return exitAssignmentContainers;
         }
