@@ -45,16 +45,22 @@ namespace Zennenex.LegacyInventory.Business.Services.InventoryOperations
             string descriptions = GetDescriptions(id);
 
             // محاسبه قیمت برای کالاهای خروجی
+            HashSet<LegacyInventoryTransaction> pricedIncoming = new HashSet<LegacyInventoryTransaction>();
             foreach (var trans in transactions.Where(t => t.Quantity < 0))
             {
                 // Each outgoing line is priced at the item's current unit price in its own
                 // inventory on the movement date, not at a price taken from the voucher.
                 trans.UnitPrice = _inventoryTransactionService.GetItemUnitPrice(trans.InventoryId, trans.ItemId, trans.Date);
-                // The same price is copied onto the first incoming line of the same item, so the
-                // stock moved out and the stock received carry equal value. Every outgoing item is
-                // expected to have such an incoming line. Any later incoming lines of that item
-                // keep their own price.
-                transactions.Where(it => it.ItemId == trans.ItemId && it.Quantity > 0).FirstOrDefault().UnitPrice = trans.UnitPrice;
+                // The same price is copied onto the first incoming line of the same item that has
+                // not yet been priced, so the stock moved out and the stock received carry equal
+                // value. Every outgoing item is expected to have such an incoming line. Repeated
+                // lines of one item are matched in order.
+                var incoming = transactions.FirstOrDefault(it => it.ItemId == trans.ItemId && it.Quantity > 0 && !pricedIncoming.Contains(it));
+                if (incoming != null)
+                {
+                    incoming.UnitPrice = trans.UnitPrice;
+                    pricedIncoming.Add(incoming);
+                }
             }
 
             // All lines are priced before any row is built, so an incoming row never takes a price
