@@ -216,7 +216,7 @@ namespace Zennenex.LegacyInventory.Business.Services
             }
             foreach (var deletedMenuContainer in deletedMenuContainers)
             {
-                var finalDeletedMenuContainer = existingMenuContainers.Where(dmc => dmc.WareId == deletedMenuContainer.WareId).FirstOrDefault();
+                var finalDeletedMenuContainer = existingMenuContainers.Where(dmc => ReferenceEquals(dmc, deletedMenuContainer)).FirstOrDefault();
                 
                 if (finalDeletedMenuContainer != null)
                     menuContainerRepository.Delete(finalDeletedMenuContainer); 
