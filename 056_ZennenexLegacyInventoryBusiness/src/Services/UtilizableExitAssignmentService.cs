@@ -170,9 +170,10 @@ namespace Zennenex.LegacyInventory.Business.Services
             {
                 var unitRelation = unitRelations.Where(ur => uea.Item.PrimaryUnitId == ur.PrimaryUnitId && uea.Item.SecondaryUnitId == ur.SecondaryUnitId)
                     .FirstOrDefault();
-                // A container whose unit pair has no relation leaves unitRelation null, and this
-                // line then throws.
-                uea.UnitRelation = unitRelation.Relation;
+                // A container whose unit pair has no relation leaves unitRelation null, and its
+                // UnitRelation is then left unset.
+                if (unitRelation != null)
+                    uea.UnitRelation = unitRelation.Relation;
             }
 
             return result;
