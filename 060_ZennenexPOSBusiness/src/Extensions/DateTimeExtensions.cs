@@ -35,9 +35,9 @@ namespace Zennenex.POS.Business.Extensions
                 .Replace("DD", d.ToString("0#"))
                 .Replace("D", d.ToString("##"))
                 .Replace("hh", h.ToString("0#"))
-                .Replace("h", h.ToString("##"))
+                .Replace("h", h.ToString("0"))
                 .Replace("mm", min.ToString("0#"))
-                .Replace("m", min.ToString("##"))
+                .Replace("m", min.ToString("0"))
                 .Replace("ss", sec.ToString("0#"))
                 .Replace("s", sec.ToString(""));
         }
