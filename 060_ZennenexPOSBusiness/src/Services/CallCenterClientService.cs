@@ -140,7 +140,7 @@ namespace Zennenex.POS.Business.Services
                 {
                     // A pending Add was never accepted, so dropping its temp facture and message
                     // fully undoes it and the deletion is acknowledged immediately.
-                    if (lastMessage.PendingTypeId != (int)PendingTypes.Edit) // صدور فاکتوری که هنوز تأیید ظدور آن ارسال نش ده است
+                    if (lastMessage.PendingTypeId == (int)PendingTypes.Add) // صدور فاکتوری که هنوز تأیید ظدور آن ارسال نش ده است
                     {
                         _tempFactureService.Delete(lastMessage.TempFactureId.Value); // فاکتور جدید را پاک کن
                         _incomingMessageService.Delete(lastMessage.Id); // پاسخ را پاک کن
@@ -155,7 +155,7 @@ namespace Zennenex.POS.Business.Services
                     }
                     else
                     {
-                        // A pending Edit targets an accepted facture, so the edit is discarded and
+                        // A pending Edit or Delete targets an accepted facture, so it is discarded and
                         // replaced by a delete request that staff must approve.
                         _incomingMessageService.Delete(lastMessage.Id);
                         _incomingMessageService.Add(newMessage);
@@ -201,10 +201,9 @@ namespace Zennenex.POS.Business.Services
                 if (_memberIntroductionMethodService.Exists(otherSideMember.IntroductionMethodId.Value) == false)
                     this.syncMemberIntroductionMethod(otherSideMember.IntroductionMethodId.Value);
 
-            // RegionId is read with .Value unguarded, so a member without a region throws here and
-            // the whole order is not stored.
-            if (_regionService.Exists(otherSideMember.RegionId.Value) == false)
-                this.syncRegion(otherSideMember.RegionId.Value);
+            if (otherSideMember.RegionId.HasValue)
+                if (_regionService.Exists(otherSideMember.RegionId.Value) == false)
+                    this.syncRegion(otherSideMember.RegionId.Value);
 
             var member = new Member()
             {
