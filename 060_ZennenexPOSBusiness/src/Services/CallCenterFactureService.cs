@@ -244,7 +244,7 @@ namespace Zennenex.POS.Business.Services
                         f.IsDeleted == false &&
                         (
                             (f.IsEdited == true && f.IsEditRejected == true) ||
-                            (f.IsAddRejected == true)
+                            (f.IsEdited == false && f.IsAddRejected == true)
                         )
                     )
                 .Select(f => new FactureSummary()
