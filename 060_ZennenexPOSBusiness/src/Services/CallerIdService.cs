@@ -60,8 +60,11 @@ namespace Zennenex.POS.Business.Services
             {
                 sourceFileName = filenames[0];
 
-                waitWhileFileIsInUse(sourceFileName);
-                processLines(sourceFileName);
+                if (!isFileInUse(sourceFileName))
+                {
+                    waitWhileFileIsInUse(sourceFileName);
+                    processLines(sourceFileName);
+                }
             }
             _timer.Enabled = true;
         }
@@ -114,8 +117,8 @@ namespace Zennenex.POS.Business.Services
         }
 
         /// <summary>
-        /// Spins without delay or limit until the file can be opened exclusively for writing,
-        /// blocking the UI thread while the writer still holds it.
+        /// Spins until the file can be opened exclusively for writing. It is called only after
+        /// isFileInUse found the file free, so a file held by a writer is left for a later tick.
         /// </summary>
         private void waitWhileFileIsInUse(string sourceFileName)
         {
@@ -132,6 +135,19 @@ namespace Zennenex.POS.Business.Services
                 {
                     fileInUse = true;
                 }
+            }
+        }
+
+        private bool isFileInUse(string sourceFileName)
+        {
+            try
+            {
+                File.Open(sourceFileName, FileMode.Open, FileAccess.Write, FileShare.None).Close();
+                return false;
+            }
+            catch
+            {
+                return true;
             }
         }
 
