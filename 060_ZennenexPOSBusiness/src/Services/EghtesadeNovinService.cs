@@ -21,7 +21,7 @@ namespace Zennenex.POS.Business.Services
         public PaymentResult DoPayment(int orderId, int price, string terminalAddress, string extraNeedCodes)
         {
             // This default is what gets returned if the reply cannot be parsed.
-            result = new PaymentResult(0, -1, "تراکنش در زمان مورد نظر برقرار نشد", "");
+            result = new PaymentResult(orderId, -1, "تراکنش در زمان مورد نظر برقرار نشد", "");
             PcPos.PcPos pcPos = new PcPos.PcPos(1, "", "", "", "", 0, "", "", 0, 0);
 
             pcPos.SendPacket.Amount = price.ToString();
