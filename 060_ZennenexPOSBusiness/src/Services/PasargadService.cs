@@ -36,8 +36,16 @@ namespace Zennenex.POS.Business.Services
                 return new PaymentResult(orderId, -1, "پورت انتخاب شده برای دستگاه اشتباه می باشد", "");
             }
             
-            _pcPos.DataRecieved += pcPos_DataRecieved;
-            _pcPos.Sale(price);
+            try
+            {
+                _pcPos.DataRecieved += pcPos_DataRecieved;
+                _pcPos.Sale(price);
+            }
+            catch
+            {
+                dispose();
+                throw;
+            }
                
             int loopCount = 0;
             // Polls every 100 ms until the terminal answers or the wait expires: 75 s is 750
