@@ -16,7 +16,7 @@ namespace Zennenex.POS.Business.Setting
                 // empty string.
                 if (_connectionString == null | _connectionString == "")
                 {
-                    string db_connectionString="Data Source=dbserver.example;Initial Catalog=PosDb;Integrated Security=False;user id=sa;password=<password>;";
+                    string db_connectionString="Data Source=dbserver.example;Initial Catalog=PosDb;Integrated Security=True;";
                     // The fallback string is wrapped in the same Entity Framework metadata format
                     // as the setter, so both paths give an entity connection string.
                     return string.Format("metadata=res://*/ZennenexPosModel.csdl|res://*/ZennenexPosModel.ssdl|res://*/ZennenexPosModel.msl;provider=System.Data.SqlClient;provider connection string=\"{0}MultipleActiveResultSets=True;App=EntityFramework\"", db_connectionString);
