@@ -31,8 +31,8 @@ namespace Zennenex.POS.BusinessLogic.Console.Discount.Business.Functionality
                 if (baseDiscountDataList[i].DiscountMaster.Percent != null && baseDiscountDataList[i].DiscountMaster.Percent != 0)
                 {
                     // Integer math truncates, e.g. 15 percent of 1999 gives 29985 / 100 = 299.
-                    // Multiplying first keeps precision but can overflow int for large totals.
-                    int discountPrice = baseDiscountDataList[i].DiscountMaster.Percent.Value * invoiceTotalDiscountablePrice / 100;
+                    // Multiplying first in long arithmetic keeps precision for large totals.
+                    int discountPrice = (int)((long)baseDiscountDataList[i].DiscountMaster.Percent.Value * invoiceTotalDiscountablePrice / 100);
                     baseDiscountDataList[i].DiscountMaster.Price = discountPrice;
                 }
             }
@@ -55,7 +55,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Discount.Business.Functionality
                 BaseDiscountData baseDiscountData = baseDiscountDataList.FirstOrDefault(f => f.DiscountMaster.Price == maxPrice);
                 baseDiscountData.DiscountInfo.IsSelected = true;
 
-                int findIndex = baseDiscountDataList.FindIndex(f => f.DiscountMaster.Id == baseDiscountData.DiscountMaster.Id);
+                int findIndex = baseDiscountDataList.FindIndex(f => f == baseDiscountData);
                 // Caps the discount so it never exceeds the discountable amount, e.g. price 500 on
                 // a total of 300 becomes 300.
                 if (baseDiscountData.DiscountMaster.Price > invoiceTotalDiscountablePrice)
