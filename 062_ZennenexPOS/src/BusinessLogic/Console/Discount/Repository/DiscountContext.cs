@@ -52,7 +52,8 @@ namespace Zennenex.POS.BusinessLogic.Console.Discount.Repository
         {
             try
             {
-                var connection = new SqlConnection(CurrentSettings.ConnectionString);
+                using (var connection = new SqlConnection(CurrentSettings.ConnectionString))
+                {
 
                 // The script starts with CREATE TABLE for ##gdDiscount, a global temp table, so
                 // every INSERT added below depends on this statement running first.
@@ -120,6 +121,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Discount.Repository
                 // exception is thrown.
                 cmd.ExecuteScalar();
                 return true;
+                }
             }
             catch (Exception ex)
             {
@@ -135,7 +137,8 @@ namespace Zennenex.POS.BusinessLogic.Console.Discount.Repository
         {
             try
             {
-                var connection = new SqlConnection(CurrentSettings.ConnectionString);
+                using (var connection = new SqlConnection(CurrentSettings.ConnectionString))
+                {
 
                 if (connection.State != System.Data.ConnectionState.Open)
                     connection.Open();
@@ -151,6 +154,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Discount.Repository
                 cmd.Parameters.Add(parameterDiscountMasterId);
                 cmd.ExecuteScalar();
                 return true;
+                }
             }
             catch (Exception ex)
             {
@@ -271,6 +275,10 @@ namespace Zennenex.POS.BusinessLogic.Console.Discount.Repository
             {
                 throw ex;
             }
+            finally
+            {
+                connection.Dispose();
+            }
         }
 
         /// <summary>
@@ -281,7 +289,8 @@ namespace Zennenex.POS.BusinessLogic.Console.Discount.Repository
         {
             try
             {
-                var connection = new SqlConnection(CurrentSettings.ConnectionString);
+                using (var connection = new SqlConnection(CurrentSettings.ConnectionString))
+                {
 
                 // Same temp-table script as EditDiscount, but the table is ##discountDetail and
                 // the parameter is @TempDiscountDetail; each name must match what its procedure
@@ -337,6 +346,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Discount.Repository
                 cmd.Parameters.Add(parameterTempDiscountDetail);
                 // Convert.ToInt32 of a null scalar gives 0, so 0 means no id came back.
                 return Convert.ToInt32(cmd.ExecuteScalar());
+                }
             }
             catch (Exception ex)
             {
@@ -354,7 +364,8 @@ namespace Zennenex.POS.BusinessLogic.Console.Discount.Repository
             try
             {
                 var listDiscountMaster = new List<DiscountMaster>();
-                var connection = new SqlConnection(CurrentSettings.ConnectionString);
+                using (var connection = new SqlConnection(CurrentSettings.ConnectionString))
+                {
                 if (connection.State != System.Data.ConnectionState.Open)
                     connection.Open();
 
@@ -382,6 +393,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Discount.Repository
                     });
                 }
                 return listDiscountMaster;
+                }
 
             }catch(Exception ex)
             {
