@@ -36,7 +36,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupFiltering
       {
         // Takes the first run of digits from the literal, so "dateadd(day, -30, getdate())" gives
         // 30; returns 0 when no value is set.
-        return this.PeriodCount.Value != null ? int.Parse(Regex.Match(((SqlLiteral) this.PeriodCount.Value).Value.ToString(), "\\d+").Value) : 0;
+        return this.PeriodCount?.Value != null ? int.Parse(Regex.Match(((SqlLiteral) this.PeriodCount.Value).Value.ToString(), "\\d+").Value) : 0;
       }
     }
 
@@ -67,7 +67,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupFiltering
       this.ToPrice = ToPrice;
       // The day count is placed straight into the SQL text, e.g. 30 becomes "dateadd(day, -30,
       // getdate())" with a greater-or-equal comparison.
-      this.PeriodCount = new BaseEntityFiltering(new SqlLiteral("dateadd(day, -" + PeriodCount.Value.ToString() + ", getdate())"), Comparison.GreaterThanEquals, StatementType.And);
+      this.PeriodCount = PeriodCount == null ? null : new BaseEntityFiltering(new SqlLiteral("dateadd(day, -" + PeriodCount.Value.ToString() + ", getdate())"), Comparison.GreaterThanEquals, StatementType.And);
       // Only rows whose accounting kind equals 0 are counted.
       this.Revocation = new BaseEntityFiltering((object) 0, Comparison.Equals);
       // Caps the window at the current time so that later-dated rows are excluded.
