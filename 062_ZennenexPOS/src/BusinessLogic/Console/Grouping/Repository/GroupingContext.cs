@@ -33,9 +33,9 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Repository
 
         public int CreateManualGroup(GroupMaster entity)
         {
+            SqlConnection conn = new SqlConnection(CurrentSettings.ConnectionString);
             try
             {
-                SqlConnection conn = new SqlConnection(CurrentSettings.ConnectionString);
                 string tempGroupDetail = @"
                 CREATE TABLE ##groupDetail (
 	                    [MemberId] [int] NULL,
@@ -95,14 +95,18 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Repository
             {
                 throw ex;
             }
+            finally
+            {
+                conn.Close();
+            }
 
         }
 
         public bool ExistsGroupMasterIdByDiscountIdInFacture(int GroupMasterId)
         {
+            SqlConnection conn = new SqlConnection(CurrentSettings.ConnectionString);
             try
             {
-                SqlConnection conn = new SqlConnection(CurrentSettings.ConnectionString);
 
                 if (conn.State != ConnectionState.Open)
                 {
@@ -124,15 +128,19 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Repository
             {
                 throw ex;
             }
+            finally
+            {
+                conn.Close();
+            }
         
         }
 
 
         public int CreateSmartGroup(GroupMaster entity)
         {
+            SqlConnection conn = new SqlConnection(CurrentSettings.ConnectionString);
             try
             {
-                SqlConnection conn = new SqlConnection(CurrentSettings.ConnectionString);
                
                 string tempQueryString = "";
                 tempQueryString = @"
@@ -196,11 +204,16 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Repository
             {
                 throw ex;
             }
+            finally
+            {
+                conn.Close();
+            }
         }
 
 
         public bool UpdateGroupMaster(GroupMaster entity)
         {
+            SqlConnection conn = null;
             try
             {
                 string tempGroupDetails = "";
@@ -245,7 +258,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Repository
 
                 }
 
-                SqlConnection conn = new SqlConnection(CurrentSettings.ConnectionString);
+                conn = new SqlConnection(CurrentSettings.ConnectionString);
 
 
 
@@ -287,6 +300,13 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Repository
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
             }
         }
 
@@ -430,7 +450,7 @@ VALUES  (" + int.Parse(item, CultureInfo.InvariantCulture) + @")
 
 
 
-                    foreach (var item02 in list.Where(a => (a.GroupMasterId == item.GroupMasterId))
+                    foreach (var item02 in list.Where(a => (a.GroupDetailGroupMasterId == item.GroupMasterId))
                         .Select(f => new { f.GroupDetailId, f.GroupDetailGroupMasterId, f.GroupDetailMemberId, f.GroupDetailWareId }).Distinct())
                     {
                         groupDetails.Add(new GroupDetail()
