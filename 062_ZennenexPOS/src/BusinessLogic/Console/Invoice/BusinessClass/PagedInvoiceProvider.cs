@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using Zennenex.POS.Model.Sales.EntityModels;
 using Zennenex.POS.BusinessLogic.DataVirtualization;
@@ -26,8 +27,8 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice.BusinessClass
         public IList<Facture> FetchRange(int startIndex, int count)
         {
             Thread.Sleep(_fetchDelay);
-           // Ignores startIndex and count and always asks for 50 invoices.
-           return Invoice.GetAll(50);
+           // Asks for the invoices up to the end of the range and returns only the requested range.
+           return Invoice.GetAll(startIndex + count).Skip(startIndex).Take(count).ToList();
            
         }
 
