@@ -137,6 +137,12 @@ namespace Zennenex.POS.CallCenter.Business.Services.Common
             factureDeleted(factureId);
             if (changeDeliveryPrices)
                 changeFactureDeliveryPrices(factureId, newDeliveryPaymentPrice, newDriverSharePrice);
+            var movedFacture = GetSingle(f => f.Id == factureId);
+            if (movedFacture != null)
+            {
+                movedFacture.BranchId = newBranchId;
+                Edit(movedFacture);
+            }
             // Passing the branch explicitly skips the lookup, so the new status and message use
             // the new branch.
             factureAdded(factureId, newBranchId);
