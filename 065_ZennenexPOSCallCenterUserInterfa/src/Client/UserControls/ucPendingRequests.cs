@@ -170,6 +170,7 @@ namespace Zennenex.POS.CallCenter.UserInterface.WinForms.Client.UserControls
 
         private void _refreshTimer_Tick(object sender, EventArgs e)
         {
+            if (_requestService == null) return;
             loadRequests();
         }
 
@@ -280,6 +281,7 @@ namespace Zennenex.POS.CallCenter.UserInterface.WinForms.Client.UserControls
             var reqForm = new frmRejectRequest();
             // Cancelling the reason dialog leaves the request pending and the lists unchanged.
             if (reqForm.ShowDialog() == DialogResult.Cancel) return;
+            if (_currentRequest == null) return;
             switch (_currentRequest.PendingType)
             {
                 case PendingTypes.AddNewFacture:
