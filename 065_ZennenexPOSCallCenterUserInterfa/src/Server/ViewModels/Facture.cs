@@ -147,9 +147,8 @@ namespace Zennenex.POS.CallCenter.UserInterface.WinForms.Server.ViewModels
         private void decreaseFactureContainer(FactureContainer factureContainer, int count)
         {
             factureContainer.Quantity -= count;
-            // Removal only happens at exactly zero; decreasing past zero leaves a row with
-            // negative quantity.
-            if (factureContainer.Quantity == 0)
+            // Removal happens once the quantity reaches zero or goes below it.
+            if (factureContainer.Quantity <= 0)
             {
                 // Shifts the later rows down so numbering stays contiguous, e.g. removing row 2 of
                 // 4 turns 3 and 4 into 2 and 3.
