@@ -118,6 +118,7 @@ namespace Zennenex.POS.Console.View.AttechedProperty
 
             var BackgrounMetadata = new FrameworkPropertyMetadata(null);
             ImageProperty = DependencyProperty.RegisterAttached("Image", typeof(ImageSource), typeof(BtnImageWithText), BackgrounMetadata);
+            BackgroundProperty = DependencyProperty.RegisterAttached("Background", typeof(SolidColorBrush), typeof(BtnImageWithText), new FrameworkPropertyMetadata(null));
             var ImageIsCheckedMetadata = new FrameworkPropertyMetadata(null);
             ImageIsCheckedProperty = DependencyProperty.RegisterAttached("ImageIsChecked", typeof(ImageSource), typeof(BtnImageWithText), ImageIsCheckedMetadata);
             // An empty default lets templates bind the title without a null check.
