@@ -107,10 +107,9 @@ namespace Zennenex.POS.Console.View.AttechedProperty
 
 
         /// <summary>
-        /// This runs on the first use of the type. It requires the "Background", "BorderBrushColor"
-        /// and "BackgrounColorMouseOver" entries to exist in Application.Current.Properties before
-        /// any oval button is loaded. A missing entry throws, and the type stays unusable
-        /// afterwards.
+        /// This runs on the first use of the type. It reads the "Background", "BorderBrushColor"
+        /// and "BackgrounColorMouseOver" entries from Application.Current.Properties, so they should
+        /// be set before any oval button is loaded. A missing entry leaves that default null.
         /// </summary>
         static OvalButton()
         {
@@ -123,18 +122,18 @@ namespace Zennenex.POS.Console.View.AttechedProperty
 
             // If the setting text converts to a brush that is not solid, the "as" cast yields a
             // null default rather than throwing.
-            var BackgrounMetadata = new FrameworkPropertyMetadata((System.Windows.Application.Current.Properties["Background"].ToString() != null) ? converter.ConvertFromString(System.Windows.Application.Current.Properties["Background"].ToString()) as SolidColorBrush : null);
+            var BackgrounMetadata = new FrameworkPropertyMetadata((System.Windows.Application.Current.Properties["Background"] != null) ? converter.ConvertFromString(System.Windows.Application.Current.Properties["Background"].ToString()) as SolidColorBrush : null);
             BackgroundProperty = DependencyProperty.RegisterAttached("Background", typeof(SolidColorBrush), typeof(OvalButton), BackgrounMetadata);
 
             // The border colour default is taken from the settings once and shared by every oval
             // button that does not set its own.
-            var BorderBrushMetadata = new FrameworkPropertyMetadata((System.Windows.Application.Current.Properties["BorderBrushColor"].ToString() != null) ? converter.ConvertFromString(System.Windows.Application.Current.Properties["BorderBrushColor"].ToString()) as SolidColorBrush: null);
+            var BorderBrushMetadata = new FrameworkPropertyMetadata((System.Windows.Application.Current.Properties["BorderBrushColor"] != null) ? converter.ConvertFromString(System.Windows.Application.Current.Properties["BorderBrushColor"].ToString()) as SolidColorBrush: null);
             BorderBrushProperty = DependencyProperty.RegisterAttached("BorderBrush", typeof(SolidColorBrush), typeof(OvalButton), BorderBrushMetadata);
             var TitleMetadata = new FrameworkPropertyMetadata("");
             TitleProperty = DependencyProperty.RegisterAttached("Title", typeof(string), typeof(OvalButton), TitleMetadata);
             // This uses the same settings key as BtnImageWithText, so both kinds of button share
             // one hover colour.
-            var MouseOverMetadata = new FrameworkPropertyMetadata((System.Windows.Application.Current.Properties["BackgrounColorMouseOver"].ToString() != null) ? converter.ConvertFromString(System.Windows.Application.Current.Properties["BackgrounColorMouseOver"].ToString()) as SolidColorBrush : null);
+            var MouseOverMetadata = new FrameworkPropertyMetadata((System.Windows.Application.Current.Properties["BackgrounColorMouseOver"] != null) ? converter.ConvertFromString(System.Windows.Application.Current.Properties["BackgrounColorMouseOver"].ToString()) as SolidColorBrush : null);
             MouseOverProperty = DependencyProperty.RegisterAttached("MouseOver", typeof(SolidColorBrush), typeof(OvalButton), MouseOverMetadata);
             // Black unless overridden, matching BtnImageWithText.
             var ColorTitleMetadata = new FrameworkPropertyMetadata(Brushes.Black);
