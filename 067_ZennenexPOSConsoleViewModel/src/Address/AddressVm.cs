@@ -55,7 +55,7 @@ namespace Zennenex.POS.Console.ViewModel.Address
             return new AddressVm
             {
                 Id = this.Id,
-                Region = MemberEditorVm.Regions.Where(a=>a.RegionID==Region.RegionID).FirstOrDefault(),
+                Region = this.Region == null ? null : MemberEditorVm.Regions.Where(a=>a.RegionID==Region.RegionID).FirstOrDefault(),
                 AddressName = this.AddressName,
             };
         }
