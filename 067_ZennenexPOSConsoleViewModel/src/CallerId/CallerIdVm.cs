@@ -248,10 +248,10 @@ namespace Zennenex.POS.Console.ViewModel.CallerId
                                     var newButton =
                                         Buttons.FirstOrDefault(
                                             f => f.LineNumber == callerIdInfo.LineNumber && f.callerIdInfo.Id == callerIdInfo.Id);
-                                    // A missed event updates a button only while it is still in
-                                    // Default state with the same call Id. This check keeps it
-                                    // from overwriting a line that is ringing or answered.
-                                    if (newButton != null && newButton.Status == Status.Default)
+                                    // A missed event updates a button only while it holds the
+                                    // same call Id and is not Answered. This check keeps it
+                                    // from overwriting a line that has been answered.
+                                    if (newButton != null && newButton.Status != Status.Answered)
                                     {
                                         ChangeTitleWhenCalling(newButton, callerIdInfo);
                                     }
