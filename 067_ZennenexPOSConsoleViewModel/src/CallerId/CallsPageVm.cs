@@ -8,6 +8,7 @@ using Zennenex.Utility.LogManager;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using Zennenex.CallerId.Model;
@@ -223,11 +224,11 @@ namespace Zennenex.POS.Console.ViewModel.CallerId
             DateTime fromDate;
             // Parsing a time-only string gives that time on the current date. Subtracting a day
             // then gives yesterday's midnight.
-            DateTime.TryParse("12:00 AM", out fromDate);
+            DateTime.TryParse("12:00 AM", CultureInfo.InvariantCulture, DateTimeStyles.None, out fromDate);
             fromDate = fromDate.AddDays(-1);
             FromDate = fromDate;
             DateTime toDate;
-            DateTime.TryParse("11:59 PM", out toDate);
+            DateTime.TryParse("11:59 PM", CultureInfo.InvariantCulture, DateTimeStyles.None, out toDate);
             toDate = toDate.AddDays(-1);
             ToDate = toDate;
             ReloadCalls();
@@ -238,10 +239,10 @@ namespace Zennenex.POS.Console.ViewModel.CallerId
         private void SetDateToToday()
         {
             DateTime fromDate;
-            DateTime.TryParse("12:00 AM", out fromDate);
+            DateTime.TryParse("12:00 AM", CultureInfo.InvariantCulture, DateTimeStyles.None, out fromDate);
             FromDate = fromDate;
             DateTime toDate;
-            DateTime.TryParse("11:59 PM", out toDate);
+            DateTime.TryParse("11:59 PM", CultureInfo.InvariantCulture, DateTimeStyles.None, out toDate);
             ToDate = toDate;
             ReloadCalls();
             SearchCalls();
