@@ -860,8 +860,7 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
         /// <summary>
         /// Asks whether to drop the pay-off data of a paid-off invoice whose total changed. "Yes"
         /// re-runs the pay-off with the last argument true. "No" fails the action's state machine
-        /// and aborts the save. A closed dialog (null) returns true, so the save continues with no
-        /// pay-off page.
+        /// and aborts the save. A closed dialog (null) is treated as "No".
         /// </summary>
         private bool DeleteReceiveAmountOfInvoice(OrderPageVm orderpage, bool isFromPayOffCommand, out PayOffPageVm payOffPageVm)
         {
@@ -890,7 +889,8 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
                     return false;
                 }
             }
-            return true;
+            ConsoleWindowVm.Instance.MoveNextInnerActionStateMachines(ActionCommand.Fail, isFromPayOffCommand ? ConsoleActionKind.PayOff : ConsoleActionKind.Save);
+            return false;
         }
 
         /// <summary>
