@@ -60,7 +60,7 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
 
         // Using a DependencyProperty as the backing store for ServiceType.  This enables animation, styling, binding, etc...
         public static readonly DependencyProperty ServiceTypeProperty =
-            DependencyProperty.Register("ServiceType", typeof(ConsoleMode), typeof(DefaultActionVm), new PropertyMetadata(null));
+            DependencyProperty.Register("ServiceType", typeof(ConsoleMode), typeof(DefaultActionVm), new PropertyMetadata(default(ConsoleMode)));
 
 
 
