@@ -37,9 +37,11 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleWindow
                         , System.Reflection.MethodBase.GetCurrentMethod());
                     DialogBoxHelper.ShowDialog(new MessageBoxVm("خطا", e, Tools.MessageBoxButton.OK, MessageBoxImage.Error));
 
-                    throw e;
+                    return null;
                 }
             });
+            if (counterNotificationsDto == null)
+                return;
             try
             {
                // Invoke runs on the UI thread because the target properties belong to bound
