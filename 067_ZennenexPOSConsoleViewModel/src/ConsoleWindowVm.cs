@@ -1973,13 +1973,13 @@ namespace Zennenex.POS.Console.ViewModel
                 // Quantities are compared per WareId, then as a total, and the sorted WareId lists
                 // must be equal. Example: source {A:2, B:1} and current {A:1, B:2} have the same
                 // count, total and ids, but the per-ware check still reports the change.
-                if (OrderPage.CurrentOrder.Model.FactureOutputId == OrderPage.CurrentOrder.OutPutId
+                if (sourceOrder.Model.FactureOutputId == OrderPage.CurrentOrder.OutPutId
                 && OrderPage.CurrentOrder.Model.FactureContainers.Count == sourceOrder.Model.FactureContainers.Count
                 && !OrderPage.CurrentOrder.Model.FactureContainers.Any(i => { var sourceQuantity = sourceOrder.Model.FactureContainers.FirstOrDefault(j => j.WareId == i.WareId)?.Quantity; return sourceQuantity.HasValue && sourceQuantity != i.Quantity; })
                 && OrderPage.CurrentOrder.Model.FactureContainers.Sum(s => s.Quantity) == sourceOrder.Model.FactureContainers.Sum(s => s.Quantity)
                 && OrderPage.CurrentOrder.Model.FactureContainers.Select(fc => fc.WareId).OrderBy(i => i).SequenceEqual(sourceOrder.Model.FactureContainers.Select(fc => fc.WareId).OrderBy(i => i))
                 && OrderPage.CurrentOrder.Member != null
-                && OrderPage.CurrentOrder.Model.MemberId == sourceOrder.Member.MemberSubscriptionCode
+                && OrderPage.CurrentOrder.Model.MemberId == sourceOrder.Member?.MemberSubscriptionCode
                 && (OrderPage.CurrentOrder.Descriptions ?? "") == (sourceOrder.Descriptions ?? "")
                 && (OrderPage.CurrentOrder.KitchenDescription ?? "") == (sourceOrder.KitchenDescription ?? "")
                 && (OrderPage.CurrentOrder.Address ?? "") == (sourceOrder.Address ?? "")
