@@ -74,6 +74,8 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
 
         BackgroundWorker backgroundWorkerLoadFactures;
 
+        List<int> _pendingSelectedInvoicesIds;
+
 
         #endregion
 
@@ -284,6 +286,11 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
             this.Dispatcher.Invoke((Action)(() =>
                 {
                     FillInvoices(factures);
+                    if (_pendingSelectedInvoicesIds != null)
+                    {
+                        SetIsSelectedInvoices(_pendingSelectedInvoicesIds);
+                        _pendingSelectedInvoicesIds = null;
+                    }
                 }),
                 DispatcherPriority.Background);
             }
@@ -410,8 +417,8 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
             DeliveryPageVm._pageCourierInvoiceIndex = 0;
             var selectedInvoicesIds = CloneSelectedInvoicesIds();
             Invoices.Clear();
+            _pendingSelectedInvoicesIds = isRunWorkerAsync ? selectedInvoicesIds : null;
             ReloadInvoices(null, DeliveryPageVm._pageCourierInvoiceIndex, DeliveryPageVm._pageCourierInvoiceSize, isRunWorkerAsync);
-            SetIsSelectedInvoices(selectedInvoicesIds);
         }
 
         private List<int> CloneSelectedInvoicesIds()
