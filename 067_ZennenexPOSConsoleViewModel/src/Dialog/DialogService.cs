@@ -66,10 +66,18 @@ namespace Zennenex.POS.Console.ViewModel.Dialog
             viewModel.CloseRequested += handler;
             dialog.DataContext = viewModel;
             dialog.Owner = owner;
-            // Set just before blocking in ShowDialog; it is cleared again when a close request
-            // builds its event args.
+            // Set just before blocking in ShowDialog; it is cleared again once the dialog has
+            // closed, however it was closed.
             if (ConsoleWindowVm.Instance != null) ConsoleWindowVm.Instance.IsModalForm = true;
-            return dialog.ShowDialog();
+            try
+            {
+                return dialog.ShowDialog();
+            }
+            finally
+            {
+                viewModel.CloseRequested -= handler;
+                if (ConsoleWindowVm.Instance != null) ConsoleWindowVm.Instance.IsModalForm = false;
+            }
         }
     }
 }
