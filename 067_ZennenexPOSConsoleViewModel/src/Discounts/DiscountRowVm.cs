@@ -289,8 +289,8 @@ namespace Zennenex.POS.Console.ViewModel.Discounts
 
         /// <summary>
         /// The copy is built from the same model object, so it is mapped again before the values
-        /// below overwrite its fields. Its selected ware groups are the ones that constructor
-        /// derived from that shared model. Errors are logged and then rethrown.
+        /// below overwrite its fields. Its selected ware groups are replaced by this row's
+        /// selection. Errors are logged and then rethrown.
         /// </summary>
         public object Clone()
         {
@@ -308,10 +308,10 @@ namespace Zennenex.POS.Console.ViewModel.Discounts
                 {
                     result._wareGroups.Add(item.Key, item.Value);
                 }
-                result._selectedmemberGoups.Clear();
-                foreach (var item in this._selectedmemberGoups)
+                result._selectedWareGroups.Clear();
+                foreach (var item in this._selectedWareGroups)
                 {
-                    result._selectedmemberGoups.Add(item.Key, item.Value);
+                    result._selectedWareGroups.Add(item.Key, item.Value);
                 }
                 result._memberGoups.Clear();
                 foreach (var item in this._memberGoups)
