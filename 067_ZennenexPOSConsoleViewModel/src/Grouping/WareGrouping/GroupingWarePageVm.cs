@@ -137,7 +137,8 @@ namespace Zennenex.POS.Console.ViewModel.Grouping.WareGrouping
 			_wareGroups.Remove(_selectedWareGroupVm);
 			_wareGroups.Add(wareGroupVm);
 
-			GroupMaster.EditManualGroup(groupMaster);
+			if (wareGroupVm.CurrentGroupType != GroupType.Smart)
+				GroupMaster.EditManualGroup(groupMaster);
 		}
 		/// <summary>
 		/// Saves a new group and adds it to the list. The Id comes from the create call.
