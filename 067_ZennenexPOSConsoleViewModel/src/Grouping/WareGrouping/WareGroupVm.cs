@@ -100,12 +100,12 @@ namespace Zennenex.POS.Console.ViewModel.Grouping.WareGrouping
                 typeof(WareGroupVm), new PropertyMetadata(true, (d, e) => { }));
 
         /// <summary>
-        /// The default is null although GroupType is used as an enum; the value is set only when
+        /// The default is the enum's default value; the value is set only when
         /// the model's group type is Manual or Smart.
         /// </summary>
         public static readonly DependencyProperty CurrentGroupTypeProperty =
             DependencyProperty.Register("CurrentGroupType", typeof(GroupType),
-                typeof(WareGroupVm), new PropertyMetadata(null));
+                typeof(WareGroupVm), new PropertyMetadata(default(GroupType)));
 
         public static readonly DependencyProperty SearchWareNameProperty =
             DependencyProperty.Register("SearchWareName", typeof(string),
