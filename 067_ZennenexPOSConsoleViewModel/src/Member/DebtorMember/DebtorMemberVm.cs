@@ -51,7 +51,7 @@ namespace Zennenex.POS.Console.ViewModel.Member.DebtorMember
 
 		public static readonly DependencyProperty InvoicePagedAsyncSourceProperty = DependencyProperty.Register(
 			"InvoicePagedAsyncSource",
-			typeof(PagedAsyncSource), typeof(DebtorMembersPageVm),
+			typeof(PagedAsyncSource), typeof(DebtorMemberVm),
 			new PropertyMetadata(null));
 
 		
@@ -180,9 +180,9 @@ namespace Zennenex.POS.Console.ViewModel.Member.DebtorMember
 			}
 
 			object[] debtormemberinvoiceLocalCache = debtormemberinvoiceVmList.ToArray();
-			// The second argument tells the grid that more rows may follow, so scrolling keeps
-			// asking for pages.
-			return new FetchRowsResult(debtormemberinvoiceLocalCache, true, null);
+			// The second argument tells the grid whether more rows may follow, so scrolling keeps
+			// asking for pages only while full pages come back.
+			return new FetchRowsResult(debtormemberinvoiceLocalCache, debtormemberinvoiceLocalCache.Length >= e.Take, null);
 		}
 		#endregion
 	}
