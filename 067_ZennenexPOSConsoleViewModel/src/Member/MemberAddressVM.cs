@@ -38,7 +38,7 @@ namespace Zennenex.POS.Console.ViewModel.Member
 
         public static readonly DependencyProperty MemberIdProperty =
             DependencyProperty.Register(nameof(MemberId), typeof(int), typeof(MemberAddressVM),
-                new PropertyMetadata(null));
+                new PropertyMetadata(0));
 
         public int MemberId
         {
