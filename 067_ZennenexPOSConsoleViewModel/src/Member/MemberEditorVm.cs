@@ -206,7 +206,7 @@ namespace Zennenex.POS.Console.ViewModel.Member
         /// </summary>
         private void SelectionChangedDefaultAddress()
         {
-            if (Member.DefaultAddress != null)
+            if (Member.DefaultAddress != null && Member.DefaultAddress.Region != null)
             {
                 Member.DefaultDeliveryPaymentPrice = Member.DefaultAddress.Region.CustomDeliveryPrice;
             }
@@ -270,6 +270,7 @@ namespace Zennenex.POS.Console.ViewModel.Member
                 }
                 else
                 {
+                    Member.DefaultAddress = null;
                     SetDefaultRegion(AddressEditor);
                     AddressEditor.AddressName = "";
                     IsVisibleAddressEditor = true;
