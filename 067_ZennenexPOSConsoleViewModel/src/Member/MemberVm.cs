@@ -487,10 +487,15 @@ namespace Zennenex.POS.Console.ViewModel.Member
             if (Model.EventDate != null && Model.EventDate != "  /" && Model.EventDate != "/")
             {
                 // EventDate is read as "MM/DD": characters 0–1 give the month and 3–4 the day, and
-                // the year is always the current one. For example, "03/07" becomes 7 March of this
-                // year. Any other string besides the two skipped above must keep this layout, or
-                // Substring or Convert throws.
-                ImportantDate = new DateTime(DateTime.Now.Year, Convert.ToInt32(Model.EventDate.Substring(0, 2)), Convert.ToInt32(Model.EventDate.Substring(3, 2)));
+                // the year is the current one. For example, "03/07" becomes 7 March of this year;
+                // "02/29" takes the next leap year, so a save writes "02/29" back. Any other string
+                // besides the two skipped above must keep this layout, or Substring or Convert throws.
+                var eventMonth = Convert.ToInt32(Model.EventDate.Substring(0, 2));
+                var eventDay = Convert.ToInt32(Model.EventDate.Substring(3, 2));
+                var eventYear = DateTime.Now.Year;
+                while (eventMonth == 2 && eventDay == 29 && !DateTime.IsLeapYear(eventYear))
+                    eventYear++;
+                ImportantDate = new DateTime(eventYear, eventMonth, eventDay);
             }
         }
 
@@ -567,7 +572,7 @@ namespace Zennenex.POS.Console.ViewModel.Member
                     {
                         DefaultAddress = AddressContainer.Where(a => a.AddressType == (byte)AddressTypes.MainAddress).FirstOrDefault();
 
-                        if (DefaultAddress != null)
+                        if (DefaultAddress != null && DefaultAddress.Region != null)
                         {
                             DefaultAddress.Region.CustomDeliveryPrice = Model.DefaultDeliveryPaymentPrice ?? default(int);
                             DefaultAddress.Region.CustomDriverSharePrice = Model.DefaultDriverSharePrice ?? default(int);
