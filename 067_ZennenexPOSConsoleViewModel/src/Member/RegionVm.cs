@@ -97,8 +97,8 @@ namespace Zennenex.POS.Console.ViewModel.Member
         #region Methods
 
         /// <summary>
-        /// The copy carries Model, id, name and the two stored prices; CustomDeliveryPrice,
-        /// CustomDriverSharePrice and Value come back as 0 in the copy. Model must not be null
+        /// The copy carries Model, id, name, the two stored prices, CustomDeliveryPrice,
+        /// CustomDriverSharePrice and Value. Model must not be null
         /// here, or the Clone call on it throws.
         /// </summary>
         public object Clone()
@@ -109,7 +109,10 @@ namespace Zennenex.POS.Console.ViewModel.Member
                 RegionID = RegionID,
                 RegionName = RegionName,
                 DriverSharePrice = this.DriverSharePrice,
-                DeliveryPaymentPrice = this.DeliveryPaymentPrice
+                DeliveryPaymentPrice = this.DeliveryPaymentPrice,
+                CustomDeliveryPrice = this.CustomDeliveryPrice,
+                CustomDriverSharePrice = this.CustomDriverSharePrice,
+                Value = this.Value
             };
         }
 
