@@ -86,6 +86,7 @@ namespace Zennenex.POS.Console.ViewModel.Member
                     if (dialogResult.HasValue && dialogResult.Value)
                     {
 
+                        SearchMember.SelectedMember = vm.Member;
                         OkCommand.Execute();
                     }
 
