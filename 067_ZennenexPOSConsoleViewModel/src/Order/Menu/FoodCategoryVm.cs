@@ -182,7 +182,7 @@ namespace Zennenex.POS.Console.ViewModel.Order.Menu
         public void UpdateFoods()
         {
             var wareModels = _model.Wares.ToList();
-            for (var i = 0; i < _foods.Count; i++)
+            for (var i = 0; i < _defaultFoods.Count; i++)
             {
                 wareModels[i].IsActive = _defaultFoods[i].IsActive;
             }
