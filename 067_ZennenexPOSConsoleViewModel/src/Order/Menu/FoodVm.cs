@@ -291,7 +291,7 @@ namespace Zennenex.POS.Console.ViewModel.Order.Menu
             var newItem =
                 new FoodVm(this.Model.Clone() as Ware)
                 {
-                    _Tastes = _Tastes,
+                    _Tastes = new System.Collections.ObjectModel.ObservableCollection<TasteVm>(_Tastes),
                     WareId = WareId,
                     IsEnabledFinishBtn = IsEnabledFinishBtn,
                     IsEnabledChargeBtn = IsEnabledChargeBtn,
