@@ -594,8 +594,8 @@ namespace Zennenex.POS.Console.ViewModel.PayOff
                               + factures.Where(f => f.IsDeleted == false && f.IsDebit == false && f.IsPaidOff == true).Sum(f => f.PaidOffByCompanyCardPrice.GetValueOrDefault())
                               + factures.Where(f => f.IsDeleted == false && f.IsDebit == false && f.IsPaidOff == true).Sum(f => f.EarnestMoneyPrice.GetValueOrDefault()));
                 var totalCashDebt = factures.Where(f => f.IsDeleted == false && f.IsDebit == true && f.IsPaidOff == true).Sum(f => f.TotalPrice.GetValueOrDefault())
-                                          - (factures.Where(f => f.IsDeleted == false && f.IsDebit == true && f.IsPaidOff == true).Sum(f => f.TotalPrice.GetValueOrDefault())
-                                          + factures.Where(f => f.IsDeleted == false && f.IsDebit == true && f.IsPaidOff == true).Sum(f => f.TotalPrice.GetValueOrDefault()));
+                                          - (factures.Where(f => f.IsDeleted == false && f.IsDebit == true && f.IsPaidOff == true).Sum(f => f.PaidOffByBankPosPrice.GetValueOrDefault())
+                                          + factures.Where(f => f.IsDeleted == false && f.IsDebit == true && f.IsPaidOff == true).Sum(f => f.PaidOffByCompanyCardPrice.GetValueOrDefault()));
 
                 totalCardCredit = CreditCard.GetTotalCreditCardPayOff(true, FromDateTime, ToDateTime);
 
@@ -682,7 +682,7 @@ namespace Zennenex.POS.Console.ViewModel.PayOff
                         p => p.CashierPayOffType == CashierPayOffType.Company && p.CompanyCardId == item.CompanyCardId)
                         .Select(p => p.Amount).Sum();
                     var posSalesTotalValue = factures.Where(f => f.IsPaidOff == true && f.CompanyCardId == item.CompanyCardId)
-                        .Sum(f => f.PaidOffByBankPosPrice.GetValueOrDefault());
+                        .Sum(f => f.PaidOffByCompanyCardPrice.GetValueOrDefault());
 
                     strCompanyCard += CompanyCards.Where(b => b.Id == (int)item.CompanyCardId).First().Name + "\r\n";
                     strCompanyCard += "مبلغ وارده کاربر :    " + CurrentSettings.getCommaDelimitedString(paidOffAmount.ToString()) + "\r\n";
