@@ -52,7 +52,7 @@ namespace Enterprise.Tests
             Assert.False(scale.DoTare());                  // can't tare below the tare
             scale.Weight = 3.0;
             scale.ClearTare();
-            Assert.Equal(2.0, scale.Weight, 3);
+            Assert.Equal(3.0, scale.Weight, 3);            // the gross reading stays
         }
     }
 }
