@@ -79,7 +79,15 @@ namespace Zennenex.POS.UpdateManager.Business.FileDownload
 
             Status = DownloadManagerStatus.InProgress;
 
-            DownloadableFiles[0].StartDownload();
+            // A first file that already finished is passed over like any later one.
+            if (DownloadableFiles[0].Status == DownloadStatus.Finished)
+            {
+                startNextDownload(DownloadableFiles[0]);
+            }
+            else
+            {
+                DownloadableFiles[0].StartDownload();
+            }
         }
 
         public void Cancel()
@@ -115,6 +123,12 @@ namespace Zennenex.POS.UpdateManager.Business.FileDownload
             }
 
             var nextDownload = getNextDownloadableFile(currentDownloadingFile);
+
+            // A file that already finished ignores StartDownload and raises no event, so it is passed over.
+            while (nextDownload != null && nextDownload.Status == DownloadStatus.Finished)
+            {
+                nextDownload = getNextDownloadableFile(nextDownload);
+            }
 
             if (nextDownload != null)
             {
