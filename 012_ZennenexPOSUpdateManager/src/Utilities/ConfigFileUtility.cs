@@ -11,7 +11,7 @@ namespace Zennenex.POS.UpdateManager.Utilities
             Configuration config;
             try
             {
-                config = ConfigurationManager.OpenExeConfiguration(configFilePath);
+                config = ConfigurationManager.OpenExeConfiguration(configFilePath.Replace(".config", ""));
             }
             catch
             {
