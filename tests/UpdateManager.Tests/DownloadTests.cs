@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Threading;
+using Zennenex.POS.UpdateManager.Business.CustomFiles;
 using Zennenex.POS.UpdateManager.Business.FileDownload;
 using Zennenex.POS.UpdateManager;
 using Xunit;
@@ -50,6 +51,47 @@ namespace UpdateManager.Tests
                 server.Stop();
                 Directory.Delete(served, true);
             }
+        }
+        [Fact]
+        public void AFileMissingOnTheServerFailsOnlyAfterItsRetriesAndWithTheirError()
+        {
+            string served = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(served);
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            string address = "http://localhost:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            var server = new UpdateServer.UpdateServer(served, address + "/");
+            server.Start();
+            try
+            {
+                var manager = new DownloadManager();
+                bool failed = false;
+                UpdateManagerException error = null;
+                manager.StatusChanged += (s, e) => { if (manager.Status == DownloadManagerStatus.Failed && !failed) { error = manager.Exception; failed = true; } };
+                manager.SetFiles(new[] { new DownloadFileInfo(address + "/setup/Script.sql", Path.Combine(served, "download"), "Script.sql", UpdateFileType.Script) });
+                manager.Start();
+                for (int i = 0; i < 200 && !failed; i++) Thread.Sleep(50);
+
+                Assert.True(failed);
+                Assert.NotNull(error);
+            }
+            finally
+            {
+                server.Stop();
+                Directory.Delete(served, true);
+            }
+        }
+
+        [Fact]
+        public void AMissingTemplateFailsTheCustomFileUploadWithAnError()
+        {
+            var manager = new CustomFileManager(new Zennenex.POS.UpdateManager.ServiceClient.ZennenexUpdateServer.Model.ApplicationVersionInfo { Version = "2.0" });
+            manager.SetFiles(new[] { new CustomFile { FileType = Zennenex.POS.UpdateManager.ServiceClient.ZennenexUpdateServer.Model.CustomFileTypes.CustomOrder, SourceFilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "CustomOrder.rpt") } });
+            manager.Start();
+
+            Assert.Equal(CustomFileManagerStatus.Failed, manager.Status);
+            Assert.NotNull(manager.Exception);
         }
     }
 }

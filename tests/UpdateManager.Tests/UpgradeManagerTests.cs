@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Threading;
 using Zennenex.POS.UpdateManager;
+using Zennenex.POS.UpdateManager.Business;
+using Zennenex.POS.UpdateManager.Business.FileDownload;
 using Zennenex.POS.UpdateManager.Business.Upgrade;
 using Zennenex.POS.UpdateManager.ServiceClient.ZennenexUpdateServer.Model;
 using Xunit;
@@ -74,6 +76,34 @@ namespace UpdateManager.Tests
 
             Assert.Equal(UpgradeManagerStatus.RollbackFinished, manager.Status);
             Assert.Equal("old", File.ReadAllText(Path.Combine(app, "Menu.dll")));
+        }
+
+        [Fact]
+        public void UnreadableDatabaseScriptsFailTheInitializeAndStartRefuses()
+        {
+            var (_, version) = Install(true);
+            Settings.ConnectionString = "Data Source=localhost;Initial Catalog=LORVIROBank";   // local: database steps too
+            ZennenexPosSettingsManager.DatabaseVersion = "1.0";
+            version.LatestVersion.ScriptFileUrl = "http://localhost/setup/Script.sql";           // not downloaded
+            var manager = new UpgradeManager();
+            manager.Initialize(version);
+
+            Assert.Equal(UpgradeManagerStatus.Failed, manager.Status);
+            Assert.Throws<UpdateManagerException>(() => manager.Start());
+        }
+
+        [Fact]
+        public void DatabaseScriptsSplitOnlyOnGoLines()
+        {
+            var (_, version) = Install(false);
+            version.LatestVersion.ScriptFileUrl = "http://localhost/setup/Script.sql";
+            string folder = DownloadHelper.GetDownloadFolder(version.LatestVersion);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Script.sql"), "CREATE TABLE Ware (\n    Id int,\n    GoodsCode nvarchar(20)\n)\nGO\nSELECT 1");
+
+            var commands = UpgradeDatabaseScriptHelper.GetCommands(version);
+            Assert.Equal(2, commands.Count);
+            Assert.Contains("GoodsCode", commands[0]);
         }
     }
 }
