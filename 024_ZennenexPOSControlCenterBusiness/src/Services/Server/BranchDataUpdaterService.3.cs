@@ -302,7 +302,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
             foreach (var onlineOrderDetail in entity.OnlineOrderDetails)
             {
                 Ware updatedWare = null;
-                updatedWare = configuration.IsMenuDefinedOnServer ? _wareService.GetSingle(w => w.Id == onlineOrderDetail.WareId.Value) : _wareService.GetSingle(w => w.BranchId == branchId && w.BranchEntityId == onlineOrderDetail.WareId);
+                updatedWare = configuration.IsMenuDefinedOnServer ? _wareService.GetSingle(w => w.Id == onlineOrderDetail.WareId) : _wareService.GetSingle(w => w.BranchId == branchId && w.BranchEntityId == onlineOrderDetail.WareId);
 
                 if (updatedWare == null && onlineOrderDetail.WareId != null)
                 {
@@ -312,7 +312,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
                 OnlineOrderDetail savedOnlineOrderDetail = Mapper.Map<OnlineOrderDetail>(onlineOrderDetail);
                 savedOnlineOrderDetail.OnlineOrderDetailDescriptions.Clear();
                 savedOnlineOrderDetail.OnlineOrderId = savedOnlineOrder2.Id;
-                savedOnlineOrderDetail.WareId = updatedWare.Id;
+                savedOnlineOrderDetail.WareId = updatedWare?.Id;
 
                 // The line is added before its descriptions, because each description needs
                 // savedOnlineOrderDetail.Id as its parent key.
