@@ -78,6 +78,27 @@ namespace CallerId.Tests
         }
 
         [Fact]
+        public void FirstGenerationDanjehSkipsAConnectFrame()
+        {
+            using (var pty = new PseudoTerminal())
+            {
+                var rings = new List<CallerIdEventArgs>();
+                ComDeviceManager.Instance.RingStarted += (s, e) => rings.Add(e);
+                ComDeviceManager.Instance.RegisterDevice(new DeviceInfo(5, DeviceType.Danjeh, "COM5", 2, "pc") { PortName = pty.Device });
+                var port = (SerialPort)typeof(BaseComDeviceController).GetField("_serialPort", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .GetValue(((Dictionary<string, BaseComDeviceController>)typeof(ComDeviceManager).GetField("_deviceControllers", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .GetValue(ComDeviceManager.Instance))[pty.Device]);
+
+                pty.Write("Connect@");
+                PseudoTerminal.RaiseDataReceived(port);
+                pty.Write("1:02144556677@");
+                PseudoTerminal.RaiseDataReceived(port);
+
+                Assert.Equal("44556677", Assert.Single(rings).Info.PhoneNumber);
+            }
+        }
+
+        [Fact]
         public void TildaKishRingThenRepeatedRing()
         {
             var controller = new TildaKishDeviceController(new DeviceInfo(3, DeviceType.TildaKish, "HID", 2, "pc"), true);
