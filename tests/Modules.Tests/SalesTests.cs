@@ -19,11 +19,12 @@ namespace Modules.Tests
         private class SaloonView : ISaloonViewRepository
         {
             public List<TableInfo> Tables = new List<TableInfo>();
+            public List<FactureInfo> Factures = new List<FactureInfo>();
             public List<TableCategoryInfo> GetTableCategoriesInfo() { throw new NotSupportedException(); }
             public List<TableInfo> GetTablesInfo(int saloonId) { return Tables; }
-            public List<SaloonFactureContainer> GetFactureContainers(int factureId) { throw new NotSupportedException(); }
-            public FactureInfo GetFacturesInfo(int factureId) { throw new NotSupportedException(); }
-            public List<int> GetFacturesOfTable(int tableId) { throw new NotSupportedException(); }
+            public List<SaloonFactureContainer> GetFactureContainers(int factureId) { return new List<SaloonFactureContainer>(); }
+            public FactureInfo GetFacturesInfo(int factureId) { return Factures.Single(f => f.FactureId == factureId); }
+            public List<int> GetFacturesOfTable(int tableId) { return Factures.Where(f => f.TableId == tableId).Select(f => f.FactureId).ToList(); }
             public TableInfo GetTableInfo(int tableId) { throw new NotSupportedException(); }
         }
 
@@ -120,6 +121,19 @@ namespace Modules.Tests
             Assert.Equal(new[] { 1, 2 }, tables.Select(t => t.TableId));
             Assert.Equal(150, tables[0].TotalPrice);
             Assert.Equal(new DateTime(2024, 1, 1, 9, 30, 0), tables[0].Date);
+        }
+
+        [Fact]
+        public void TableWhoseInvoicesHaveDifferentTaxPercentsShowsNone()
+        {
+            var repository = new SaloonView();
+            repository.Factures.Add(new FactureInfo { TableId = 4, FactureId = 1, TaxPercent = 0, TotalPrice = 100 });
+            repository.Factures.Add(new FactureInfo { TableId = 4, FactureId = 2, TaxPercent = 9, TotalPrice = 109 });
+
+            var info = new SaloonViewService(repository).GetAllFacturesContainers(4).Item2;
+
+            Assert.Equal(0, info.TaxPercent);
+            Assert.Equal(209, info.TotalPrice);
         }
 
         [Fact]
