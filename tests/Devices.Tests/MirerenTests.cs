@@ -35,6 +35,29 @@ namespace Devices.Tests
         }
 
         [Fact]
+        public void ReplyInTwoSegmentsIsReadWhole()
+        {
+            var terminal = Terminal.Tcp(s =>
+            {
+                Terminal.Read(s, 76);
+                var reply = "\x01" + "TEJARAT_BANK" + "0200" + "00" + "00" + "00000000" + "000000015000" + "000007"
+                    + "6037991234561234   " + "102030" + "13990101" + "123456789012" + "654321" + "\0\0" + "000000000000" + "MACMACMA";
+                var frame = Encoding.ASCII.GetBytes(reply.Length.ToString("000") + reply);
+                s.Write(frame, 0, 8);
+                Thread.Sleep(300);
+                s.Write(frame, 8, frame.Length - 8);
+            });
+            new clsCommunication { IPAddress = "127.0.0.1", IPPort = terminal.Port, ConnType = 1, TimeOut = 10 };
+            var sale = new clsMessage { request = new clsMessage.request_s { msgTyp = clsMessage.msgType.Sale, bankId = 1, terminalID = "", amount = "15000" } };
+
+            Assert.Equal(0, sale.SendMessage(0));
+            Assert.Equal(0, sale.ReceiveMessage(0));
+            terminal.Done.Wait();
+            Assert.Equal("00", sale.response.AppResponseCode);
+            Assert.Equal("123456789012", sale.response.SystemTraceNumber);
+        }
+
+        [Fact]
         public void UnansweredSaleTimesOut()
         {
             var gaveUp = new ManualResetEventSlim();
