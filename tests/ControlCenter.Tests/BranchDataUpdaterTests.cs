@@ -81,6 +81,17 @@ namespace ControlCenter.Tests
         }
 
         [Fact]
+        public void AccountUnderASystemAccountKeepsItsCentralParent()
+        {
+            _configurations.Add(new ControlCenterBranchConfiguration { BranchId = 3 });
+            _accounts.Rows.Add(new Account { Id = 12, Name = "System" });
+
+            Assert.True(Updater().UpdateAccount(3, new AccountDto { Id = 252, ParentId = 12, Name = "Till" }).IsSucceed);
+
+            Assert.Equal(12, _accounts.Rows.Single(a => a.BranchEntityId == 252).ParentId);
+        }
+
+        [Fact]
         public void SystemAccountsAreAcknowledgedWithoutBeingStored()
         {
             _configurations.Add(new ControlCenterBranchConfiguration { BranchId = 3 });
