@@ -457,7 +457,7 @@ public class clsMessage : clsMessage._clsMessage
                 bufApp(buf, str2bcd(chk));
                 bufApp(buf, _request.spServiceID);
                 bufApp(buf, str2bcd(chk2));
-                bufApp(buf, _request.MultiAccData!);
+                bufApp(buf, _request.MultiAccData ?? "");
                 if (_request.MultiAccTableVer)
                     bufApp(buf, _request.MultiAccTableVerData!.PadLeft(4, '0'));
             }
