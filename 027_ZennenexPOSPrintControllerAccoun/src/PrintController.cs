@@ -207,7 +207,7 @@ namespace Zennenex.POS.PrintController.Accounting
             #region MEMBER
 
             /// مشتری بدون اشتراک
-            if (MultiFolderDataset.FACTURE[0].MEMBER_ID == 1)
+            if (!MultiFolderDataset.FACTURE[0].IsMEMBER_IDNull() && MultiFolderDataset.FACTURE[0].MEMBER_ID == 1)
             {
                 strFacMemberName = "بدون اشتراک";
 
