@@ -808,6 +808,7 @@ namespace Zennenex.POS.PrintController.Accounting
                 }
                 else
                 {
+                    printOrder.IsFactureDeleted = true;
                     orderNames.Clear();
                     orderQuantity.Clear();
                     orderQuantityPrevious.Clear();

@@ -710,6 +710,7 @@ namespace Zennenex.POS.PrintController.Accounting
                 }
                 else
                 {
+                    ucPrintOrderOnlyEdit.IsFactureDeleted = true;
                     sWareNameList.Clear();
                     sFactorQuantityList.Clear();
                     sQuantityListPrevious.Clear();
