@@ -431,9 +431,10 @@ namespace Zennenex.POS.PrintController.Accounting
                     if (Settings.JustPrintChangesOnOrder)
                         selectionText += " AND {FACTURE_CONTAINER.FACTURE_CONTAINER_IS_CHANGED_BL} = TRUE ";
                     else
-                        for (int i = 0; i > MultiFolderDataset.FACTURE_CONTAINER.Rows.Count; i++)
+                        for (int i = 0; i < MultiFolderDataset.FACTURE_CONTAINER.Rows.Count; i++)
                         {
-                            if (!MultiFolderDataset.FACTURE_CONTAINER[i].WARERow.WARE_NAME_VC.StartsWith("**"))
+                            // Lines deleted by the quantity-only pass in PrintOrder are skipped.
+                            if (MultiFolderDataset.FACTURE_CONTAINER[i].RowState != DataRowState.Deleted && !MultiFolderDataset.FACTURE_CONTAINER[i].WARERow.WARE_NAME_VC.StartsWith("**"))
                             {
                                 MultiFolderDataset.FACTURE_CONTAINER[i].WARERow.WARE_NAME_VC = "** " + MultiFolderDataset.FACTURE_CONTAINER[i].WARERow.WARE_NAME_VC;
                             }
