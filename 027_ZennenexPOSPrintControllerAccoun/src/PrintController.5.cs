@@ -30,11 +30,11 @@ namespace Zennenex.POS.PrintController.Accounting
                 }
 
                 string printerName = settingParts[0].Trim();
-                // Indexes 0 to 2 must exist, so each entry needs at least two '-' separators.
+                // A missing print kind or output kind piece is taken as empty.
                 string[] options = settingParts[1].Trim().Split('-');
                 string placeList = options[0];
-                string printKind = options[1];
-                string outputKind = options[2];
+                string printKind = options.Length > 1 ? options[1] : "";
+                string outputKind = options.Length > 2 ? options[2] : "";
 
                 string[] placeTexts = placeList.Split(',');
                 int[] placeIds = new int[placeTexts.Length];

@@ -43,15 +43,14 @@ namespace Zennenex.POS.PrintController.Accounting
                 else
                 {
                     strPrinterName = str_MixedSourceSetSplitted[0].Trim();
-                    // There must be at least three '-' parts, or the indexing of strKitIndex below
-                    // throws. An empty number part ("...-6-") is allowed and turns off the
-                    // output-number filter.
+                    // A missing kind or number part is taken as empty. An empty number part
+                    // ("...-6-") turns off the output-number filter.
                     var strKitIndex = str_MixedSourceSetSplitted[1].Trim().Split('-');
 
                     strPlaceFoodIdArray = strKitIndex[0];
 
-                    var strOutPutKind = strKitIndex[1];
-                    var strOutPutNumber = strKitIndex[2];
+                    var strOutPutKind = strKitIndex.Length > 1 ? strKitIndex[1] : "";
+                    var strOutPutNumber = strKitIndex.Length > 2 ? strKitIndex[2] : "";
                     var strPrinterPlacefoodId = strPlaceFoodIdArray.Split(',');
 
                     // string.Split never returns an empty array, so this guard never stops
