@@ -764,7 +764,7 @@ namespace Tortevio.ColumnStyles
             // before attaching, the value is just stored.
             if (!this.DesignMode)
             {
-                if (this.DataGridTableStyle != null)
+                if (this.DataGridTableStyle != null && this.DataGridTableStyle.DataGrid != null)
                 {
                     // Make sure that the textbox doesn't display
                     textBox1.Visible = false;

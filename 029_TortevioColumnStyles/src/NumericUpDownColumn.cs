@@ -1048,7 +1048,7 @@ namespace Tortevio.ColumnStyles
 		/// </summary>
 		private void Invalidate() 
 		{
-			if (!this.DesignMode && this.DataGridTableStyle != null) 
+			if (!this.DesignMode && this.DataGridTableStyle != null && this.DataGridTableStyle.DataGrid != null) 
 			{
 				DataGridTableStyle.DataGrid.Invalidate();
 				// don't forget to take the control away so that it will repaint on the base of the
