@@ -32,5 +32,15 @@ namespace Printing.Tests
             Assert.Equal(0, rows[1].MEMBER_ID);
             Assert.Equal("Ali", rows[1].MEMBER_NAME_VC);
         }
+
+        [Fact]
+        public void CourierReport_ListsAFactureWithoutMemberWithAnEmptyName()
+        {
+            var manager = new ReportManager();
+
+            manager.PrintCourierReport(new List<Facture> { new Facture { Id = 9, TotalPrice = 50000 } }, "Reza", 43, "cashier");
+
+            Assert.Equal("", manager.factureUnpaidDataSet1.UNPAID_FACTURE.Single().MEMBER_NAME_VC);
+        }
     }
 }
