@@ -216,6 +216,7 @@ namespace PcPos
                 else
                 {
                     LastError = "ECR Type Error";
+                    clientSocket.Close();
                     return -1;
                 }
             }
