@@ -1451,7 +1451,7 @@ namespace Tortevio.ColumnStyles {
         /// </summary>
         private void invalidateView() {
             // If we aren't in an IDE and there is a table style to invalidate
-            if (!DesignMode && DataGridTableStyle is object) {
+            if (!DesignMode && DataGridTableStyle is object && DataGridTableStyle.DataGrid is object) {
                 // Repaints the entire grid control
                 DataGridTableStyle.DataGrid.Invalidate();
 

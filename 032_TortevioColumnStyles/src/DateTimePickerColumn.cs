@@ -1600,7 +1600,7 @@ namespace Tortevio.ColumnStyles {
 	  {
 	  // Nothing is invalidated in the designer or before the column belongs to a table style.
 	  // Hiding the picker makes the next Edit place it again with the new settings.
-	  if(!this.DesignMode && this.DataGridTableStyle != null) 
+	  if(!this.DesignMode && this.DataGridTableStyle != null && this.DataGridTableStyle.DataGrid != null) 
 		  {
 		  this.DataGridTableStyle.DataGrid.Invalidate();
 		  dtp.Visible = false;

@@ -801,7 +801,7 @@ namespace Tortevio.ColumnStyles
 		/// Hiding the label forces the next Edit to place it again with the new settings.
 		/// </summary>
 		void InvalidateGrid() {
-			if ((!DesignMode) && (DataGridTableStyle!=null)){
+			if ((!DesignMode) && (DataGridTableStyle!=null) && (DataGridTableStyle.DataGrid!=null)){
 				DataGridTableStyle.DataGrid.Invalidate();
 				linkLabel.Visible=false;
 			}
