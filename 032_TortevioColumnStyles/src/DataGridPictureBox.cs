@@ -34,7 +34,7 @@ namespace Tortevio.ColumnStyles
 
 			// if we didn't eat the message - we'll shove it on down the ^
 			// chain to the super.
-			return false;
+			return base.ProcessKeyMessage(ref m);
 
 		}
 
