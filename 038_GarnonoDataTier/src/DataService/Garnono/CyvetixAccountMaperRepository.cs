@@ -39,8 +39,7 @@ namespace Garnono.DataTier.DataService.Garnono
         }
 
         /// <summary>
-        /// When the procedure fails, Execute returns an empty table, so this gives an empty list,
-        /// not an error.
+        /// When the procedure fails, Execute throws, so a failure is not an empty list.
         /// </summary>
         public List<CyvetixAccountMaper> GetAllCyvetixAccountMaper()
         {
@@ -49,7 +48,7 @@ namespace Garnono.DataTier.DataService.Garnono
         }
 
         /// <summary>
-        /// Returns the first mapping for the branch, or null when there is none or the call failed.
+        /// Returns the first mapping for the branch, or null when there is none.
         /// </summary>
         public CyvetixAccountMaper GetCyvetixAccountMaperByBranchId(int id)
         {
@@ -69,7 +68,7 @@ namespace Garnono.DataTier.DataService.Garnono
         }
 
         /// <summary>
-        /// Returns null both when the id is missing and when the procedure fails.
+        /// Returns null when the id is missing; a failed procedure throws.
         /// </summary>
         public CyvetixAccountMaper GetCyvetixAccountMaperById(int id)
         {

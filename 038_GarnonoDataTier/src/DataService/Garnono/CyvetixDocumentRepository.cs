@@ -26,8 +26,7 @@ namespace Garnono.DataTier.DataService.Garnono
                 // The procedure must return the new id in the first column of the first row.
                 var res = prodecureHandler.Execute("SetDocumetInCyvetix", p);
 
-                // A failed call comes back as an empty table from Execute and ends up in this
-                // exception.
+                // A failed call throws from Execute; no returned id ends up in this exception.
                 if (res != null && res.Rows.Count > 0)
                     return int.Parse(res.Rows[0][0].ToString());
                 else

@@ -22,7 +22,7 @@ namespace Garnono.DataTier.DataService.Garnono
 
         public List<Year> GetAllYear()
         {
-            // When the procedure fails, this gives an empty list, not an error.
+            // When the procedure fails, Execute throws rather than giving an empty list.
             var res = prodecureHandler.Execute("GetAllCyvetixYears", null);
             return _maper.Map(res);
         }
