@@ -51,5 +51,33 @@ namespace Devices.Tests
                 Assert.Equal("000", result.TransactionStatus);
             }
         }
+
+        [Fact]
+        public void ReplyEndingAfterTheDateIsParsed()
+        {
+            using (var pty = new PseudoTerminal())
+            using (var host = new FileStream(pty.Host, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (var answer = new FileStream(pty.Host, FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
+            {
+                var pos = new PCPOS(pty.Device);
+                RecievedData result = null;
+                pos.DataRecieved += (s, e) => result = e.recievedData;
+
+                pos.Sale(15000);
+                var header = Terminal.Read(host, 16);
+                Terminal.Read(host, header[3] + 20);
+
+                var reply = Frame("1245" + "000" + "\x1c" + "15000\x1c" + "6037991234561234\x1c" + "0042\x1c" + "1399/01/01");
+                answer.Write(reply, 0, reply.Length);
+                answer.Flush();
+                Thread.Sleep(300);
+                PseudoTerminal.RaiseDataReceived((SerialPort)typeof(PCPOS).GetField("sp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pos));
+                pos.Dispose();
+
+                Assert.False(result.HasError, result.ErrorMessage);
+                Assert.Equal("000", result.TransactionStatus);
+                Assert.Equal("1399/01/01", result.Date);
+            }
+        }
     }
 }

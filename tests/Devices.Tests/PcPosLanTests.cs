@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Threading;
 using PCPOSdll_lan;
 using Xunit;
 
@@ -47,5 +48,21 @@ namespace Devices.Tests
 
         [Fact]
         public void MalformedReplyThrows() => Assert.Throws<FormatException>(() => Pay("0040RS0990"));
+
+        [Fact]
+        public void ReplySplitAcrossTwoSegmentsIsRead()
+        {
+            var reply = Encoding.ASCII.GetBytes(Reply("00"));
+            var terminal = Terminal.Tcp(s =>
+            {
+                Terminal.ReadAvailable(s);
+                s.Write(reply, 0, 10);
+                Thread.Sleep(300);
+                s.Write(reply, 10, reply.Length - 10);
+            }, 8080);
+            var result = (response)PosPaymentClient.RequestPayment("127.0.0.1", 15000);
+            terminal.Done.Wait();
+            Assert.Equal("123456789012", result.ReceiptNumber);
+        }
     }
 }

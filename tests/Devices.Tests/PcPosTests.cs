@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Text;
+using System.Threading;
 using Xunit;
 
 namespace Devices.Tests
@@ -31,6 +32,24 @@ namespace Devices.Tests
             Assert.Equal(valid, pos.RecvPacket.valid);
             if (valid)
                 Assert.Equal("000000000011", pos.RecvPacket.RRN);
+        }
+
+        [Fact]
+        public void ReplySplitAcrossTwoSegmentsIsApproved()
+        {
+            var reply = Encoding.ASCII.GetBytes(Frame("12345678", "000042", "000000000011", "02", "1", "00", "603799******1234", "10:20"));
+            var terminal = Terminal.Tcp(s =>
+            {
+                Terminal.ReadAvailable(s);
+                s.Write(reply, 0, 20);
+                Thread.Sleep(300);
+                s.Write(reply, 20, reply.Length - 20);
+            });
+            var pos = new PcPos.PcPos(1, "", "15000", "", "", 0, "", "", 0, 0) { IpAddress = "127.0.0.1", Port = terminal.Port, TimeOut = 5 };
+
+            Assert.Equal(0, pos.SendRecv());
+            terminal.Done.Wait();
+            Assert.Equal("000000000011", pos.RecvPacket.RRN);
         }
     }
 }
