@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Concurrent;
 using System.Text;
 using RabbitMQ.Client;
@@ -25,6 +26,13 @@ namespace Messaging.Tests
             Assert.True(received.TryTake(out var message, 10000));
             Assert.Equal("سلام", message);
             lanviMex.QueueClose();
+        }
+
+        [Fact]
+        public void QueueOpenWithAWrongPasswordThrows()
+        {
+            var lanviMex = new LanviMex.LanviMex("localhost", "/", "rabbitmq", "not-the-password", "direct.exchange.lanvimex", "table5", m => { });
+            Assert.ThrowsAny<Exception>(() => lanviMex.QueueOpen());
         }
     }
 }
