@@ -308,8 +308,8 @@ namespace POS_PC
                     TransactionAcceptDescriptor.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, Globals.POSPC_TCPCOMMU_SocketRecTimeout);
 
                     int TCPReveivedBytesCount = 0;
-                    // Only one Receive is made, into a buffer of 1024 bytes. The reply is taken to
-                    // arrive in that single read.
+                    // The first Receive uses a buffer of 1024 bytes. The rest of the reply is then
+                    // read up to the length given in its 4-digit prefix.
                     TCPReveivedBytesCount = TransactionAcceptDescriptor.Receive(buffer3);
                     // Zero bytes means the peer closed the connection.
                     if (TCPReveivedBytesCount == 0)
@@ -317,6 +317,7 @@ namespace POS_PC
                         TCPSocketClose();
                         return return_codes.ERR_PC_TCP_SOCKET_RECEIVED_MSG_FAILED;
                     }
+                    TCPReveivedBytesCount = ReceiveRemainingReply(ref buffer3, TCPReveivedBytesCount);
                     // The reply is trimmed to the bytes actually received, so ExtractReceiveBytes
                     // sees no trailing zeros.
                     byte[] toveri = new byte[TCPReveivedBytesCount];
@@ -557,6 +558,8 @@ namespace POS_PC
                     if (MerchantadditionalData.Length > 100)
                         return return_codes.ERR_PC_INVALID_INPUT_MERCHANT_FIELD;
                     byte[] targetBytes = System.Text.Encoding.UTF8.GetBytes(MerchantadditionalData);
+                    if (targetBytes.Length > 255)
+                        return return_codes.ERR_PC_INVALID_INPUT_MERCHANT_FIELD;
                     MerchantadditionalDataBytes = new byte[targetBytes.Length];
                     Array.Copy(targetBytes, MerchantadditionalDataBytes, targetBytes.Length);
                 }
@@ -828,6 +831,7 @@ namespace POS_PC
                         TCPSocketClose();
                         return return_codes.ERR_PC_TCP_SOCKET_RECEIVED_MSG_FAILED;
                     }
+                    TCPReveivedBytesCount = ReceiveRemainingReply(ref buffer3, TCPReveivedBytesCount);
                     byte[] toveri = new byte[TCPReveivedBytesCount];
 
                     for (j = 0; j < TCPReveivedBytesCount; j++)

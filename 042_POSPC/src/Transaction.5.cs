@@ -245,8 +245,8 @@ namespace POS_PC
                     // below turns that into a receive failure.
                     TransactionAcceptDescriptor.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, POS_PC.Globals.POSPC_TCPCOMMU_SocketRecTimeout); 
                     int iRet = 0;
-                    // The reply is read with a single Receive of up to 1024 bytes. A return of 0
-                    // means the peer closed the connection.
+                    // The first Receive reads up to 1024 bytes, the rest of the reply is read up to
+                    // the length in its 4-digit prefix. A return of 0 means the peer closed the connection.
                     iRet = TransactionAcceptDescriptor.Receive(buffer);
                     if (iRet == 0)
                     {
@@ -255,6 +255,7 @@ namespace POS_PC
                     }
                     else
                     {
+                        iRet = ReceiveRemainingReply(ref buffer, iRet);
                         Byte[] buffer_receive = new Byte[iRet];
                         for (i = 0; i < iRet; i++)
                         {
@@ -680,7 +681,7 @@ namespace POS_PC
                     Byte[] buffer = new Byte[1024];
                     TransactionAcceptDescriptor.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, POS_PC.Globals.POSPC_TCPCOMMU_SocketRecTimeout); 
                     int iRet = 0;
-                    // A single Receive of up to 1024 bytes is taken as the whole reply.
+                    // The first Receive reads up to 1024 bytes, the rest up to the declared length.
                     iRet = TransactionAcceptDescriptor.Receive(buffer);
                     if (iRet == 0)
                     {
@@ -689,6 +690,7 @@ namespace POS_PC
                     }
                     else
                     {
+                        iRet = ReceiveRemainingReply(ref buffer, iRet);
                         Byte[] buffer_receive = new Byte[iRet];    
                         for (i = 0; i < iRet; i++)
                         {

@@ -259,8 +259,8 @@ namespace POS_PC
                     // every transaction.
                     TransactionAcceptDescriptor.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, Globals.POSPC_TCPCOMMU_SocketRecTimeout);
                     int nRecBytesNum = 0;
-                    // A single Receive of at most 1024 bytes is taken as the whole reply. A return
-                    // of 0 means the peer closed the connection.
+                    // The first Receive reads at most 1024 bytes, the rest of the reply is read up to
+                    // the length in its 4-digit prefix. A return of 0 means the peer closed the connection.
                     nRecBytesNum = TransactionAcceptDescriptor.Receive(rec_bytes);
                     
                     if (nRecBytesNum == 0)
@@ -272,6 +272,7 @@ namespace POS_PC
                     {
                         // The reply is trimmed to its exact length so ExtractReceiveBytes sees no
                         // trailing zeros.
+                        nRecBytesNum = ReceiveRemainingReply(ref rec_bytes, nRecBytesNum);
                         Byte[] byte_rec_buffer = new Byte[nRecBytesNum];
                         for (int l = 0; l < nRecBytesNum; l++)
                             byte_rec_buffer[l] = rec_bytes[l];
@@ -587,6 +588,8 @@ namespace POS_PC
 
                     // Merchant data is sent as UTF-8, unlike the other fields, which are ASCII.
                     Byte[] arr = Encoding.UTF8.GetBytes(MerchantadditionalData);
+                    if (arr.Length > 255)
+                        return return_codes.ERR_PC_INVALID_INPUT_MERCHANT_FIELD;
                     MerchantfieldArray = new byte[arr.Length];
                     Array.Copy(arr, MerchantfieldArray, arr.Length);
                     }
@@ -835,6 +838,7 @@ namespace POS_PC
                     }
                     else
                     {
+                        nRecBytesNum = ReceiveRemainingReply(ref rec_bytes, nRecBytesNum);
                         Byte[] byte_rec_buffer = new Byte[nRecBytesNum];
                         for (int l = 0; l < nRecBytesNum; l++)
                             byte_rec_buffer[l] = rec_bytes[l];
