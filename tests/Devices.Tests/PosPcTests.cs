@@ -25,7 +25,7 @@ namespace Devices.Tests
             return crc;
         }
 
-        static Transaction.return_codes Sale(Func<byte[], byte[]> replyBody, bool breakCrc = false)
+        static Transaction.return_codes Sale(Func<byte[], byte[]> replyBody, bool breakCrc = false, int split = 0, bool additionalData = false)
         {
             var free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
@@ -49,11 +49,14 @@ namespace Devices.Tests
                     var reply = replyBody(body);
                     reply = reply.Concat(BitConverter.GetBytes((ushort)(Crc16(reply) ^ (breakCrc ? 1 : 0)))).ToArray();
                     var frame = Encoding.ASCII.GetBytes((reply.Length + 4).ToString("0000")).Concat(reply).ToArray();
-                    s.Write(frame, 0, frame.Length);
+                    s.Write(frame, 0, split);
+                    Thread.Sleep(split == 0 ? 0 : 300);
+                    s.Write(frame, split, frame.Length - split);
                     Thread.Sleep(200);
                 }
             });
-            var result = new Transaction().Debits_Goods_And_Service("15000", "", "");
+            var pc = new Transaction();
+            var result = additionalData ? pc.Debits_Goods_And_Service("15000", "", "", "") : pc.Debits_Goods_And_Service("15000", "", "");
             terminal.Wait();
             return result;
         }
@@ -71,6 +74,13 @@ namespace Devices.Tests
 
         [Fact]
         public void DeclinedSale() => Assert.Equal(Transaction.return_codes.ERR_POS_FAILED_TRANSACTION, Sale(Reply("51")));
+
+        [Fact]
+        public void ReplySplitAcrossSegments()
+        {
+            Assert.Equal(Transaction.return_codes.RET_OK, Sale(Reply("00"), split: 6));
+            Assert.Equal(Transaction.return_codes.RET_OK, Sale(Reply("00"), split: 6, additionalData: true));
+        }
 
         [Fact]
         public void WrongCrcIsRefused() => Assert.Equal(Transaction.return_codes.ERR_POS_PC_CRCERROR_INVALID_DATA, Sale(Reply("00"), true));
