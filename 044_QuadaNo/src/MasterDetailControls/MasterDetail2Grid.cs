@@ -44,6 +44,15 @@ namespace QuadaNo.MasterDetailControls
 			// The public event is named KeyPress but is raised on KeyUp of the first column's edit
 			// box, so handlers get KeyEventArgs with KeyValue rather than a character.
 			grdDetailCol1.TextBox.KeyUp+=new KeyEventHandler(IngrdDetailCol1KeyPress);
+			grdDetail.ControlAdded+=new ControlEventHandler(grdDetailControlAdded);
+		}
+
+		// A combo column puts its combo box on the grid, so the key press handler is attached
+		// when the box is added there.
+		private void grdDetailControlAdded(object sender, ControlEventArgs e)
+		{
+			if (e.Control is ComboBox)
+				e.Control.KeyPress+=new KeyPressEventHandler(DetailComboPress);
 		}
 
 		private void DetailComboPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
