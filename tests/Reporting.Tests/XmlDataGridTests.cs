@@ -1,6 +1,8 @@
 using System.Data;
 using System.IO;
+using QuadaNo.Container;
 using QuadaNo.DataGrids;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Reporting.Tests
@@ -37,6 +39,17 @@ namespace Reporting.Tests
             loaded.Rows[0]["Count"] = 9;
             grid.DataBinding();
             Assert.Equal(5, loaded.Rows[0]["Count"]);
+        }
+
+        [Fact]
+        public void SizeablePanelKeepsTheGapOfAWidthTaggedChild()
+        {
+            var panel = new SizeablePanle { Width = 400 };
+            var box = new TextBox { Width = 300, Tag = "W" };
+            panel.Controls.Add(box);
+            panel.Width = 500;
+            panel.Width = 600;
+            Assert.Equal(400, box.Width);
         }
     }
 }
