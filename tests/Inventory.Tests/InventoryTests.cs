@@ -55,6 +55,8 @@ namespace Inventory.Tests
         public List<LegacyArticle> CalculateAccountingArticles(int id) { return Legacy; }
     }
 
+    public class MenuRows : Memory<MenuContainer>, IMenuContainerRepository { }
+
     public class InventoryTests
     {
         static InventoryTests()
@@ -136,6 +138,18 @@ namespace Inventory.Tests
             Assert.NotNull(requests.Rows[0].ReadyToSendDate);
             Assert.Equal((int)ItemRequestMessageTypes.SendRequest, Assert.Single(messages.Rows).MessageTypeId);
             Assert.Equal(6, Assert.Single(service.GetPendingItemRequests()).Id);
+        }
+
+        [Fact]
+        public void SavingAMenuWithoutAWareDeletesEveryRowOfThatWare()
+        {
+            var rows = new MenuRows();
+            rows.Rows.AddRange(new[] { new MenuContainer { Id = 1, MenuId = 3, WareId = 5 }, new MenuContainer { Id = 2, MenuId = 3, WareId = 5 }, new MenuContainer { Id = 4, MenuId = 3, WareId = 6 } });
+            DIContainer.Current.Kernel.Rebind<IMenuContainerRepository>().ToConstant(rows);
+
+            Controller.GetService<IMenuService>().SaveMenuContainers(3, new List<MenuContainer> { new MenuContainer { WareId = 6 } });
+
+            Assert.Equal(4, Assert.Single(rows.Rows).Id);
         }
 
         [Fact]
