@@ -19,7 +19,7 @@ namespace QuadaNo.TreeViews
 		{
 			get 
 			{
-				if (DDTreeView.Relations[RealLevel].ToString() == "*" || DDTreeView.Relations[RealLevel+1].ToString() == "*")
+				if (DDTreeView.Relations[RealLevel].ToString() == "*" || (RealLevel+1 < DDTreeView.Relations.Count && DDTreeView.Relations[RealLevel+1].ToString() == "*"))
 				{
 					return true ;
 				}
