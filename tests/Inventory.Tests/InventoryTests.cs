@@ -56,6 +56,14 @@ namespace Inventory.Tests
     }
 
     public class MenuRows : Memory<MenuContainer>, IMenuContainerRepository { }
+    public class Exits : Memory<ExitAssignment>, IExitAssignmentRepository
+    {
+        public List<LegacyInventoryTransaction> Lines = new List<LegacyInventoryTransaction>();
+        public void DeleteContainers(int id) { }
+        public int GetNewSerialNumber(int financialYearId) { return 1; }
+        public List<LegacyInventoryTransaction> CalculateInventoryTransactions(int id) { return Lines; }
+        public List<LegacyArticle> CalculateAccountingArticles(int id) { return null; }
+    }
 
     public class InventoryTests
     {
@@ -138,6 +146,25 @@ namespace Inventory.Tests
             Assert.NotNull(requests.Rows[0].ReadyToSendDate);
             Assert.Equal((int)ItemRequestMessageTypes.SendRequest, Assert.Single(messages.Rows).MessageTypeId);
             Assert.Equal(6, Assert.Single(service.GetPendingItemRequests()).Id);
+        }
+
+        [Fact]
+        public void ExitVoucherPricesEachIncomingLineFromItsOwnOutgoingLine()
+        {
+            var day = new DateTime(2024, 3, 1);
+            var movements = new Movements();
+            movements.Rows.Add(new InventoryTransaction { InventoryId = 1, ItemId = 9, Date = day, Quantity = 10, UnitPrice = 2 });
+            movements.Rows.Add(new InventoryTransaction { InventoryId = 2, ItemId = 9, Date = day, Quantity = 10, UnitPrice = 6 });
+            var exits = new Exits();
+            exits.Rows.Add(new ExitAssignment { Id = 7 });
+            foreach (var (store, quantity) in new[] { (1, -1), (3, 1), (2, -1), (3, 1) })
+                exits.Lines.Add(new LegacyInventoryTransaction { InventoryId = store, ItemId = 9, Date = day, Quantity = quantity });
+            DIContainer.Current.Kernel.Rebind<IInventoryTransactionRepository>().ToConstant(movements);
+            DIContainer.Current.Kernel.Rebind<IExitAssignmentRepository>().ToConstant(exits);
+
+            Controller.GetService<IExitAssignmentService>().AddInventoryTransactions(7);
+
+            Assert.Equal(new double[] { 2, 6 }, movements.Rows.Where(m => m.InventoryId == 3).Select(m => m.UnitPrice));
         }
 
         [Fact]
