@@ -38,6 +38,9 @@ namespace Devices.Tests
             Assert.Null(paid);
         }
 
+        [Fact]
+        public void LoggedPanShowsOnlyItsLastFourDigits() => Assert.Equal("XXXXXXXXXXXX1234", Infrastructure.Utility.GetMasked("6037991234561234"));
+
         static (PosResultEventArgs, byte) Pay(byte breakLrc)
         {
             // The client keeps its log4net config and authorization id in the working directory.
