@@ -178,9 +178,9 @@ namespace Zennenex.POS.CallCenter.Business.Services.Common
         }
 
         /// <summary>
-        /// Lists live rows whose add was rejected, or whose edit was rejected. Reason names become
-        /// an empty string when no reason id is set, so the reason navigations are only read when
-        /// loaded.
+        /// Lists live unedited rows whose add was rejected, or edited rows whose edit was rejected.
+        /// Reason names become an empty string when no reason id is set, so the reason navigations
+        /// are only read when loaded.
         /// </summary>
         public List<FactureSummary> GetFactureSummariesRejected(DateTime fromDate, DateTime toDate)
         {
@@ -188,7 +188,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Common
                                     f.CallCenterFacture.Date <= toDate &&
                                     f.IsDeleted == false &&
                                     ((f.IsEdited == true && f.IsEditRejected == true) ||
-                                     (f.IsAddRejected == true)),
+                                     (f.IsEdited == false && f.IsAddRejected == true)),
                                     "CallCenterFacture.User", "CallCenterFacture.Member.Region", "Branch",
                                     "AddRejectReason", "EditRejectReason")
                 .Select(f => new FactureSummary
