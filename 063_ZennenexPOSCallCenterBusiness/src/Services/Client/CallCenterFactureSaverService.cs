@@ -243,7 +243,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Client
 
         /// <summary>
         /// Kind, introduction method and region are synced before the member for the same reference
-        /// reason. Region id is read without a null check, so a member with no region throws here.
+        /// reason.
         /// </summary>
         private Member syncMember(int id)
         {
@@ -254,8 +254,9 @@ namespace Zennenex.POS.CallCenter.Business.Services.Client
             if (member.IntroductionMethodId.HasValue)
                 if (!_memberIntroductionMethodService.Exists(member.IntroductionMethodId.Value))
                     syncMemberIntroductionMethod(member.IntroductionMethodId.Value);
-            if (!_regionService.Exists(member.RegionId.Value))
-                syncRegion(member.RegionId.Value);
+            if (member.RegionId.HasValue)
+                if (!_regionService.Exists(member.RegionId.Value))
+                    syncRegion(member.RegionId.Value);
 
             var newMember = AutoMapper.Mapper.Map<Member>(member);
             // Marks the member as originating from the call center whether it is added or updated.
