@@ -143,9 +143,9 @@ namespace Zennenex.POS.CallCenter.Business.Services.Client
         #region Delete
         /// <summary>
         /// Outcomes: a stored invoice with no open message gets a delete-pending message; no
-        /// invoice and no message is acknowledged at once; a server-pending message is replaced by
-        /// the delete; any other open message and its temp invoice are discarded and the delete is
-        /// acknowledged.
+        /// invoice and no message is acknowledged at once; a server-pending or delete-pending message
+        /// is replaced by the delete; a branch-pending message and its temp invoice are discarded and
+        /// the delete is acknowledged.
         /// </summary>
         public void DeleteFacture(int serverFactureId)
         {
@@ -168,7 +168,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Client
                     messageToBranch.ForeignId = serverFactureId;
                     _messageService.Add(messageToBranch);
                 }
-                else if (processingMessage.PendingTypeId == (int)CallCenterPendingTypes.ServerPending)
+                else if (processingMessage.PendingTypeId != (int)CallCenterPendingTypes.BranchPending)
                 {
                     // The old message is removed first so only one open message remains for this
                     // server invoice.
