@@ -106,9 +106,8 @@ namespace Zennenex.POS.Console.View.AttechedProperty
 
         /// <summary>
         /// This runs once, the first time the type is used. The keys it reads from
-        /// Application.Current.Properties must already be filled in by then. A missing key gives
-        /// null, the ToString call then throws, and the type can no longer be used for the rest of
-        /// the run.
+        /// Application.Current.Properties should be filled in by then. A missing key leaves that
+        /// default null.
         /// </summary>
         static BtnImageWithText()
         {
@@ -126,7 +125,7 @@ namespace Zennenex.POS.Console.View.AttechedProperty
             TitleProperty = DependencyProperty.RegisterAttached("Title", typeof(string), typeof(BtnImageWithText), TitleMetadata);
             // The hover colour is read only once. Changing the setting later does not affect this
             // default, because every element shares the same frozen default brush.
-            var MouseOverMetadata = new FrameworkPropertyMetadata((System.Windows.Application.Current.Properties["BackgrounColorMouseOver"].ToString() != null) ? converter.ConvertFromString(System.Windows.Application.Current.Properties["BackgrounColorMouseOver"].ToString()) as SolidColorBrush : null);
+            var MouseOverMetadata = new FrameworkPropertyMetadata((System.Windows.Application.Current.Properties["BackgrounColorMouseOver"] != null) ? converter.ConvertFromString(System.Windows.Application.Current.Properties["BackgrounColorMouseOver"].ToString()) as SolidColorBrush : null);
             MouseOverProperty = DependencyProperty.RegisterAttached("MouseOver", typeof(SolidColorBrush), typeof(BtnImageWithText), MouseOverMetadata);
             // Titles are black unless a control sets its own brush.
             var ColorTitleMetadata = new FrameworkPropertyMetadata(Brushes.Black);
