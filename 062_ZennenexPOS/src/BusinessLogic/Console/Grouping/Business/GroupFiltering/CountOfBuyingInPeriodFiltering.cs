@@ -21,14 +21,14 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupFiltering
         public BaseEntityFiltering PeriodCount { get; set; }
         /// <summary>
         /// Pulls the first number out of the stored SQL literal; for example "dateadd(day, -30,
-        /// getdate())" gives 30. It throws if PeriodCount itself is null or its value is not a
+        /// getdate())" gives 30, and no PeriodCount gives 0. It throws if the value is not a
         /// SqlLiteral.
         /// </summary>
         public int GetPeriodCount
         {
             get
             {
-                if (PeriodCount.Value != null)
+                if (PeriodCount?.Value != null)
                 {
                     return int.Parse(Regex.Match(((SqlLiteral)PeriodCount.Value).Value.ToString(), @"\d+").Value);
                 }
@@ -66,8 +66,8 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupFiltering
         public CountOfBuyingInPeriodFiltering(BaseEntityFiltering PeriodCount, BaseEntityFiltering FromCount, BaseEntityFiltering ToCount)
         {
             int periodDays;
-            int.TryParse(PeriodCount.Value.ToString(), out periodDays);
-            this.PeriodCount = new BaseEntityFiltering(new SqlLiteral($"dateadd(day, -{periodDays}, getdate())"), Comparison.GreaterThan);
+            int.TryParse(PeriodCount?.Value.ToString(), out periodDays);
+            this.PeriodCount = PeriodCount == null ? null : new BaseEntityFiltering(new SqlLiteral($"dateadd(day, -{periodDays}, getdate())"), Comparison.GreaterThan);
             DateTimeNow = new BaseEntityFiltering(new SqlLiteral("getdate()"), Comparison.IsNotNull);
             this.FromCount = FromCount;
             this.ToCount = ToCount;
@@ -146,8 +146,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupFiltering
                     }
                 }
 
-                // The constructor reads PeriodCount.Value, so if no numeric period clause was
-                // found this throws.
+                // With no numeric period clause the filter is built without a period.
                 return new CountOfBuyingInPeriodFiltering(PeriodCount, FromCount, ToCount);
             }
 
