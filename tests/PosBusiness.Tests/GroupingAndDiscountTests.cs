@@ -67,6 +67,29 @@ namespace PosBusiness.Tests
         }
 
         [Fact]
+        public void PercentOfATotalOfTensOfMillionsIsNotOverflowed()
+        {
+            var result = memberDiscounts(40000000, new DiscountMasterEntity { Id = 1, Percent = 60 });
+
+            Assert.Equal(24000000, result.Single().DiscountMaster.Price);
+        }
+
+        [Fact]
+        public void UnstoredDiscountsKeepTheirOwnEntriesWhenTheLargerIsNotFirst()
+        {
+            var discounts = new DiscountMaster();
+            var list = new List<BaseDiscountData>
+            {
+                discounts.CreateBaseDiscountData(DiscountSourceType.MemberDiscount, "member", 1000),
+                discounts.CreateBaseDiscountData(DiscountSourceType.ChargeCustomer, "charge", 9000)
+            };
+
+            var result = discounts.CalculationsBaseDiscountDataList(list, 50000);
+
+            Assert.Equal(new[] { "member", "charge" }, result.Select(d => d.DiscountMaster.DiscountName));
+        }
+
+        [Fact]
         public void UserDiscountWinsOverALargerGroupDiscount()
         {
             var discounts = new DiscountMaster();
