@@ -430,8 +430,8 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
         public IList<Facture> FetchRange(int startIndex, int count)
         {
             System.Threading.Thread.Sleep(_fetchDelay);
-            // Returns the newest 50 invoices, whatever startIndex and count ask for.
-            return GetAll(50);
+            // Asks for the invoices up to the end of the range and returns only the requested range.
+            return GetAll(startIndex + count).Skip(startIndex).Take(count).ToList();
         }
 
         #endregion
