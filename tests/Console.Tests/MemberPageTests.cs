@@ -1,7 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Ninject;
 using Xunit;
+using Zennenex.Accounting.Business.Shared;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.POS.Console.ViewModel.Address;
 using Zennenex.POS.Console.ViewModel.Member;
@@ -53,6 +55,22 @@ namespace Console.Tests
             Assert.Equal(new byte?[] { (byte)AddressTypes.AnotherAddress, (byte)AddressTypes.MainAddress }, member.Model.MemberAddresses.Select(a => a.AddressType));
             Assert.Equal(3, member.Model.RegionId);
             Assert.Equal("Home", member.Model.Address);
+        }
+
+        [Fact]
+        public void AnImportantDateOnTheTwentyNinthOfFebruaryLoadsAndIsSavedBackUnchanged()
+        {
+            // Mono's SetValue refuses null even where the property's type takes it, so every field read is set.
+            DIContainer.Current.Kernel.Rebind<IAccountService>().ToConstant(new ServiceFake<IAccountService>()
+                .On("GetSingle", a => new Zennenex.POS.Model.Accounting.EntityModels.Account { Name = "Cash" }).Object);
+            var member = new MemberVm(new Member { Id = 5, Name = "Sara", Descriptions = "", AccountId = 3, JoinDate = DateTime.Today,
+                BirthdateYear = 1370, BirthdateMonth = 1, BirthdateDay = 1, NationalCode = "", ZipCode = "", EconomicalNumber = "", EventName = "",
+                EventDate = "02/29", MemberPhones = new List<MemberPhone>() });
+
+            member.LoadDetails();
+            member.UpdateModelFromVm();
+
+            Assert.Equal("02/29", member.Model.EventDate);
         }
     }
 }
