@@ -241,7 +241,7 @@ namespace Zennenex.POS.Console.ViewModel.Saloon
         }
 
         public static readonly DependencyProperty TokenProperty = DependencyProperty.Register(
-        "Token", typeof(Guid), typeof(TableVm), new PropertyMetadata(null));
+        "Token", typeof(Guid), typeof(TableVm), new PropertyMetadata(Guid.Empty));
 
         public Guid Token
         {
