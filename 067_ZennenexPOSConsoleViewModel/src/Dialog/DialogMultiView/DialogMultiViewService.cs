@@ -60,8 +60,16 @@ namespace Zennenex.POS.Console.ViewModel.Dialog.DialogMultiView
                 viewModel.CloseRequested += Handler;
                 dialog.DataContext = viewModel;
                 dialog.Owner = owner;
-                // Unlike DialogService, this path does not set the console's modal flag.
-                return dialog.ShowDialog();
+                // Unlike DialogService, this path does not set the console's modal flag. The
+                // handler is removed however the dialog closed, so a later request never reaches it.
+                try
+                {
+                    return dialog.ShowDialog();
+                }
+                finally
+                {
+                    viewModel.CloseRequested -= Handler;
+                }
             }
 
             return null;
