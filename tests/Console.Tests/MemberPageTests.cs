@@ -1,14 +1,21 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using DevExpress.Xpf.Data;
 using Ninject;
 using Xunit;
 using Zennenex.Accounting.Business.Shared;
 using Zennenex.Infrastructure.DependencyInjection;
+using Zennenex.LegacyInventory.Business.Shared;
 using Zennenex.POS.Console.ViewModel.Address;
 using Zennenex.POS.Console.ViewModel.Member;
+using Zennenex.POS.Console.ViewModel.Member.DebtorMember;
 using Zennenex.POS.Members.Business.Shared;
 using Zennenex.POS.Model.Members.EntityModels;
+using Zennenex.POS.Model.Sales.EntityModels;
+using Zennenex.POS.Sales.Business.Shared;
 using Settings = Zennenex.POS.SettingController.Business.Services.CurrentSettings;
 
 namespace Console.Tests
@@ -71,6 +78,22 @@ namespace Console.Tests
             member.UpdateModelFromVm();
 
             Assert.Equal("02/29", member.Model.EventDate);
+        }
+
+        [Fact]
+        public void ADebtorsShortPageOfInvoicesTellsTheGridThatNoMoreRowsFollow()
+        {
+            DIContainer.Current.Kernel.Rebind<IFactureService>().ToConstant(new ServiceFake<IFactureService>().On("GetFactures", a => new List<Facture>()).Object);
+            DIContainer.Current.Kernel.Rebind<IWareCategoryDescriptionService>().ToConstant(new ServiceFake<IWareCategoryDescriptionService>().Object);
+            DIContainer.Current.Kernel.Rebind<IWareDescriptionService>().ToConstant(new ServiceFake<IWareDescriptionService>().Object);
+            DIContainer.Current.Kernel.Rebind<IDescriptionService>().ToConstant(new ServiceFake<IDescriptionService>().Object);
+            var debtor = new DebtorMemberVm { MemberId = 4 };
+            var fetch = typeof(DebtorMemberVm).GetMethod("FetchDebtorInvoice", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            var page = ((Task<FetchRowsResult>)fetch.Invoke(debtor, new object[] { new FetchPageAsyncEventArgs { Skip = 20, Take = 20 } })).Result;
+
+            Assert.Empty(page.Rows);
+            Assert.False(page.HasMoreRows);
         }
     }
 }
