@@ -110,7 +110,7 @@ namespace Zennenex.POS.PrintController
             catch { this.ReportTexts.strKitDescription = ""; }
             // MEMBER_ID 1 gets a fixed label instead of a member lookup. The address below is
             // still read from MEMBERRow.
-            if (this.MultiFolderDataset.FACTURE[0].MEMBER_ID == 1)
+            if (!this.MultiFolderDataset.FACTURE[0].IsMEMBER_IDNull() && this.MultiFolderDataset.FACTURE[0].MEMBER_ID == 1)
             {
                 this.ReportTexts.strFacMemberName = "بدون اشتراک";
             }

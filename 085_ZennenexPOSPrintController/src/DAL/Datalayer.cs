@@ -200,14 +200,14 @@ namespace Zennenex.POS.PrintController.DAL
                 adapter.SelectCommand.CommandText = memberStatement;
                 // This needs at least one FACTURE row. An unknown factureID makes FACTURE[0] throw
                 // here.
-                adapter.SelectCommand.Parameters.AddWithValue("@MEMBER_ID", result.FACTURE[0].MEMBER_ID);
+                adapter.SelectCommand.Parameters.AddWithValue("@MEMBER_ID", result.FACTURE[0]["MEMBER_ID"]);
                 adapter.Fill(result.MEMBER);
             }
-            if (result.MEMBER_KIND.Rows.Count == 0)
+            if (result.MEMBER_KIND.Rows.Count == 0 && result.MEMBER.Rows.Count > 0)
             {
                 // A fresh command is needed because the previous one already holds @MEMBER_ID.
-                // This one needs at least one MEMBER row, so an invoice whose member is missing
-                // throws at MEMBER[0].
+                // This one needs at least one MEMBER row, so it is skipped for an invoice whose
+                // member is missing.
                 adapter.SelectCommand = new SqlCommand();
                 adapter.SelectCommand.Connection = connection;
                 adapter.SelectCommand.CommandText = memberkindStatement;
@@ -424,13 +424,13 @@ namespace Zennenex.POS.PrintController.DAL
                     throw new Exception("لطفا اطلاعات مشترک را درست کنید-خطا در بارگداری اطلاعات مشترک ممکن است فیلد شماره موبایل طولانی باشد ");
                 }
             }
-            if (result.MEMBER_KIND.Rows.Count == 0)
+            if (result.MEMBER_KIND.Rows.Count == 0 && result.MEMBER.Rows.Count > 0)
             {
                 adapter.SelectCommand = new SqlCommand();
                 adapter.SelectCommand.Connection = connection;
                 adapter.SelectCommand.CommandText = memberkindStatement;
-                // This takes the member kind of the first member only. If the invoices have no
-                // member rows, MEMBER[0] throws.
+                // This takes the member kind of the first member only, and is skipped when the
+                // invoices have no member rows.
                 adapter.SelectCommand.Parameters.AddWithValue("@MEMBER_KIND_ID", result.MEMBER[0].MEMBER_KIND_ID);
                 adapter.Fill(result.MEMBER_KIND);
             }
