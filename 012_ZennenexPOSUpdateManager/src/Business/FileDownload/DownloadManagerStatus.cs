@@ -10,7 +10,6 @@ namespace Zennenex.POS.UpdateManager.Business.FileDownload
         InProgress,
         Canceled,
         Finished,
-        Failed,
-        UnAvailable
+        Failed
     }
 }
