@@ -50,8 +50,8 @@ namespace PPCServerAndroid.BaseClasses
             ReserveDateTimePersian = dateTimePat.Replace("YYYY", year.ToString("0###")).Replace("YY", (year % 100).ToString("0#"))
                                      .Replace("MM", month.ToString("0#")).Replace("M", month.ToString("##"))
                                      .Replace("DD", day.ToString("0#")).Replace("D", day.ToString("##"))
-                                     .Replace("hh", hour.ToString("0#")).Replace("h", hour.ToString("##"))
-                                     .Replace("mm", minute.ToString("0#")).Replace("m", minute.ToString("##"))
+                                     .Replace("hh", hour.ToString("0#")).Replace("h", hour.ToString("0"))
+                                     .Replace("mm", minute.ToString("0#")).Replace("m", minute.ToString("0"))
                                      .Replace("ss", second.ToString("0#")).Replace("s", second.ToString(""));
         }
     }

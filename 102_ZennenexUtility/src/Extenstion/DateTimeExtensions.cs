@@ -21,7 +21,7 @@ namespace Zennenex.Utility.Extenstion
             // before YY and MM before M. Text added by one replacement can still be hit by a later
             // one, since "m" and "s" also match letters in literal text. Year 1402 with YY gives
             // "02".
-            return format.Replace("YYYY", year.ToString("0###")).Replace("YY", (year % 100).ToString("0#")).Replace("MM", month.ToString("0#")).Replace("M", month.ToString("##")).Replace("DD", day.ToString("0#")).Replace("D", day.ToString("##")).Replace("hh", hours.ToString("0#")).Replace("h", hours.ToString("##")).Replace("mm", mins.ToString("0#")).Replace("m", mins.ToString("##")).Replace("ss", secs.ToString("0#")).Replace("s", secs.ToString(""));
+            return format.Replace("YYYY", year.ToString("0###")).Replace("YY", (year % 100).ToString("0#")).Replace("MM", month.ToString("0#")).Replace("M", month.ToString("##")).Replace("DD", day.ToString("0#")).Replace("D", day.ToString("##")).Replace("hh", hours.ToString("0#")).Replace("h", hours.ToString("0")).Replace("mm", mins.ToString("0#")).Replace("m", mins.ToString("0")).Replace("ss", secs.ToString("0#")).Replace("s", secs.ToString(""));
         }
 
         public static int ToLocalizedIntegerDate(this DateTime input)
