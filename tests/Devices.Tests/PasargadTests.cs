@@ -23,8 +23,8 @@ namespace Devices.Tests
             return packet.Concat(SHA1.Create().ComputeHash(packet)).ToArray();
         }
 
-        [Fact]
-        public void ApprovedSaleOverSerial()
+        /// <summary>Sells 15000 over a pty pair and answers with the framed reply; gives the request sent and the parsed result.</summary>
+        static RecievedData Sale(string reply, out string request)
         {
             using (var pty = new PseudoTerminal())
             using (var host = new FileStream(pty.Host, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
@@ -36,48 +36,39 @@ namespace Devices.Tests
 
                 pos.Sale(15000);
                 var header = Terminal.Read(host, 16);
-                var request = Encoding.ASCII.GetString(Terminal.Read(host, header[3] + 20), 0, header[3]);
-                Assert.Equal("1245\x1c" + "15000\x1c\x1c\x1c\x1c", request);
+                request = Encoding.ASCII.GetString(Terminal.Read(host, header[3] + 20), 0, header[3]);
 
-                var reply = Frame("1245" + "000" + "\x1c" + "15000\x1c" + "6037991234561234\x1c" + "0042\x1c" + "1399/01/01\x1c" + "123456789012");
-                answer.Write(reply, 0, reply.Length);
+                var frame = Frame(reply);
+                answer.Write(frame, 0, frame.Length);
                 answer.Flush();
                 Thread.Sleep(300);
                 PseudoTerminal.RaiseDataReceived((SerialPort)typeof(PCPOS).GetField("sp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pos));
                 pos.Dispose();
-
-                Assert.False(result.HasError, result.ErrorMessage);
-                Assert.Equal("123456789012", result.ReferenceNumber);
-                Assert.Equal("000", result.TransactionStatus);
+                return result;
             }
+        }
+
+        [Fact]
+        public void ApprovedSaleOverSerial()
+        {
+            string request;
+            var result = Sale("1245" + "000" + "\x1c" + "15000\x1c" + "6037991234561234\x1c" + "0042\x1c" + "1399/01/01\x1c" + "123456789012", out request);
+
+            Assert.Equal("1245\x1c" + "15000\x1c\x1c\x1c\x1c", request);
+            Assert.False(result.HasError, result.ErrorMessage);
+            Assert.Equal("123456789012", result.ReferenceNumber);
+            Assert.Equal("000", result.TransactionStatus);
         }
 
         [Fact]
         public void ReplyEndingAfterTheDateIsParsed()
         {
-            using (var pty = new PseudoTerminal())
-            using (var host = new FileStream(pty.Host, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-            using (var answer = new FileStream(pty.Host, FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
-            {
-                var pos = new PCPOS(pty.Device);
-                RecievedData result = null;
-                pos.DataRecieved += (s, e) => result = e.recievedData;
+            string request;
+            var result = Sale("1245" + "000" + "\x1c" + "15000\x1c" + "6037991234561234\x1c" + "0042\x1c" + "1399/01/01", out request);
 
-                pos.Sale(15000);
-                var header = Terminal.Read(host, 16);
-                Terminal.Read(host, header[3] + 20);
-
-                var reply = Frame("1245" + "000" + "\x1c" + "15000\x1c" + "6037991234561234\x1c" + "0042\x1c" + "1399/01/01");
-                answer.Write(reply, 0, reply.Length);
-                answer.Flush();
-                Thread.Sleep(300);
-                PseudoTerminal.RaiseDataReceived((SerialPort)typeof(PCPOS).GetField("sp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pos));
-                pos.Dispose();
-
-                Assert.False(result.HasError, result.ErrorMessage);
-                Assert.Equal("000", result.TransactionStatus);
-                Assert.Equal("1399/01/01", result.Date);
-            }
+            Assert.False(result.HasError, result.ErrorMessage);
+            Assert.Equal("000", result.TransactionStatus);
+            Assert.Equal("1399/01/01", result.Date);
         }
     }
 }

@@ -10,6 +10,18 @@ namespace UpdateManager.Tests
 {
     public class DownloadTests
     {
+        /// <summary>Starts the stub update server on a free local port, serving the folder.</summary>
+        static UpdateServer.UpdateServer Serve(string served, out string address)
+        {
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            address = "http://localhost:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            var server = new UpdateServer.UpdateServer(served, address + "/");
+            server.Start();
+            return server;
+        }
+
         [Fact]
         public void UpdateIsFoundAndDownloadedFromTheUpdateServerAndACancelStopsIt()
         {
@@ -17,12 +29,8 @@ namespace UpdateManager.Tests
             Directory.CreateDirectory(Path.Combine(served, "setup"));
             File.WriteAllText(Path.Combine(served, "setup", "Script.sql"), "select 1");
             File.WriteAllBytes(Path.Combine(served, "setup", "Setup.zip"), new byte[200 * 1024 * 1024]);
-            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            free.Start();
-            string address = "http://localhost:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            var server = new UpdateServer.UpdateServer(served, address + "/");
-            server.Start();
+            string address;
+            var server = Serve(served, out address);
             try
             {
                 string target = Path.Combine(served, "download");
@@ -57,12 +65,8 @@ namespace UpdateManager.Tests
         {
             string served = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(served);
-            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            free.Start();
-            string address = "http://localhost:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            var server = new UpdateServer.UpdateServer(served, address + "/");
-            server.Start();
+            string address;
+            var server = Serve(served, out address);
             try
             {
                 var manager = new DownloadManager();
