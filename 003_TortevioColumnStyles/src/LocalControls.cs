@@ -215,7 +215,7 @@ namespace Tortevio.ColumnStyles
 			}
 			else
 			{
-				return false;
+				return base.ProcessKeyMessage(ref m);
 			}
 		}
 
