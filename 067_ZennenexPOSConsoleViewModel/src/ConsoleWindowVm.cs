@@ -1341,11 +1341,11 @@ namespace Zennenex.POS.Console.ViewModel
             OrderPage.IsEnableSaveTemporary = enable && (ConsoleMode != ConsoleMode.SaloonService);
             if (_actionManager._defaultActions.Count > 0)
             {
-                // The step lookup uses OrderMode + 1, so the DefaultActionConsoleMode numbering is
-                // offset by one from ConsoleMode. When the first default action includes SaveOrder
+                // Loaded steps carry their default action's console mode (the OrderMode + 1 tag is
+                // only used inside the editor dialog). When the first default action includes SaveOrder
                 // for this mode, the magic button follows the save state; otherwise it depends
                 // only on the order having items.
-                if (_actionManager._defaultActions.FirstOrDefault().DefaultActionStep.Where(d => d.DefaultActionConsoleMode == (int)OrderPage.CurrentOrder.OrderMode + 1).Any(d => d.Action.ActionKind == ConsoleActionKind.SaveOrder))
+                if (_actionManager._defaultActions.FirstOrDefault().DefaultActionStep.Where(d => d.DefaultActionConsoleMode == (int)OrderPage.CurrentOrder.OrderMode).Any(d => d.Action.ActionKind == ConsoleActionKind.SaveOrder))
                 {
                     OrderPage.IsEnableMagicButton = enable;
                 }
