@@ -205,14 +205,13 @@ namespace Zennenex.POS.Console.ViewModel.Reservation
                     
                     if (Services.CurrentSettings.CustomerMonitorIsActive)
                     {
-                        // The monitor is checked for null only on the EndOrder branch. The
-                        // StartOrder branch runs in Reservation mode even when no monitor form
-                        // exists.
+                        // The monitor is checked for null on both the EndOrder and StartOrder
+                        // branches.
                         if (ConsoleWindowVm.Instance._frmCustomerMonitor != null && ConsoleWindowVm.Instance.ConsoleMode != ConsoleMode.Reservation)
                         {
                             ConsoleWindowVm.Instance._frmCustomerMonitor.EndOrder(true);
                         }
-                        else
+                        else if (ConsoleWindowVm.Instance._frmCustomerMonitor != null)
                         {
                             ConsoleWindowVm.Instance._frmCustomerMonitor.StartOrder();
                         }
@@ -495,13 +494,14 @@ namespace Zennenex.POS.Console.ViewModel.Reservation
                     $"بابت ابطال قرارداد رزرو شماره {Reservation.Model.Id}";
                 addEditPaymentBillFrm.SaveOnSaveButton = true;
                 addEditPaymentBillFrm.ShowDialog();
-                // If the refund bill is not saved, the method returns before the menu items are
-                // copied from the invoice. The deposit amount has already been written to the
-                // model by UpdateModelFromVM, so Save still goes on to store the reservation.
+                // If the refund bill is not saved, the stored deposit amount is kept and no refund
+                // is recorded; menu items are still copied from the invoice.
                 if (!addEditPaymentBillFrm.IsReceiptBillSaved)
                 {
-                    return;
+                    Reservation.Model.EarnestMoney = previousReservationEarnestMoney;
                 }
+                else
+                {
 
                 // previousVersion carries the negative delta as its deposit and the negative cash
                 // and cheque amounts, while the reservation model keeps running totals reduced by
@@ -515,6 +515,7 @@ namespace Zennenex.POS.Console.ViewModel.Reservation
                                                      ._outGoingChecksPrice; //به دلیل غیر فعال کردن بانک برای دریافت بیعانه
                 previousVersion.Model.BankPosPrice = -(int)addEditPaymentBillFrm
                     ._outGoingChecksPrice;
+                }
             }
 
 
