@@ -133,6 +133,8 @@ namespace Zennenex.POS.Console.ViewModel.Saloon
             List<Garcon> garcon;
             try
             {
+                if (e.Error != null)
+                    return;
                 garcon = (List<Garcon>)e.Result;
                 // Runs on the UI thread because the ObservableCollection is bound to the view.
                 this.Dispatcher.Invoke(new Action(() =>
@@ -169,8 +171,8 @@ namespace Zennenex.POS.Console.ViewModel.Saloon
             }
             catch (Exception ex)
             {
-                // An exception thrown here reaches RunWorkerCompleted through e.Error, and reading
-                // e.Result there then throws.
+                // An exception thrown here reaches RunWorkerCompleted through e.Error, which it
+                // checks before reading e.Result.
                 Logger.SaveError(ex, GetType(), MethodBase.GetCurrentMethod());
                 throw ex;
             }
