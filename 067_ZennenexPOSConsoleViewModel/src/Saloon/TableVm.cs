@@ -232,6 +232,10 @@ namespace Zennenex.POS.Console.ViewModel.Saloon
                 {
                     tableVm.IsEmptyTable = true;
                 }
+                else
+                {
+                    tableVm.IsEmptyTable = false;
+                }
             })));
 
         public TableStatus Status
@@ -260,6 +264,10 @@ namespace Zennenex.POS.Console.ViewModel.Saloon
                     if (result == true)
                     {
                         OkRemoveTable(tableVm);
+                    }
+                    else
+                    {
+                        tableVm.IsDeleted = false;
                     }
                 }
                 else
@@ -529,11 +537,10 @@ namespace Zennenex.POS.Console.ViewModel.Saloon
             tableVm.IsDeleted = this.IsDeleted;
             tableVm.IsVisible = this.IsVisible;
             tableVm.Token = this.Token;
-            // Clear runs inside the loop, so the copy ends up holding only the last order, shared
-            // by reference.
+            // Clear runs once before the loop, so the copy holds every order, shared by reference.
+            tableVm.Orders.Clear();
             foreach (var item in this.Orders)
             {
-                tableVm.Orders.Clear();
                 tableVm.Orders.Add(item);
             }
             return tableVm;
