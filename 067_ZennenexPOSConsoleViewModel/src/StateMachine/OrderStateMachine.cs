@@ -166,9 +166,9 @@ namespace Zennenex.POS.Console.ViewModel.StateMachine
                         innerDefaultActionStateMachine.MoveNext(DefaultActionCommand.Run);
                     }
 
-                    // Cleared after each entry, so a later GetInnerDefaultActionStateMachine finds
-                    // no id and warns unless a new id is given.
-                    ConsoleDefaultActionId = null;
+                    // Set to the running preset's id after each entry, so a later
+                    // GetInnerDefaultActionStateMachine finds the preset now running.
+                    ConsoleDefaultActionId = innerDefaultActionStateMachine?.ConsoleDefaultActionId;
                     break;
 
                 case OrderState.LeaveOrderPage:
