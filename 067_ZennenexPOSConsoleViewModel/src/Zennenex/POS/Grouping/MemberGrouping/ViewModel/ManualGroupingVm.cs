@@ -449,7 +449,14 @@ DependencyProperty.Register("SelectedUnAssignedMember", typeof(Zennenex.POS.Cons
         {
             _pageIndex = 0;
             this.UnAssignedMembers.Clear();
-            this.Search(_pageIndex, _pageSize);
+            try
+            {
+                this.Search(_pageIndex, _pageSize);
+            }
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+            {
+                DialogService?.ShowDialog(new MessageBoxVm("خطا", ex, Zennenex.POS.Console.ViewModel.Tools.MessageBoxButton.OK, Zennenex.POS.Console.ViewModel.Tools.MessageBoxImage.Error));
+            }
         }
         /// <summary>
         /// Clears the filters only; search results already shown stay until the next search.
