@@ -169,9 +169,9 @@ namespace Zennenex.POS.Grouping.MemberGrouping.ViewModel
             foreach (var item in manualGroupingVm.AssignedMembers)
             {
                 var groupDetail = new GroupDetail();
-                // Filled from the subscription code, while CreateManualGroup uses Model.Id for the
+                // Filled from Model.Id, as CreateManualGroup does for the
                 // same field.
-                groupDetail.MemberId = item.MemberSubscriptionCode;
+                groupDetail.MemberId = item.Model.Id;
                 groupMaster.GroupDetails.Add(groupDetail);
             }
             Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupMaster.EditManualGroup(groupMaster);
