@@ -17,10 +17,10 @@ namespace Zennenex.POS.Grouping.MemberGrouping.ViewModel.SmartGroup.DetailsSmart
             "IsSelected", typeof(bool), typeof(PriceOfBuyingInPeriodFilteringVm), new PropertyMetadata(false));
 
         public static readonly DependencyProperty FromPriceProperty = DependencyProperty.Register(
-            "FromPrice", typeof(int), typeof(CountOfBuyingInPeriodFilteringVm), new PropertyMetadata(0));
+            "FromPrice", typeof(int), typeof(PriceOfBuyingInPeriodFilteringVm), new PropertyMetadata(0));
 
         public static readonly DependencyProperty ToPriceProperty = DependencyProperty.Register(
-            "ToPrice", typeof(int), typeof(CountOfBuyingInPeriodFilteringVm), new PropertyMetadata(0));
+            "ToPrice", typeof(int), typeof(PriceOfBuyingInPeriodFilteringVm), new PropertyMetadata(0));
 
         public static readonly DependencyProperty PeriodCountProperty = DependencyProperty.Register(
             "PeriodCount", typeof(int), typeof(PriceOfBuyingInPeriodFilteringVm),
