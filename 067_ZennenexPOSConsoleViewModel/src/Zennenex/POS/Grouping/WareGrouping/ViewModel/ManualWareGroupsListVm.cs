@@ -106,12 +106,16 @@ namespace Zennenex.POS.Grouping.WareGrouping.ViewModel
         }
 
         /// <summary>
-        /// Opens a new, empty group in edit mode. This method never adds it to ManualWareGroups.
+        /// Opens a new, empty group in edit mode. The group is added to ManualWareGroups only when the dialog is confirmed and it passes Validation.
         /// </summary>
         private void CreateManualWareGroup()
         {
             var manualWareGroupingVm = new ManualWareGroupingVm();
-            DialogMultiViewService.ShowDialog(manualWareGroupingVm, Mode.Edit);
+            bool? result = DialogMultiViewService.ShowDialog(manualWareGroupingVm, Mode.Edit);
+            if (result.HasValue && result.Value && Validation(manualWareGroupingVm))
+            {
+                _manualWareGroups.Add(manualWareGroupingVm);
+            }
         }
         #endregion
     }
