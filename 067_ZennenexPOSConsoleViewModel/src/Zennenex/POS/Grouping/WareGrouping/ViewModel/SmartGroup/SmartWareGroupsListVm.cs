@@ -94,12 +94,16 @@ namespace Zennenex.POS.Grouping.WareGrouping.ViewModel.SmartGroup
         }
 
         /// <summary>
-        /// The new group is shown but never added to SmartWareGroups.
+        /// The new group is shown and added to SmartWareGroups when the dialog is confirmed and it passes Validation.
         /// </summary>
         private void CreateSmartWareGroup()
         {
             var smartWareGroupingVm = new SmartWareGroupVm();
-            DialogMultiViewService.ShowDialog(smartWareGroupingVm, Mode.Edit);
+            bool? result = DialogMultiViewService.ShowDialog(smartWareGroupingVm, Mode.Edit);
+            if (result.HasValue && result.Value && Validation(smartWareGroupingVm))
+            {
+                _smartWareGroups.Add(smartWareGroupingVm);
+            }
         }
         #endregion
     }
