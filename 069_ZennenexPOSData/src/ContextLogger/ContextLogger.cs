@@ -70,7 +70,7 @@ namespace Zennenex.POS.Data.ContextLogger
                                                 TransactionId = 1,
                                                 SessionId = 1,
                                                 LogDate = DateTime.Now,
-                                                RecordId = EKey != null ? Convert.ToInt32(EKey.EntityKeyValues[0].Value) : -1,
+                                                RecordId = EKey != null && EKey.EntityKeyValues != null ? Convert.ToInt32(EKey.EntityKeyValues[0].Value) : -1,
 
                                                 ChangeType = (byte)item.State,
                                                 TableName = item.Entity.GetType().Name,
