@@ -55,7 +55,7 @@ namespace Modules.Tests
         }
 
         [Fact]
-        public void CategoryListsHoldOnlyCourierGroupsExceptWithIncludePaths()
+        public void CategoryListsHoldOnlyCourierGroupsAlsoWithIncludePaths()
         {
             Modules.Start();
             var categories = new Categories();
@@ -65,7 +65,7 @@ namespace Modules.Tests
             var service = Controller.GetService<IDriverCategoryService>();
 
             Assert.Equal(new[] { 2 }, service.GetAll().Select(c => c.Id));
-            Assert.Equal(new[] { 2, 3 }, service.GetAll("Drivers").Select(c => c.Id));
+            Assert.Equal(new[] { 2 }, service.GetAll("Drivers").Select(c => c.Id));
             Assert.Equal(new[] { 2, 3 }, service.GetAllFactureOutputKinds().Select(c => c.Id));
         }
     }

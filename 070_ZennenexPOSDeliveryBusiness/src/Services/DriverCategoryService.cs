@@ -52,7 +52,7 @@ namespace Zennenex.POS.Delivery.Business.Services
         }
 
         /// <summary>
-        /// Unlike the overload with include paths below, this one keeps only groups of type 2.
+        /// Like the overload with include paths below, this one keeps only groups of type 2.
         /// </summary>
         public override List<DriverCategory> GetAll()
         {
@@ -62,11 +62,13 @@ namespace Zennenex.POS.Delivery.Business.Services
         }
 
         /// <summary>
-        /// This overload returns every group of every type.
+        /// This overload keeps only groups of type 2.
         /// </summary>
         public override List<DriverCategory> GetAll(params string[] includePathes)
         {
-            return base.GetAll(includePathes).ToList();
+            return base.GetAll(includePathes)
+                .Where(dc => dc.DriverCategoryTypeId == 2)
+                .ToList();
         }
 
         /// <summary>
