@@ -55,6 +55,19 @@ namespace Modules.Tests
         }
 
         [Fact]
+        public void CourierLookupsGoByTheGroupTypeNotTheGroupId()
+        {
+            Modules.Start();
+            var drivers = new Drivers();
+            drivers.Rows.Add(new Driver { Id = 1, DriverCategoryId = 2, DriverCategory = new DriverCategory { Id = 2, DriverCategoryTypeId = 1 } });
+            drivers.Rows.Add(new Driver { Id = 2, DriverCategoryId = 5, DriverCategory = new DriverCategory { Id = 5, DriverCategoryTypeId = 2 } });
+            DIContainer.Current.Kernel.Rebind<IDriverRepository>().ToConstant(drivers);
+            var service = Controller.GetService<IDriverService>();
+
+            Assert.Equal(new[] { 2 }, service.GetMany(d => true).Select(d => d.Id));
+        }
+
+        [Fact]
         public void CategoryListsHoldOnlyCourierGroupsAlsoWithIncludePaths()
         {
             Modules.Start();

@@ -21,32 +21,31 @@ namespace Zennenex.POS.Delivery.Business.Services
 
         /// <summary>
         /// Filtering happens in memory after the base query, so the first courier whose
-        /// DriverCategoryId is 2 is returned, or null when none is.
+        /// group's DriverCategoryTypeId is 2 is returned, or null when none is.
         /// </summary>
         public override Driver GetSingle(Expression<Func<Driver, bool>> filter)
         {
-            return base.GetMany(filter).Where(dc => dc.DriverCategoryId == 2).FirstOrDefault();
+            return base.GetMany(filter, "DriverCategory").Where(dc => dc.DriverCategory != null && dc.DriverCategory.DriverCategoryTypeId == 2).FirstOrDefault();
         }
 
         public override Driver GetSingle(Expression<Func<Driver, bool>> filter, params string[] includePathes)
         {
-            return base.GetMany(filter, includePathes).Where(dc => dc.DriverCategoryId == 2).FirstOrDefault();
+            return base.GetMany(filter, (includePathes ?? new string[0]).Concat(new[] { "DriverCategory" }).ToArray()).Where(dc => dc.DriverCategory != null && dc.DriverCategory.DriverCategoryTypeId == 2).FirstOrDefault();
         }
 
         public override List<Driver> GetMany(Expression<Func<Driver, bool>> filter)
         {
-            return base.GetMany(filter).Where(dc => dc.DriverCategoryId == 2).ToList();
+            return base.GetMany(filter, "DriverCategory").Where(dc => dc.DriverCategory != null && dc.DriverCategory.DriverCategoryTypeId == 2).ToList();
         }
 
         public override List<Driver> GetMany(Expression<Func<Driver, bool>> filter, params string[] includePathes)
         {
-            return base.GetMany(filter, includePathes).Where(dc => dc.DriverCategoryId == 2).ToList();
+            return base.GetMany(filter, (includePathes ?? new string[0]).Concat(new[] { "DriverCategory" }).ToArray()).Where(dc => dc.DriverCategory != null && dc.DriverCategory.DriverCategoryTypeId == 2).ToList();
         }
 
         /// <summary>
-        /// GetAll filters on the group's DriverCategoryTypeId being 2, while the GetSingle and
-        /// GetMany overrides above filter on DriverCategoryId being 2; the two can return different
-        /// couriers.
+        /// GetAll filters on the group's DriverCategoryTypeId being 2, as do the GetSingle and
+        /// GetMany overrides above.
         /// </summary>
         public override List<Driver> GetAll()
         {
