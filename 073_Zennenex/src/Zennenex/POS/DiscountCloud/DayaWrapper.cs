@@ -31,7 +31,7 @@ namespace Zennenex.POS.DiscountCloud
                         {
                             Method = HttpMethod.Get,
                             RequestUri = new Uri("https://homa.dayaclub.com//api/token"),
-                            Content = new StringContent($"grant_type=password&username={userName}&password={password}", Encoding.UTF8, "application/x-www-form-urlencoded")
+                            Content = new StringContent($"grant_type=password&username={Uri.EscapeDataString(userName ?? "")}&password={Uri.EscapeDataString(password ?? "")}", Encoding.UTF8, "application/x-www-form-urlencoded")
                         };
 
                         // Blocks on the async call with .Result; any failure surfaces as an
