@@ -23,6 +23,12 @@ namespace PosBusiness.Tests
         }
 
         [Fact]
+        public void PercentWithoutLimitsOfATotalOfTensOfMillionsIsNotOverflowed()
+        {
+            Assert.Equal(24000000, discount(1, 60, 0, 0, 40000000));
+        }
+
+        [Fact]
         public void PercentIsTakenOnTheCapAboveTheMaximum()
         {
             Assert.Equal(30000, discount(1, 10, 0, 300000, 500000));

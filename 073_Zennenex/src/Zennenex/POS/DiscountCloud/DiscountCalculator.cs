@@ -24,7 +24,7 @@ namespace Zennenex.POS.DiscountCloud
                 // 20,000.
                 if (MinOrderValue == 0 && MaxOrderValue == 0)
                 {
-                    discountValue = invoiceTotalPrice * discountrate / 100;
+                    discountValue = (int)((long)invoiceTotalPrice * discountrate / 100);
                 }
                 else if (MinOrderValue == 0 && MaxOrderValue > 0)
                 {
