@@ -57,7 +57,7 @@ namespace Zennenex.POS.DiscountCloud
             try
             {
                 // The token is cached in the settings and reused for as long as the setting is
-                // non-empty; nothing here clears it.
+                // non-empty; it is cleared when the service rejects it.
                 if (string.IsNullOrEmpty(CurrentSettings.OnlineSmartWifiToken))
                 {
                     string token = "";
@@ -90,6 +90,10 @@ namespace Zennenex.POS.DiscountCloud
 
                     if (!response.IsSuccessStatusCode)
                     {
+                        if (response.StatusCode == HttpStatusCode.Unauthorized)
+                        {
+                            CurrentSettings.OnlineSmartWifiToken = "";
+                        }
                         error = "خطایی در هنگام دریافت اطلاعات رخ داده است";
                         return false;
                     }
