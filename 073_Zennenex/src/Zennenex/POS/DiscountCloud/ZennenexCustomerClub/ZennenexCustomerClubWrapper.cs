@@ -15,7 +15,7 @@ namespace Zennenex.POS.DiscountCloud.ZennenexCustomerClub
     {
         /// <summary>
         /// Holds at most one entry, the fetch time mapped to the token. Single() below depends on
-        /// that. The dictionary has no locking, so concurrent callers can race.
+        /// that. GetToken locks the dictionary so concurrent callers do not race.
         /// </summary>
         private static Dictionary<DateTime, string> _token;
 
@@ -164,6 +164,7 @@ namespace Zennenex.POS.DiscountCloud.ZennenexCustomerClub
         private static string GetToken()
         {
             // هر بیست و سه ساعت یکبار توکن جدید تولید کن
+            lock (_token)
             if (_token.Count() == 0 || _token.Single().Key < DateTime.Now.AddHours(-23))
             {
                 _token.Clear();
