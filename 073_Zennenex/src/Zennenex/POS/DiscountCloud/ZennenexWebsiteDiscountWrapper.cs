@@ -15,8 +15,8 @@ using System.Reflection;
 namespace Zennenex.POS.DiscountCloud
 {
     /// <summary>
-    /// The token is cached in a static field for the life of the process and is never renewed once
-    /// set. A token the server has expired keeps being sent until restart.
+    /// The token is cached in a static field and is cleared when the server answers 401
+    /// Unauthorized, so the next call signs in again.
     /// </summary>
     public static class ZennenexWebsiteDiscountWrapper
     {
@@ -99,6 +99,7 @@ namespace Zennenex.POS.DiscountCloud
                     var taskResponse = client.PostAsJsonAsync("/api/v1/DiscountCode/InquiryDiscountCode", requestModelDiscountCode);
                     taskResponse.Wait();
                     HttpResponseMessage response = taskResponse.Result;
+                    if (response.StatusCode == HttpStatusCode.Unauthorized) _token = "";
                     // The body is read before the status is checked, so an error response that is
                     // not JSON throws here and its status code is never reported.
                     var result = response.Content.ReadAsAsync<ZennenexWebsiteResult>().Result;
@@ -205,6 +206,7 @@ namespace Zennenex.POS.DiscountCloud
                     var taskResponse = client.PostAsJsonAsync("/api/v1/DiscountCode/ApplyDiscountCode", requestModelDiscountCode);
                     taskResponse.Wait();
                     HttpResponseMessage response = taskResponse.Result;
+                    if (response.StatusCode == HttpStatusCode.Unauthorized) _token = "";
                     var result = response.Content.ReadAsAsync<ZennenexWebsiteResult>().Result;
 
                     if (result == null)
