@@ -86,10 +86,14 @@ namespace Zennenex.POS.Infrastructure.WebService
             // The hidden methods are declared new, so only a caller using this type or a derived
             // type reaches this Stop and its chain of base calls.
             base.Stop();
-            // This check is on MainService, not on MainServiceHost; if MainService was set after
-            // Start, MainServiceHost is still null here and Close throws.
-            if (MainService != null)
-                this.MainServiceHost.Close();
+            // A host that was never created is skipped, and a faulted host is aborted rather than closed.
+            if (MainServiceHost != null)
+            {
+                if (this.MainServiceHost.State == CommunicationState.Faulted)
+                    this.MainServiceHost.Abort();
+                else
+                    this.MainServiceHost.Close();
+            }
 
         }
         /// <summary>
