@@ -68,9 +68,11 @@ namespace Zennenex.POS.Infrastructure.WebService
         /// </summary>
         public virtual void Stop()
         {
-            // This throws if Start was never called, because StatusServiceHost is only assigned in
+            // Nothing is hosted if Start was never called, because StatusServiceHost is only assigned in
             // Start.
-            StatusServiceHost.Close();
+            if (StatusServiceHost == null) return;
+            if (StatusServiceHost.State == CommunicationState.Faulted) StatusServiceHost.Abort();
+            else StatusServiceHost.Close();
         }
         /// <summary>
         /// Invokes the <c>MessageReceived</c> event.
