@@ -34,5 +34,10 @@ namespace Zennenex.POS.Model.Accounting.EntityModels
         {
             return Id == other.Id;
         }
+
+        public override int GetHashCode()
+        {
+            return Id.GetHashCode();
+        }
     }
 }
