@@ -28,7 +28,9 @@ namespace Zennenex.POS.Model.CallCenter
                 // local.
                 var now = DateTime.Now;
 
-                return now.Subtract(LastSuccessfullConnectionDate.Value).ToString(@"hh\:mm\:ss");
+                var elapsed = now.Subtract(LastSuccessfullConnectionDate.Value);
+
+                return elapsed.Days > 0 ? elapsed.ToString(@"d\.hh\:mm\:ss") : elapsed.ToString(@"hh\:mm\:ss");
             }
         }
 
