@@ -163,7 +163,7 @@ namespace Zennenex.POS.Model.LegacyInventory.EntityModels
 
         /// <summary>
         /// Copies the scalar fields and deep-copies cost, menu and description rows.
-        /// Service2TaxPercent, ItemId, the category, formulas, images, reservations, receipts and
+        /// The category, formulas, images, reservations, receipts and
         /// transactions are not copied.
         /// </summary>
         public object Clone()
@@ -197,9 +197,11 @@ namespace Zennenex.POS.Model.LegacyInventory.EntityModels
             ware.TaxPercent = TaxPercent;
             ware.Service0TaxPercent = Service0TaxPercent;
             ware.Service1TaxPercent = Service1TaxPercent;
+            ware.Service2TaxPercent = Service2TaxPercent;
             ware.DefaultDiscount = DefaultDiscount;
             ware.ExternalAccountingId = ExternalAccountingId;
             ware.WareIndex = WareIndex;
+            ware.ItemId = ItemId;
             // Each child row's own Clone makes the copy, so changing the copy leaves this ware's
             // rows unchanged.
             foreach (var row in CostFactureContainerWares)
