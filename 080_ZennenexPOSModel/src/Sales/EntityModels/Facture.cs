@@ -256,6 +256,7 @@ namespace Zennenex.POS.Model.Sales.EntityModels
 			clone.FinancialYearId = this.FinancialYearId;
 			clone.DriverSharePrice = this.DriverSharePrice;
 			clone.GarconId = this.GarconId;
+			clone.TaxPercent = this.TaxPercent;
 			clone.IsSavedForAccounting = this.IsSavedForAccounting;
 			clone.IsReserved = this.IsReserved;
 			clone.ReservationId = this.ReservationId;
