@@ -306,6 +306,7 @@ namespace Zennenex.POS.Model.Sales.EntityModels
             newTempOrder.DeleteDate = DeleteDate;
             newTempOrder.Address = Address;
             newTempOrder.Descriptions = Descriptions;
+            newTempOrder.MiscellaneousMemberName = MiscellaneousMemberName;
             newTempOrder.IsPaidOff = IsPaidOff;
             newTempOrder.DeliveryPaymentPrice = DeliveryPaymentPrice;
             newTempOrder.ServiceTaxPercent = ServiceTaxPercent;
