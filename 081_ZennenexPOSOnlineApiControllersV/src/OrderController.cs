@@ -98,6 +98,13 @@ namespace Zennenex.POS.Online.Api.Controllers.V1
                 IHttpActionResult placeOrder;
                 if (ValidatePlaceOrder(orderModel, out placeOrder)) return placeOrder;
                 var interfaceEntity = _onlineService.Interfaces.Find(i => i.InterfaceKey == orderModel.InterfaceKey);
+                if (interfaceEntity == null)
+                    return Ok(new ResultDtoPlaceOrder
+                    {
+                        ResultType = (byte)ResulteType.Error,
+                        Message = "Key error",
+                        OrderId = -1
+                    });
                 MEMBER foundMember = null;
                 if (orderModel.MobileNo?.Length > 0)
                     foundMember = _onlineService.Members.Find(m =>
