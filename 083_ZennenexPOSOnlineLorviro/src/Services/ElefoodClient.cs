@@ -415,7 +415,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             StringBuilder paramz = new StringBuilder();
             foreach (var key in dataList)
             {
-                paramz.AppendFormat("{0}={1}&", key, Uri.EscapeUriString(dataList[key.ToString()].ToString()));
+                paramz.AppendFormat("{0}={1}&", key, Uri.EscapeDataString(dataList[key.ToString()].ToString()));
             }
 
             // Drops the trailing '&' added after the last pair.
