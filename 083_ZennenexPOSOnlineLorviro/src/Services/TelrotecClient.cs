@@ -398,6 +398,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             var deactiveProductIdTemporary = menu.Where(p => p.Status == 1).Select(p => p.WareId).ToList();
             MenuManager.DeactiveProducts(deactiveProductIdForever, customerId, true);
             MenuManager.DeactiveProducts(deactiveProductIdTemporary, customerId, false);
+            MenuManager.DeactiveProducts(deactiveProductIds.Except(deactiveProductIdForever).Except(deactiveProductIdTemporary).ToList(), customerId, true);
 
             // Every category with at least one local item is re-activated, even if all of its
             // products are inactive.
@@ -439,8 +440,8 @@ namespace Zennenex.POS.Online.Lorviro.Services
         }
 
         /// <summary>
-        /// An expired refresh token forces a full login on a fresh context. Login returns at once
-        /// if _isConnected is still true.
+        /// An expired refresh token forces a full login on a fresh context. The connected flag is
+        /// cleared first so Login does not return early.
         /// </summary>
         private void baseInfo_ExpiredRefreshToken(bool isExpired)
         {
@@ -452,6 +453,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             using (var context = new LORVIROBankAccountingEntities(CurrentSettings.OnlineConnectionString))
             {
                 var onlineService = new OnlineService(context);
+                _isConnected = false;
                 Login(onlineService);
             }
         }
