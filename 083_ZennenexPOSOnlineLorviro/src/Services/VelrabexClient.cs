@@ -372,7 +372,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             foreach (var menuItem in menuItems)
             {
                 // CategoryId 0 on a product means the menu item has no category.
-                if (!categories.Any(c => c.CategoryId == menuItem.OnlineCategoryId))
+                if (menuItem.OnlineCategory != null && !categories.Any(c => c.CategoryId == menuItem.OnlineCategoryId))
                     categories.Add(new ClientCategory { CategoryId = menuItem.OnlineCategory.Id, Title = menuItem.OnlineCategory.Name });
 
                 products.Add(new ClientProduct {
@@ -774,9 +774,10 @@ namespace Zennenex.POS.Online.Lorviro.Services
                             }
                             catch (Exception ex)
                             {
-                                // A failed insert is rolled back silently and telrotecOrder stays
-                                // null, so the ack below then throws on telrotecOrder.
+                                // A failed insert is rolled back and rethrown, so the order is
+                                // not acknowledged.
                                 dbContextTransaction.Rollback();
+                                throw;
                             }
                         }
                     }
@@ -1322,7 +1323,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 fc.ServiceTaxPrice = 0;
                 // The percentage is taken against the undiscounted unit price. Example: Price
                 // 90000 and DiscountPrice 10000 give 10000 * 100 / 100000 = 10.
-                fc.DiscountPercent = item.DiscountPrice * 100 / (item.DiscountPrice + item.Price);
+                fc.DiscountPercent = (item.DiscountPrice + item.Price) == 0 ? 0 : item.DiscountPrice * 100 / (item.DiscountPrice + item.Price);
                 fc.DiscountPrice = item.DiscountPrice;
                 fc.MenuId = 1;
                 // The quantity is stored negated on the invoice row.
