@@ -75,7 +75,8 @@ namespace Zennenex.POS.Online.UI.Forms
             // The fee limit is the platform's price plus its allowed margin, and equal is
             // accepted. With a price of 20000 and a margin of 5000, 25000 passes and 25001 is
             // rejected.
-            if (Convert.ToInt32(txtDeliverPrice.Text) > (deltaDeliverPrice + this._snapFood.DeliveryPrice))
+            int enteredPrice;
+            if (!int.TryParse(txtDeliverPrice.Text, out enteredPrice) || enteredPrice > (deltaDeliverPrice + this._snapFood.DeliveryPrice))
             {
                 MessageBox.Show("هزینه حمل را بیشتر از حد مجاز وارد نموده اید", "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
