@@ -262,7 +262,8 @@ namespace Zennenex.POS.PrintController
             var combineCurrectVersionAndPreviousVersion = this.MultiFolderDataset.GIVE_FOOD_PLACE
                             .Where(x => previousPlaceIds.Contains(x.GIVE_FOOD_PLACE_ID))
                              .Union(this.MultiFolderDatasetPreviousVersion.GIVE_FOOD_PLACE
-                                 .Where(x => previousPlaceIds.Contains(x.GIVE_FOOD_PLACE_ID))
+                                 .Where(x => previousPlaceIds.Contains(x.GIVE_FOOD_PLACE_ID)
+                                     && !this.MultiFolderDataset.GIVE_FOOD_PLACE.Any(c => c.GIVE_FOOD_PLACE_ID == x.GIVE_FOOD_PLACE_ID))
                                  );
 
             var ret = combineCurrectVersionAndPreviousVersion.Union(currentPlaces).Distinct();
