@@ -36,7 +36,7 @@ namespace Zennenex.POS.PrintController
             string[] printers = Settings.FacturePrinterNames.Split(new char[] { ',', ';' });
             foreach (var printer in printers)
             {
-                string strPrinterName = printer;
+                string strPrinterName = printer.Trim();
                 if (string.IsNullOrEmpty(strPrinterName.Trim()))
                     strPrinterName = Settings.DefaultPrinterName;
 
