@@ -677,7 +677,7 @@ namespace Zennenex.POS.PrintController
         }
 
         /// <summary>
-        /// Any assignment, even false, turns both quantity columns white so they disappear on the
+        /// Setting this to true turns both quantity columns white so they disappear on the
         /// printed page. Separator lines are also skipped once this is true.
         /// </summary>
         public bool IsFactureDeleted
@@ -685,8 +685,11 @@ namespace Zennenex.POS.PrintController
             get { return _isFactureDeleted; }
             set {
                 _isFactureDeleted = value;
-                labelQuantityList.ForeColor = Color.White;
-                labelQuantityListPrevious.ForeColor = Color.White;
+                if (value)
+                {
+                    labelQuantityList.ForeColor = Color.White;
+                    labelQuantityListPrevious.ForeColor = Color.White;
+                }
             }
         }
 
