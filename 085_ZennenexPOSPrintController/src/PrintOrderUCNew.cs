@@ -78,8 +78,10 @@ namespace Zennenex.POS.PrintController {
                 this._isFactureDeleted = value;
                 // Quantities are printed in white on white, so they do not show on a deleted
                 // invoice. Separator lines are also skipped for it.
-                labelQuantityList.ForeColor = Color.White;
-                labelQuantityDifference.ForeColor = Color.White;
+                if (value) {
+                    labelQuantityList.ForeColor = Color.White;
+                    labelQuantityDifference.ForeColor = Color.White;
+                }
             }
         }
 
