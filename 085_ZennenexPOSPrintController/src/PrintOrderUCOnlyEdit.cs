@@ -27,7 +27,7 @@ namespace Zennenex.POS.PrintController
 				this._isFactureDeleted = value;
                 // White text on the white background hides the quantity column on deleted orders.
                 // Separators are also skipped in that case.
-                labelQuantityDifference.ForeColor = System.Drawing.Color.White;
+                labelQuantityDifference.ForeColor = value ? System.Drawing.Color.White : System.Drawing.Color.Black;
             }
 		}
 		public int FactureId
@@ -281,11 +281,10 @@ namespace Zennenex.POS.PrintController
                     {
                         this.labelQuantityDifference.Text += "\n";
                     }
-                    // Convert.ToInt32 rounds, so a double below 0.5, such as 0.3, counts as zero
-                    // and prints blank.
+                    // A quantity of exactly zero prints blank.
                     if ((typeof(System.Double) == value[i].GetType()
                         || typeof(System.Int32) == value[i].GetType())
-                        && System.Convert.ToInt32(value[i]) != 0)
+                        && System.Convert.ToDouble(value[i]) != 0)
                     {
                         // A fractional quantity is printed with three decimals, for example 1.5
                         // prints as "1.500". Whole values print as they are.
