@@ -434,6 +434,7 @@ namespace Zennenex.POS.PrintController
             // anything drawn afterwards.
             ScaleForm1(gg);
             gg.DrawImage(i, 0, 0);
+            gg.Dispose();
             System.Drawing.Rectangle rect = new Rectangle(0, 0, Convert.ToInt32(this.Width * 1.4), Convert.ToInt32(FooterLine.Top + 100));
             GraphicsUnit unit = GraphicsUnit.Pixel;
             // The rectangle has exactly the bitmap's size, so the clone is a full copy. The
@@ -443,8 +444,11 @@ namespace Zennenex.POS.PrintController
                 Bitmap target = i.Clone(rect, i.PixelFormat);
                 Graphics tG = Graphics.FromImage(target);
                 tG.DrawImage(target, 0, 0);
+                tG.Dispose();
+                i.Dispose();
                 return target;
             }
+            i.Dispose();
             return new Bitmap(0, 0, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
         }
         /// <summary>
@@ -464,7 +468,10 @@ namespace Zennenex.POS.PrintController
         /// </summary>
         public string GetImageDoc()
         {
-            imageString = Base64Encode(DrawImagePointF());
+            using (Bitmap image = DrawImagePointF())
+            {
+                imageString = Base64Encode(image);
+            }
             return imageString;
         }
         #endregion
