@@ -160,10 +160,8 @@ namespace Zennenex.POS.PrintController
             });
             QrCodeHeader qrHeader = new QrCodeHeader();
             qrHeader.Command = new Command { Sign = CurrentSettings.QrCodeSign };
-            // Builds yyyyMMddHHmm followed by the milliseconds padded only to two digits, with no
-            // seconds. Example: 2024-03-05 09:07, 45 ms gives "20240305090745"; 123 ms adds three
-            // digits instead.
-            qrHeader.OrderAt = date.Year.ToString() + ((date.Month >= 10) ? date.Month.ToString() : "0" + date.Month.ToString()) + ((date.Day >= 10) ? date.Day.ToString() : "0" + date.Day.ToString()) + ((date.Hour >= 10) ? date.Hour.ToString() : "0" + date.Hour.ToString()) + ((date.Minute >= 10) ? date.Minute.ToString() : "0" + date.Minute.ToString()) + ((date.Millisecond >= 10) ? date.Millisecond.ToString() : "0" + date.Millisecond.ToString());
+            // Builds yyyyMMddHHmmss. Example: 2024-03-05 09:07:45 gives "20240305090745".
+            qrHeader.OrderAt = date.Year.ToString() + ((date.Month >= 10) ? date.Month.ToString() : "0" + date.Month.ToString()) + ((date.Day >= 10) ? date.Day.ToString() : "0" + date.Day.ToString()) + ((date.Hour >= 10) ? date.Hour.ToString() : "0" + date.Hour.ToString()) + ((date.Minute >= 10) ? date.Minute.ToString() : "0" + date.Minute.ToString()) + ((date.Second >= 10) ? date.Second.ToString() : "0" + date.Second.ToString());
             // Uses the current id; GetQrCodeFromWebApi increments it after the call.
             qrHeader.OrderID = CurrentSettings.QrCodeOrderId;
             qrHeader.Profile = new Profile { HID = CurrentSettings.QrCodeHID, SID = CurrentSettings.QrCodeSID };
