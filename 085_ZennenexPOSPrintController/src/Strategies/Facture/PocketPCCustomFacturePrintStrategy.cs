@@ -107,11 +107,10 @@ namespace Zennenex.POS.PrintController.Strategies.Facture
                 PdfDocument doc = new PdfDocument();
                 doc.LoadFromFile(path); 
                 Image image = doc.SaveAsImage(0, PdfImageType.Bitmap);
-                // The target is twice the source width but the same height, while the 2x scale
-                // below doubles both axes, so the bottom half of the scaled page falls outside the
-                // canvas. Example: a 300x800 page gives a 600x800 bitmap showing the top 400
-                // source rows enlarged.
-                Image image2 = new Bitmap((int)(image.Size.Width * 2.0),(int)(image.Size.Height));
+                // The target is twice the source width and height, matching the 2x scale below,
+                // so the whole scaled page fits on the canvas. Example: a 300x800 page gives a
+                // 600x1600 bitmap showing all source rows enlarged.
+                Image image2 = new Bitmap((int)(image.Size.Width * 2.0),(int)(image.Size.Height * 2.0));
                 using (Graphics graphics=Graphics.FromImage(image2))
                 {
                     graphics.ScaleTransform(2,2);
