@@ -71,18 +71,18 @@ namespace Zennenex.POS.PrintController.Strategies
                     // none.
                     for (int i = 1; i <= Convert.ToInt32(row["Count"]); i++)
                     {
-                        // A failure shows an error box and moves on to the next copy instead of
+                        // A failure shows an error box and moves on to the next printer instead of
                         // stopping the loop.
-                        try
+                        foreach (string printerName in row["PrinterName"].ToString().Split(new char[] { ',', ';' }))
                         {
-                            foreach (string printerName in row["PrinterName"].ToString().Split(new char[] { ',', ';' }))
+                            try
                             {
                                 SendOneToPrinter(printerName.Trim());
                             }
-                        }
-                        catch (Exception ex)
-                        {
-                            Messageboxes.ErrorMessageBox("خطا", "خطا در تنظیمات چاپگرها", "نام چاپگرها را درست وارد نکرده اید" + ex.ToString(), false, false);
+                            catch (Exception ex)
+                            {
+                                Messageboxes.ErrorMessageBox("خطا", "خطا در تنظیمات چاپگرها", "نام چاپگرها را درست وارد نکرده اید" + ex.ToString(), false, false);
+                            }
                         }
                     }
                 }
@@ -90,13 +90,13 @@ namespace Zennenex.POS.PrintController.Strategies
 
             if (!string.IsNullOrEmpty(Settings.AllOrderPrinterName))
             {
-                // Names are not trimmed here, so a space after a separator stays part of the
+                // Names are trimmed here, so a space after a separator is not part of the
                 // printer name.
                 foreach (var printerName in Settings.AllOrderPrinterName.Split(new char[] { ',', ';' }))
                 {
                     try
                     {
-                        SendOneToPrinter(printerName);
+                        SendOneToPrinter(printerName.Trim());
                     }
                     catch (Exception ex)
                     {
