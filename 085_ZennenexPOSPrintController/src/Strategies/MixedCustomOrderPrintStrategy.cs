@@ -89,7 +89,7 @@ namespace Zennenex.POS.PrintController.Strategies
 
                     SelectAffectedFactureContainers(tokenParseResult);
                     if (!(AffectedFactureContainers.Any()))
-                    { return false; }
+                    { continue; }
 
                     // A new report is loaded for each entry so the selection formula from one
                     // entry does not carry over to the next.
