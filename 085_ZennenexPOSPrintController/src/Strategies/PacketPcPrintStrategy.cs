@@ -303,10 +303,8 @@ namespace Zennenex.POS.PrintController.Strategies
 
             if (FactureServiceTaxPriceIn > 0)
             {
-                // This prints only the first facture's service tax, without comma grouping,
-                // although the condition tests the summed value.
-                var serviceTax = Context.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_TAX_PRICE_IN;
-                summeryPriceList.Add(serviceTax.ToString().Trim());
+                // This prints the summed service tax of all factures, with comma grouping.
+                summeryPriceList.Add(StringUtility.GetCommaDelimitedNumber(FactureServiceTaxPriceIn.ToString().Trim()));
                 summeryWareList.Add("+ : هزینه سرویس");
             }
             if (FactureExtraPaymentIn > 0)
@@ -388,17 +386,11 @@ namespace Zennenex.POS.PrintController.Strategies
             int discountGroupGroupDiscountPrice = 0;
             int discountGroupRestaurantDiscountPrice = 0;
 
-            // A facture with no discount-group usage hides both discount rows, even if an earlier
-            // facture in the loop showed them.
+            // A discount row is hidden only when no facture in the loop contributes to it.
             foreach (var factureId in Context.FactureIds)
             {
                 DiscountGroupUsage discountGroupUsageInfo = DiscountGroupController.GetDiscountGroupUsageInfo(factureId);
-                if (discountGroupUsageInfo == null)
-                {
-                    tempPrintFactureUC.HideDiscountGroupGroupDiscount();
-                    tempPrintFactureUC.HideDiscountGroupRestaurantDiscount();
-                }
-                else
+                if (discountGroupUsageInfo != null)
                 {
                     // Only discounts not already applied on the facture are collected here and
                     // subtracted from the total below.
@@ -409,10 +401,6 @@ namespace Zennenex.POS.PrintController.Strategies
                         tempPrintFactureUC.DiscountGroupRestaurantDiscountPrice = discountGroupRestaurantDiscountPrice;
                         tempPrintFactureUC.DiscountGroupRestaurantDiscountTitle = string.Format("تخفیف {0}", discountGroupUsageInfo.DiscountGroups.Name);
                     }
-                    else
-                    {
-                        tempPrintFactureUC.HideDiscountGroupRestaurantDiscount();
-                    }
 
                     if (discountGroupUsageInfo.GroupDiscountPrice != 0 & !discountGroupUsageInfo.IsGroupDiscountAppliedOnFacture)
                     {
@@ -421,12 +409,12 @@ namespace Zennenex.POS.PrintController.Strategies
                         tempPrintFactureUC.DiscountGroupGroupDiscountPrice = discountGroupGroupDiscountPrice;
                         tempPrintFactureUC.DiscountGroupGroupDiscountTitle = string.Format("تخفیف {0}", discountGroupUsageInfo.DiscountGroups.Name);
                     }
-                    else
-                    {
-                        tempPrintFactureUC.HideDiscountGroupGroupDiscount();
-                    }
                 }
             }
+            if (discountGroupRestaurantDiscountPrice == 0)
+                tempPrintFactureUC.HideDiscountGroupRestaurantDiscount();
+            if (discountGroupGroupDiscountPrice == 0)
+                tempPrintFactureUC.HideDiscountGroupGroupDiscount();
             // Example: total 500000, earnest money 100000 and a group discount of 50000 print
             // 350000.
             tempPrintFactureUC.TotalPrice = StringUtility.GetCommaDelimitedNumber((FactureTotalPriceIn - FactureEarnestMoneyIn - discountGroupDiscountPrice).ToString().Trim());
