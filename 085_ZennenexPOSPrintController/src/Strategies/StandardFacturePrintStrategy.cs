@@ -287,11 +287,10 @@ namespace Zennenex.POS.PrintController.Strategies
                 arrSummeryItemList.Add("+ : اضافات توضیحات فاکتور");
                 arrSummeryPriceList.Add(((int)total_description_price).ToString().GetCommaDelimitedNumber());
             }
-            // The test uses the summed service tax, but the printed value is FACTURE[0]'s own and
-            // is not comma formatted.
+            // The service tax shown is the sum across all factures, comma formatted.
             if (service_tax > 0)
             {
-                string summeryService = this.Context.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_TAX_PRICE_IN.ToString().Trim();
+                string summeryService = service_tax.ToString().Trim().GetCommaDelimitedNumber();
                 arrSummeryPriceList.Add(summeryService);
                 arrSummeryItemList.Add("+ : هزینه سرویس");
             }
@@ -490,14 +489,14 @@ namespace Zennenex.POS.PrintController.Strategies
                 if (!string.IsNullOrEmpty(facturePrinterNames.Trim()))
                     foreach (var item in facturePrinterNames.Trim().Split(';'))
                     {
-                        // Entries are "name,count" separated by ';'. An entry without a comma
-                        // makes the [1] index throw, and an unparsable or non-positive count skips
-                        // the printer. Example: "P1,2;P2,1" prints 2 copies on P1 and 1 on P2.
+                        // Entries are "name,count" separated by ';'. An entry without a comma,
+                        // or with an unparsable or non-positive count, skips the printer.
+                        // Example: "P1,2;P2,1" prints 2 copies on P1 and 1 on P2.
                         var printerName = item.Split(',')[0];
                         if (!string.IsNullOrEmpty(printerName.Trim()))
                         {
                             int count;
-                            int.TryParse(item.Split(',')[1], out count);
+                            int.TryParse(item.Split(',').ElementAtOrDefault(1), out count);
                             if (count > 0)
                                 printerNames.Add(new Tuple<string, int>(printerName, count));
                         }
