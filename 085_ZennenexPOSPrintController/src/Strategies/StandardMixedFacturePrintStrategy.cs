@@ -70,7 +70,7 @@ namespace Zennenex.POS.PrintController.Strategies
                                 if (containerRow.FACTURE_CONTAINER_ID != Convert.ToInt32(containerRows[i][j]["FACTURE_CONTAINER_ID"]) &&
                                     containerRow.WARE_ID == Convert.ToInt32(containerRows[i][j]["WARE_ID"]) &&
                                     containerRow.FACTURE_CONTAINER_WARE_PRICE_IN == Convert.ToInt32(containerRows[i][j]["FACTURE_CONTAINER_WARE_PRICE_IN"]) &&
-                                    containerRow.ALL_DESCRIPTIONS_VC == containerRows[i][j]["ALL_DESCRIPTIONS_VC"].ToString())
+                                    containerRow["ALL_DESCRIPTIONS_VC"].ToString() == containerRows[i][j]["ALL_DESCRIPTIONS_VC"].ToString())
                                 {
                                     containersToJoin.Add(containerRow);
                                     if (!joinedContainer.Contains(containerRow.FACTURE_CONTAINER_ID))
@@ -351,8 +351,7 @@ namespace Zennenex.POS.PrintController.Strategies
             int totalDestoryPrice = 0;
             int totalEarnestMoney = 0;
 
-            // The totals are summed over every bill, but the service charge printed below comes
-            // from the first bill alone.
+            // The totals are summed over every bill.
             foreach (var factureRow in Context.MultiFolderDataset.FACTURE)
             {
                 totalWarePrice += factureRow.FACTURE_WARE_TOTAL_PRICE_IN;
@@ -390,9 +389,9 @@ namespace Zennenex.POS.PrintController.Strategies
 
             if (totalServiceTaxPriceIn > 0)
             {
-                // This value is printed without comma grouping, unlike the other summary amounts.
-                var serviceTaxArrayVlue = Context.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_TAX_PRICE_IN;
-                summeryPriceList.Add(serviceTaxArrayVlue.ToString().Trim());
+                // The summed service charge of every bill, comma grouped like the other amounts.
+                var serviceTaxArrayVlue = totalServiceTaxPriceIn;
+                summeryPriceList.Add(serviceTaxArrayVlue.ToString().Trim().GetCommaDelimitedNumber());
                 summeryItemList.Add("+ : هزینه سرویس");
             }
 
@@ -460,9 +459,9 @@ namespace Zennenex.POS.PrintController.Strategies
 
             #region TAX
 
-            // The tax section depends on the first bill's rate, but the printed percent is the
+            // The tax section shows when any bill has a rate. The printed percent is the
             // highest rate among all bills, and the amount is the sum of every bill's tax.
-            if (Context.MultiFolderDataset.FACTURE[0].FACTURE_TAX_IN > 0)
+            if (Context.MultiFolderDataset.FACTURE.Any(x => x.FACTURE_TAX_IN > 0))
             {
                 int factureMaxPercent = Context.MultiFolderDataset.FACTURE.Max(x => x.FACTURE_TAX_IN);
                 printFactureUC.TaxPercent = factureMaxPercent.ToString() + "%";
@@ -496,17 +495,13 @@ namespace Zennenex.POS.PrintController.Strategies
             int discountSum = 0;//Sum of new groupDiscounts
             int totalGroupDiscounts = 0;
             int totalRestaurantDiscounts = 0;
-            // A bill with no discount group info hides both discount lines, even if an earlier
-            // bill has already set them. The last bill processed decides whether a section is
-            // visible.
+            // A discount line is hidden only when no bill adds an amount to it.
             foreach (int factureId in Context.FactureIds)
             {
                 var discountGroupInfo = Zennenex.POS.Business.DiscountGroupController.GetDiscountGroupUsageInfo(factureId);
                 
                 if (discountGroupInfo == null)
                 {
-                    printFactureUC.HideDiscountGroupGroupDiscount();
-                    printFactureUC.HideDiscountGroupRestaurantDiscount();
                     continue;
                 }
                 // Only discounts not yet applied on the bill are counted, so they are not taken
@@ -518,8 +513,6 @@ namespace Zennenex.POS.PrintController.Strategies
                     printFactureUC.DiscountGroupRestaurantDiscountPrice = totalRestaurantDiscounts;
                     printFactureUC.DiscountGroupRestaurantDiscountTitle = string.Format("تخفیف {0}", discountGroupInfo.DiscountGroups.Name);
                 }
-                else
-                    printFactureUC.HideDiscountGroupRestaurantDiscount();
                 if (discountGroupInfo.GroupDiscountPrice != 0 & !discountGroupInfo.IsGroupDiscountAppliedOnFacture)
                 {
                     discountSum += discountGroupInfo.GroupDiscountPrice;
@@ -527,9 +520,11 @@ namespace Zennenex.POS.PrintController.Strategies
                     printFactureUC.DiscountGroupGroupDiscountPrice = totalGroupDiscounts;
                     printFactureUC.DiscountGroupGroupDiscountTitle = string.Format("تخفیف {0}", discountGroupInfo.DiscountGroups.Name);
                 } 
-                else
-                    printFactureUC.HideDiscountGroupGroupDiscount();
             }
+            if (totalRestaurantDiscounts == 0)
+                printFactureUC.HideDiscountGroupRestaurantDiscount();
+            if (totalGroupDiscounts == 0)
+                printFactureUC.HideDiscountGroupGroupDiscount();
             // Payable total = sum of bill totals - deposits - unapplied group discounts. For
             // example, 500000 - 100000 - 50000 = 350000.
             printFactureUC.TotalPrice = StringUtility.GetCommaDelimitedNumber((totalPayments - totalEarnestMoney - discountSum).ToString().Trim());
