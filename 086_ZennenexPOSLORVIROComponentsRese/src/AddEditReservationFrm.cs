@@ -68,7 +68,21 @@ namespace Zennenex.POS.LORVIROComponents.Reservation
                 // The message is cleared on every read. Because && stops at the first false check,
                 // only that check's message is ever collected.
                 this.ErrorMessage = "";
-                return CanSaveDates && CanSaveEarnestMoney && CanSaveReserverName && CanSaveExtraPercent && CanSaveFactureOutput && CanSaveTell;
+                return CanSaveDates && CanSaveEarnestMoney && CanSaveReserverName && CanSaveExtraPercent && CanSaveFactureOutput && CanSaveTell && CanSaveGuestCount;
+            }
+        }
+
+        private bool CanSaveGuestCount
+        {
+            get
+            {
+                int guestCount;
+                if (!int.TryParse(this.textBoxGuestCount.Text, out guestCount))
+                {
+                    this.ErrorMessage += "تعداد مهمانان به صورت صحیح وارد نشده است\n";
+                    return false;
+                }
+                return true;
             }
         }
 
@@ -105,9 +119,8 @@ namespace Zennenex.POS.LORVIROComponents.Reservation
                     this.ErrorMessage += "تاریخ رزرو نمی تواند مربوط به گذشته باشد";
                     return false;
                 }
-                // This compares the two time pickers' own values, not the combined date and time
-                // properties.
-                if (this.TimePickerToTime.Value < this.timePickerFromTime.Value)
+                // This compares the combined date and time properties that are stored.
+                if (this.ReserveToDateTime < this.ReserveFromDateTime)
                 {
                     this.ErrorMessage += "تاریخ شروع رزرو نمی تواند قبل از تاریخ پایان رزرو باشد";
                     return false;
@@ -488,7 +501,7 @@ namespace Zennenex.POS.LORVIROComponents.Reservation
 
         private void datePickerFromDate_Leave(object sender, EventArgs e)
         {
-            this.datePickerAlarm.Value = this.timePickerFromTime.Value;
+            this.datePickerAlarm.Value = this.ReserveFromDateTime.AddMinutes(-30);
         }
 
         private void timePickerFromTime_Leave(object sender, EventArgs e)

@@ -57,6 +57,28 @@ namespace ConsoleParts.Tests
         }
 
         [Fact]
+        public void EndPastMidnightIsRefusedAsItIsStoredOnTheStartDay()
+        {
+            using (var form = new TestReservationFrm())
+            {
+                form.Fill("Rahimi", "02188776655");
+                form.SetTimes(22, 24);
+                Assert.Equal("تاریخ شروع رزرو نمی تواند قبل از تاریخ پایان رزرو باشد", form.Refusal());
+            }
+        }
+
+        [Fact]
+        public void EmptyGuestCountIsRefusedNotParsed()
+        {
+            using (var form = new TestReservationFrm())
+            {
+                form.Fill("Rahimi", "02188776655");
+                form.Controls.Find("textBoxGuestCount", true)[0].Text = "";
+                Assert.Equal("تعداد مهمانان به صورت صحیح وارد نشده است\n", form.Refusal());
+            }
+        }
+
+        [Fact]
         public void NameIsRequired()
         {
             using (var form = new TestReservationFrm())
