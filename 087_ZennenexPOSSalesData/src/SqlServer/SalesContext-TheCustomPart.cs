@@ -84,9 +84,9 @@ namespace Zennenex.POS.Sales.Data.SqlServer
                 };
 
                 // The joined rows repeat each menu and product once per note, so the first row
-                // that carries this line's menu is enough to fill both Menu and Ware. Ware is read
-                // from that same row, not matched on WareId.
-                var relatedRow = info.Where(x => x.mu1MENU_ID == item.fc1MENU_ID).FirstOrDefault();
+                // of this line is enough to fill both Menu and Ware. Both are read from that same
+                // row, which carries the menu and product joined for this line.
+                var relatedRow = info.Where(x => x.fc1FACTURE_CONTAINER_ID == item.fc1FACTURE_CONTAINER_ID).FirstOrDefault();
 
                 // A line without a matching menu row still gets an empty Menu, never null, so
                 // callers can read its members without a null check.
@@ -334,14 +334,14 @@ namespace Zennenex.POS.Sales.Data.SqlServer
 
         /// <summary>
         /// Refuses to save when any product on the invoice has WareStatus 0. The message lists the
-        /// names of those products, one per line. A null entity or a null line collection skips the
+        /// names of those products, one per line. A null entity or a null or empty line collection skips the
         /// check.
         /// </summary>
         private void CheckForFinishedWare(Facture entity)
         {
             List<int?> wareIds = entity?.FactureContainers?.Select(i => i.WareId).ToList();
 
-            if (wareIds != null)
+            if (wareIds != null && wareIds.Count > 0)
             {
                 // Each id gets its own numbered parameter, e.g. three lines give
                 // @wareId0,@wareId1,@wareId2, so the values are bound and never pasted into the
