@@ -53,6 +53,10 @@ namespace Zennenex.POS.SettingController.Business.Classes
             sqlConnection1.Close();
             this.userDataRow["LoginToken"] = loginToken;
             userDataRow.AcceptChanges();
+            if (User != null)
+            {
+                User.LoginToken = loginToken;
+            }
         }
 
         public static ChangePasswordResult ChangePassword(string Username, string NewPassword, string OldPassword)
