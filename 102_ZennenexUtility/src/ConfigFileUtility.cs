@@ -157,9 +157,10 @@ namespace Zennenex.Utility
         {
             try
             {
-                Config.AppSettings.Settings.Remove(key);
-                Config.AppSettings.Settings.Add(key, value);
-                Config.Save(ConfigurationSaveMode.Modified);
+                System.Configuration.Configuration config = Config;
+                config.AppSettings.Settings.Remove(key);
+                config.AppSettings.Settings.Add(key, value);
+                config.Save(ConfigurationSaveMode.Modified);
                 ConfigurationManager.RefreshSection("appSettings");
                 return true;
             }
