@@ -14,7 +14,7 @@ namespace Zennenex.Utility
         {
             DateTime date = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0);
             date = date.Add(offset);
-            return date.AddDays(-5);
+            return date;
         }
 
         public static DateTime GetTodayEndDate()
