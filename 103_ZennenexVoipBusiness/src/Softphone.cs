@@ -87,9 +87,11 @@ namespace Zennenex.Voip.Business
 
         public void Unregister (SIPAccount account)
         {
-            // A new line object is built from the account rather than reusing the stored one; the
+            // The stored line is reused when present, else a new one is built from the account; the
             // map entry is dropped before the unregister request is sent.
-            IPhoneLine phoneLine = _softphone.CreatePhoneLine(account, Ozeki.Network.TransportType.UDP);
+            IPhoneLine phoneLine;
+            if (!_phoneLines.TryGetValue(account.UserName, out phoneLine))
+                phoneLine = _softphone.CreatePhoneLine(account, Ozeki.Network.TransportType.UDP);
             _phoneLines.Remove(account.UserName);
             _softphone.UnregisterPhoneLine(phoneLine, null);
         }
