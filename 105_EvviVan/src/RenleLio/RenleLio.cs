@@ -57,32 +57,60 @@ namespace RenleLio
         {
             var channel = new Channel(_host, _port, ChannelCredentials.Insecure);
             var client = new ZennenexStore.ZennenexStoreClient(channel);
-            var res = await client.ChangeProductStatusAsync(new productStatusRequest(){Count = 0, Status = false, ClientId = wareId});
-            return res;
+            try
+            {
+                var res = await client.ChangeProductStatusAsync(new productStatusRequest(){Count = 0, Status = false, ClientId = wareId});
+                return res;
+            }
+            finally
+            {
+                await channel.ShutdownAsync();
+            }
         }
         
         public async Task<productStatusResponse> EnableProduct(long wareId, int count)
         {
             var channel = new Channel(_host, _port, ChannelCredentials.Insecure);
             var client = new ZennenexStore.ZennenexStoreClient(channel);
-            var res = await client.ChangeProductStatusAsync(new productStatusRequest(){Count = count, Status = true, ClientId = wareId});
-            return res;
+            try
+            {
+                var res = await client.ChangeProductStatusAsync(new productStatusRequest(){Count = count, Status = true, ClientId = wareId});
+                return res;
+            }
+            finally
+            {
+                await channel.ShutdownAsync();
+            }
         }
         
         public async Task<storeStatusResponse> DisableOnlineSell()
         {
             var channel = new Channel(_host, _port, ChannelCredentials.Insecure);
             var client = new ZennenexStore.ZennenexStoreClient(channel);
-            var res = await client.ChangeStoreStatusAsync(new storeStatusRequest(){Status = false});
-            return res;
+            try
+            {
+                var res = await client.ChangeStoreStatusAsync(new storeStatusRequest(){Status = false});
+                return res;
+            }
+            finally
+            {
+                await channel.ShutdownAsync();
+            }
         }
         
         public async Task<storeStatusResponse> EnableOnlineSell()
         {
             var channel = new Channel(_host, _port, ChannelCredentials.Insecure);
             var client = new ZennenexStore.ZennenexStoreClient(channel);
-            var res = await client.ChangeStoreStatusAsync(new storeStatusRequest(){Status = true});
-            return res;
+            try
+            {
+                var res = await client.ChangeStoreStatusAsync(new storeStatusRequest(){Status = true});
+                return res;
+            }
+            finally
+            {
+                await channel.ShutdownAsync();
+            }
         }
         public async Task UpdateStoreMenu()
         {
@@ -101,8 +129,15 @@ namespace RenleLio
         {
             var channel = new Channel(_host, _port, ChannelCredentials.Insecure);
             var client = new ZennenexStore.ZennenexStoreClient(channel);
-            var res = await client.ChangeOrderStatusAsync(request);
-            return res;
+            try
+            {
+                var res = await client.ChangeOrderStatusAsync(request);
+                return res;
+            }
+            finally
+            {
+                await channel.ShutdownAsync();
+            }
         }
     }
     public enum ConnectionType
