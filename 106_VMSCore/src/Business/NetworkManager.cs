@@ -163,7 +163,7 @@ namespace VMSCore.Business
                     {
                         BaseInfo.ExpiredToken = true;
                     }
-                    else
+                    else if (token != null)
                     {
                         // The call being renewed is kept in static fields so the renewal callback
                         // can replay it. These fields are shared by all callers, so a second 401
@@ -175,8 +175,8 @@ namespace VMSCore.Business
                         _lastParameters = parameters;
 
                         Dictionary<string, string> param = new Dictionary<string, string>();
-                        // Item2 is the refresh token. Reaching this line needs a non-null token; a
-                        // 401 on a call made without one leaves token null here.
+                        // Item2 is the refresh token. A 401 on a call made without a token skips
+                        // renewal and is reported as a failure below.
                         param.Add("refresh_token", token.Item2);
 
                         // The renewal request passes no token. If it gets a 401 itself, it takes
@@ -194,13 +194,13 @@ namespace VMSCore.Business
                             BaseInfo.Token = token_value;
                         }, response =>
                         {
-                            // A failed renewal is ignored here. The caller learns of the 401 only
-                            // through the failure reported further down this handler.
-                            return;
+                            // A failed renewal is reported to the caller's failure callback.
+                            failuare(response);
                         });
+                        return;
                     }
                 }
-                // After the 401 handling, execution continues, so a 401 still falls through to the
+                // A 401 that started a renewal returns above. Any other 401 falls through to the
                 // response parsing below and can reach the failure callback. ShouldRetry is true
                 // for every transport-level failure built in this handler.
                 HttpResponse httpResponse = new HttpResponse { Message = "خطا در برقراری ارتباط با سرور", Code = -1 };
@@ -354,16 +354,22 @@ namespace VMSCore.Business
             {
                 Logger logger = LogManager.GetCurrentClassLogger();
 
-                // Unlike Request, an unparseable error body here throws inside the catch and is
-                // not turned into a failure callback.
+                // An unparseable error body is reported as the generic connection failure.
                 if (ex.Response != null)
                 {
-                    string response = new StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
-                    dynamic data = JObject.Parse(response);
-                    HttpResponse httpResponse = JsonConvert.DeserializeObject<HttpResponse>(data.error.ToString());
-                    logger.Fatal(ex, string.Format($"Error Code: {httpResponse.Code} Error Message: {httpResponse.Message} Api:{api}"));
-                    FailureResponse failureResponse = new FailureResponse(httpResponse.Code, ErrorCodes.GetErrorMessage(httpResponse.Code, httpResponse.Message));
-                    failuare(failureResponse);
+                    try
+                    {
+                        string response = new StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
+                        dynamic data = JObject.Parse(response);
+                        HttpResponse httpResponse = JsonConvert.DeserializeObject<HttpResponse>(data.error.ToString());
+                        logger.Fatal(ex, string.Format($"Error Code: {httpResponse.Code} Error Message: {httpResponse.Message} Api:{api}"));
+                        FailureResponse failureResponse = new FailureResponse(httpResponse.Code, ErrorCodes.GetErrorMessage(httpResponse.Code, httpResponse.Message));
+                        failuare(failureResponse);
+                    }
+                    catch
+                    {
+                        failuare(new FailureResponse(-1, "خطا در برقراری ارتباط با سرور"));
+                    }
                 }
                 else if (ex.Message == "The underlying connection was closed: The connection was closed unexpectedly." ||
                     ex.Message == "Unable to connect to the remote server" ||
@@ -381,6 +387,7 @@ namespace VMSCore.Business
             {
                 Logger logger = LogManager.GetCurrentClassLogger();
                 logger.Error(ex, ex.Message);
+                failuare(new FailureResponse(-1, ex.Message));
             }
         }
         #endregion
@@ -536,6 +543,12 @@ namespace VMSCore.Business
 
                 logger.Error(ex, ex.Message);
                 return tuple;
+            }
+            catch (HttpRequestException ex)
+            {
+                Logger logger = LogManager.GetCurrentClassLogger();
+                logger.Error(ex, "Api: OauthToken " + ex.Message);
+                return new Tuple<bool, string>(false, "-1 " + ErrorCodes.GetErrorMessage(-1, "خطا در برقراری ارتباط با سرور"));
             }
         }
         #endregion
