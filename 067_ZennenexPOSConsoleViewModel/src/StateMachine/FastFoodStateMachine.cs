@@ -174,10 +174,9 @@ namespace Zennenex.POS.Console.ViewModel.StateMachine
                         consoleDefaultActionStateMachine.Reset();
                         consoleDefaultActionStateMachine.MoveNext(DefaultActionCommand.Run);
                     }
-                    // The id is cleared after the start attempt; GetInnerDefaultActionStateMachine
-                    // later matches on it, so while it is null that lookup always fails and shows
-                    // its error.
-                    ConsoleDefaultActionId = null;
+                    // Set to the running sequence's id after the start attempt, so a later
+                    // GetInnerDefaultActionStateMachine finds the sequence now running.
+                    ConsoleDefaultActionId = consoleDefaultActionStateMachine?.ConsoleDefaultActionId;
                     break;
                 case FastFoodState.MemberSelectorStateMachine:
                     _memberSelectorStateMachine.Reset();
