@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using Xunit;
 using Zennenex.Infrastructure.Enums;
+using Zennenex.POS.Console.ViewModel;
 using Zennenex.POS.Console.ViewModel.ConsoleActionPanel;
 using Zennenex.POS.Console.ViewModel.StateMachine;
 
@@ -72,6 +74,38 @@ namespace Console.Tests
             Assert.Equal(ActionState.Successfull, first.CurrentState);
             Assert.Equal(ActionState.Successfull, second.CurrentState);
             Assert.Equal(DefaultActionState.Successful, preset.CurrentState);
+            Assert.Equal(OrderState.LeaveOrderPage, order.CurrentState);
+        }
+
+        [Fact]
+        public void ACashiersCommandWhileAPresetRunsReachesItsStepAndThePresetGoesOn()
+        {
+            // The first step waits (as for a dialog) the first time it runs; the cashier's command runs it again.
+            var runs = 0;
+            ActionStateMachine first = null;
+            var waits = new ActionVm(ConsoleActionKind.KitchenPrint, false);
+            waits.SetCommand(p => { if (runs++ == 0) first.MoveNext(ActionCommand.InnerStateMachine); }, p => true);
+            first = new ActionStateMachine(waits);
+            var second = Action(ConsoleActionKind.PayOff);
+            var order = OrderPage(new DefaultActionStateMachine(new[] { first, second }) { ConsoleDefaultActionId = 7 });
+            var instance = typeof(ConsoleWindowVm).GetProperty("Instance");
+            // A console window without its start (the step's action is handed its order page, here none).
+            var window = FormatterServices.GetUninitializedObject(typeof(ConsoleWindowVm));
+            typeof(System.Windows.DependencyObject).GetConstructor(System.Type.EmptyTypes).Invoke(window, null);
+            instance.SetValue(null, window);
+            try
+            {
+                order.MoveNext(OrderCommand.DefaultActionStateMachine, 7);
+                Assert.Equal(OrderState.DefaultActionStateMachine, order.CurrentState);
+
+                order.MoveNextInnerActionStateMachines(ActionCommand.Run, ConsoleActionKind.KitchenPrint);
+            }
+            finally
+            {
+                instance.SetValue(null, null);
+            }
+
+            Assert.Equal(ActionState.Successfull, second.CurrentState);
             Assert.Equal(OrderState.LeaveOrderPage, order.CurrentState);
         }
     }
