@@ -16,7 +16,9 @@ using Zennenex.POS.Console.ViewModel.Dialog;
 using Zennenex.POS.Console.ViewModel.Dialog.DialogMultiView;
 using Zennenex.POS.Console.ViewModel.Tools;
 using Zennenex.POS.Console.ViewModel.Discounts;
+using Zennenex.POS.Grouping.MemberGrouping.ViewModel;
 using Zennenex.POS.Grouping.MemberGrouping.ViewModel.SmartGroup;
+using Zennenex.POS.Grouping.WareGrouping.ViewModel;
 using DiscountMaster = Zennenex.POS.Model.Discount.EntityModels.DiscountMaster;
 using GroupMaster = Zennenex.POS.Model.Grouping.EntityModels.GroupMaster;
 
@@ -119,6 +121,40 @@ namespace Console.Tests
             Assert.Equal(15, stored.Percent);
             Assert.Equal(new[] { 9, 2 }, stored.DiscountDetails.Select(d => d.GroupMasterId));
             Assert.Equal(11, page.DiscountRows.Single().Id);
+        }
+
+        [Fact]
+        public void ANewWareGroupIsListedWhenItsDialogIsConfirmedAndNotWhenCancelled()
+        {
+            var page = new ManualWareGroupsListVm();
+            var answers = new Queue<bool?>(new bool?[] { false, true });
+            page.DialogMultiViewService = new Fake<IDialogMultiViewService>().On("ShowDialog", a =>
+            {
+                var group = (ManualWareGroupingVm)a[0];
+                group.GroupName = "نوشیدنی";
+                // FoodVm's type needs PresentationCore, which Mono lacks; the list only counts its wares.
+                group.AssignedWares.Add(null);
+                return answers.Dequeue();
+            }).Object;
+
+            page.CreateManualWareGroupCommand.Execute(null);
+            page.CreateManualWareGroupCommand.Execute(null);
+
+            Assert.Equal(new[] { "11", "22", "33", "نوشیدنی" }, page.ManualWareGroups.Select(g => g.GroupName));
+        }
+
+        [Fact]
+        public void AMemberCodeThatIsNotANumberIsReportedInsteadOfEndingTheSearch()
+        {
+            string shown = null;
+            var group = new ManualGroupingVm(new GroupMaster { GroupName = "VIP", GroupDescription = "" });
+            group.DialogService = new Fake<IDialogService>().On("ShowDialog", a => { shown = ((MessageBoxVm)a[0]).Message; return (bool?)true; }).Object;
+            group.FromMemberCode = "12a";
+
+            group.SearchCommand.Execute(null);
+
+            Assert.NotNull(shown);
+            Assert.Empty(group.UnAssignedMembers);
         }
     }
 }
