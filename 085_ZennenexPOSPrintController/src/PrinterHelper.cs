@@ -88,7 +88,7 @@ namespace Zennenex.POS.PrintController
                     var names = DRow["PrinterName"].ToString().Split(new char[]{',',';'});
                     foreach (var name in names.Where(p => !string.IsNullOrWhiteSpace(p)))
                     {
-                        yield return name;
+                        yield return name.Trim();
                     }
                 }
             }
