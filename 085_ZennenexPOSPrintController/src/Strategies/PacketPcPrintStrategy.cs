@@ -355,9 +355,9 @@ namespace Zennenex.POS.PrintController.Strategies
             tempPrintFactureUC.AddToRestaurantInfo(Settings.RestaurantTel, 1);
             tempPrintFactureUC.AddToRestaurantInfo(Settings.RestaurantAddress, Settings.RestaurantAddress.Length / 50 + 1);
 
-            // The tax section depends on the first facture's rate. The percent shown is the
+            // The tax section shows when any facture has a rate. The percent shown is the
             // highest rate across factures, and the amount is the summed tax.
-            if (Context.MultiFolderDataset.FACTURE[0].FACTURE_TAX_IN > 0)
+            if (Context.MultiFolderDataset.FACTURE.Any(p => p.FACTURE_TAX_IN > 0))
             {
                 int TaxPercent = Context.MultiFolderDataset.FACTURE.Max(p => p.FACTURE_TAX_IN);
                 tempPrintFactureUC.TaxPercent = TaxPercent + "%";

@@ -339,9 +339,9 @@ namespace Zennenex.POS.PrintController.Strategies
             uc.AddToRestaurantInfo(Settings.RestaurantTel, 1);
             uc.AddToRestaurantInfo(Settings.RestaurantAddress, (Settings.RestaurantAddress.Length / 50) + 1);
 
-            // The tax percent shown is the highest across all factures, while the tax amount is
-            // the sum of all of them.
-            if (this.Context.MultiFolderDataset.FACTURE[0].FACTURE_TAX_IN > 0)
+            // The tax section shows when any facture has a rate. The tax percent shown is the
+            // highest across all factures, while the tax amount is the sum of all of them.
+            if (this.Context.MultiFolderDataset.FACTURE.Any(p => p.FACTURE_TAX_IN > 0))
             {
                 int tax = this.Context.MultiFolderDataset.FACTURE.Max(p => p.FACTURE_TAX_IN);
                 uc.TaxPercent = tax.ToString() + "%";
