@@ -363,18 +363,12 @@ namespace Zennenex.POS.PrintController.Strategies
             int discountGroupTotalDiscount = 0;
             int discountGroupRestaurantTotalDiscount = 0;
             int discountGroupGroupTotalDiscount = 0;
-            // Each facture id hides or sets both discount sections in turn, so what shows is
-            // decided by the last id that touches each section, while amounts build up across all
-            // ids.
+            // A discount section is hidden only when no facture id adds an amount to it; amounts
+            // build up across all ids.
             foreach (int item in this.Context.FactureIds)
             {
                 DiscountGroupUsage discountGroupUsage = DiscountGroupController.GetDiscountGroupUsageInfo(item);
-                if (discountGroupUsage == null)
-                {
-                    uc.HideDiscountGroupGroupDiscount();
-                    uc.HideDiscountGroupRestaurantDiscount();
-                }
-                else
+                if (discountGroupUsage != null)
                 {
                     // Only discounts not already applied on the facture are counted, so they are
                     // not subtracted twice from the total.
@@ -386,8 +380,6 @@ namespace Zennenex.POS.PrintController.Strategies
                         uc.DiscountGroupRestaurantDiscountPrice = discountGroupRestaurantTotalDiscount;
                         uc.DiscountGroupRestaurantDiscountTitle = string.Format("تخفیف {0}", discountGroupUsage.DiscountGroups.Name);
                     }
-                    else
-                        uc.HideDiscountGroupRestaurantDiscount();
 
                     if (discountGroupUsage.GroupDiscountPrice != 0 & !discountGroupUsage.IsGroupDiscountAppliedOnFacture)
                     {
@@ -397,10 +389,12 @@ namespace Zennenex.POS.PrintController.Strategies
                         uc.DiscountGroupGroupDiscountPrice = discountGroupGroupTotalDiscount;
                         uc.DiscountGroupGroupDiscountTitle = string.Format("تخفیف {0}", discountGroupUsage.DiscountGroups.Name);
                     }
-                    else
-                        uc.HideDiscountGroupGroupDiscount();
                 }
             }
+            if (discountGroupRestaurantTotalDiscount == 0)
+                uc.HideDiscountGroupRestaurantDiscount();
+            if (discountGroupGroupTotalDiscount == 0)
+                uc.HideDiscountGroupGroupDiscount();
             // Payable = total - deposit - unapplied group discounts. Example: 100000 - 20000 -
             // 5000 prints 75,000. The QR code below is built from the same figure.
             uc.TotalPrice = (totalPriceIn - earnestMoneyIn - discountGroupTotalDiscount).ToString().Trim().GetCommaDelimitedNumber();
