@@ -379,13 +379,10 @@ namespace Zennenex.POS.PrintController.Accounting
             }
 
 
-            // The row is added when the summed service charge is positive, but the printed amount
-            // is the first order's service charge alone. That value is also added without comma
-            // grouping.
+            // The printed amount is the summed service charge of every order, comma grouped.
             if (facServiceTaxPrice > 0)
             {
-                int tmpServiceTaxPrice = MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_TAX_PRICE_IN;
-                summeryPriceList.Add(tmpServiceTaxPrice.ToString().Trim());
+                summeryPriceList.Add(StringUtility.GetCommaDelimitedNumber(facServiceTaxPrice.ToString().Trim()));
                 summeryItemList.Add("+ : هزینه سرویس");
             }
             
@@ -438,10 +435,9 @@ namespace Zennenex.POS.PrintController.Accounting
             printUC.AddToRestaurantInfo(Settings.RestaurantName, 1);
             printUC.AddToRestaurantInfo(Settings.RestaurantTel, 1);
             printUC.AddToRestaurantInfo(Settings.RestaurantAddress, Settings.RestaurantAddress.Length / 50 + 1);
-            // Whether the tax section shows depends on the first order's tax rate. The rate
-            // printed is the highest rate among all orders, while the tax amount is the sum over
-            // all of them.
-            if (MultiFolderDataset.FACTURE[0].FACTURE_TAX_IN > 0)
+            // The tax section shows when any order has a tax rate. The rate printed is the
+            // highest rate among all orders, while the tax amount is the sum over all of them.
+            if (MultiFolderDataset.FACTURE.Any(f => f.FACTURE_TAX_IN > 0))
             {
                 int Tax = 0;
                 for (int i = 0; i < MultiFolderDataset.FACTURE.Count; i++)
@@ -477,19 +473,11 @@ namespace Zennenex.POS.PrintController.Accounting
             int totalDiscount = 0;
             // Each order's discount-group usage is checked in turn. The printed amounts are
             // running sums across the orders, and each title shows the group name of the last
-            // order that added to it.
+            // order that added to it. A section is hidden only when no order adds to it.
             foreach (var item in this.FactureIds)
             {
                 DiscountGroupUsage dgUsage = DiscountGroupController.GetDiscountGroupUsageInfo(item);
-                // Whenever an order has no usage, or a discount that was already applied on that
-                // order, the section is hidden. This also happens after earlier orders have set an
-                // amount, so the last matching order decides whether the section is shown.
-                if (dgUsage == null)
-                {
-                    printUC.HideDiscountGroupGroupDiscount();
-                    printUC.HideDiscountGroupRestaurantDiscount();
-                }
-                else
+                if (dgUsage != null)
                 {
                     // A discount that was already applied on the order itself is left out here, so
                     // it is not subtracted twice.
@@ -500,10 +488,6 @@ namespace Zennenex.POS.PrintController.Accounting
                         printUC.DiscountGroupRestaurantDiscountPrice = discountGroupRestaurantDiscountPriceSum;
                         printUC.DiscountGroupRestaurantDiscountTitle = string.Format("تخفیف {0}", dgUsage.DiscountGroups.Name);
                     }
-                    else
-                    {
-                        printUC.HideDiscountGroupRestaurantDiscount();
-                    }
 
                     if (dgUsage.GroupDiscountPrice != 0 & !dgUsage.IsGroupDiscountAppliedOnFacture)
                     {
@@ -512,14 +496,14 @@ namespace Zennenex.POS.PrintController.Accounting
                         printUC.DiscountGroupGroupDiscountPrice = discountGroupGroupDiscountPriceSum;
                         printUC.DiscountGroupGroupDiscountTitle = string.Format("تخفیف {0}", dgUsage.DiscountGroups.Name);
                     }
-                    else
-                    {
-                        printUC.HideDiscountGroupGroupDiscount();
-                    }
                 }
 
 
             }
+            if (discountGroupRestaurantDiscountPriceSum == 0)
+                printUC.HideDiscountGroupRestaurantDiscount();
+            if (discountGroupGroupDiscountPriceSum == 0)
+                printUC.HideDiscountGroupGroupDiscount();
 
             // The amount due is the summed total minus the deposits and the group discounts that
             // were not already applied. For example, 500000 - 100000 - 20000 gives 380000.
