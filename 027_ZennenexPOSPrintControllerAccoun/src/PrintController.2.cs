@@ -486,11 +486,11 @@ namespace Zennenex.POS.PrintController.Accounting
                         // printers separated by ',' or ';', and every copy goes to all of them.
                         for (int n = 1; n <= Convert.ToInt32(dr["Count"]); n++)
                         {
-                            // One bad printer name or Count value aborts the rest of that copy's
-                            // printer list and shows an error. The next copy is still tried.
-                            try
+                            // A failure on one printer shows an error and moves on to the next
+                            // printer of the list.
+                            foreach (string printerName in dr["PrinterName"].ToString().Split(',', ';'))
                             {
-                                foreach (string printerName in dr["PrinterName"].ToString().Split(',', ';'))
+                                try
                                 {
                                     if (IsPrinterAvailable(printerName.Trim()))
                                     {
@@ -501,11 +501,11 @@ namespace Zennenex.POS.PrintController.Accounting
   String.Format("پرینتر {0} پیدا نشد.", printerName), "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + "منوی مدیریت -> تنظیمات ایستگاهی -> چاپگر -> نام چاپگر یکپارچه برای سفارشات ", false, false);
 
                                 }
-                            }
-                            catch (Exception ex)
-                            {
-                                Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("خطا", "خطا در تنظیمات چاپگرها",
-                                    "نام چاپگرها را درست وارد نکرده اید" + ex.ToString(), false, false);
+                                catch (Exception ex)
+                                {
+                                    Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("خطا", "خطا در تنظیمات چاپگرها",
+                                        "نام چاپگرها را درست وارد نکرده اید" + ex.ToString(), false, false);
+                                }
                             }
                         }
                     }
@@ -849,7 +849,7 @@ namespace Zennenex.POS.PrintController.Accounting
                     {
                         try
                         {
-                            if (IsPrinterAvailable(printerName))
+                            if (IsPrinterAvailable(printerName.Trim()))
                                 printOrder.PrintToPrinter(printerName.Trim());
                             else
                                 Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("پرینتر پیدا نشد",
@@ -876,9 +876,9 @@ namespace Zennenex.POS.PrintController.Accounting
                         // rows.
                         for (int n = 1; n <= Convert.ToInt32(dr["Count"]); n++)
                         {
-                            try
+                            foreach (string printerName in dr["PrinterName"].ToString().Split(',', ';'))
                             {
-                                foreach (string printerName in dr["PrinterName"].ToString().Split(',', ';'))
+                                try
                                 {
                                     if (IsPrinterAvailable(printerName.Trim()))
                                     {
@@ -889,12 +889,12 @@ namespace Zennenex.POS.PrintController.Accounting
    String.Format("پرینتر {0} پیدا نشد.", printerName), "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + "منوی مدیریت -> تنظیمات ایستگاهی -> چاپگر -> نام چاپگر یکپارچه برای سفارشات ", false, false);
 
                                 }
-                            }
-                            catch (Exception ex)
-                            {
-                                Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("خطا",
-                                    "خطا در تنظیمات چاپگرها",
-                                    "نام چاپگرها را درست وارد نکرده اید" + ex.ToString(), false, false);
+                                catch (Exception ex)
+                                {
+                                    Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("خطا",
+                                        "خطا در تنظیمات چاپگرها",
+                                        "نام چاپگرها را درست وارد نکرده اید" + ex.ToString(), false, false);
+                                }
                             }
                         }
                     }

@@ -418,12 +418,12 @@ namespace Zennenex.POS.PrintController.Accounting
                     {
                         for (int i = 1; i <= Convert.ToInt32(row["Count"]); i++)
                         {
-                            // A failure for one copy of a row shows a message and moves on to the
-                            // next copy, so one bad printer entry does not stop the other rows.
-                            try
+                            // A failure on one printer shows a message and moves on to the next
+                            // printer, so one bad printer entry does not stop the others.
+                            string[] prName = row["PrinterName"].ToString().Split(new Char[] { ',', ';' });
+                            foreach (string strPrName in prName)
                             {
-                                string[] prName = row["PrinterName"].ToString().Split(new Char[] { ',', ';' });
-                                foreach (string strPrName in prName)
+                                try
                                 {
                                     if (IsPrinterAvailable(strPrName.Trim()))
                                     {
@@ -435,10 +435,10 @@ namespace Zennenex.POS.PrintController.Accounting
                                             + Environment.NewLine + "منوی مدیریت -> تنظیمات ایستگاهی -> چاپگر -> نام چاپگر یکپارچه برای سفارشات ", false, false);
                                     }
                                 }
-                            }
-                            catch (Exception ex)
-                            {
-                                Messageboxes.ErrorMessageBox("خطا", "خطا در تنظیمات چاپگرها", "نام چاپگرها را درست وارد نکرده اید" + ex.ToString(), false, false);
+                                catch (Exception ex)
+                                {
+                                    Messageboxes.ErrorMessageBox("خطا", "خطا در تنظیمات چاپگرها", "نام چاپگرها را درست وارد نکرده اید" + ex.ToString(), false, false);
+                                }
                             }
                         }
                     }
@@ -717,7 +717,7 @@ namespace Zennenex.POS.PrintController.Accounting
                     {
                         try
                         {
-                            if (IsPrinterAvailable(strPrName))
+                            if (IsPrinterAvailable(strPrName.Trim()))
                             {
                                 printOrderUC.PrintToPrinter(strPrName.Trim());
                             }
@@ -746,10 +746,10 @@ namespace Zennenex.POS.PrintController.Accounting
                     {
                         for (int i = 1; i <= Convert.ToInt32(row["Count"]); i++)
                         {
-                            try
+                            string[] prName = row["PrinterName"].ToString().Split(new Char[] { ',', ';' });
+                            foreach (string strPrName in prName)
                             {
-                                string[] prName = row["PrinterName"].ToString().Split(new Char[] { ',', ';' });
-                                foreach (string strPrName in prName)
+                                try
                                 {
                                     if (IsPrinterAvailable(strPrName.Trim()))
                                     {
@@ -761,10 +761,10 @@ namespace Zennenex.POS.PrintController.Accounting
                                             + Environment.NewLine + "منوی مدیریت -> تنظیمات ایستگاهی -> چاپگر -> نام چاپگر یکپارچه برای سفارشات ", false, false);
                                     }
                                 }
-                            }
-                            catch (Exception ex)
-                            {
-                                Messageboxes.ErrorMessageBox("خطا", "خطا در تنظیمات چاپگرها", "نام چاپگرها را درست وارد نکرده اید" + ex.ToString(), false, false);
+                                catch (Exception ex)
+                                {
+                                    Messageboxes.ErrorMessageBox("خطا", "خطا در تنظیمات چاپگرها", "نام چاپگرها را درست وارد نکرده اید" + ex.ToString(), false, false);
+                                }
                             }
                         }
                     }

@@ -428,10 +428,10 @@ namespace Zennenex.POS.PrintController.Accounting
                     {
                         for (int i = 1; i <= Convert.ToInt32(row["Count"]); i++)
                         {
-                            try
+                            foreach (string printerName in row["PrinterName"].ToString().Split(new char[] { ',', ';' }))
+                            // خنثی شوند در برمیداردspaceها
                             {
-                                foreach (string printerName in row["PrinterName"].ToString().Split(new char[] { ',', ';' }))
-                                // خنثی شوند در برمیداردspaceها
+                                try
                                 {
                                     if (IsPrinterAvailable(printerName.Trim()))
                                     {
@@ -443,12 +443,12 @@ namespace Zennenex.POS.PrintController.Accounting
 
                                     }
 
-                                }
 
-                            }
-                            catch (Exception ex)
-                            {
-                                Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("خطا", "خطا در تنظیمات چاپگرها", "نام چاپگرها را درست وارد نکرده اید" + ex.ToString());
+                                }
+                                catch (Exception ex)
+                                {
+                                    Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("خطا", "خطا در تنظیمات چاپگرها", "نام چاپگرها را درست وارد نکرده اید" + ex.ToString());
+                                }
                             }
                         }
 
@@ -750,7 +750,7 @@ namespace Zennenex.POS.PrintController.Accounting
                         try
                         {
 
-                            if (IsPrinterAvailable(printerName))
+                            if (IsPrinterAvailable(printerName.Trim()))
                             {
                                 ucPrintOrderOnlyEdit.PrintToPrinter(printerName.Trim());
                             }
@@ -782,11 +782,11 @@ namespace Zennenex.POS.PrintController.Accounting
                     {
                         for (int i = 1; i <= Convert.ToInt32(row["Count"]); i++)
                         {
-                            try
-                            {
-                                foreach (string printerName in row["PrinterName"].ToString().Split(new char[] { ',', ';' }))
-                                // خنثی شوند در برمیداردspaceها
+                            foreach (string printerName in row["PrinterName"].ToString().Split(new char[] { ',', ';' }))
+                            // خنثی شوند در برمیداردspaceها
 
+                            {
+                                try
                                 {
                                     if (IsPrinterAvailable(printerName.Trim()))
                                     {
@@ -798,12 +798,12 @@ namespace Zennenex.POS.PrintController.Accounting
 
                                     }
 
-                                }
 
-                            }
-                            catch (Exception ex)
-                            {
-                                Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("خطا", "خطا در تنظیمات چاپگرها", "نام چاپگرها را درست وارد نکرده اید" + ex.ToString());
+                                }
+                                catch (Exception ex)
+                                {
+                                    Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("خطا", "خطا در تنظیمات چاپگرها", "نام چاپگرها را درست وارد نکرده اید" + ex.ToString());
+                                }
                             }
                         }
 

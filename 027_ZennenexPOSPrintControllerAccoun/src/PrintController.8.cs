@@ -612,7 +612,7 @@ namespace Zennenex.POS.PrintController.Accounting
                         PrintDocument pd = new PrintDocument();
                         result = pd.PrinterSettings.PrinterName;
                     }
-                    else { result = printerName; }
+                    else { result = printerName.Trim(); }
 
                     if (!IsPrinterAvailable(result))
                     {
@@ -628,7 +628,15 @@ namespace Zennenex.POS.PrintController.Accounting
                         continue;
                     }
                     ReportCustomOrder.PrintOptions.PrinterName = result;
-                    ReportCustomOrder.PrintToPrinter(1, false, 0, 0);
+                    // A failure on one printer is reported and the next printer is still tried.
+                    try
+                    {
+                        ReportCustomOrder.PrintToPrinter(1, false, 0, 0);
+                    }
+                    catch (System.Exception ex)
+                    {
+                        Zennenex.Utility.RalnozoMessageBox.Messageboxes.ErrorMessageBox("خطا", "خطایی در هنگام چاپ آشپزخانه سفارشی اتفاق افتاده است", "خطایی در هنگام چاپ سفارش سفارشی اتفاق افتاده است\n" + ex.ToString(), false, false);
+                    }
                 }
             }
             catch (System.Exception ex)
