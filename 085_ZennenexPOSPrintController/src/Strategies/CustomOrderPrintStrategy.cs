@@ -199,15 +199,22 @@ namespace Zennenex.POS.PrintController.Strategies
         {
             foreach (string strPrinterName in GetPrinterNames())
             {
-                string strSelectedPrinterName = PrinterHelper.GetOrDefault(strPrinterName);
-                // An unavailable printer shows a message and is skipped, and the remaining
-                // printers still print.
+                string strSelectedPrinterName = PrinterHelper.GetOrDefault(strPrinterName.Trim());
+                // An unavailable or failing printer shows a message and is skipped, and the
+                // remaining printers still print.
                 if (!PrinterHelper.IsPrinterAvailable(strSelectedPrinterName))
                 {
                     Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", string.Format("پرینتر {0} پیدا نشد.", strSelectedPrinterName), "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + strPrinterDefinitionSource, false, false);
                     continue;
                 }
-                PrintToPrinter(strSelectedPrinterName, 0);
+                try
+                {
+                    PrintToPrinter(strSelectedPrinterName, 0);
+                }
+                catch (Exception exc)
+                {
+                    Messageboxes.ErrorMessageBox("خطا", "خطا در تنظیمات چاپگرها", "نام چاپگرها را درست وارد نکرده اید" + exc.ToString(), false, false);
+                }
             }
         }
 
