@@ -24,5 +24,13 @@ namespace Core.Tests
             Assert.Equal("The Main Service has not been set", status.MainServiceErrorMessage);
             Assert.Contains(errors, e => e.ErrorCode == 2 && e.Title == "The Main Service has not been set");
         }
+
+        [Fact]
+        public void StopOfAStarterThatNeverHostedShutsDownWithoutThrowing()
+        {
+            var starter = new Starter { MainService = new MainServiceBase() };
+
+            starter.Stop();
+        }
     }
 }
