@@ -314,7 +314,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             {
                 // Categories are de-duplicated by id, so each category is sent once however many
                 // products it has.
-                if (clientCategories.All(c => c.CategoryId != menuItem.OnlineCategoryId))
+                if (menuItem.OnlineCategory != null && clientCategories.All(c => c.CategoryId != menuItem.OnlineCategoryId))
                 {
                     clientCategories.Add(new ClientCategory
                     { CategoryId = menuItem.OnlineCategory.Id, Title = menuItem.OnlineCategory.Name });

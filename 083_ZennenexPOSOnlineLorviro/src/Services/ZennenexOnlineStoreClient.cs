@@ -291,8 +291,8 @@ namespace Zennenex.POS.Online.Lorviro.Services
             {
                 postMenu.Add(new ZennenexOnlineStoreMenuViewModel()
                 {
-                    CategoryId = menu.OnlineCategory.Id,
-                    CategoryName = menu.OnlineCategory.Name,
+                    CategoryId = menu.OnlineCategory?.Id ?? 0,
+                    CategoryName = menu.OnlineCategory?.Name,
                     WareId = menu.WARE.WARE_ID,
                     WareName = menu.WARE.WARE_NAME_VC,
                     Price = menu.Price ?? 0,
