@@ -188,6 +188,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 using (var context = new LORVIROBankAccountingEntities(CurrentSettings.OnlineConnectionString))
                 {
                     var onlineService = new OnlineService(context);
+                    _isConnected = false;
                     login(onlineService);
                 }
 
