@@ -109,7 +109,7 @@ namespace VMSCore.Customer
             dynamic operatorInfo = JsonConvert.DeserializeObject<Operator>(json.data.ToString());
             // The first and last name are joined with one space, e.g. "Ali" and "Rezaei" give "Ali
             // Rezaei"; User must not be null.
-            operatorInfo.FullName = operatorInfo.User.FirstName + " " + operatorInfo.User.LastName;
+            operatorInfo.User.FullName = operatorInfo.User.FirstName + " " + operatorInfo.User.LastName;
             // The whole json.data.app.config.data path must be present, since member access on a
             // null dynamic value throws at run time.
             AppInformation appInformation = JsonConvert.DeserializeObject<AppInformation>(json.data.app.config.data.ToString());

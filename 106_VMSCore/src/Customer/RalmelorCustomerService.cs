@@ -56,7 +56,7 @@ namespace VMSCore.Customer
             // The operator is read from data, then the app config from data.app.config.data; a
             // missing level on the dynamic result throws at run time.
             var ret = JsonConvert.DeserializeObject<Operator>(resultJson.data.ToString());
-            ret.FullName = ret.User.FirstName + " " + ret.User.LastName;
+            ret.User.FullName = ret.User.FirstName + " " + ret.User.LastName;
 
             AppInformation appInfo = JsonConvert.DeserializeObject<AppInformation>(resultJson.data.app.config.data.ToString());
             // The casts to bool throw if the operator's ForcedUpdate or NewUpdate is null.
