@@ -51,6 +51,17 @@ namespace Online.Tests
         }
 
         [Fact]
+        public void AnOrderWithAnUnknownKeyIsAKeyError()
+        {
+            var context = new FakeContext();
+            context.Rows<OnlineInterface>().Add(new OnlineInterface { OnlineInterfaceId = 1, InterfaceKey = "good", IsActive = true });
+            var order = new OrderDto { InterfaceKey = "bad", Name = "Ali", Address = "x", OrderDetails = new System.Collections.Generic.List<OrderDetailDto> { new OrderDetailDto { ProductId = 10, Quantity = 1 } } };
+            var result = Content<ResultDtoPlaceOrder>(WithContext(new OrderController(), context).PlaceOrder(order));
+            Assert.Equal("Key error", result.Message);
+            Assert.Equal(-1, result.OrderId);
+        }
+
+        [Fact]
         public void MenuPricesCarryTheRowDiscountAndTheInvoiceTax()
         {
             var context = new FakeContext();
