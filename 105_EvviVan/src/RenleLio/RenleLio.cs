@@ -33,24 +33,36 @@ namespace RenleLio
         {
             var channel = new Channel(_host, _port, ChannelCredentials.Insecure);
             var client = new ZennenexStore.ZennenexStoreClient(channel);
-
-            var res = client.GetConnectionStatus(new connectionStatusRequest(){Username = _username});
-            await res.ResponseStream.ForEachAsync(async x => {
-                await Task.Run(() => ConnectionStatusEvent?.Invoke(x));
-            });
-            ServerConnectionDoneEvent?.Invoke(ConnectionType.ConnectionStatus);
+            try
+            {
+                var res = client.GetConnectionStatus(new connectionStatusRequest(){Username = _username});
+                await res.ResponseStream.ForEachAsync(async x => {
+                    await Task.Run(() => ConnectionStatusEvent?.Invoke(x));
+                });
+                ServerConnectionDoneEvent?.Invoke(ConnectionType.ConnectionStatus);
+            }
+            finally
+            {
+                await channel.ShutdownAsync();
+            }
         }
         
         public async Task GetNewOrders()
         {
             var channel = new Channel(_host, _port, ChannelCredentials.Insecure);
             var client = new ZennenexStore.ZennenexStoreClient(channel);
-
-            var res = client.GetNewOrders(new newOrderRequest(){Username = _username});
-            await res.ResponseStream.ForEachAsync(async x => {
-                await Task.Run(() => NewOrderEvent?.Invoke(x));
-            });
-            ServerConnectionDoneEvent?.Invoke(ConnectionType.NewOrder);
+            try
+            {
+                var res = client.GetNewOrders(new newOrderRequest(){Username = _username});
+                await res.ResponseStream.ForEachAsync(async x => {
+                    await Task.Run(() => NewOrderEvent?.Invoke(x));
+                });
+                ServerConnectionDoneEvent?.Invoke(ConnectionType.NewOrder);
+            }
+            finally
+            {
+                await channel.ShutdownAsync();
+            }
         }
 
         public async Task<productStatusResponse> DisableProduct(long wareId)
@@ -116,13 +128,19 @@ namespace RenleLio
         {
             var channel = new Channel(_host, _port, ChannelCredentials.Insecure);
             var client = new ZennenexStore.ZennenexStoreClient(channel);
-
-            var res = client.UpdateStoreMenu(new storeMenuRequest());
-            await res.ResponseStream.ForEachAsync(async x =>
+            try
             {
-                await Task.Run(() => UpdateStoreMenuEvent?.Invoke(x));
-            });
-            ServerConnectionDoneEvent?.Invoke(ConnectionType.UpdateMenu);
+                var res = client.UpdateStoreMenu(new storeMenuRequest());
+                await res.ResponseStream.ForEachAsync(async x =>
+                {
+                    await Task.Run(() => UpdateStoreMenuEvent?.Invoke(x));
+                });
+                ServerConnectionDoneEvent?.Invoke(ConnectionType.UpdateMenu);
+            }
+            finally
+            {
+                await channel.ShutdownAsync();
+            }
         }
 
         public async Task<orderStatusResponse> ChangeOrderStatus(orderStatusRequest request)
