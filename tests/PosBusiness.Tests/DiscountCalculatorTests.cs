@@ -29,6 +29,12 @@ namespace PosBusiness.Tests
         }
 
         [Fact]
+        public void PercentAboveTheMinimumOfATotalOfTensOfMillionsIsNotOverflowed()
+        {
+            Assert.Equal(24000000, discount(1, 60, 100000, 0, 40000000));
+        }
+
+        [Fact]
         public void PercentIsTakenOnTheCapAboveTheMaximum()
         {
             Assert.Equal(30000, discount(1, 10, 0, 300000, 500000));

@@ -8,8 +8,8 @@ namespace Zennenex.POS.DiscountCloud
     public class DiscountCalculator
     {
         /// <summary>
-        /// Integer arithmetic truncates: 9,999 at 15% gives 1,499. With large totals the product
-        /// total times rate can overflow int before the division.
+        /// Integer arithmetic truncates: 9,999 at 15% gives 1,499. The product total times rate is
+        /// taken in long, so large totals do not overflow before the division.
         /// </summary>
         public int CalculateInvoiceDiscount(DiscountCodeViewModel discountVM, int invoiceTotalPrice)
         {
@@ -32,11 +32,11 @@ namespace Zennenex.POS.DiscountCloud
                     // the cap: total 500,000, cap 300,000, 10% gives 30,000.
                     if (MaxOrderValue > invoiceTotalPrice)
                     {
-                        discountValue = invoiceTotalPrice * discountrate / 100;
+                        discountValue = (int)((long)invoiceTotalPrice * discountrate / 100);
                     }
                     else
                     {
-                        discountValue = MaxOrderValue * discountrate / 100;
+                        discountValue = (int)((long)MaxOrderValue * discountrate / 100);
                     }
 
                 }
@@ -46,11 +46,11 @@ namespace Zennenex.POS.DiscountCloud
                     // and totals above the maximum are capped.
                     if (invoiceTotalPrice >= MinOrderValue && invoiceTotalPrice <= MaxOrderValue)
                     {
-                        discountValue = invoiceTotalPrice * discountrate / 100;
+                        discountValue = (int)((long)invoiceTotalPrice * discountrate / 100);
                     }
                     else if (invoiceTotalPrice > MaxOrderValue)
                     {
-                        discountValue = MaxOrderValue * discountrate / 100;
+                        discountValue = (int)((long)MaxOrderValue * discountrate / 100);
                     }
                     else if (invoiceTotalPrice < MinOrderValue)
                     {
@@ -61,7 +61,7 @@ namespace Zennenex.POS.DiscountCloud
                 {
                     if (invoiceTotalPrice >= MinOrderValue)
                     {
-                        discountValue = invoiceTotalPrice * discountrate / 100;
+                        discountValue = (int)((long)invoiceTotalPrice * discountrate / 100);
                     }
                     else
                     {
