@@ -173,7 +173,7 @@ namespace Zennenex.POS.DiscountCloud
             int discountPercentPrice = 0;
             if (discountPercent > 0)
             {
-                discountPercentPrice = (totalPrice * discountPercent) / 100;
+                discountPercentPrice = (int)((long)totalPrice * discountPercent / 100);
             }
             int price = discountPercentPrice + discountPrice;
             return price;
