@@ -276,12 +276,14 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
 
         /// <summary>
         /// RunWorkerCompleted is raised on the thread that started the worker when it has a
-        /// synchronization context. Reading e.Result rethrows if DoWork failed.
+        /// synchronization context. A failed DoWork has already logged and shown its error.
         /// </summary>
         private void backgroundWorkerLoadFactures_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         { 
             try
             { 
+            if (e.Error != null)
+                return;
             List<Facture> factures = (List<Facture>)e.Result;
             this.Dispatcher.Invoke((Action)(() =>
                 {

@@ -1274,6 +1274,8 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
             List<Facture> invoices;
             try
             {
+                if (e.Error != null)
+                    return;
                 invoices = (List<Facture>)e.Result;
                 this.Dispatcher.Invoke(new Action(() =>
                 {
@@ -1308,6 +1310,8 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
         {
             try
             {
+                if (e.Error != null)
+                    return;
                 var results = e.Result as List<CourierDeliveryInfo>;
                 this.Dispatcher.Invoke(new Action(() =>
                 {
