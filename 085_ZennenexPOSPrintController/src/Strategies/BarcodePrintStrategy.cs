@@ -49,7 +49,7 @@ namespace Zennenex.POS.PrintController.Strategies
                 string[] printers = Settings.FacturePrinterNames.Split(',', ';');
                 foreach (string printerName in printers)
                 {
-                    string printerName2 = printerName;
+                    string printerName2 = printerName.Trim();
                     // An empty printer entry falls back to the default printer.
                     if (string.IsNullOrEmpty(printerName2.Trim()))
                     {

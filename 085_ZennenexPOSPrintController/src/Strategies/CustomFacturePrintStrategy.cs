@@ -147,7 +147,7 @@ namespace Zennenex.POS.PrintController.Strategies
                     string errorSource = "منوی مدیریت -> تنظیمات ایستگاهی -> چاپگر -> پرینترهای فاکتور";
                     foreach (var printerName in printerNames)
                     {
-                        var name = printerName;
+                        var name = printerName.Trim();
                         if (string.IsNullOrEmpty(name.Trim()))
                         {
                             name = Settings.DefaultPrinterName;
@@ -178,7 +178,7 @@ namespace Zennenex.POS.PrintController.Strategies
                 string[] printerNames = Settings.FacturePrinterNames.Split(',', ';');
                 foreach (var printerName in printerNames)
                 {
-                    var name = printerName;
+                    var name = printerName.Trim();
                     if (string.IsNullOrEmpty(name.Trim()))
                     {
                         name = Settings.DefaultPrinterName;

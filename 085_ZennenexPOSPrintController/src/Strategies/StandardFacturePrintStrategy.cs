@@ -453,7 +453,7 @@ namespace Zennenex.POS.PrintController.Strategies
                     var fPrinterNames = Settings.FacturePrinterNames.Split(new char[] { ',', ';' });
                     foreach (var fPrinter in fPrinterNames)
                     {
-                        var pName = fPrinter;
+                        var pName = fPrinter.Trim();
                         if (string.IsNullOrEmpty(pName.Trim()))
                             pName = Settings.DefaultPrinterName;
                         if (!PrinterHelper.IsPrinterAvailable(pName))
@@ -497,7 +497,7 @@ namespace Zennenex.POS.PrintController.Strategies
                     }
                 else if (!string.IsNullOrEmpty(Settings.FacturePrinterNames.Trim()))
                     foreach (var item in Settings.FacturePrinterNames.Split(new char[] { ',', ';' }))
-                        printerNames.Add(new Tuple<string, int>(item, Settings.FacturePrintCount));
+                        printerNames.Add(new Tuple<string, int>(item.Trim(), Settings.FacturePrintCount));
                 else
                     printerNames.Add(new Tuple<string, int>(Settings.DefaultPrinterName, 1));
 

@@ -572,7 +572,7 @@ namespace Zennenex.POS.PrintController.Strategies
                     // semicolon-separated station setting, with FacturePrintCount copies on each.
                     foreach (var printerNameString in Settings.FacturePrinterNames.Split(',', ';'))
                     {
-                        var printerName = printerNameString;
+                        var printerName = printerNameString.Trim();
                         if (string.IsNullOrEmpty(printerName.Trim()))
                         {
                             printerName = Settings.DefaultPrinterName;
@@ -600,7 +600,7 @@ namespace Zennenex.POS.PrintController.Strategies
                 // Direct print or a missing table also uses the station printer list.
                 foreach (var printerNameString in Settings.FacturePrinterNames.Split(',', ';'))
                 {
-                    var printerName = printerNameString;
+                    var printerName = printerNameString.Trim();
                     if (string.IsNullOrEmpty(printerName.Trim()))
                     {
                         printerName = Settings.DefaultPrinterName;
