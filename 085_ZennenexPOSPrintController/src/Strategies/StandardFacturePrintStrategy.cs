@@ -486,7 +486,7 @@ namespace Zennenex.POS.PrintController.Strategies
                         // Entries are "name,count" separated by ';'. An entry without a comma,
                         // or with an unparsable or non-positive count, skips the printer.
                         // Example: "P1,2;P2,1" prints 2 copies on P1 and 1 on P2.
-                        var printerName = item.Split(',')[0];
+                        var printerName = item.Split(',')[0].Trim();
                         if (!string.IsNullOrEmpty(printerName.Trim()))
                         {
                             int count;
