@@ -442,7 +442,7 @@ namespace Zennenex.POS.PrintController.Accounting
                         #region "Foreach"
                         foreach (string printerName in printerNames)
                         {
-                            string pn = printerName;
+                            string pn = printerName.Trim();
                             if (string.IsNullOrEmpty(pn.Trim()))
                                 pn = Settings.DefaultPrinterName;
                             // Each printer in the list gets FacturePrintCount copies. A count of 0
@@ -475,7 +475,7 @@ namespace Zennenex.POS.PrintController.Accounting
 
                     foreach (string printerName in printerNames)
                     {
-                        string pn = printerName;
+                        string pn = printerName.Trim();
                         if (string.IsNullOrEmpty(pn.Trim()))
                             pn = Settings.DefaultPrinterName;
                         for (int i = 0; i < Settings.FacturePrintCount; i++)
@@ -676,7 +676,7 @@ namespace Zennenex.POS.PrintController.Accounting
             string[] printerNames =Settings.FacturePrinterNames.Split(new char[2] { ',', ';' });
             foreach (string printerName in printerNames)
             {
-                string pn = printerName;
+                string pn = printerName.Trim();
                     if (string.IsNullOrEmpty(pn.Trim()))
                     pn = Settings.DefaultPrinterName;
                 // Unlike the invoice, availability is checked once per printer, not once per copy.

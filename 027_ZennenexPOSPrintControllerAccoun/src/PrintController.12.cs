@@ -39,7 +39,7 @@ namespace Zennenex.POS.PrintController.Accounting
 
                 foreach (string printerName in Settings.FacturePrinterNames.Split(',', ';'))
                 {
-                    string pn = string.IsNullOrEmpty(printerName.Trim()) ? Settings.DefaultPrinterName : printerName;
+                    string pn = string.IsNullOrEmpty(printerName.Trim()) ? Settings.DefaultPrinterName : printerName.Trim();
                     for (int i = 0; i < Settings.FacturePrintCount; i++)
                     {
                         if (!IsPrinterAvailable(pn))

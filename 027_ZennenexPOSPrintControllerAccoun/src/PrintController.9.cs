@@ -548,7 +548,7 @@ namespace Zennenex.POS.PrintController.Accounting
                 {
                     foreach (var item in Settings.FacturePrinterNames.Split(new char[] { ',', ';' }))
                     {
-                        string printerName = item;
+                        string printerName = item.Trim();
                         // The split list keeps empty entries, so a trailing separator sends copies
                         // to the default printer as well.
                         if (string.IsNullOrEmpty(printerName.Trim()))
@@ -571,7 +571,7 @@ namespace Zennenex.POS.PrintController.Accounting
             {
                 foreach (var item in Settings.FacturePrinterNames.Split(new char[] { ',', ';' }))
                 {
-                    string printerName = item;
+                    string printerName = item.Trim();
                     if (string.IsNullOrEmpty(printerName.Trim()))
                         printerName = Settings.DefaultPrinterName;
                     if (!IsPrinterAvailable(printerName))
