@@ -19,8 +19,8 @@ namespace Console.Tests
         public void EveryBindingPathNamesAMemberOfItsViewModel()
         {
             var dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "066_ZennenexPOSConsoleView"))) dir = Path.GetDirectoryName(dir);
-            var views = Path.Combine(dir, "066_ZennenexPOSConsoleView", "Views");
+            while (!Directory.Exists(Path.Combine(dir, "Zennenex.POS.Console.View"))) dir = Path.GetDirectoryName(dir);
+            var views = Path.Combine(dir, "Zennenex.POS.Console.View", "Views");
             // The .NET Framework 4.8 reference assemblies the build uses (Directory.Build.props) hold WPF's types.
             var packages = Environment.GetEnvironmentVariable("NUGET_PACKAGES") ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".nuget", "packages");
             var reference = Path.Combine(Directory.GetDirectories(Path.Combine(packages, "microsoft.netframework.referenceassemblies.net48")).Max(), "build", ".NETFramework", "v4.8");
