@@ -24,44 +24,44 @@ namespace Zennenex.POS.PrintController.Accounting
         /// </summary>
         private void PrintStandardMixedOrderNew(bool isEdited)
         {
-            string[] NetmixPrinters = Settings.MixedOrderPrint.Split(';');
+            string[] printerSettings = Settings.MixedOrderPrint.Split(';');
 
-            foreach (var item in NetmixPrinters)
+            foreach (var item in printerSettings)
             {
-                string[] oneprinter = item.Split(':');
+                string[] settingParts = item.Split(':');
                 // A malformed entry ends the whole method, not just this entry, so printers listed
                 // after it get no ticket. A trailing ';' in the setting produces an empty entry
                 // and has the same effect.
-                if (oneprinter.Length != 2)
+                if (settingParts.Length != 2)
                 {
                     return;
                 }
-                string NetMixPrinter = oneprinter[0].Trim();
+                string printerName = settingParts[0].Trim();
                 // The part after ':' splits into '-' pieces, and a missing group or kind piece is
                 // taken as empty. Example: "Kitchen1: 3,5-6-2" gives ids "3,5", group "6" and kind
                 // "2".
-                string[] others = oneprinter[1].Trim().Split('-');
-                string ids = others[0];
-                string groupprint = others.Length > 1 ? others[1] : "";
-                string kindidstr = others.Length > 2 ? others[2] : "";
-                string[] idsofeachmixprinter = ids.Split(',');
+                string[] options = settingParts[1].Trim().Split('-');
+                string ids = options[0];
+                string printKind = options.Length > 1 ? options[1] : "";
+                string outputKind = options.Length > 2 ? options[2] : "";
+                string[] placeTexts = ids.Split(',');
                 // String.Split never returns an empty array, so this check does not fire. An empty
                 // id list becomes a single empty string, and parsing it fails below.
-                if (idsofeachmixprinter.Length == 0)
+                if (placeTexts.Length == 0)
                 {
                     return;
                 }
 
                 // Any id that fails to parse stays 0 in this array, so items whose station id is 0
                 // would match it.
-                int[] changedidsofeachmixprinter = new int[idsofeachmixprinter.Length];
+                int[] placeIds = new int[placeTexts.Length];
 
 
-                for (int i = 0; i < idsofeachmixprinter.Length; i++)
+                for (int i = 0; i < placeTexts.Length; i++)
                 {
                     try
                     {
-                        changedidsofeachmixprinter[i] = int.Parse(idsofeachmixprinter[i].Trim());
+                        placeIds[i] = int.Parse(placeTexts[i].Trim());
                     }
                     catch (Exception)
                     {
@@ -69,59 +69,59 @@ namespace Zennenex.POS.PrintController.Accounting
                 }
 
 
-                // flagALL decides whether this printer takes the order's service kind
+                // serviceMatches decides whether this printer takes the order's service kind
                 // (FACTURE_SERVICE_KIND_IN 0, 1 or 2). Groups "0", "1" and "2" accept only that
                 // kind. "3" accepts 0 or 1, "4" accepts 0 or 2, and "5" accepts 1 or 2. "6" and
                 // "7" accept every kind. Any other group value prints nothing for this printer.
-                bool flagALL = false;
-                if (groupprint == "6" || groupprint == "7")
+                bool serviceMatches = false;
+                if (printKind == "6" || printKind == "7")
                 {
-                    flagALL = true;
+                    serviceMatches = true;
                 }
-                else if (groupprint == "5" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 1 || MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 2))
+                else if (printKind == "5" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 1 || MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 2))
                 {
-                    flagALL = true;
+                    serviceMatches = true;
                 }
-                else if (groupprint == "4" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 0 || MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 2))
+                else if (printKind == "4" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 0 || MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 2))
                 {
-                    flagALL = true;
+                    serviceMatches = true;
                 }
-                else if (groupprint == "3" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 0 || MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 1))
+                else if (printKind == "3" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 0 || MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 1))
                 {
-                    flagALL = true;
+                    serviceMatches = true;
                 }
-                else if (groupprint == "2" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 2))
+                else if (printKind == "2" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 2))
                 {
-                    flagALL = true;
+                    serviceMatches = true;
                 }
-                else if (groupprint == "1" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 1))
+                else if (printKind == "1" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 1))
                 {
-                    flagALL = true;
+                    serviceMatches = true;
                 }
-                else if (groupprint == "0" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 0))
+                else if (printKind == "0" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 0))
                 {
-                    flagALL = true;
+                    serviceMatches = true;
                 }
                 // The output-kind filter applies only to groups that can accept service kind 0,
                 // and only when the order is kind 0. The order's FACTURE_OUTPUT_KIND_ID must then
                 // equal the configured kind id.
-                bool flagkind = true;
-                if (groupprint == "0" || groupprint == "3" || groupprint == "4" || groupprint == "6")
+                bool outputMatches = true;
+                if (printKind == "0" || printKind == "3" || printKind == "4" || printKind == "6")
                 {
-                    if (!string.IsNullOrEmpty(kindidstr))
+                    if (!string.IsNullOrEmpty(outputKind))
                     {
                         // A kind id that is not numeric, or a missing output row, blocks printing
                         // for this printer instead of ignoring the filter.
                         try
                         {
-                            if (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 0 && MultiFolderDataset.FACTURE[0].FACTURE_OUTPUTRow.FACTURE_OUTPUT_KIND_ID != Convert.ToInt32(kindidstr))
+                            if (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 0 && MultiFolderDataset.FACTURE[0].FACTURE_OUTPUTRow.FACTURE_OUTPUT_KIND_ID != Convert.ToInt32(outputKind))
                             {
-                                flagkind = false;
+                                outputMatches = false;
                             }
                         }
                         catch
                         {
-                            flagkind = false;
+                            outputMatches = false;
                         }
                     }
                 }
@@ -130,14 +130,14 @@ namespace Zennenex.POS.PrintController.Accounting
                 PrintOrderUCNew poUCNew = new PrintOrderUCNew();
 
 
-                // arrofs (text), arrofqs (quantity), newmixrinterarrofqs (change against the
-                // previous version) and booflist (is-description flag) are parallel lists. Every
+                // wareNames (text), quantities (quantity), quantityDifferences (change against the
+                // previous version) and isDescriptions (is-description flag) are parallel lists. Every
                 // branch that adds to one must add to the others so the report rows stay aligned.
-                // The unedited branch does not fill newmixrinterarrofqs.
-                ArrayList arrofs = new ArrayList();
-                ArrayList arrofqs = new ArrayList();
-                ArrayList newmixrinterarrofqs = new ArrayList();
-                List<bool> booflist = new List<bool>();
+                // The unedited branch does not fill quantityDifferences.
+                ArrayList wareNames = new ArrayList();
+                ArrayList quantities = new ArrayList();
+                ArrayList quantityDifferences = new ArrayList();
+                List<bool> isDescriptions = new List<bool>();
                 poUCNew.SetIsEdited(isEdited ? OrderEditStatus.IsEdited : OrderEditStatus.FirstTime);
                 poUCNew.FactureId = MultiFolderDataset.FACTURE[0].FACTURE_ID;
                 poUCNew.FactureNumber = MultiFolderDataset.FACTURE[0].FactureNumber;
@@ -209,7 +209,7 @@ namespace Zennenex.POS.PrintController.Accounting
                 if (isEdited)
                 {
                     // printed and flagprinted are filled here but not read later in this method.
-                    bool[] printed = new bool[changedidsofeachmixprinter.Length];
+                    bool[] printed = new bool[placeIds.Length];
                     bool flagprinted = true;
                     foreach (MultiFolderDataSet.FACTURE_CONTAINERRow Fc in MultiFolderDataset.FACTURE_CONTAINER)
                     {
@@ -217,9 +217,9 @@ namespace Zennenex.POS.PrintController.Accounting
                         {
                             continue;
                         }
-                        for (int i = 0; i < changedidsofeachmixprinter.Length; i++)
+                        for (int i = 0; i < placeIds.Length; i++)
                         {
-                            if (changedidsofeachmixprinter[i] == Fc.WARERow.GIVE_FOOD_PLACE_ID)
+                            if (placeIds[i] == Fc.WARERow.GIVE_FOOD_PLACE_ID)
                             {
                                 printed[i] = true;
                             }
@@ -235,13 +235,13 @@ namespace Zennenex.POS.PrintController.Accounting
                     // item is not marked.
                     foreach (MultiFolderDataSet.FACTURE_CONTAINERRow Fc in MultiFolderDataset.FACTURE_CONTAINER)
                     {
-                        if (!Fc.WARERow.IsGIVE_FOOD_PLACE_IDNull() && changedidsofeachmixprinter.Contains(Fc.WARERow.GIVE_FOOD_PLACE_ID))
+                        if (!Fc.WARERow.IsGIVE_FOOD_PLACE_IDNull() && placeIds.Contains(Fc.WARERow.GIVE_FOOD_PLACE_ID))
                         {
-                            if (flagALL)
+                            if (serviceMatches)
                             {
-                                if (flagkind)
+                                if (outputMatches)
                                 {
-                                    bool flagS = true;
+                                    bool foundChange = true;
                                     MultiFolderDataSet.FACTURE_CONTAINERRow[] rows = null;
                                     // A null description and an empty description are both matched
                                     // against '' in the previous version.
@@ -266,25 +266,25 @@ namespace Zennenex.POS.PrintController.Accounting
                                         // later ones are ignored.
                                         if (rows[0].FACTURE_CONTAINER_WARE_QUANTITY_VC == Fc.FACTURE_CONTAINER_WARE_QUANTITY_VC)
                                         {
-                                            flagS = false;
+                                            foundChange = false;
                                         }
                                     }
                                     // A new or changed item gets the "** " prefix. Its change is
                                     // the full quantity when it is new, or the difference when it
                                     // changed. Example: previous 2 and current 5 gives 3.
-                                    if (flagS)
+                                    if (foundChange)
                                     {
                                         {
-                                            arrofs.Add("** " + Fc.WARERow.WARE_NAME_VC);
-                                            arrofqs.Add(Fc.FACTURE_CONTAINER_WARE_QUANTITY_VC);
-                                            booflist.Add(false);
+                                            wareNames.Add("** " + Fc.WARERow.WARE_NAME_VC);
+                                            quantities.Add(Fc.FACTURE_CONTAINER_WARE_QUANTITY_VC);
+                                            isDescriptions.Add(false);
                                             if (rows.Length == 0)
                                             {
-                                                newmixrinterarrofqs.Add(Fc.FACTURE_CONTAINER_WARE_QUANTITY_VC);
+                                                quantityDifferences.Add(Fc.FACTURE_CONTAINER_WARE_QUANTITY_VC);
                                             }
                                             else
                                             {
-                                                newmixrinterarrofqs.Add(Fc.FACTURE_CONTAINER_WARE_QUANTITY_VC - rows[0].FACTURE_CONTAINER_WARE_QUANTITY_VC);
+                                                quantityDifferences.Add(Fc.FACTURE_CONTAINER_WARE_QUANTITY_VC - rows[0].FACTURE_CONTAINER_WARE_QUANTITY_VC);
                                             }
 
                                             if (!Fc.IsALL_DESCRIPTIONS_VCNull())
@@ -316,28 +316,28 @@ namespace Zennenex.POS.PrintController.Accounting
                                                             }
                                                         }
                                                         charAllow = charAllow + 35;
-                                                        arrofs.Add(allowString);
-                                                        arrofqs.Add(0);
-                                                        newmixrinterarrofqs.Add(0);
-                                                        booflist.Add(true);
+                                                        wareNames.Add(allowString);
+                                                        quantities.Add(0);
+                                                        quantityDifferences.Add(0);
+                                                        isDescriptions.Add(true);
                                                         allowString = "";
                                                     }
                                                 }
                                             }
                                         }
                                     }
-                                    else if (!flagS && !Settings.JustPrintChangesOnOrder)
+                                    else if (!foundChange && !Settings.JustPrintChangesOnOrder)
                                     {
-                                        arrofs.Add(Fc.WARERow.WARE_NAME_VC);
-                                        arrofqs.Add(Fc.FACTURE_CONTAINER_WARE_QUANTITY_VC);
-                                        booflist.Add(false);
+                                        wareNames.Add(Fc.WARERow.WARE_NAME_VC);
+                                        quantities.Add(Fc.FACTURE_CONTAINER_WARE_QUANTITY_VC);
+                                        isDescriptions.Add(false);
                                         if (rows.Length == 0)
                                         {
-                                            newmixrinterarrofqs.Add(0);
+                                            quantityDifferences.Add(0);
                                         }
                                         else
                                         {
-                                            newmixrinterarrofqs.Add(Fc.FACTURE_CONTAINER_WARE_QUANTITY_VC - rows[0].FACTURE_CONTAINER_WARE_QUANTITY_VC);
+                                            quantityDifferences.Add(Fc.FACTURE_CONTAINER_WARE_QUANTITY_VC - rows[0].FACTURE_CONTAINER_WARE_QUANTITY_VC);
                                         }
 
                                         if (!Fc.IsALL_DESCRIPTIONS_VCNull())
@@ -363,10 +363,10 @@ namespace Zennenex.POS.PrintController.Accounting
                                                         }
                                                     }
                                                     charAllow = charAllow + 35;
-                                                    arrofs.Add(allowString);
-                                                    arrofqs.Add(0);
-                                                    newmixrinterarrofqs.Add(0);
-                                                    booflist.Add(true);
+                                                    wareNames.Add(allowString);
+                                                    quantities.Add(0);
+                                                    quantityDifferences.Add(0);
+                                                    isDescriptions.Add(true);
                                                     allowString = "";
                                                 }
                                             }
@@ -386,13 +386,13 @@ namespace Zennenex.POS.PrintController.Accounting
                         {
                             // Fc.WARERow here comes from the previous dataset, while the printed
                             // name is looked up in the current dataset's WARE table by WARE_ID.
-                            if (!Fc.WARERow.IsGIVE_FOOD_PLACE_IDNull() && changedidsofeachmixprinter.Contains(Fc.WARERow.GIVE_FOOD_PLACE_ID))
+                            if (!Fc.WARERow.IsGIVE_FOOD_PLACE_IDNull() && placeIds.Contains(Fc.WARERow.GIVE_FOOD_PLACE_ID))
                             {
-                                if (flagALL)
+                                if (serviceMatches)
                                 {
-                                    if (flagkind)
+                                    if (outputMatches)
                                     {
-                                        bool flagS = true;
+                                        bool foundChange = true;
                                         MultiFolderDataSet.FACTURE_CONTAINERRow[] rows = null;
 
                                         if (Fc.IsALL_DESCRIPTIONS_VCNull())
@@ -409,17 +409,17 @@ namespace Zennenex.POS.PrintController.Accounting
                                         }
                                         if (rows == null || rows.Length == 0)
                                         {
-                                            flagS = false;
+                                            foundChange = false;
                                         }
-                                        if (!flagS)
+                                        if (!foundChange)
                                         {
-                                            arrofs.Add("** " + MultiFolderDataset.WARE.FindByWARE_ID(Fc.WARE_ID).WARE_NAME_VC);
+                                            wareNames.Add("** " + MultiFolderDataset.WARE.FindByWARE_ID(Fc.WARE_ID).WARE_NAME_VC);
                                             // A removed item shows "-" as its quantity, and its
                                             // change is the negative of its previous quantity.
                                             // Example: previous 4 gives -4.
-                                            arrofqs.Add("-");
-                                            newmixrinterarrofqs.Add(0 - Fc.FACTURE_CONTAINER_WARE_QUANTITY_VC);
-                                            booflist.Add(false);
+                                            quantities.Add("-");
+                                            quantityDifferences.Add(0 - Fc.FACTURE_CONTAINER_WARE_QUANTITY_VC);
+                                            isDescriptions.Add(false);
 
                                             if (!Fc.IsALL_DESCRIPTIONS_VCNull())
                                             {
@@ -444,10 +444,10 @@ namespace Zennenex.POS.PrintController.Accounting
                                                             }
                                                         }
                                                         charAllow = charAllow + 35;
-                                                        arrofs.Add(allowString);
-                                                        arrofqs.Add(0);
-                                                        newmixrinterarrofqs.Add(0);
-                                                        booflist.Add(true);
+                                                        wareNames.Add(allowString);
+                                                        quantities.Add(0);
+                                                        quantityDifferences.Add(0);
+                                                        isDescriptions.Add(true);
                                                         allowString = "";
                                                     }
                                                 }
@@ -461,13 +461,13 @@ namespace Zennenex.POS.PrintController.Accounting
                 }
                 else
                 {
-                    bool[] printed = new bool[changedidsofeachmixprinter.Length];
+                    bool[] printed = new bool[placeIds.Length];
                     bool flagprinted = true;
                     foreach (MultiFolderDataSet.FACTURE_CONTAINERRow Fc in MultiFolderDataset.FACTURE_CONTAINER)
                     {
-                        for (int i = 0; i < changedidsofeachmixprinter.Length; i++)
+                        for (int i = 0; i < placeIds.Length; i++)
                         {
-                            if (changedidsofeachmixprinter[i] == Fc.WARERow.GIVE_FOOD_PLACE_ID)
+                            if (placeIds[i] == Fc.WARERow.GIVE_FOOD_PLACE_ID)
                             {
                                 printed[i] = true;
                             }
@@ -482,15 +482,15 @@ namespace Zennenex.POS.PrintController.Accounting
                         // Wares with no GIVE_FOOD_PLACE_ID are skipped, as in the edited branch.
                         if (!Fc.WARERow.IsGIVE_FOOD_PLACE_IDNull())
                         {
-                            if (changedidsofeachmixprinter.Contains(Fc.WARERow.GIVE_FOOD_PLACE_ID))
+                            if (placeIds.Contains(Fc.WARERow.GIVE_FOOD_PLACE_ID))
                             {
-                                if (flagALL)
+                                if (serviceMatches)
                                 {
-                                    if (flagkind)
+                                    if (outputMatches)
                                     {
-                                        arrofs.Add(Fc.WARERow.WARE_NAME_VC);
-                                        arrofqs.Add(Fc.FACTURE_CONTAINER_WARE_QUANTITY_VC);
-                                        booflist.Add(false);
+                                        wareNames.Add(Fc.WARERow.WARE_NAME_VC);
+                                        quantities.Add(Fc.FACTURE_CONTAINER_WARE_QUANTITY_VC);
+                                        isDescriptions.Add(false);
                                         if (!Fc.IsALL_DESCRIPTIONS_VCNull())
                                         {
                                             if (!string.IsNullOrEmpty(Fc.ALL_DESCRIPTIONS_VC))
@@ -514,9 +514,9 @@ namespace Zennenex.POS.PrintController.Accounting
                                                         }
                                                     }
                                                     charAllow = charAllow + 35;
-                                                    arrofs.Add(allowString);
-                                                    arrofqs.Add(0);
-                                                    booflist.Add(true);
+                                                    wareNames.Add(allowString);
+                                                    quantities.Add(0);
+                                                    isDescriptions.Add(true);
                                                     allowString = "";
                                                 }
                                             }
@@ -530,46 +530,46 @@ namespace Zennenex.POS.PrintController.Accounting
                 // A printer whose stations have no matching items gets no ticket, even when the
                 // order is cancelled. The cancellation notice replaces the item list only when at
                 // least one item would have printed.
-                if (arrofs.Count != 0)
+                if (wareNames.Count != 0)
                 {
                     if (MultiFolderDataset.FACTURE[0].FACTURE_ACCOUNTING_KIND_IN)
                     {
                         poUCNew.IsFactureDeleted = true;
                         // All four lists are cleared together so the four notice rows stay
                         // aligned.
-                        arrofs.Clear();
-                        arrofqs.Clear();
-                        newmixrinterarrofqs.Clear();
-                        booflist.Clear();
-                        arrofs.Add("این سفارش ابطال");
-                        arrofs.Add("شده است");
-                        arrofs.Add("لطفا از صف سفارش ها");
-                        arrofs.Add("خارج شود");
+                        wareNames.Clear();
+                        quantities.Clear();
+                        quantityDifferences.Clear();
+                        isDescriptions.Clear();
+                        wareNames.Add("این سفارش ابطال");
+                        wareNames.Add("شده است");
+                        wareNames.Add("لطفا از صف سفارش ها");
+                        wareNames.Add("خارج شود");
                         // The notice rows use the string "0" as their quantity, while item rows
                         // use the container's quantity value.
-                        arrofqs.Add("0");
-                        arrofqs.Add("0");
-                        arrofqs.Add("0");
-                        arrofqs.Add("0");
-                        booflist.Add(false);
-                        booflist.Add(false);
-                        booflist.Add(false);
-                        booflist.Add(false);
+                        quantities.Add("0");
+                        quantities.Add("0");
+                        quantities.Add("0");
+                        quantities.Add("0");
+                        isDescriptions.Add(false);
+                        isDescriptions.Add(false);
+                        isDescriptions.Add(false);
+                        isDescriptions.Add(false);
                     }
-                    poUCNew.IsDescriptions = booflist;
-                    poUCNew.WareNameList = arrofs;
-                    poUCNew.QuantityList = arrofqs;
-                    poUCNew.QuantityListPrevious = newmixrinterarrofqs;
+                    poUCNew.IsDescriptions = isDescriptions;
+                    poUCNew.WareNameList = wareNames;
+                    poUCNew.QuantityList = quantities;
+                    poUCNew.QuantityListPrevious = quantityDifferences;
                     // When the printer name is not found, an error box names it and points to the
                     // mixed-printer setting in station settings. The loop then continues with the
                     // remaining printers.
-                    if (IsPrinterAvailable(NetMixPrinter.Trim()))
+                    if (IsPrinterAvailable(printerName.Trim()))
                     {
-                        poUCNew.PrintToPrinter(NetMixPrinter.Trim());
+                        poUCNew.PrintToPrinter(printerName.Trim());
                     }
                     else
                     {
-                        Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", "پرینتر " + NetMixPrinter.Trim() + " پیدا نشد.", "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + "تنظیمات ایستگاهی -> تب چاپگر -> چاپگر مختلط", false, false);
+                        Messageboxes.ErrorMessageBox("پرینتر پیدا نشد", "پرینتر " + printerName.Trim() + " پیدا نشد.", "لطفا از صحت نام پرینتر در محل زیر مطمئن شوید" + Environment.NewLine + "تنظیمات ایستگاهی -> تب چاپگر -> چاپگر مختلط", false, false);
                     }                    
                 }
             }
