@@ -45,12 +45,12 @@ namespace Zennenex.POS.PrintController.Accounting
                     strPrinterName = str_MixedSourceSetSplitted[0].Trim();
                     // A missing kind or number part is taken as empty. An empty number part
                     // ("...-6-") turns off the output-number filter.
-                    var strKitIndex = str_MixedSourceSetSplitted[1].Trim().Split('-');
+                    var options = str_MixedSourceSetSplitted[1].Trim().Split('-');
 
-                    strPlaceFoodIdArray = strKitIndex[0];
+                    strPlaceFoodIdArray = options[0];
 
-                    var strOutPutKind = strKitIndex.Length > 1 ? strKitIndex[1] : "";
-                    var strOutPutNumber = strKitIndex.Length > 2 ? strKitIndex[2] : "";
+                    var strOutPutKind = options.Length > 1 ? options[1] : "";
+                    var strOutPutNumber = options.Length > 2 ? options[2] : "";
                     var strPrinterPlacefoodId = strPlaceFoodIdArray.Split(',');
 
                     // string.Split never returns an empty array, so this guard never stops
@@ -148,15 +148,15 @@ namespace Zennenex.POS.PrintController.Accounting
                         }
                     }
 
-                    // list holds the printed lines (ware names and note chunks). list2 holds the
-                    // current quantities, list3 the quantity change, and boolList marks whether
+                    // wareNames holds the printed lines (ware names and note chunks). quantities holds the
+                    // current quantities, quantityDifferences the quantity change, and isDescriptions marks whether
                     // each line is a note. All four are appended together, so they stay
                     // index-aligned.
                     var poPrintOrderUC = new PrintOrderUCOnlyEdit();
-                    var list = new ArrayList();
-                    var list2 = new ArrayList();
-                    var list3 = new ArrayList();
-                    var boolList = new List<bool>();
+                    var wareNames = new ArrayList();
+                    var quantities = new ArrayList();
+                    var quantityDifferences = new ArrayList();
+                    var isDescriptions = new List<bool>();
                     poPrintOrderUC.SetIsEdited(isEdited ? OrderEditStatus.IsEdited : OrderEditStatus.FirstTime);
 
                     poPrintOrderUC.FactureId = MultiFolderDataset.FACTURE[0].FACTURE_ID;
@@ -300,10 +300,10 @@ namespace Zennenex.POS.PrintController.Accounting
                                             {
                                                 if (item.FACTURE_CONTAINER_WARE_QUANTITY_VC != 0)
                                                 {
-                                                    list3.Add((object)item.FACTURE_CONTAINER_WARE_QUANTITY_VC);
-                                                    list.Add((object)("** " + item.WARERow.WARE_NAME_VC));
-                                                    list2.Add((object)item.FACTURE_CONTAINER_WARE_QUANTITY_VC);
-                                                    boolList.Add(false);
+                                                    quantityDifferences.Add((object)item.FACTURE_CONTAINER_WARE_QUANTITY_VC);
+                                                    wareNames.Add((object)("** " + item.WARERow.WARE_NAME_VC));
+                                                    quantities.Add((object)item.FACTURE_CONTAINER_WARE_QUANTITY_VC);
+                                                    isDescriptions.Add(false);
 
                                                     if (!item.IsALL_DESCRIPTIONS_VCNull() && !string.IsNullOrEmpty(item.ALL_DESCRIPTIONS_VC))
                                                     {
@@ -332,10 +332,10 @@ namespace Zennenex.POS.PrintController.Accounting
                                                                 }
                                                             }
                                                             r_1 = r_1 + 35;
-                                                            list.Add(str2);
-                                                            list2.Add(0);
-                                                            list3.Add(0);
-                                                            boolList.Add(true);
+                                                            wareNames.Add(str2);
+                                                            quantities.Add(0);
+                                                            quantityDifferences.Add(0);
+                                                            isDescriptions.Add(true);
                                                             str2 = "";
                                                         }
                                                     }
@@ -344,14 +344,14 @@ namespace Zennenex.POS.PrintController.Accounting
                                             else
                                             {
                                                 // An existing line whose quantity changed shows the
-                                                // difference in list3, for example 2 to 5 gives +3,
-                                                // while list2 keeps the new total of 5.
+                                                // difference in quantityDifferences, for example 2 to 5 gives +3,
+                                                // while quantities keeps the new total of 5.
                                                 if ((item.FACTURE_CONTAINER_WARE_QUANTITY_VC - selFcworows[0].FACTURE_CONTAINER_WARE_QUANTITY_VC) != 0)
                                                 {
-                                                    list3.Add(item.FACTURE_CONTAINER_WARE_QUANTITY_VC - selFcworows[0].FACTURE_CONTAINER_WARE_QUANTITY_VC);
-                                                    list.Add("** " + item.WARERow.WARE_NAME_VC);
-                                                    list2.Add(item.FACTURE_CONTAINER_WARE_QUANTITY_VC);
-                                                    boolList.Add(false);
+                                                    quantityDifferences.Add(item.FACTURE_CONTAINER_WARE_QUANTITY_VC - selFcworows[0].FACTURE_CONTAINER_WARE_QUANTITY_VC);
+                                                    wareNames.Add("** " + item.WARERow.WARE_NAME_VC);
+                                                    quantities.Add(item.FACTURE_CONTAINER_WARE_QUANTITY_VC);
+                                                    isDescriptions.Add(false);
 
                                                     if (!item.IsALL_DESCRIPTIONS_VCNull() && !string.IsNullOrEmpty(item.ALL_DESCRIPTIONS_VC))
                                                     {
@@ -375,10 +375,10 @@ namespace Zennenex.POS.PrintController.Accounting
                                                                 }
                                                             }
                                                             r_2 = r_2 + 35;
-                                                            list.Add(str2);
-                                                            list2.Add(0);
-                                                            list3.Add(0);
-                                                            boolList.Add(true);
+                                                            wareNames.Add(str2);
+                                                            quantities.Add(0);
+                                                            quantityDifferences.Add(0);
+                                                            isDescriptions.Add(true);
                                                             str2 = "";
                                                         }
                                                     }
@@ -467,10 +467,10 @@ namespace Zennenex.POS.PrintController.Accounting
                                                     // The ware name is looked up in the current
                                                     // dataset's WARE table by id, not through the
                                                     // previous row's relation.
-                                                    list.Add((object)("** " + MultiFolderDataset.WARE.FindByWARE_ID(item.WARE_ID).WARE_NAME_VC));
-                                                    list2.Add(((object)"-"));
-                                                    list3.Add((object)(-item.FACTURE_CONTAINER_WARE_QUANTITY_VC));
-                                                    boolList.Add(false);
+                                                    wareNames.Add((object)("** " + MultiFolderDataset.WARE.FindByWARE_ID(item.WARE_ID).WARE_NAME_VC));
+                                                    quantities.Add(((object)"-"));
+                                                    quantityDifferences.Add((object)(-item.FACTURE_CONTAINER_WARE_QUANTITY_VC));
+                                                    isDescriptions.Add(false);
 
                                                     if (!item.IsALL_DESCRIPTIONS_VCNull() && !string.IsNullOrEmpty(item.ALL_DESCRIPTIONS_VC))
                                                     {
@@ -493,10 +493,10 @@ namespace Zennenex.POS.PrintController.Accounting
                                                                 }
                                                             }
                                                             counter1 = counter1 + 35;
-                                                            list.Add(temp);
-                                                            list2.Add(0);
-                                                            list3.Add(0);
-                                                            boolList.Add(true);
+                                                            wareNames.Add(temp);
+                                                            quantities.Add(0);
+                                                            quantityDifferences.Add(0);
+                                                            isDescriptions.Add(true);
                                                             temp = "";
                                                         }
                                                     }
@@ -510,7 +510,7 @@ namespace Zennenex.POS.PrintController.Accounting
                     }
                     else
                     {
-                        // When the order is not edited, this branch adds nothing to list. list
+                        // When the order is not edited, this branch adds nothing to wareNames. wareNames
                         // stays empty, so the count check below sends no ticket for a first-time
                         // order from this method.
                         var boolPlaceFoodId = new bool[intPprinterPlacefoodId.Length];
@@ -572,39 +572,39 @@ namespace Zennenex.POS.PrintController.Accounting
 
                     // A ticket is sent only when at least one line changed for this printer, so
                     // printers with nothing to change are silent.
-                    if (list.Count != 0)
+                    if (wareNames.Count != 0)
                     {
                         // For an order whose accounting kind flag is set, the collected lines are
-                        // replaced by a four-line cancellation notice. list3 is left empty, so it
+                        // replaced by a four-line cancellation notice. quantityDifferences is left empty, so it
                         // no longer lines up with the other lists.
                         if (MultiFolderDataset.FACTURE[0].FACTURE_ACCOUNTING_KIND_IN)
                         {
                             poPrintOrderUC.IsFactureDeleted = true;
 
-                            list.Clear();
-                            list2.Clear();
-                            list3.Clear();
-                            boolList.Clear();
+                            wareNames.Clear();
+                            quantities.Clear();
+                            quantityDifferences.Clear();
+                            isDescriptions.Clear();
 
-                            list.Add((object)"این سفارش ابطال");
-                            list.Add((object)"شده است");
-                            list.Add((object)"لطفا از صف سفارش ها");
-                            list.Add((object)"خارج شود");
+                            wareNames.Add((object)"این سفارش ابطال");
+                            wareNames.Add((object)"شده است");
+                            wareNames.Add((object)"لطفا از صف سفارش ها");
+                            wareNames.Add((object)"خارج شود");
 
-                            list2.Add("0");
-                            list2.Add("0");
-                            list2.Add("0");
-                            list2.Add("0");
+                            quantities.Add("0");
+                            quantities.Add("0");
+                            quantities.Add("0");
+                            quantities.Add("0");
 
-                            boolList.Add(false);
-                            boolList.Add(false);
-                            boolList.Add(false);
-                            boolList.Add(false);
+                            isDescriptions.Add(false);
+                            isDescriptions.Add(false);
+                            isDescriptions.Add(false);
+                            isDescriptions.Add(false);
                         }
 
-                        poPrintOrderUC.IsDescriptions = boolList;
-                        poPrintOrderUC.WareNameList = list;
-                        poPrintOrderUC.QuantityListPrevious = list3;
+                        poPrintOrderUC.IsDescriptions = isDescriptions;
+                        poPrintOrderUC.WareNameList = wareNames;
+                        poPrintOrderUC.QuantityListPrevious = quantityDifferences;
 
                         // A missing printer shows an error naming the settings location. The entry
                         // is skipped and the loop goes on to the next printer.
