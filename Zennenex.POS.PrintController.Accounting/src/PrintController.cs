@@ -329,7 +329,7 @@ namespace Zennenex.POS.PrintController.Accounting
             }
         }
 
-        public bool PrintOrder(bool isEdited, bool isEdited2, bool isFromAndroid)
+        public bool PrintOrder(bool isEdited, bool isJustServiceKindEdited, bool isFromAndroid)
         {
             // An invoice with no lines prints nothing and reports false.
             if (MultiFolderDataset.FACTURE_CONTAINER.Rows.Count == 0)
@@ -356,7 +356,7 @@ namespace Zennenex.POS.PrintController.Accounting
                 }
 
                 var giveFoodPlaceNew = new Dictionary<int, string>();
-                bool onlyChanges = Settings.JustPrintChangesOnOrderOnlyQuantity && isEdited && !isEdited2;
+                bool onlyChanges = Settings.JustPrintChangesOnOrderOnlyQuantity && isEdited && !isJustServiceKindEdited;
                 for (int i = 0; i < MultiFolderDataset.FACTURE_CONTAINER.Rows.Count; i++)
                 {
                     // In quantity-only edit mode only stations with a changed line are collected;
@@ -381,9 +381,9 @@ namespace Zennenex.POS.PrintController.Accounting
                     }
                 }
 
-                // isEdited together with isEdited2 means the edit did not touch products; the user
+                // isEdited together with isJustServiceKindEdited means the edit did not touch products; the user
                 // is asked before resending to every station.
-                if (isEdited && isEdited2)
+                if (isEdited && isJustServiceKindEdited)
                 {
                     if (MessageBox.Show("با توجه به اینکه تغییرات شما در محصولات نبوده ، آیا می خواهید سفارش مجدداً به آشپزخانه ارسال شود ؟ ", "چاپ مجدد", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                     {
