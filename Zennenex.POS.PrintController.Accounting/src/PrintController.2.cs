@@ -425,10 +425,10 @@ namespace Zennenex.POS.PrintController.Accounting
                     }
                 }
                 // A station with nothing to print gets no ticket and is not counted in
-                // printShowMessageBox.
+                // printedTicketCount.
                 if(orderNames.Count==0)
                     return ;
-                printShowMessageBox++;
+                printedTicketCount++;
                 // For a cancelled order, every item line is replaced by a fixed four-line notice
                 // with quantity "0". This only happens after the empty check above, so the notice
                 // goes only to stations that had lines on this ticket.
@@ -804,7 +804,7 @@ namespace Zennenex.POS.PrintController.Accounting
                     // nothing.
                     if (orderNames.Count == 0)
                         return;
-                    printShowMessageBox++;
+                    printedTicketCount++;
                 }
                 else
                 {

@@ -349,7 +349,7 @@ namespace Zennenex.POS.PrintController.Accounting
                     }
                 }
                 // A station with nothing to print gets no ticket and does not raise
-                // printShowMessageBox. This check runs before the cancellation branch, so a
+                // printedTicketCount. This check runs before the cancellation branch, so a
                 // cancelled order still needs at least one listed row at this station to print a
                 // notice.
                 if (alWareNameList.Count == 0)
@@ -357,7 +357,7 @@ namespace Zennenex.POS.PrintController.Accounting
 
 
 
-                printShowMessageBox++;
+                printedTicketCount++;
                 // On a cancelled order, the item rows are replaced by a fixed four-row
                 // cancellation notice. Its quantities are "0" and it has no description rows, so
                 // the kitchen removes the order from its queue.
@@ -673,7 +673,7 @@ namespace Zennenex.POS.PrintController.Accounting
                     if (alWareNameList.Count == 0)
                         return;
 
-                    printShowMessageBox++;
+                    printedTicketCount++;
                 }
                 else
                 {

@@ -374,7 +374,7 @@ namespace Zennenex.POS.PrintController.Accounting
                 {
                     return;
                 }
-                printShowMessageBox++;
+                printedTicketCount++;
                 if (MultiFolderDataset.FACTURE[0].FACTURE_ACCOUNTING_KIND_IN)
                 {
                     ucPrintOrderOnlyEdit.IsFactureDeleted = true;
@@ -706,7 +706,7 @@ namespace Zennenex.POS.PrintController.Accounting
                     {
                         return;
                     }
-                    printShowMessageBox++;
+                    printedTicketCount++;
                 }
                 else
                 {

@@ -13,7 +13,7 @@ namespace Zennenex.POS.PrintController.Accounting
     public partial class PrintController : IDisposable
     {
 
-        int printShowMessageBox = 0;
+        int printedTicketCount = 0;
 
         private CrystalDecisions.CrystalReports.Engine.ReportDocument ReportCustomInvoice { get; set; }
         private static CrystalDecisions.CrystalReports.Engine.ReportDocument ReportCustomOrder { get; set; }
@@ -414,9 +414,9 @@ namespace Zennenex.POS.PrintController.Accounting
             else
             {
                 // Reset before the scan; the station printers are expected to raise
-                // printShowMessageBox when they print something, and 0 afterwards triggers the
+                // printedTicketCount when they print something, and 0 afterwards triggers the
                 // "resend?" prompt.
-                printShowMessageBox = 0;
+                printedTicketCount = 0;
                 changedWareGiveFoodPlaceIds.Clear();
 
                 // Must run before any of the print paths below, which rely on
@@ -464,7 +464,7 @@ namespace Zennenex.POS.PrintController.Accounting
 
             // The prompt is suppressed for orders coming from Android, where no user is at this
             // screen to answer.
-            if (isEdited && printShowMessageBox == 0 && !isFromAndroid)
+            if (isEdited && printedTicketCount == 0 && !isFromAndroid)
             {
                 if (MessageBox.Show("با توجه به اینکه تغییرات شما در محصولات نبوده ، آیا می خواهید سفارش مجدداً به آشپزخانه ارسال شود ؟ ", "چاپ مجدد", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                 {
@@ -503,7 +503,7 @@ namespace Zennenex.POS.PrintController.Accounting
                 }
             }
 
-            if (isEdited && printShowMessageBox == 0 && !isFromAndroid)
+            if (isEdited && printedTicketCount == 0 && !isFromAndroid)
             {
                 if (MessageBox.Show("با توجه به اینکه تغییرات شما در محصولات نبوده ، آیا می خواهید سفارش مجدداً به آشپزخانه ارسال شود ؟ ", "چاپ مجدد", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                 {
@@ -534,7 +534,7 @@ namespace Zennenex.POS.PrintController.Accounting
                     MultiFolderDataset.GIVE_FOOD_PLACE[i], isEdited);
             }
 
-            if (isEdited && printShowMessageBox == 0 && isFromAndroid == false)
+            if (isEdited && printedTicketCount == 0 && isFromAndroid == false)
             {
                 if (MessageBox.Show("با توجه به اینکه تغییرات شما در محصولات نبوده ، آیا می خواهید سفارش مجدداً به آشپزخانه ارسال شود ؟ ", "چاپ مجدد", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                 {
