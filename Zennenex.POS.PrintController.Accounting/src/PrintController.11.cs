@@ -24,7 +24,7 @@ namespace Zennenex.POS.PrintController.Accounting
             if (Settings.CustomInvoice)
                 PrintAccountingCustomFacture(isUseDefault);
             else
-                PrintAccountingMixeddFacture();
+                PrintAccountingMixedFacture();
         }
 
         /// <summary>

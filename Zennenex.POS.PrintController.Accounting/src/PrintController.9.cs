@@ -26,7 +26,7 @@ namespace Zennenex.POS.PrintController.Accounting
         /// whose details are printed. FACTURE must hold at least one row, or the first header
         /// lookup throws.
         /// </summary>
-        private void PrintAccountingMixeddFacture()
+        private void PrintAccountingMixedFacture()
         {
             PrintFactureUC printUC = new PrintFactureUC();
             ArrayList wareNameList = new ArrayList();
