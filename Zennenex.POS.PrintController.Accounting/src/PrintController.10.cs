@@ -586,14 +586,14 @@ namespace Zennenex.POS.PrintController.Accounting
         /// Returns null when the schema or XML cannot be read, or when the table is absent. Callers
         /// treat null as "no per-table settings".
         /// </summary>
-        private DataRowCollection PrinterNames(string XmlSchemaFileName, string XmlFileNam, string TableName)
+        private DataRowCollection PrinterNames(string XmlSchemaFileName, string XmlFileName, string TableName)
         {
             var XmlSchema = Assembly.GetExecutingAssembly().GetManifestResourceStream(XmlSchemaFileName);
             DataSet dts = new DataSet();
             try
             {
                 dts.ReadXmlSchema(XmlSchema);
-                dts.ReadXml(XmlFileNam);
+                dts.ReadXml(XmlFileName);
             }
             catch
             {
@@ -707,14 +707,14 @@ namespace Zennenex.POS.PrintController.Accounting
         }
         public bool IsDirectPrint { get; set; }
 
-        private DataRowCollection PrinterNames(string XmlSchemaFileName, string XmlFileNam, string TableName)
+        private DataRowCollection PrinterNames(string XmlSchemaFileName, string XmlFileName, string TableName)
         {
             var XmlSchema = Assembly.GetExecutingAssembly().GetManifestResourceStream(XmlSchemaFileName);
             DataSet dts = new DataSet();
             try
             {
                 dts.ReadXmlSchema(XmlSchema);
-                dts.ReadXml(XmlFileNam);
+                dts.ReadXml(XmlFileName);
             }
             catch
             {
