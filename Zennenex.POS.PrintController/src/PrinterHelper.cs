@@ -97,9 +97,9 @@ namespace Zennenex.POS.PrintController
         /// <summary>
         /// Returns null when either file is missing, the XML fails to read, or the table is absent.
         /// </summary>
-        public static DataRowCollection PrinterNames(string XmlSchemaFileName, string XmlFileNam, string TableName)
+        public static DataRowCollection PrinterNames(string XmlSchemaFileName, string XmlFileName, string TableName)
         {
-            if (!File.Exists(XmlFileNam) || !File.Exists(XmlSchemaFileName))
+            if (!File.Exists(XmlFileName) || !File.Exists(XmlSchemaFileName))
                 return null;
 
             Stream schStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(XmlSchemaFileName);
@@ -107,7 +107,7 @@ namespace Zennenex.POS.PrintController
             try
             {
                 ds.ReadXmlSchema(schStream);
-                ds.ReadXml(XmlFileNam);
+                ds.ReadXml(XmlFileName);
             }
             catch
             { return null; }
