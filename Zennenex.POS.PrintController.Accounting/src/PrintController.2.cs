@@ -40,11 +40,11 @@ namespace Zennenex.POS.PrintController.Accounting
             // Service kind 0, 1 and 2 each have their own setting for printing the ticket in
             // reversed colours.
             if ((Settings.ReverseOrderPrintColorForSaloon &&
-                MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 0) ||
+                MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Saloon) ||
                 (Settings.ReverseOrderPrintColorForPackage &&
-                MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 1) ||
+                MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Packaging) ||
                 (Settings.ReverseOrderPrintColorForDelivery &&
-                MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 2))
+                MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Delivery))
             {
                 printOrder.NegativeColor = true;
             }

@@ -35,7 +35,7 @@ namespace Zennenex.POS.PrintController.Accounting
             ArrayList sQuantityListPrevious = new ArrayList();
 
             List<bool> isDescription = new List<bool>();
-            if (((Settings.ReverseOrderPrintColorForSaloon) && MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 0) || (Settings.ReverseOrderPrintColorForPackage) && MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 1 || (Settings.ReverseOrderPrintColorForDelivery) && MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 2)
+            if (((Settings.ReverseOrderPrintColorForSaloon) && MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Saloon) || (Settings.ReverseOrderPrintColorForPackage) && MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Packaging || (Settings.ReverseOrderPrintColorForDelivery) && MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Delivery)
             {
                 ucPrintOrderOnlyEdit.NegativeColor = true;
             }

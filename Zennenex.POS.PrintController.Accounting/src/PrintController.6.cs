@@ -78,27 +78,27 @@ namespace Zennenex.POS.PrintController.Accounting
                 {
                     serviceMatches = true;
                 }
-                else if (printKind == "5" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 1 || MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 2))
+                else if (printKind == "5" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Packaging || MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Delivery))
                 {
                     serviceMatches = true;
                 }
-                else if (printKind == "4" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 0 || MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 2))
+                else if (printKind == "4" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Saloon || MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Delivery))
                 {
                     serviceMatches = true;
                 }
-                else if (printKind == "3" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 0 || MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 1))
+                else if (printKind == "3" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Saloon || MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Packaging))
                 {
                     serviceMatches = true;
                 }
-                else if (printKind == "2" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 2))
+                else if (printKind == "2" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Delivery))
                 {
                     serviceMatches = true;
                 }
-                else if (printKind == "1" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 1))
+                else if (printKind == "1" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Packaging))
                 {
                     serviceMatches = true;
                 }
-                else if (printKind == "0" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 0))
+                else if (printKind == "0" && (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Saloon))
                 {
                     serviceMatches = true;
                 }
@@ -114,7 +114,7 @@ namespace Zennenex.POS.PrintController.Accounting
                         // for this printer instead of ignoring the filter.
                         try
                         {
-                            if (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 0 && MultiFolderDataset.FACTURE[0].FACTURE_OUTPUTRow.FACTURE_OUTPUT_KIND_ID != Convert.ToInt32(outputKind))
+                            if (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Saloon && MultiFolderDataset.FACTURE[0].FACTURE_OUTPUTRow.FACTURE_OUTPUT_KIND_ID != Convert.ToInt32(outputKind))
                             {
                                 outputMatches = false;
                             }

@@ -657,7 +657,7 @@ namespace Zennenex.POS.PrintController.Accounting
             {
                 switch (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN)
                 {
-                    case 0:
+                    case (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Saloon:
                         {
                             // For service kind 0, places flagged per output kind pick printers by
                             // the order's output kind, falling back to the place's own printer
@@ -690,8 +690,8 @@ namespace Zennenex.POS.PrintController.Accounting
                                 printername = MultiFolderDataset.GIVE_FOOD_PLACE.FindByGIVE_FOOD_PLACE_ID(giveFoodPlaceId).GIVE_FOOD_PLACE_PRINTER_NAME_VC;
                         }
                         break;
-                    case 1:
-                    case 2:
+                    case (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Packaging:
+                    case (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Delivery:
                         {
                             printername = MultiFolderDataset.GIVE_FOOD_PLACE.FindByGIVE_FOOD_PLACE_ID(giveFoodPlaceId).GIVE_FOOD_PLACE_PRINTER_NAME_VC;
                         }

@@ -104,7 +104,7 @@ namespace Zennenex.POS.PrintController.Accounting
                 // other value leaves strFacOutput as built so far or lets the catch below blank
                 // it.
                 string[] services = { Zennenex.POS.PrintController.Accounting.Settings.ServiceName0, Settings.ServiceName1, Settings.ServiceName2 };
-                if (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 0)
+                if (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Saloon)
                 {
                     // Output id 10000 is excluded here and from the "previous output" suffix
                     // below; for such invoices only the pager part, if any, is written.
@@ -121,7 +121,7 @@ namespace Zennenex.POS.PrintController.Accounting
                         strFacOutput = strFacOutput + "حضوری : پیجر-" + MultiFolderDataset.FACTURE[0].PagerName;
                     }
                 }
-                else if (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 1)
+                else if (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Packaging)
                 {
                     strFacOutput = string.Format("{0} : {1}",
                         services[MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN], MultiFolderDataset.FACTURE[0].FACTURE_OUTPUTRow.FACTURE_OUTPUT_NAME_VC);
@@ -130,7 +130,7 @@ namespace Zennenex.POS.PrintController.Accounting
                         strFacOutput = strFacOutput + " - پیجر-" + MultiFolderDataset.FACTURE[0].PagerName;
                     }
                 }
-                else if (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 2)
+                else if (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Delivery)
                 {
                     strFacOutput = string.Format("{0} : {1}-{2}",
                         services[MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN],
@@ -237,22 +237,22 @@ namespace Zennenex.POS.PrintController.Accounting
             #endregion
             switch (MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN)
             {
-                case 0:
+                case (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Saloon:
                     strFacService = Settings.ServiceName0;
                     break;
-                case 1:
+                case (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Packaging:
                     strFacService = Settings.ServiceName1;
                     break;
-                case 2:
+                case (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Delivery:
                     strFacService = Settings.ServiceName2;
                     break;
             }
 
 
             /// انتخاب تسویه بودن فاکتور
-            if ((Zennenex.POS.PrintController.Accounting.Settings.PrintPayOffService0 && MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 0)
-                || (Zennenex.POS.PrintController.Accounting.Settings.PrintPayOffService1 && MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 1)
-                || (Zennenex.POS.PrintController.Accounting.Settings.PrintPayOffService2 && MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 2))
+            if ((Zennenex.POS.PrintController.Accounting.Settings.PrintPayOffService0 && MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Saloon)
+                || (Zennenex.POS.PrintController.Accounting.Settings.PrintPayOffService1 && MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Packaging)
+                || (Zennenex.POS.PrintController.Accounting.Settings.PrintPayOffService2 && MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Delivery))
             {
                 // SOURCE_TYPE_ID 5 marks an online order; its channel comes from the
                 // OnlineOrder/OnlineInterface tables rather than from the dataset.
