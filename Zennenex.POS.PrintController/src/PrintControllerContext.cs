@@ -69,7 +69,7 @@ namespace Zennenex.POS.PrintController
                 // Any failure in this block, such as a missing output row or a service kind
                 // outside 0 to 2 indexing serviceNames, clears strFacOutput instead of stopping
                 // the print.
-                if (this.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 0)
+                if (this.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Saloon)
                 {
                     // When FACTURE_OUTPUT_ID is 10000, no output text is built here. A pager name
                     // can still be appended below.
@@ -78,13 +78,13 @@ namespace Zennenex.POS.PrintController
                     if (!this.MultiFolderDataset.FACTURE[0].IsPagerNameNull() && !string.IsNullOrEmpty(this.MultiFolderDataset.FACTURE[0].PagerName))
                         this.ReportTexts.strFacOutput = this.ReportTexts.strFacOutput + "حضوری : پیجر-" + this.MultiFolderDataset.FACTURE[0].PagerName;
                 }
-                else if (this.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 1)
+                else if (this.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Packaging)
                 {
                     this.ReportTexts.strFacOutput = string.Format("{0} : {1}", serviceNames[this.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN], this.MultiFolderDataset.FACTURE[0].FACTURE_OUTPUTRow.FACTURE_OUTPUT_NAME_VC);
                     if (!this.MultiFolderDataset.FACTURE[0].IsPagerNameNull() && !string.IsNullOrEmpty(this.MultiFolderDataset.FACTURE[0].PagerName))
                         this.ReportTexts.strFacOutput = this.ReportTexts.strFacOutput + " - پیجر-" + this.MultiFolderDataset.FACTURE[0].PagerName;
                 }
-                else if (this.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 2)
+                else if (this.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Delivery)
                 {
                     this.ReportTexts.strFacOutput = string.Format("{0} : {1}-{2}", serviceNames[this.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN], this.MultiFolderDataset.FACTURE[0].FACTURE_OUTPUTRow.FACTURE_OUTPUT_KINDRow.FACTURE_OUTPUT_KIND_NAME_VC, this.MultiFolderDataset.FACTURE[0].FACTURE_OUTPUTRow.FACTURE_OUTPUT_NAME_VC);
                 }
@@ -137,9 +137,9 @@ namespace Zennenex.POS.PrintController
             }
             // Payment text is produced only when the setting for this invoice's service kind is
             // on. Otherwise it is set to empty.
-            if ((Settings.PrintPayOffService0 && this.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 0) ||
-                     (Settings.PrintPayOffService1 && this.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 1) ||
-                     (Settings.PrintPayOffService2 && this.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 2)
+            if ((Settings.PrintPayOffService0 && this.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Saloon) ||
+                     (Settings.PrintPayOffService1 && this.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Packaging) ||
+                     (Settings.PrintPayOffService2 && this.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Delivery)
                      )
             {
                 OnlineOrderSourceInfo onOrderSourceInfo = null;

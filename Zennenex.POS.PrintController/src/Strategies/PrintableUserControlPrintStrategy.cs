@@ -183,9 +183,9 @@ namespace Zennenex.POS.PrintController.Strategies
         protected void SetNagativeColor()
         {
             // Service kinds 0, 1 and 2 each have their own reverse-colour setting.
-            if ((Settings.ReverseOrderPrintColorForSaloon && Context.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 0) ||
-                (Settings.ReverseOrderPrintColorForPackage && Context.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 1) ||
-                (Settings.ReverseOrderPrintColorForDelivery && Context.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == 2))
+            if ((Settings.ReverseOrderPrintColorForSaloon && Context.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Saloon) ||
+                (Settings.ReverseOrderPrintColorForPackage && Context.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Packaging) ||
+                (Settings.ReverseOrderPrintColorForDelivery && Context.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN == (int)Zennenex.POS.Model.Sales.Enums.ServiceType.Delivery))
                 orderPrintableUserControl.NegativeColor = true;
         }
 
