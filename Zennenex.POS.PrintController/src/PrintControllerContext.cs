@@ -64,7 +64,7 @@ namespace Zennenex.POS.PrintController
             {
                 // U+200F is the right-to-left mark. It keeps the colon and dash separators next to
                 // the right Persian words when the text is printed.
-                var infiniteCharacter = '\u200F'.ToString();
+                var rtlMark = '\u200F'.ToString();
                 var serviceNames = new string[] { Settings.ServiceName0, Settings.ServiceName1, Settings.ServiceName2 };
                 // Any failure in this block, such as a missing output row or a service kind
                 // outside 0 to 2 indexing serviceNames, clears strFacOutput instead of stopping
@@ -74,7 +74,7 @@ namespace Zennenex.POS.PrintController
                     // When FACTURE_OUTPUT_ID is 10000, no output text is built here. A pager name
                     // can still be appended below.
                     if (this.MultiFolderDataset.FACTURE[0].FACTURE_OUTPUT_ID != 10000)
-                        this.ReportTexts.strFacOutput = serviceNames[this.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN] + infiniteCharacter + ":" + this.MultiFolderDataset.FACTURE[0].FACTURE_OUTPUTRow.FACTURE_OUTPUT_KINDRow.FACTURE_OUTPUT_KIND_NAME_VC + infiniteCharacter + "-" + this.MultiFolderDataset.FACTURE[0].FACTURE_OUTPUTRow.FACTURE_OUTPUT_NAME_VC;
+                        this.ReportTexts.strFacOutput = serviceNames[this.MultiFolderDataset.FACTURE[0].FACTURE_SERVICE_KIND_IN] + rtlMark + ":" + this.MultiFolderDataset.FACTURE[0].FACTURE_OUTPUTRow.FACTURE_OUTPUT_KINDRow.FACTURE_OUTPUT_KIND_NAME_VC + rtlMark + "-" + this.MultiFolderDataset.FACTURE[0].FACTURE_OUTPUTRow.FACTURE_OUTPUT_NAME_VC;
                     if (!this.MultiFolderDataset.FACTURE[0].IsPagerNameNull() && !string.IsNullOrEmpty(this.MultiFolderDataset.FACTURE[0].PagerName))
                         this.ReportTexts.strFacOutput = this.ReportTexts.strFacOutput + "حضوری : پیجر-" + this.MultiFolderDataset.FACTURE[0].PagerName;
                 }
@@ -98,7 +98,7 @@ namespace Zennenex.POS.PrintController
                     // output text.
                     MultiFolderDataSet.FACTURE_OUTPUTRow[] facOutputList = (MultiFolderDataSet.FACTURE_OUTPUTRow[])MultiFolderDataset.FACTURE_OUTPUT.Select(string.Format("FACTURE_OUTPUT_ID = {0}", MultiFolderDatasetPreviousVersion.FACTURE[0].FACTURE_OUTPUT_ID));
                     var facOutputNamePreVersion = facOutputList[0].FACTURE_OUTPUT_NAME_VC;
-                    this.ReportTexts.strFacOutput = this.ReportTexts.strFacOutput + infiniteCharacter + "- (" + facOutputNamePreVersion + infiniteCharacter + ")";
+                    this.ReportTexts.strFacOutput = this.ReportTexts.strFacOutput + rtlMark + "- (" + facOutputNamePreVersion + rtlMark + ")";
                 }
             }
             catch { this.ReportTexts.strFacOutput = ""; }
