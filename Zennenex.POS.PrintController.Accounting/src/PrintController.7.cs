@@ -300,9 +300,9 @@ namespace Zennenex.POS.PrintController.Accounting
                                             {
                                                 if (item.FACTURE_CONTAINER_WARE_QUANTITY_VC != 0)
                                                 {
-                                                    quantityDifferences.Add((object)item.FACTURE_CONTAINER_WARE_QUANTITY_VC);
-                                                    wareNames.Add((object)("** " + item.WARERow.WARE_NAME_VC));
-                                                    quantities.Add((object)item.FACTURE_CONTAINER_WARE_QUANTITY_VC);
+                                                    quantityDifferences.Add(item.FACTURE_CONTAINER_WARE_QUANTITY_VC);
+                                                    wareNames.Add("** " + item.WARERow.WARE_NAME_VC);
+                                                    quantities.Add(item.FACTURE_CONTAINER_WARE_QUANTITY_VC);
                                                     isDescriptions.Add(false);
 
                                                     if (!item.IsALL_DESCRIPTIONS_VCNull() && !string.IsNullOrEmpty(item.ALL_DESCRIPTIONS_VC))
@@ -467,9 +467,9 @@ namespace Zennenex.POS.PrintController.Accounting
                                                     // The ware name is looked up in the current
                                                     // dataset's WARE table by id, not through the
                                                     // previous row's relation.
-                                                    wareNames.Add((object)("** " + MultiFolderDataset.WARE.FindByWARE_ID(item.WARE_ID).WARE_NAME_VC));
-                                                    quantities.Add(((object)"-"));
-                                                    quantityDifferences.Add((object)(-item.FACTURE_CONTAINER_WARE_QUANTITY_VC));
+                                                    wareNames.Add("** " + MultiFolderDataset.WARE.FindByWARE_ID(item.WARE_ID).WARE_NAME_VC);
+                                                    quantities.Add("-");
+                                                    quantityDifferences.Add(-item.FACTURE_CONTAINER_WARE_QUANTITY_VC);
                                                     isDescriptions.Add(false);
 
                                                     if (!item.IsALL_DESCRIPTIONS_VCNull() && !string.IsNullOrEmpty(item.ALL_DESCRIPTIONS_VC))
@@ -586,10 +586,10 @@ namespace Zennenex.POS.PrintController.Accounting
                             quantityDifferences.Clear();
                             isDescriptions.Clear();
 
-                            wareNames.Add((object)"این سفارش ابطال");
-                            wareNames.Add((object)"شده است");
-                            wareNames.Add((object)"لطفا از صف سفارش ها");
-                            wareNames.Add((object)"خارج شود");
+                            wareNames.Add("این سفارش ابطال");
+                            wareNames.Add("شده است");
+                            wareNames.Add("لطفا از صف سفارش ها");
+                            wareNames.Add("خارج شود");
 
                             quantities.Add("0");
                             quantities.Add("0");
