@@ -266,9 +266,7 @@ namespace Zennenex.POS.PrintController
                                      && !this.MultiFolderDataset.GIVE_FOOD_PLACE.Any(c => c.GIVE_FOOD_PLACE_ID == x.GIVE_FOOD_PLACE_ID))
                                  );
 
-            var ret = combineCurrectVersionAndPreviousVersion.Union(currentPlaces).Distinct();
-
-            return ret;
+            return combineCurrectVersionAndPreviousVersion.Union(currentPlaces).Distinct();
         }
 
         ///برگرداندن خوراک های مربوط به ظرف وعده با نسخه آپدیت شده

@@ -58,8 +58,7 @@ namespace Zennenex.POS.PrintController
                 QRCodeData qrCodeData = qrGenerator.CreateQrCode(QrDataCode, QRCodeGenerator.ECCLevel.Q, false);
                 QRCode qrCode = new QRCode(qrCodeData);
                 // 32 pixels per module gives a large bitmap for the printer to scale down.
-                Bitmap qrCodeImage = qrCode.GetGraphic(32);
-                return qrCodeImage;
+                return qrCode.GetGraphic(32);
             }
             catch (Exception ex)
             {
@@ -167,8 +166,7 @@ namespace Zennenex.POS.PrintController
             qrHeader.Profile = new Profile { HID = CurrentSettings.QrCodeHID, SID = CurrentSettings.QrCodeSID };
             qrHeader.Version = new Version { AID = CurrentSettings.QrCodeAID };
             qrHeader.RawData = new Rawdata { Data = dataJson };
-            string bodyJson = Json.Encode(qrHeader);
-            return bodyJson;
+            return Json.Encode(qrHeader);
         }
 
         private string GetFromFileText()
