@@ -260,7 +260,7 @@ namespace Zennenex.POS.PrintController.Accounting
                                     if (boolOutput)
                                     {
                                         var notExist = true;
-                                        Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[] selFcworows = null;
+                                        Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[] matchingRows = null;
                                         // Lines are matched to the previous version by WARE_ID
                                         // together with the exact note text. A null note and an
                                         // empty note both match only an empty note in the previous
@@ -268,25 +268,25 @@ namespace Zennenex.POS.PrintController.Accounting
                                         // old line and adding a new one.
                                         if (item.IsALL_DESCRIPTIONS_VCNull())
                                         {
-                                            selFcworows = (MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER).Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''", item.WARE_ID.ToString())) as Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
+                                            matchingRows = (MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER).Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''", item.WARE_ID.ToString())) as Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
                                         }
                                         else if (string.IsNullOrEmpty(item.ALL_DESCRIPTIONS_VC))
                                         {
-                                            selFcworows = (MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER).Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''", item.WARE_ID.ToString())) as Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
+                                            matchingRows = (MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER).Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''", item.WARE_ID.ToString())) as Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
                                         }
                                         else
                                         {
                                             // Single quotes are doubled so that a note containing
                                             // ' does not break the DataTable.Select filter
                                             // expression.
-                                            selFcworows =(MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER).Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = '{1}'", 
+                                            matchingRows =(MultiFolderDatasetPreviousVersion.FACTURE_CONTAINER).Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = '{1}'", 
                                                 item.WARE_ID.ToString(), item.ALL_DESCRIPTIONS_VC.Replace("'", "''"))) as Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
                                         }
 
                                         // Only the first matching previous row is compared. If the
                                         // quantity is unchanged, the line is treated as already
                                         // sent to the kitchen.
-                                        if (selFcworows != null && selFcworows.Length > 0 && selFcworows[0].FACTURE_CONTAINER_WARE_QUANTITY_VC == item.FACTURE_CONTAINER_WARE_QUANTITY_VC)
+                                        if (matchingRows != null && matchingRows.Length > 0 && matchingRows[0].FACTURE_CONTAINER_WARE_QUANTITY_VC == item.FACTURE_CONTAINER_WARE_QUANTITY_VC)
                                         {
                                             notExist = false;
                                         }
@@ -296,7 +296,7 @@ namespace Zennenex.POS.PrintController.Accounting
                                             // No previous row with this ware and note means a new
                                             // line, so the change shown equals the full quantity.
                                             // Zero-quantity lines are left out.
-                                            if (selFcworows.Length == 0)
+                                            if (matchingRows.Length == 0)
                                             {
                                                 if (item.FACTURE_CONTAINER_WARE_QUANTITY_VC != 0)
                                                 {
@@ -307,8 +307,8 @@ namespace Zennenex.POS.PrintController.Accounting
 
                                                     if (!item.IsALL_DESCRIPTIONS_VCNull() && !string.IsNullOrEmpty(item.ALL_DESCRIPTIONS_VC))
                                                     {
-                                                        var r_1 = 0;
-                                                        var str2 = "";
+                                                        var descriptionStartIndex = 0;
+                                                        var descriptionLine = "";
                                                         // Notes are cut into 35-character chunks, and each
                                                         // chunk becomes its own marked line with zero
                                                         // quantities. For example, 80 characters give 3
@@ -319,24 +319,24 @@ namespace Zennenex.POS.PrintController.Accounting
                                                         {
                                                             if (((item.ALL_DESCRIPTIONS_VC.Length / 35) + 1) - 1 == i)
                                                             {
-                                                                for (var ti = r_1; ti < item.ALL_DESCRIPTIONS_VC.Length; ti++)
+                                                                for (var charIndex = descriptionStartIndex; charIndex < item.ALL_DESCRIPTIONS_VC.Length; charIndex++)
                                                                 {
-                                                                    str2 = str2 + item.ALL_DESCRIPTIONS_VC[ti];
+                                                                    descriptionLine = descriptionLine + item.ALL_DESCRIPTIONS_VC[charIndex];
                                                                 }
                                                             }
                                                             else
                                                             {
-                                                                for (var ti = r_1; ti < r_1 + 35; ti++)
+                                                                for (var charIndex = descriptionStartIndex; charIndex < descriptionStartIndex + 35; charIndex++)
                                                                 {
-                                                                    str2 = str2 + item.ALL_DESCRIPTIONS_VC[ti];
+                                                                    descriptionLine = descriptionLine + item.ALL_DESCRIPTIONS_VC[charIndex];
                                                                 }
                                                             }
-                                                            r_1 = r_1 + 35;
-                                                            wareNames.Add(str2);
+                                                            descriptionStartIndex = descriptionStartIndex + 35;
+                                                            wareNames.Add(descriptionLine);
                                                             quantities.Add(0);
                                                             quantityDifferences.Add(0);
                                                             isDescriptions.Add(true);
-                                                            str2 = "";
+                                                            descriptionLine = "";
                                                         }
                                                     }
                                                 }
@@ -346,40 +346,40 @@ namespace Zennenex.POS.PrintController.Accounting
                                                 // An existing line whose quantity changed shows the
                                                 // difference in quantityDifferences, for example 2 to 5 gives +3,
                                                 // while quantities keeps the new total of 5.
-                                                if ((item.FACTURE_CONTAINER_WARE_QUANTITY_VC - selFcworows[0].FACTURE_CONTAINER_WARE_QUANTITY_VC) != 0)
+                                                if ((item.FACTURE_CONTAINER_WARE_QUANTITY_VC - matchingRows[0].FACTURE_CONTAINER_WARE_QUANTITY_VC) != 0)
                                                 {
-                                                    quantityDifferences.Add(item.FACTURE_CONTAINER_WARE_QUANTITY_VC - selFcworows[0].FACTURE_CONTAINER_WARE_QUANTITY_VC);
+                                                    quantityDifferences.Add(item.FACTURE_CONTAINER_WARE_QUANTITY_VC - matchingRows[0].FACTURE_CONTAINER_WARE_QUANTITY_VC);
                                                     wareNames.Add("** " + item.WARERow.WARE_NAME_VC);
                                                     quantities.Add(item.FACTURE_CONTAINER_WARE_QUANTITY_VC);
                                                     isDescriptions.Add(false);
 
                                                     if (!item.IsALL_DESCRIPTIONS_VCNull() && !string.IsNullOrEmpty(item.ALL_DESCRIPTIONS_VC))
                                                     {
-                                                        var r_2 = 0;
-                                                        var str2 = "";
+                                                        var descriptionStartIndex = 0;
+                                                        var descriptionLine = "";
 
                                                         for (int i = 0; i < (item.ALL_DESCRIPTIONS_VC.Length / 35) + 1; i++)
                                                         {
                                                             if (((item.ALL_DESCRIPTIONS_VC.Length / 35) + 1) - 1 == i)
                                                             {
-                                                                for (var ti = r_2; ti < item.ALL_DESCRIPTIONS_VC.Length; ti++)
+                                                                for (var charIndex = descriptionStartIndex; charIndex < item.ALL_DESCRIPTIONS_VC.Length; charIndex++)
                                                                 {
-                                                                    str2 = str2 + item.ALL_DESCRIPTIONS_VC[ti];
+                                                                    descriptionLine = descriptionLine + item.ALL_DESCRIPTIONS_VC[charIndex];
                                                                 }
                                                             }
                                                             else
                                                             {
-                                                                for (var ti = r_2; ti < r_2 + 35; ti++)
+                                                                for (var charIndex = descriptionStartIndex; charIndex < descriptionStartIndex + 35; charIndex++)
                                                                 {
-                                                                    str2 = str2 + item.ALL_DESCRIPTIONS_VC[ti];
+                                                                    descriptionLine = descriptionLine + item.ALL_DESCRIPTIONS_VC[charIndex];
                                                                 }
                                                             }
-                                                            r_2 = r_2 + 35;
-                                                            wareNames.Add(str2);
+                                                            descriptionStartIndex = descriptionStartIndex + 35;
+                                                            wareNames.Add(descriptionLine);
                                                             quantities.Add(0);
                                                             quantityDifferences.Add(0);
                                                             isDescriptions.Add(true);
-                                                            str2 = "";
+                                                            descriptionLine = "";
                                                         }
                                                     }
                                                 }
@@ -441,28 +441,28 @@ namespace Zennenex.POS.PrintController.Accounting
                                         {
                                             if (boolOutput)
                                             {
-                                                var boolFake = true;
-                                                Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[] selFcworows = null;
+                                                var isStillInOrder = true;
+                                                Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[] matchingRows = null;
                                                 if (item.IsALL_DESCRIPTIONS_VCNull())
                                                 {
-                                                    selFcworows = MultiFolderDataset.FACTURE_CONTAINER.Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''", item.WARE_ID.ToString())) as Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
+                                                    matchingRows = MultiFolderDataset.FACTURE_CONTAINER.Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''", item.WARE_ID.ToString())) as Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
                                                 }
                                                 else if (string.IsNullOrEmpty(item.ALL_DESCRIPTIONS_VC))
                                                 {
-                                                    selFcworows = MultiFolderDataset.FACTURE_CONTAINER.Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''", item.WARE_ID.ToString())) as Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
+                                                    matchingRows = MultiFolderDataset.FACTURE_CONTAINER.Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = ''", item.WARE_ID.ToString())) as Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
                                                 }
                                                 else
                                                 {
-                                                    selFcworows = MultiFolderDataset.FACTURE_CONTAINER.Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = '{1}'", 
+                                                    matchingRows = MultiFolderDataset.FACTURE_CONTAINER.Select(string.Format("WARE_ID = {0} AND ALL_DESCRIPTIONS_VC = '{1}'", 
                                                         item.WARE_ID.ToString(), item.ALL_DESCRIPTIONS_VC.Replace("'", "''"))) as Zennenex.POS.PrintController.BaseClasses.MultiFolderDataSet.FACTURE_CONTAINERRow[];
                                                 }
 
-                                                if (selFcworows == null || selFcworows.Length == 0)
+                                                if (matchingRows == null || matchingRows.Length == 0)
                                                 {
-                                                    boolFake = false;
+                                                    isStillInOrder = false;
                                                 }
 
-                                                if (!boolFake && (-item.FACTURE_CONTAINER_WARE_QUANTITY_VC) != 0)
+                                                if (!isStillInOrder && (-item.FACTURE_CONTAINER_WARE_QUANTITY_VC) != 0)
                                                 {
                                                     // The ware name is looked up in the current
                                                     // dataset's WARE table by id, not through the
