@@ -26,7 +26,7 @@ namespace Zennenex.POS.PrintController
         private IMerchandBankPosService _merchandBankPosService;
         string url = "https://backend.kipopay.com:8091/V1.0/processors/json";
         string urlTest = "http://192.168.75.4:8091/V1.0/processors/json";
-        string BodyTest = "";
+        string requestBody = "";
         public QrCodePrintControl(IFactureService factureService, IMerchandBankPosService merchandBankPosService)
         {
             string exePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
@@ -125,9 +125,9 @@ namespace Zennenex.POS.PrintController
                 client.Headers.Add("SK", "0");
                 client.Headers.Add("AID", "Zennenex-1.1.1");
                 client.Headers.Add("Content-Type", "application/json");
-                BodyTest = GetJsonBody(factureId, totalPrice, date);
+                requestBody = GetJsonBody(factureId, totalPrice, date);
                 // The URL comes from settings; the url and urlTest fields are not used here.
-                var response = Json.Decode<QrCodeResponse>(client.UploadString(CurrentSettings.QrCodeURL, "POST", BodyTest));
+                var response = Json.Decode<QrCodeResponse>(client.UploadString(CurrentSettings.QrCodeURL, "POST", requestBody));
                 // The order id advances only after a successful upload, so a failed call reuses
                 // the same id next time. It wraps to 100000 once it reaches 999999, keeping it six
                 // digits; a non-numeric setting makes long.Parse throw.

@@ -46,10 +46,10 @@ namespace Zennenex.POS.PrintController.Strategies
                         string userName=" ";
                         // The customer name comes from the context's bill. If no bill or customer
                         // is found, it stays a single space.
-                        var facure=Context.MultiFolderDataset.FACTURE.Where(row=>row.FACTURE_ID==Context.FactureId).FirstOrDefault();
-                        if(facure!=null)
+                        var facture=Context.MultiFolderDataset.FACTURE.Where(row=>row.FACTURE_ID==Context.FactureId).FirstOrDefault();
+                        if(facture!=null)
                         {
-                            var member=Context.MultiFolderDataset.MEMBER.Where(row=>row.MEMBER_ID==facure.MEMBER_ID).FirstOrDefault();
+                            var member=Context.MultiFolderDataset.MEMBER.Where(row=>row.MEMBER_ID==facture.MEMBER_ID).FirstOrDefault();
                             if(member!=null)
                             {
                                 userName=member.MEMBER_NAME_VC;

@@ -405,8 +405,8 @@ namespace Zennenex.POS.PrintController.Strategies
             {
                 // The QR control is resolved from the Ninject kernel through IServiceProvider
                 // rather than created directly.
-                var co = (QrCodePrintControl)((IServiceProvider)Zennenex.Infrastructure.DependencyInjection.DIContainer.Current.Kernel).GetService(typeof(QrCodePrintControl));
-                uc.SetQrCodePictureBox(co.GetQrCodeImage(Context.FactureId, (totalPriceIn - earnestMoneyIn - discountGroupTotalDiscount),
+                var qrCodePrintControl = (QrCodePrintControl)((IServiceProvider)Zennenex.Infrastructure.DependencyInjection.DIContainer.Current.Kernel).GetService(typeof(QrCodePrintControl));
+                uc.SetQrCodePictureBox(qrCodePrintControl.GetQrCodeImage(Context.FactureId, (totalPriceIn - earnestMoneyIn - discountGroupTotalDiscount),
                     Context.MultiFolderDataset.FACTURE[0].FACTURE_TIMEDATE_DT));
             }
 
