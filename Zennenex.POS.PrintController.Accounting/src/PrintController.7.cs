@@ -394,26 +394,26 @@ namespace Zennenex.POS.PrintController.Accounting
                                             {
                                                 if (!item.IsALL_DESCRIPTIONS_VCNull() && !string.IsNullOrEmpty(item.ALL_DESCRIPTIONS_VC))
                                                 {
-                                                    var counter1 = 0;
-                                                    var temp = "";
+                                                    var descriptionStartIndex = 0;
+                                                    var descriptionLine = "";
                                                     for (int i = 0; i < (item.ALL_DESCRIPTIONS_VC.Length / 35) + 1; i++)
                                                     {
                                                         if (((item.ALL_DESCRIPTIONS_VC.Length / 35) + 1) - 1 == i)
                                                         {
-                                                            for (var tCount = counter1; tCount < item.ALL_DESCRIPTIONS_VC.Length; tCount++)
+                                                            for (var charIndex = descriptionStartIndex; charIndex < item.ALL_DESCRIPTIONS_VC.Length; charIndex++)
                                                             {
-                                                                temp = temp + item.ALL_DESCRIPTIONS_VC[tCount];
+                                                                descriptionLine = descriptionLine + item.ALL_DESCRIPTIONS_VC[charIndex];
                                                             }
                                                         }
                                                         else
                                                         {
-                                                            for (var tCount = counter1; tCount < counter1 + 35; tCount++)
+                                                            for (var charIndex = descriptionStartIndex; charIndex < descriptionStartIndex + 35; charIndex++)
                                                             {
-                                                                temp = temp + item.ALL_DESCRIPTIONS_VC[tCount];
+                                                                descriptionLine = descriptionLine + item.ALL_DESCRIPTIONS_VC[charIndex];
                                                             }
                                                         }
-                                                        counter1 = counter1 + 35;
-                                                        temp = "";
+                                                        descriptionStartIndex = descriptionStartIndex + 35;
+                                                        descriptionLine = "";
                                                     }
                                                 }
                                             }
@@ -474,30 +474,30 @@ namespace Zennenex.POS.PrintController.Accounting
 
                                                     if (!item.IsALL_DESCRIPTIONS_VCNull() && !string.IsNullOrEmpty(item.ALL_DESCRIPTIONS_VC))
                                                     {
-                                                        var counter1 = 0;
-                                                        var temp = "";
+                                                        var descriptionStartIndex = 0;
+                                                        var descriptionLine = "";
                                                         for (int i = 0; i < (item.ALL_DESCRIPTIONS_VC.Length / 35) + 1; i++)
                                                         {
                                                             if (((item.ALL_DESCRIPTIONS_VC.Length / 35) + 1) - 1 == i)
                                                             {
-                                                                for (var tCount = counter1; tCount < item.ALL_DESCRIPTIONS_VC.Length; tCount++)
+                                                                for (var charIndex = descriptionStartIndex; charIndex < item.ALL_DESCRIPTIONS_VC.Length; charIndex++)
                                                                 {
-                                                                    temp = temp + item.ALL_DESCRIPTIONS_VC[tCount];
+                                                                    descriptionLine = descriptionLine + item.ALL_DESCRIPTIONS_VC[charIndex];
                                                                 }
                                                             }
                                                             else
                                                             {
-                                                                for (var tCount = counter1; tCount < counter1 + 35; tCount++)
+                                                                for (var charIndex = descriptionStartIndex; charIndex < descriptionStartIndex + 35; charIndex++)
                                                                 {
-                                                                    temp = temp + item.ALL_DESCRIPTIONS_VC[tCount];
+                                                                    descriptionLine = descriptionLine + item.ALL_DESCRIPTIONS_VC[charIndex];
                                                                 }
                                                             }
-                                                            counter1 = counter1 + 35;
-                                                            wareNames.Add(temp);
+                                                            descriptionStartIndex = descriptionStartIndex + 35;
+                                                            wareNames.Add(descriptionLine);
                                                             quantities.Add(0);
                                                             quantityDifferences.Add(0);
                                                             isDescriptions.Add(true);
-                                                            temp = "";
+                                                            descriptionLine = "";
                                                         }
                                                     }
                                                 }
@@ -542,26 +542,26 @@ namespace Zennenex.POS.PrintController.Accounting
                                     {
                                         if (!row.IsALL_DESCRIPTIONS_VCNull() && !string.IsNullOrEmpty(row.ALL_DESCRIPTIONS_VC))
                                         {
-                                            var counter1 = 0;
-                                            var temp = "";
+                                            var descriptionStartIndex = 0;
+                                            var descriptionLine = "";
                                             for (int i = 0; i < (row.ALL_DESCRIPTIONS_VC.Length / 35) + 1; i++)
                                             {
                                                 if (((row.ALL_DESCRIPTIONS_VC.Length / 35) + 1) - 1 == i)
                                                 {
-                                                    for (var tCount = counter1; tCount < row.ALL_DESCRIPTIONS_VC.Length; tCount++)
+                                                    for (var charIndex = descriptionStartIndex; charIndex < row.ALL_DESCRIPTIONS_VC.Length; charIndex++)
                                                     {
-                                                        temp = temp + row.ALL_DESCRIPTIONS_VC[tCount];
+                                                        descriptionLine = descriptionLine + row.ALL_DESCRIPTIONS_VC[charIndex];
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    for (var tCount = counter1; tCount < counter1 + 35; tCount++)
+                                                    for (var charIndex = descriptionStartIndex; charIndex < descriptionStartIndex + 35; charIndex++)
                                                     {
-                                                        temp = temp + row.ALL_DESCRIPTIONS_VC[tCount];
+                                                        descriptionLine = descriptionLine + row.ALL_DESCRIPTIONS_VC[charIndex];
                                                     }
                                                 }
-                                                counter1 = counter1 + 35;
-                                                temp = "";
+                                                descriptionStartIndex = descriptionStartIndex + 35;
+                                                descriptionLine = "";
                                             }
                                         }
                                     }
