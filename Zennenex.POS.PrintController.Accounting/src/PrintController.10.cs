@@ -43,23 +43,23 @@ namespace Zennenex.POS.PrintController.Accounting
 
 
                 string s = Path.GetDirectoryName(Settings.ZennenexPOSConfigFilePath);
-                string reportpash = "";
+                string reportPath = "";
                 if (!isUseDefault)
                 {
                     // A custom template number of 0 is treated as template 1. The chosen file is
                     // CustomInvoiceN.rpt next to the config file.
                     if (Settings.CustomInvoiceNumber == 0)
                         Settings.CustomInvoiceNumber = 1;
-                    reportpash = s + "\\CustomInvoice" + Settings.CustomInvoiceNumber + ".rpt";
+                    reportPath = s + "\\CustomInvoice" + Settings.CustomInvoiceNumber + ".rpt";
                 }
                 else
                 {
                     // The default path picks template 1 for an 8 cm printer and template 2
                     // otherwise.
                     if (Settings.DefaultPrinterIs8cm)
-                        reportpash = s + "\\CustomInvoice1.rpt";
+                        reportPath = s + "\\CustomInvoice1.rpt";
                     else
-                        reportpash = s + "\\CustomInvoice2.rpt";
+                        reportPath = s + "\\CustomInvoice2.rpt";
                 }
                 // If the template has no "FactureDescriptionPrice" parameter, the exception is
                 // swallowed and printing goes on without it.
@@ -134,7 +134,7 @@ namespace Zennenex.POS.PrintController.Accounting
 
                 // The template is loaded only after the dataset rows have been merged, so
                 // SetDataSource binds the reduced line list.
-                ReportCustomInvoice.Load(reportpash);
+                ReportCustomInvoice.Load(reportPath);
                 ReportCustomInvoice.SetDataSource(MultiFolderDataset);
                 try
                 {
