@@ -972,8 +972,8 @@ select ISNULL (@Id, 0), ISNULL (@FactureNo, 0), ISNULL (@InterfaceType, 0)", con
                     // other numeric type print two spaces. Strings are copied as they are.
                     if ((typeof(double) == value[i].GetType() || typeof(int) == value[i].GetType()) && Convert.ToDouble(value[i]) != 0)
                     {
-                        if ((Convert.ToDouble(value[i]) - Convert.ToDouble(Math.Truncate(Convert.ToDouble(value[i]))
-                            )) > 0)
+                        if ((Convert.ToDouble(value[i]) - Math.Truncate(Convert.ToDouble(value[i]))
+                            ) > 0)
                         {
                             labelQuantityList.Text += Convert.ToDouble(value[i]).ToString("0.000");
                         }
@@ -1017,8 +1017,8 @@ select ISNULL (@Id, 0), ISNULL (@FactureNo, 0), ISNULL (@InterfaceType, 0)", con
 
                     if ((typeof(double) == value[i].GetType() || typeof(int) == value[i].GetType()) && Convert.ToDouble(value[i]) != 0)
                     {
-                        if ((Convert.ToDouble(value[i]) - Convert.ToDouble(Math.Truncate(Convert.ToDouble(value[i]))
-                            )) > 0)
+                        if ((Convert.ToDouble(value[i]) - Math.Truncate(Convert.ToDouble(value[i]))
+                            ) > 0)
                         {
                             labelQuantityListPrevious.Text += Convert.ToDouble(value[i]).ToString("0.000");
                         }
