@@ -39,8 +39,7 @@ namespace Zennenex.POS.SettingController.Business.Services
 			sqlConnection1.ConnectionString = CurrentSettings.ConnectionString;
 			SqlCommand command = new SqlCommand("GET_ACTIVE_FINANCIAL_YEAR_INFO", sqlConnection1);
 			command.CommandType = CommandType.StoredProcedure;
-			bool flag = sqlConnection1.State != ConnectionState.Open;
-			if (flag)
+			if (sqlConnection1.State != ConnectionState.Open)
 			{
 				sqlConnection1.Open();
 			}
@@ -48,9 +47,7 @@ namespace Zennenex.POS.SettingController.Business.Services
 			{
 				SqlDataReader rdr = command.ExecuteReader();
 				// An empty result means there is no active financial year, reported as ID 0.
-				bool hasRows = !rdr.HasRows;
-				bool flag2 = hasRows;
-				if (flag2)
+				if (!rdr.HasRows)
 				{
 					ActiveFinancialYearID = 0;
 					rdr.Close();
@@ -94,8 +91,7 @@ namespace Zennenex.POS.SettingController.Business.Services
 			int result;
 			try
 			{
-				bool flag = sqlConnection1.State != ConnectionState.Open;
-				if (flag)
+				if (sqlConnection1.State != ConnectionState.Open)
 				{
 					sqlConnection1.Open();
 				}
@@ -103,22 +99,19 @@ namespace Zennenex.POS.SettingController.Business.Services
 				dr.Read();
 				// A first column equal to 1 allows the date outright, and so does a second column
 				// equal to 0; only after both does the third column pick between 3 and 2.
-				bool flag2 = (int)dr[0] == 1;
-				if (flag2)
+				if ((int)dr[0] == 1)
 				{
 					result = 1;
 				}
 				else
 				{
-					bool flag3 = (int)dr[1] == 0;
-					if (flag3)
+					if ((int)dr[1] == 0)
 					{
 						result = 1;
 					}
 					else
 					{
-						bool flag4 = (int)dr[2] == 0;
-						if (flag4)
+						if ((int)dr[2] == 0)
 						{
 							errorMessage = "سند حسابداری به تاریخ " + CurrentSettings.getJalaliDatePartStr(date) + " وجود ندارد\nشما نمی توانید در این تاریخ سندی ثبت کنید";
 							result = 3;
@@ -167,8 +160,7 @@ namespace Zennenex.POS.SettingController.Business.Services
 			bool result;
 			try
 			{
-				bool flag = sqlConnection1.State != ConnectionState.Open;
-				if (flag)
+				if (sqlConnection1.State != ConnectionState.Open)
 				{
 					sqlConnection1.Open();
 				}
@@ -176,9 +168,7 @@ namespace Zennenex.POS.SettingController.Business.Services
 				dr.Read();
 				// Only a first column of exactly 1 allows the reversal; an empty result makes the
 				// cast throw, which the catch turns into false.
-				bool flag2 = (int)dr[0] == 1;
-				bool flag3 = flag2;
-				if (flag3)
+				if ((int)dr[0] == 1)
 				{
 					result = true;
 				}
@@ -236,23 +226,20 @@ namespace Zennenex.POS.SettingController.Business.Services
 		{
 			billDateTime = new DateTime(billDateTime.Year, billDateTime.Month, billDateTime.Day, 0, 0, 0);
 			DateTime date2Check = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 23, 59, 59);
-			bool flag = !CurrentSettings.CheckUnsaveAccountingBillsDayLimit;
 			bool result;
-			if (flag)
+			if (!CurrentSettings.CheckUnsaveAccountingBillsDayLimit)
 			{
 				result = true;
 			}
 			else
 			{
-				bool flag2 = CurrentSettings.CurrentUser.HasThisPermission(61);
-				if (flag2)
+				if (CurrentSettings.CurrentUser.HasThisPermission(61))
 				{
 					result = true;
 				}
 				else
 				{
-					bool flag3 = billDateTime.AddDays((double)CurrentSettings.UnsaveAccountingBillsDayLimit) < date2Check;
-					result = !flag3;
+					result = !(billDateTime.AddDays((double)CurrentSettings.UnsaveAccountingBillsDayLimit) < date2Check);
 				}
 			}
 			return result;
