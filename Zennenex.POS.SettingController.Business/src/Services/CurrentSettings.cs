@@ -733,14 +733,14 @@ namespace Zennenex.POS.SettingController.Business.Services
 		/// </summary>
 		public static string[] commaStringToArray(string strComma)
 		{
-			string[] s1 = strComma.Split(char.Parse(","));
-			string[] sc = new String[s1.Length];
+			string[] items = strComma.Split(char.Parse(","));
+			string[] copy = new String[items.Length];
 
-			for (int i=0;i<s1.Length;i++)
+			for (int i=0;i<items.Length;i++)
 			{
-				sc[i] = s1[i];
+				copy[i] = items[i];
 			}
-			return sc;
+			return copy;
 		}
 
 		/// <summary>
@@ -753,12 +753,12 @@ namespace Zennenex.POS.SettingController.Business.Services
 		/// </summary>
 		public static string getCommaDelimitedString(string StrIn)
 		{
-			// Despite its name, positive is set only when the input starts with "-". It tells the
+			// isNegative is set only when the input starts with "-". It tells the
 			// method to restore the minus sign after grouping.
-			bool positive = false;
+			bool isNegative = false;
 			if (StrIn.StartsWith("-"))
 			{
-				positive = true;
+				isNegative = true;
 				StrIn = StrIn.Remove(0,1);
 			}
 
@@ -794,7 +794,7 @@ namespace Zennenex.POS.SettingController.Business.Services
 
 			// The sign is put back after grouping, so a comma can never come before the minus
 			// sign.
-			if (positive)
+			if (isNegative)
 				temp = "-" + temp;
 
 			// The fraction is copied from the first "." to the end without any change. Digits
