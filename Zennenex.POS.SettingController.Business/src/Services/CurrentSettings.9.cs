@@ -43,7 +43,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             _isSettingsReadOnly = true;
             _mustConnectToRRM = false;
             _supervisorServiceScope = "0,1,2";
-            _consoleType = 0;
+            _consoleType = ConsoleType.Normal;
             _printMode = PrintMode.Thermal;
             _leftMargin = 0;            
             _printScale = 0.7f;
