@@ -317,7 +317,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Client
                 ServiceKind = facture.ServiceKind,
                 ServiceTaxPercent = 0,
                 ServiceTaxPrice = 0,
-                SourceTypeId = 3,
+                SourceTypeId = (int)SourceTypes.HangMarkazi,
                 TaxPercent = facture.TaxPercent,
                 TaxPrice = facture.TaxPrice,
                 TotalPrice = facture.TotalPrice,
