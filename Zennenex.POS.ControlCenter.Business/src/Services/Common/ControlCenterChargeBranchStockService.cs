@@ -128,7 +128,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Common
                             InventoryId = entity.Item.BaseInventoryId,
                             ItemId = entity.Item.Id,
                             PrimaryQuantity = _settingControllerService.GlobalSettings.ItemRequestContainerUnitType == ItemUnitType.Primary ? (int)entity.Quantity : 0,
-                            SecondaryQuantity = _settingControllerService.GlobalSettings.ItemRequestContainerUnitType == ItemUnitType.Secondary ? (double)entity.Quantity : 0,
+                            SecondaryQuantity = _settingControllerService.GlobalSettings.ItemRequestContainerUnitType == ItemUnitType.Secondary ? entity.Quantity : 0,
                             PrimaryUnitPrice = (int)(entity.Price),
                             RowNumber = rowNumber++,
                             ItemTax = 0
