@@ -4,7 +4,7 @@ namespace Zennenex.POS.SettingController.Business.Classes
     /// Ids of the rows of the SETTINGS table (SETTING_ID). The ids that the model's GlobalSetting
     /// raises with its changes are taken from there (also where its name differs a little, e.g.
     /// IsTaxEnable), the restaurant's name, address, telephone and site from the invoice header's
-    /// query (027, 085); the others are not given by the code and are
+    /// query (Zennenex.POS.PrintController.Accounting, Zennenex.POS.PrintController); the others are not given by the code and are
     /// numbered from 2000, outside the ids below 1000 that SettingTableUtility loads, so they read
     /// their defaults instead of another setting's row.
     /// </summary>
