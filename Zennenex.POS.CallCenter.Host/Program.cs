@@ -38,7 +38,7 @@ namespace Zennenex.POS.CallCenter.Host
         }
 
         /// <summary>
-        /// As 065's module initializer, with the modules a received order is saved through.
+        /// As the call-center WinForms program's ZennenexModuleInitializer, with the modules a received order is saved through.
         /// </summary>
         public static void Initialize()
         {
