@@ -36,8 +36,7 @@ namespace Zennenex.POS.UpdateManager
             get
             {
                 FileInfo fileInfo = new FileInfo(MainAssemblyPath);
-                string folderPath = fileInfo.Directory.FullName;
-                return folderPath;
+                return fileInfo.Directory.FullName;
             }
         }
 

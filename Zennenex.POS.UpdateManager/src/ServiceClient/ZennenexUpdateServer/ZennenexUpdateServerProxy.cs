@@ -76,8 +76,7 @@ namespace Zennenex.POS.UpdateManager.ServiceClient.ZennenexUpdateServer
                         throw new UpdateManagerException("خطایی در هنگام ارسال فایل اتفاق افتاده است.", "خطایی در هنگام ارسال فایل اتفاق افتاده است.");
                     }
                     var httpResponseResult = response.Content.ReadAsAsync<ServiceResult<UploadCustomFileResult>>().Result;
-                    string fileUrl = string.Format(Consts.UploadedCustomFileUrl, input.CustomerId, httpResponseResult.Result.FileName);
-                    return fileUrl;
+                    return string.Format(Consts.UploadedCustomFileUrl, input.CustomerId, httpResponseResult.Result.FileName);
                 }
             }
         }
