@@ -144,8 +144,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Client
                 MaxReceivedMessageSize = int.MaxValue
             };
             var endPointAddress = new EndpointAddress(endPoint);
-            var client = new ItemRequestServiceClient(binding, endPointAddress);
-            return client;
+            return new ItemRequestServiceClient(binding, endPointAddress);
         }
 
         private void throwException(string exceptionMessage)

@@ -133,8 +133,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
         {
             List<int> menuIds =
                 _branchMenuService.GetMany(bm => bm.BranchId == branchId).Select(bm => bm.MenuId).ToList();
-            List<Model.LegacyInventory.EntityModels.Ware> wares = _menuService.GetWares(menuIds);
-            return wares;
+            return _menuService.GetWares(menuIds);
         }
 
         /// <summary>

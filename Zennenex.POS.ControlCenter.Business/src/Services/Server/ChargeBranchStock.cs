@@ -31,8 +31,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
                 MaxReceivedMessageSize = int.MaxValue
             };
             var address = new EndpointAddress(endPointIp);
-            var client = new BranchStockUpdaterServiceClient(binding, address);
-            return client;
+            return new BranchStockUpdaterServiceClient(binding, address);
         }
 
         public ChargeBranchEntityResult UpdateControlCenterChargeBranchStocks(ControlCenterChargeBranchStockDto controlCenterChargeBranchStock, string iPAddress)
