@@ -47,8 +47,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Client
             // Raised to int.MaxValue so a large reject-reason list is not cut off by the default
             // message size limit.
             binding.MaxReceivedMessageSize = int.MaxValue;
-            var client = new DataProviderServiceClient(binding, new EndpointAddress(serverAddress));
-            return client;
+            return new DataProviderServiceClient(binding, new EndpointAddress(serverAddress));
         }
         #endregion
     }

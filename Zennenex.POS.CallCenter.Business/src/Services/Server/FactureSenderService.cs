@@ -134,8 +134,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Server
             binding.ReceiveTimeout = new TimeSpan(0, 2, 0);
             // Lifts the default size limit so large replies are not rejected.
             binding.MaxReceivedMessageSize = int.MaxValue;
-            var serviceClient = new FactureReceiverServiceClient(binding, new EndpointAddress(destinationUrl));
-            return serviceClient;
+            return new FactureReceiverServiceClient(binding, new EndpointAddress(destinationUrl));
         }
     }
 }
