@@ -484,8 +484,7 @@ namespace Zennenex.POS.SettingController.Business.Services
             }
             // Daily number = first number + offset from the day's first invoice. For example, with
             // first number 1, first id 500 and invoice id 523: 1 + 523 - 500 = 24.
-            int dailyFactureID = ResetFactureFirstNumber + _factureId - firstFactureID;
-            return dailyFactureID;
+            return ResetFactureFirstNumber + _factureId - firstFactureID;
         }
 
         /// <summary>
