@@ -65,9 +65,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Common
             // facture. Example: facture 7 with a deleted row and a live row yields only the live
             // row; facture 8 with just a deleted row keeps it. The count scans the whole list for
             // each row, so the cost grows with the square of the result size.
-            var toBeRemoved = temp.Where(f => !f.IsDeleted || temp.Count(f2 => f2.Id == f.Id) == 1).ToList();
-
-            return toBeRemoved;
+            return temp.Where(f => !f.IsDeleted || temp.Count(f2 => f2.Id == f.Id) == 1).ToList();
         }
 
         /// <summary>
@@ -103,9 +101,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Common
 
             // Same dedup rule as the ready-to-send list: a deleted row survives only when no other
             // row shares its facture id.
-            var toBeRemoved = temp.Where(f => !f.IsDeleted || temp.Count(f2 => f2.Id == f.Id) == 1).ToList();
-
-            return toBeRemoved;
+            return temp.Where(f => !f.IsDeleted || temp.Count(f2 => f2.Id == f.Id) == 1).ToList();
         }
 
         /// <summary>
@@ -139,9 +135,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Common
                 .ToList();
 
             // Same dedup rule; every row here is live, so all rows pass.
-            var toBeRemoved = temp.Where(f => !f.IsDeleted || temp.Count(f2 => f2.Id == f.Id) == 1).ToList();
-
-            return toBeRemoved;
+            return temp.Where(f => !f.IsDeleted || temp.Count(f2 => f2.Id == f.Id) == 1).ToList();
         }
 
         /// <summary>
@@ -172,9 +166,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Common
                 .ToList();
 
             // A deleted delivered row is kept only when it is the only row for its facture.
-            var toBeRemoved = temp.Where(f => !f.IsDeleted || temp.Count(f2 => f2.Id == f.Id) == 1).ToList();
-
-            return toBeRemoved;
+            return temp.Where(f => !f.IsDeleted || temp.Count(f2 => f2.Id == f.Id) == 1).ToList();
         }
 
         /// <summary>
@@ -213,9 +205,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Common
                 .ToList();
 
             // Same dedup rule; the filter already excludes deleted rows, so nothing is dropped.
-            var toBeRemoved = temp.Where(f => !f.IsDeleted || temp.Count(f2 => f2.Id == f.Id) == 1).ToList();
-
-            return toBeRemoved;
+            return temp.Where(f => !f.IsDeleted || temp.Count(f2 => f2.Id == f.Id) == 1).ToList();
 
         }
 
