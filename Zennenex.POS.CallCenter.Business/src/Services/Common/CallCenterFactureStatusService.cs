@@ -38,7 +38,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Common
         /// </summary>
         public List<FactureSummary> GetFactureSummariesReadyToSend(DateTime fromDate, DateTime toDate)
         {
-            var temp = GetMany(f => f.CallCenterFacture.Date >= fromDate &&
+            var summaries = GetMany(f => f.CallCenterFacture.Date >= fromDate &&
                                     f.CallCenterFacture.Date <= toDate &&
                                     ((f.IsDeleted == false && f.IsEdited == false && f.IsAddSent == false) ||
                                      (f.IsDeleted == false && f.IsEdited == true && f.IsEditSent == false) ||
@@ -65,7 +65,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Common
             // facture. Example: facture 7 with a deleted row and a live row yields only the live
             // row; facture 8 with just a deleted row keeps it. The count scans the whole list for
             // each row, so the cost grows with the square of the result size.
-            return temp.Where(f => !f.IsDeleted || temp.Count(f2 => f2.Id == f.Id) == 1).ToList();
+            return summaries.Where(f => !f.IsDeleted || summaries.Count(f2 => f2.Id == f.Id) == 1).ToList();
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Common
         /// </summary>
         public List<FactureSummary> GetFactureSummariesWaitingForBranch(DateTime fromDate, DateTime toDate)
         {
-            var temp = GetMany(f => f.CallCenterFacture.Date >= fromDate &&
+            var summaries = GetMany(f => f.CallCenterFacture.Date >= fromDate &&
                                     f.CallCenterFacture.Date <= toDate &&
                                     ((f.IsDeleted == true && f.IsDeleteSent == true && f.IsDeleteAccepted == false) ||
                                      (f.IsDeleted == false && f.IsEdited == true && f.IsEditSent == true
@@ -101,7 +101,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Common
 
             // Same dedup rule as the ready-to-send list: a deleted row survives only when no other
             // row shares its facture id.
-            return temp.Where(f => !f.IsDeleted || temp.Count(f2 => f2.Id == f.Id) == 1).ToList();
+            return summaries.Where(f => !f.IsDeleted || summaries.Count(f2 => f2.Id == f.Id) == 1).ToList();
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Common
         /// </summary>
         public List<FactureSummary> GetFactureSummariesAcceptedWaitingForDelivery(DateTime fromDate, DateTime toDate)
         {
-            var temp = GetMany(f => f.CallCenterFacture.Date >= fromDate &&
+            var summaries = GetMany(f => f.CallCenterFacture.Date >= fromDate &&
                                     f.CallCenterFacture.Date <= toDate &&
                                     f.IsDelivered == false &&
                                     ((f.IsDeleted == false && f.IsEdited == true && f.IsEditAccepted == true) ||
@@ -135,7 +135,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Common
                 .ToList();
 
             // Same dedup rule; every row here is live, so all rows pass.
-            return temp.Where(f => !f.IsDeleted || temp.Count(f2 => f2.Id == f.Id) == 1).ToList();
+            return summaries.Where(f => !f.IsDeleted || summaries.Count(f2 => f2.Id == f.Id) == 1).ToList();
         }
 
         /// <summary>
@@ -144,7 +144,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Common
         /// </summary>
         public List<FactureSummary> GetFactureSummariesDelivered(DateTime fromDate, DateTime toDate)
         {
-            var temp = GetMany(f => f.CallCenterFacture.Date >= fromDate &&
+            var summaries = GetMany(f => f.CallCenterFacture.Date >= fromDate &&
                                     f.CallCenterFacture.Date <= toDate &&
                                     f.IsDelivered == true,
                                     "CallCenterFacture.User", "CallCenterFacture.Member.Region", "Branch")
@@ -166,7 +166,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Common
                 .ToList();
 
             // A deleted delivered row is kept only when it is the only row for its facture.
-            return temp.Where(f => !f.IsDeleted || temp.Count(f2 => f2.Id == f.Id) == 1).ToList();
+            return summaries.Where(f => !f.IsDeleted || summaries.Count(f2 => f2.Id == f.Id) == 1).ToList();
         }
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Common
         /// </summary>
         public List<FactureSummary> GetFactureSummariesRejected(DateTime fromDate, DateTime toDate)
         {
-            var temp = GetMany(f => f.CallCenterFacture.Date >= fromDate &&
+            var summaries = GetMany(f => f.CallCenterFacture.Date >= fromDate &&
                                     f.CallCenterFacture.Date <= toDate &&
                                     f.IsDeleted == false &&
                                     ((f.IsEdited == true && f.IsEditRejected == true) ||
@@ -205,7 +205,7 @@ namespace Zennenex.POS.CallCenter.Business.Services.Common
                 .ToList();
 
             // Same dedup rule; the filter already excludes deleted rows, so nothing is dropped.
-            return temp.Where(f => !f.IsDeleted || temp.Count(f2 => f2.Id == f.Id) == 1).ToList();
+            return summaries.Where(f => !f.IsDeleted || summaries.Count(f2 => f2.Id == f.Id) == 1).ToList();
 
         }
 
