@@ -29,9 +29,7 @@ namespace Zennenex.POS.UpdateManager.Business.FileDownload
 
             var splittedUrl = url.Split('/');
 
-            var fileName = splittedUrl[splittedUrl.Length - 1];
-
-            return fileName;
+            return splittedUrl[splittedUrl.Length - 1];
         }
 
         public static string GetExtracFolderPath(ApplicationVersionInfo version)
