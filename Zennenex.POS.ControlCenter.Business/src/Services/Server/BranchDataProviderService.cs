@@ -311,10 +311,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
                         branchLegacyInventoryItems
                             .Select(i => i.InventoryItemId);
 
-            List<Model.BaseInventory.EntityModels.InventoryItem> branchInventoryItems =
-                    _baseItemService.GetMany(i => branchBaseItemIds.Contains(i.Id));
-
-            return branchInventoryItems;
+            return _baseItemService.GetMany(i => branchBaseItemIds.Contains(i.Id));
         }
 
         public List<Model.LegacyInventory.EntityModels.Unit> GetUnits(int branchId)
