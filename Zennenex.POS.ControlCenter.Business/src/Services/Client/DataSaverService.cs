@@ -460,13 +460,13 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Client
                 ImageContent image = currentImageContent.Where(ic => ic.Id == item.Id).FirstOrDefault();
                 if (image == null)
                 {
-                    ImageContent isrvImage = new ImageContent();
-                    isrvImage.Id = item.Id;
-                    isrvImage.LastModifiedOn = item.LastModifiedOn;
-                    isrvImage.Name = item.Name;
-                    isrvImage.Type = item.Type;
-                    isrvImage.Content = item.Content;
-                    _imageContentService.AddWithIdentity(isrvImage);
+                    ImageContent newImage = new ImageContent();
+                    newImage.Id = item.Id;
+                    newImage.LastModifiedOn = item.LastModifiedOn;
+                    newImage.Name = item.Name;
+                    newImage.Type = item.Type;
+                    newImage.Content = item.Content;
+                    _imageContentService.AddWithIdentity(newImage);
                 }
                 else
                 {

@@ -67,14 +67,14 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
             //Validate PayoffUser
             if (entity.PayoffUserId.HasValue)
             {
-                var ppayoffUser = GetBranchUser(config, entity.PayoffUserId);
-                if (ppayoffUser == null)
+                var payoffUser = GetBranchUser(config, entity.PayoffUserId);
+                if (payoffUser == null)
                 {
                     return UpdatedEntityResult.Failed(UpdatedDataType.Facture, entity.PayoffUserId.Value);
                 }
                 else
                 {
-                    entity.PayoffUserId = ppayoffUser.Id;
+                    entity.PayoffUserId = payoffUser.Id;
                 }
             }
 
