@@ -98,8 +98,8 @@ namespace Zennenex.POS.CallCenter.Business.Services.Common
         {
             // The userId argument is unused; this returns the last facture overall, not the
             // user's.
-            var facturetId = _repository.GetLastFactureId();
-            return _repository.GetSingle(f => f.Id == facturetId,
+            var lastFactureId = _repository.GetLastFactureId();
+            return _repository.GetSingle(f => f.Id == lastFactureId,
                 new string[] { "CallCenterFactureContainers.Ware",
                     "CallCenterFactureContainers.CallCenterFactureContainerDescriptions.Description" });
         }
