@@ -11,8 +11,8 @@ namespace Zennenex.POS.UXLog.Client.Business
             var endpoint = string.Format("http://{0}:9000/UXLog/UXLogService", Settings.ServerIPAddress);
 
             BasicHttpBinding bindings = new BasicHttpBinding();
-            // 2147483647 is Int32.MaxValue, so reply size is not limited.
-            bindings.MaxReceivedMessageSize = 2147483647;
+            // int.MaxValue, so reply size is not limited.
+            bindings.MaxReceivedMessageSize = int.MaxValue;
             UXLogServiceClient client = new UXLogServiceClient(bindings, new EndpointAddress(endpoint));
             client.Open();
             client.SaveUsageRecord(record);
