@@ -10,10 +10,10 @@ namespace Zennenex.POS.UXLog.Client.Business
         {
             var endpoint = string.Format("http://{0}:9000/UXLog/UXLogService", Settings.ServerIPAddress);
 
-            BasicHttpBinding bindings = new BasicHttpBinding();
+            BasicHttpBinding binding = new BasicHttpBinding();
             // int.MaxValue, so reply size is not limited.
-            bindings.MaxReceivedMessageSize = int.MaxValue;
-            UXLogServiceClient client = new UXLogServiceClient(bindings, new EndpointAddress(endpoint));
+            binding.MaxReceivedMessageSize = int.MaxValue;
+            UXLogServiceClient client = new UXLogServiceClient(binding, new EndpointAddress(endpoint));
             client.Open();
             client.SaveUsageRecord(record);
             client.Close();

@@ -38,12 +38,12 @@ namespace Zennenex.POS.UXLog.Client.Business
             UsageRecord record = new UsageRecord();
 
             //Application Settings
-            var ApplicationSettings = Controller.GetService<ISettingControllerService>();
-            record.CustomerAddress = ApplicationSettings.GlobalSettings.CustomerAddress;
-            record.CustomerId = ApplicationSettings.GlobalSettings.CustomerId;
-            record.CustomerName = ApplicationSettings.GlobalSettings.CustomerName;
-            record.CustomerTel = ApplicationSettings.GlobalSettings.CustomerTel;
-            record.DatabaseVersion = ApplicationSettings.GlobalSettings.DatabaseVersion;
+            var settingControllerService = Controller.GetService<ISettingControllerService>();
+            record.CustomerAddress = settingControllerService.GlobalSettings.CustomerAddress;
+            record.CustomerId = settingControllerService.GlobalSettings.CustomerId;
+            record.CustomerName = settingControllerService.GlobalSettings.CustomerName;
+            record.CustomerTel = settingControllerService.GlobalSettings.CustomerTel;
+            record.DatabaseVersion = settingControllerService.GlobalSettings.DatabaseVersion;
 
             //Device HardWare Settings
 
