@@ -12,8 +12,8 @@ namespace Zennenex.POS.UpdateManager.Data.SqlServer
         {
             // Running a query forces the repository and its context to be built up front, so the
             // first real query pays no model-building cost.
-            var ws = Controller.GetService<IUpgradeLogRepository>();
-            ws.GetSingle(x => x.Id == 1);
+            var repository = Controller.GetService<IUpgradeLogRepository>();
+            repository.GetSingle(x => x.Id == 1);
         }
 
         public void Initialize()
