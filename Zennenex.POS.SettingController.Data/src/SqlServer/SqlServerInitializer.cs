@@ -12,9 +12,9 @@ namespace Zennenex.POS.SettingController.Data.SqlServer
 		public void CreateContext()
 		{
 			// Initialize must run first, or ISettingRepository has no binding.
-			var databaseVersion = Controller.GetService<ISettingRepository>();
+			var repository = Controller.GetService<ISettingRepository>();
 			// The result is discarded; this query only opens the connection early.
-			databaseVersion.GetSingle(s => s.Id == 1);
+			repository.GetSingle(s => s.Id == 1);
 		}
 		public void Initialize()
 		{
