@@ -15,7 +15,7 @@ namespace Zennenex.POS.CallCenter.Data.SqlServer
         /// </summary>
         public void CreateContext()
         {
-            ICallCenterEventTypeRepository Repository = (ICallCenterEventTypeRepository)Controller.GetService<ICallCenterEventTypeRepository>();
+            ICallCenterEventTypeRepository Repository = Controller.GetService<ICallCenterEventTypeRepository>();
             Repository.GetSingle(a => a.Id == 1);
         }
 
