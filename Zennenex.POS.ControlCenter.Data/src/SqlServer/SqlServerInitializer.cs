@@ -40,11 +40,11 @@ namespace Zennenex.POS.ControlCenter.Data.SqlServer
         /// </summary>
         public void CreateContext()
         {
-            var service = Controller.GetService<IControlCenterBranchConfigurationRepository>();
+            var repository = Controller.GetService<IControlCenterBranchConfigurationRepository>();
 
             // The result is discarded, since only the side effect of running the query matters,
             // and an empty result for BranchId 1 has the same effect.
-            service.GetSingle(configuration => configuration.BranchId == 1);
+            repository.GetSingle(configuration => configuration.BranchId == 1);
         }
     }
 }
