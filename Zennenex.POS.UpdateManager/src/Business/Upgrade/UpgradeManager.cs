@@ -205,12 +205,12 @@ namespace Zennenex.POS.UpdateManager.Business.Upgrade
             copyConfigState.Title = "بازگردانی فایل های اختصاصی (فایل تنظیمات)";
             _upgradeCommands.Add(copyConfigState);
 
-            string zennenexPosBackupCpb = Path.Combine(zennenexPosBackupFolder, Consts.LogoFileName);
-            string zennenexPosNewCpb = Path.Combine(Settings.MainAssemblyFolderPath, Consts.LogoFileName);
-            ICommand copyCpbState = CommandsFactory.GetCopyFileCommand(zennenexPosBackupCpb, zennenexPosNewCpb, true);
-            copyCpbState.Name = "Restore logo";
-            copyCpbState.Title = "بازگردانی فایل های اختصاصی (فایل لوگو)";
-            _upgradeCommands.Add(copyCpbState);
+            string zennenexPosBackupLogo = Path.Combine(zennenexPosBackupFolder, Consts.LogoFileName);
+            string zennenexPosNewLogo = Path.Combine(Settings.MainAssemblyFolderPath, Consts.LogoFileName);
+            ICommand copyLogoState = CommandsFactory.GetCopyFileCommand(zennenexPosBackupLogo, zennenexPosNewLogo, true);
+            copyLogoState.Name = "Restore logo";
+            copyLogoState.Title = "بازگردانی فایل های اختصاصی (فایل لوگو)";
+            _upgradeCommands.Add(copyLogoState);
 
             string zennenexPosBackupCfg = Path.Combine(zennenexPosBackupFolder, Consts.CfgFileName);
             string zennenexPosNewCfg = Path.Combine(Settings.MainAssemblyFolderPath, Consts.CfgFileName);
