@@ -37,7 +37,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
             var serverEntity = _costFactureService.GetSingle(f => f.BranchId == branchId && f.BranchEntityId == entity.Id);
             CostFacture costFacture = null;
 
-            var finanancialYearId = GetBranchFinancialYearId(branchConfig, entity.FinancialYearId);
+            var financialYearId = GetBranchFinancialYearId(branchConfig, entity.FinancialYearId);
             var ownerUser = GetBranchUser(branchConfig, entity.OwnerUserId);
             var costAccount = GetBranchAccount(branchConfig, entity.CostAccountId);
 
@@ -58,7 +58,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
                 newEntity.CostFactureContainerWares.Clear();
                 newEntity.BranchId = branchId;
                 newEntity.BranchEntityId = entity.Id;
-                newEntity.FinancialYearId = finanancialYearId;
+                newEntity.FinancialYearId = financialYearId;
                 newEntity.OwnerUserId = ownerUser.Id;
                 newEntity.CostAccountId = costAccount == null ? null : (int?)costAccount.Id;
                 _costFactureService.Add(newEntity);
@@ -74,7 +74,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
                 editedEntity.Id = serverEntity.Id;
                 editedEntity.BranchId = branchId;
                 editedEntity.BranchEntityId = entity.Id;
-                editedEntity.FinancialYearId = finanancialYearId;
+                editedEntity.FinancialYearId = financialYearId;
                 editedEntity.OwnerUserId = ownerUser.Id;
                 editedEntity.CostAccountId = costAccount == null ? null : (int?)costAccount.Id;
                 _costFactureService.Edit(editedEntity);
@@ -148,7 +148,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
             var serverEntity = _utilizableExitAssignmentService.GetSingle(f => f.BranchId == branchId && f.BranchEntityId == entity.Id);
             UtilizableExitAssignment utilizableExitAssignment = null;
 
-            var finanancialYearId = GetBranchFinancialYearId(branchConfig, entity.FinancialYearId);
+            var financialYearId = GetBranchFinancialYearId(branchConfig, entity.FinancialYearId);
             var ownerUser = GetBranchUser(branchConfig, entity.OwnerUserId);
             var costAccount = GetBranchAccount(branchConfig, entity.CostAccountId);
 
@@ -166,7 +166,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
                 newEntity.UtilizableExitAssignmentContainers.Clear();
                 newEntity.BranchId = branchId;
                 newEntity.BranchEntityId = entity.Id;
-                newEntity.FinancialYearId = finanancialYearId;
+                newEntity.FinancialYearId = financialYearId;
                 newEntity.OwnerUserId = ownerUser.Id;
                 newEntity.CostAccountId = costAccount.Id;
                 _utilizableExitAssignmentService.Add(newEntity);
@@ -179,7 +179,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
                 editedEntity.Id = serverEntity.Id;
                 editedEntity.BranchId = branchId;
                 editedEntity.BranchEntityId = entity.Id;
-                editedEntity.FinancialYearId = finanancialYearId;
+                editedEntity.FinancialYearId = financialYearId;
                 editedEntity.OwnerUserId = ownerUser.Id;
                 editedEntity.CostAccountId = costAccount.Id;
                 _utilizableExitAssignmentService.Edit(editedEntity);
@@ -222,7 +222,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
             var serverEntity = _purchaseFactureService.GetSingle(f => f.BranchId == branchId && f.BranchEntityId == entity.Id);
             PurchaseFacture purchaseFacture = null;
 
-            var finanancialYearId = GetBranchFinancialYearId(branchConfig, entity.FinancialYearId);
+            var financialYearId = GetBranchFinancialYearId(branchConfig, entity.FinancialYearId);
             var ownerUser = GetBranchUser(branchConfig, entity.OwnerUserId);
             var sellerAccount = GetBranchAccount(branchConfig, entity.SellerAccountId);
 
@@ -240,7 +240,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
                 newEntity.PurchaseFactureContainers.Clear();
                 newEntity.BranchId = branchId;
                 newEntity.BranchEntityId = entity.Id;
-                newEntity.FinancialYearId = finanancialYearId;
+                newEntity.FinancialYearId = financialYearId;
                 newEntity.OwnerUserId = ownerUser.Id;
                 newEntity.SellerAccountId = sellerAccount.Id;
                 _purchaseFactureService.Add(newEntity);
@@ -253,7 +253,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
                 editedEntity.Id = serverEntity.Id;
                 editedEntity.BranchId = branchId;
                 editedEntity.BranchEntityId = entity.Id;
-                editedEntity.FinancialYearId = finanancialYearId;
+                editedEntity.FinancialYearId = financialYearId;
                 editedEntity.OwnerUserId = ownerUser.Id;
                 editedEntity.SellerAccountId = sellerAccount.Id;
                 _purchaseFactureService.Edit(editedEntity);
