@@ -1,22 +1,19 @@
 using Zennenex.Infrastructure.BusinessLogic;
-using Zennenex.POS.Branching.Data.Shared;
 using Zennenex.POS.Branching.Business.Shared;
-using Zennenex.POS.Branching.Model;
+using Zennenex.POS.Branching.Data.Shared;
+using Zennenex.POS.Model.Branching.EntityModels;
 
 namespace Zennenex.POS.Branching.Business.Services
 {
     /// <summary>
-    /// Internal, so other assemblies reach it only through IBranchService from the container.
+    /// Branch operations come entirely from GenericEntityService, working through
+    /// IBranchRepository.
     /// </summary>
-    class BranchService : GenericEntityService<Branch, IBranchRepository>, IBranchService
+    public class BranchService : GenericEntityService<Branch, IBranchRepository>, IBranchService
     {
         /// <summary>
-        /// The base service performs all branch operations through this repository.
+        /// Ninject supplies the repository binding.
         /// </summary>
-        public BranchService(IBranchRepository repository)
-            : base(repository)
-        {
-
-        }
+        public BranchService(IBranchRepository repository) : base(repository) { }
     }
 }
