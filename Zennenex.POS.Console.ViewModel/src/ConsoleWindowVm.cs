@@ -777,8 +777,8 @@ namespace Zennenex.POS.Console.ViewModel
                     if (factures.Sum(a => a.TotalPrice) == 0 && CurrentPage.GetType() == typeof(Saloon.SaloonPageVm))
                     {
                         var messageBox = new Tools.MessageBoxVm("هشدار", new Exception("آیا از تسویه فاکتور اطمینان دارید؟"), Tools.MessageBoxButton.YesNo, Tools.MessageBoxImage.Question);
-                        var mn = DialogService.ShowDialog(messageBox);
-                        if (mn==true)
+                        var answer = DialogService.ShowDialog(messageBox);
+                        if (answer==true)
                         {
                             payOffPage.OkPayOff();
                             result = true;
@@ -1192,18 +1192,18 @@ namespace Zennenex.POS.Console.ViewModel
 
         public void ApplyOptionsWhenGoToOrderPageFromDelivery()
         {
-            var action = OrderPage.ActionEditor.AllActions.Where(a => a.ActionKind == ConsoleActionKind.DeliveryMode).FirstOrDefault();
-            action.IsEnable = false;
-            var action2 = OrderPage.ActionEditor.AllActions.Where(a => a.ActionKind == ConsoleActionKind.SaloonMode).FirstOrDefault();
-            action2.IsEnable = true;
+            var deliveryModeAction = OrderPage.ActionEditor.AllActions.Where(a => a.ActionKind == ConsoleActionKind.DeliveryMode).FirstOrDefault();
+            deliveryModeAction.IsEnable = false;
+            var saloonModeAction = OrderPage.ActionEditor.AllActions.Where(a => a.ActionKind == ConsoleActionKind.SaloonMode).FirstOrDefault();
+            saloonModeAction.IsEnable = true;
         }
 
         public void ApplyOptionsWhenGoToOrderPageFromSaloon()
         {
-            var action = OrderPage.ActionEditor.AllActions.Where(a => a.ActionKind == ConsoleActionKind.DeliveryMode).FirstOrDefault();
-            action.IsEnable = true;
-            var action2 = OrderPage.ActionEditor.AllActions.Where(a => a.ActionKind == ConsoleActionKind.SaloonMode).FirstOrDefault();
-            action2.IsEnable = false;
+            var deliveryModeAction = OrderPage.ActionEditor.AllActions.Where(a => a.ActionKind == ConsoleActionKind.DeliveryMode).FirstOrDefault();
+            deliveryModeAction.IsEnable = true;
+            var saloonModeAction = OrderPage.ActionEditor.AllActions.Where(a => a.ActionKind == ConsoleActionKind.SaloonMode).FirstOrDefault();
+            saloonModeAction.IsEnable = false;
         }
 
         /// <summary>

@@ -95,18 +95,18 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
             {
                 // ActionID values are cast directly to ConsoleActionKind, so stored ids must match
                 // the enum values.
-                var ka = (ConsoleActionKind)action.ActionID;
+                var actionKind = (ConsoleActionKind)action.ActionID;
                 
                 BaseActionVm actionVm;
                 // Only Save and PayOff get validatable actions, because only they are bound with a
                 // validation delegate further down.
-                if (ka == ConsoleActionKind.Save || ka == ConsoleActionKind.PayOff)
+                if (actionKind == ConsoleActionKind.Save || actionKind == ConsoleActionKind.PayOff)
                 {
-                    actionVm = new ValidatableActionVm(ka, action.IsAsk);
+                    actionVm = new ValidatableActionVm(actionKind, action.IsAsk);
                 }
                 else
                 {
-                    actionVm = new ActionVm(ka, action.IsAsk);
+                    actionVm = new ActionVm(actionKind, action.IsAsk);
                 }
                 actionVm.ActionId = action.ActionID;
                 actionVm.ActionName = action.Name;
@@ -117,9 +117,9 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
                 // Only actions with priority 1 start enabled.
                 actionVm.IsEnable = action.ActionPriority == 1;
 
-                actionVm = SetCommandWithConsoleActionKind(actionVm, ka);
+                actionVm = SetCommandWithConsoleActionKind(actionVm, actionKind);
                 // Dictionary.Add throws if two stored actions map to the same kind.
-                Actions.Add(ka, actionVm);
+                Actions.Add(actionKind, actionVm);
                 count++;
             }
         }
@@ -816,9 +816,9 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
 
             Facture fatureModel = null;
 
-            var v = ConsoleWindowVm.Instance.GetSourceOrder();
-            if (v != null)
-                fatureModel = v.Model;
+            var sourceOrder = ConsoleWindowVm.Instance.GetSourceOrder();
+            if (sourceOrder != null)
+                fatureModel = sourceOrder.Model;
 
             // A total change on an unpaid edited order is passed to PayOffInvoice so earlier
             // receipts can be handled.
@@ -958,7 +958,7 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
             {
                 if (ok.Value)
                 {
-                    var outheouse = orderpage.CurrentOrder.OutPutId;
+                    var previousOutPutId = orderpage.CurrentOrder.OutPutId;
                     var selectedCourier = ConsoleWindowVm.Instance.CourierCategories
                         .SelectedCourier;
                     if (orderpage.CurrentOrder.IsEdit)
@@ -976,7 +976,7 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
                     ConsoleWindowVm.Instance.CourierCategories.IsInOrderPage = false;
                     ConsoleWindowVm.Instance.CheckOrderStateForSaveStatus();
 
-                    if (outheouse == 1)
+                    if (previousOutPutId == 1)
                     {
                         if (orderpage.CurrentOrder.Member?.Model != null)
                             ConsoleWindowVm.Instance.AddSMSDelivery(orderpage.CurrentOrder.Member.MemberSubscriptionCode,

@@ -65,19 +65,19 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
                 {
                     // Number of actions that fit in the main list; the rest overflow into the
                     // extra list.
-                    int bt = 0;
+                    int mainListCapacity = 0;
                     // Full gives 4 slots and Medium gives 6; any other size leaves 0, so every
                     // action goes to the extra list. The setting is read once per action, so a
                     // change mid-loop splits the list by both values.
                     Zennenex.Infrastructure.Enums.ScreenSize size = SettingController.Business.Services.CurrentSettings.MonitorSize;
                     if (size == Zennenex.Infrastructure.Enums.ScreenSize.Full)
-                        bt = 4;
+                        mainListCapacity = 4;
                     else if (size == Zennenex.Infrastructure.Enums.ScreenSize.Medium)
-                        bt = 6;
+                        mainListCapacity = 6;
 
                     // Fill order follows the sorted list: with Full and 7 visible actions, the
                     // first 4 go to main and 3 to extra.
-                    if (_mainListActions.Count < bt)
+                    if (_mainListActions.Count < mainListCapacity)
                         _mainListActions.Add(actionVm);
                     else
                         _extraListActions.Add(actionVm);
@@ -140,18 +140,18 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
             _mainListActions.Clear();
             _extraListActions.Clear();
 
-            int bt = 0;
+            int mainListCapacity = 0;
             Zennenex.Infrastructure.Enums.ScreenSize size = SettingController.Business.Services.CurrentSettings.MonitorSize;
             if (size == Zennenex.Infrastructure.Enums.ScreenSize.Full)
-                bt = 4;
+                mainListCapacity = 4;
             else if (size == Zennenex.Infrastructure.Enums.ScreenSize.Medium)
-                bt = 6;
+                mainListCapacity = 6;
 
             for (int i = 0; i < actions.Count; i++)
             {
                 if (actions[i].IsShow)
                 {
-                    if (_mainListActions.Count < bt)
+                    if (_mainListActions.Count < mainListCapacity)
                         _mainListActions.Add(actions[i]);
                     else
                         _extraListActions.Add(actions[i]);

@@ -140,8 +140,8 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
 
             // Only outputs whose category is Courier add their drivers to the full courier list.
             // ReloadCourierInfo and SetCouriesInfo both look drivers up in this list.
-            var dd = ConsoleWindowVm.Instance.FactureOutputs.Where(w => w.DriverCategoryTypeId == (int)FactureOutputType.Courier);
-            foreach (var item in dd)
+            var courierOutputs = ConsoleWindowVm.Instance.FactureOutputs.Where(w => w.DriverCategoryTypeId == (int)FactureOutputType.Courier);
+            foreach (var item in courierOutputs)
             {
                 foreach (var courier in item.Drivers)
                 {

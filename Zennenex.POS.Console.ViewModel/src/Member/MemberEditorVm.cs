@@ -240,10 +240,10 @@ namespace Zennenex.POS.Console.ViewModel.Member
                 return;
             }
 
-            var regionml = MemberLogic.GetAllRegion();
+            var allRegions = MemberLogic.GetAllRegion();
 
             regions = new ObservableCollection<RegionVm>();
-            foreach (var region in regionml)
+            foreach (var region in allRegions)
             {
                 regions.Add(new RegionVm(region));
             }
@@ -583,11 +583,11 @@ namespace Zennenex.POS.Console.ViewModel.Member
                 result = true;
                 errorMessage = errorMessage + "شماره تلفن / موبایل مربوط به کد اشتراک  " + memberDuplicatePhoneAndMobile.MemberId + " میباشد." +
                                "\r\n" + "آیا تمایل دارید این اشتراک را ویرایش کنید؟ ";
-                var result1 = DialogBoxHelper.ShowDialog(new MessageBoxVm("خطا", new Exception(errorMessage),
+                var answer = DialogBoxHelper.ShowDialog(new MessageBoxVm("خطا", new Exception(errorMessage),
                         MessageBoxButton.YesNo, MessageBoxImage.Error));
-                if (result1.HasValue)
+                if (answer.HasValue)
                 {
-                    if ((bool)result1)
+                    if ((bool)answer)
                     {
                         // ok
                         OkCheckForDuplicatePhoneAndMobile(memberDuplicatePhoneAndMobile.MemberId);

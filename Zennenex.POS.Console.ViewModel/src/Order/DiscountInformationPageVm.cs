@@ -54,8 +54,8 @@ namespace Zennenex.POS.Console.ViewModel.Order
 
         public void AddDiscountDetails(BaseDiscountData baseDiscountData)
         {
-            var fooVmDetail = new DiscountRowVm(baseDiscountData);
-            _discountDetails.Add(fooVmDetail);
+            var discountRow = new DiscountRowVm(baseDiscountData);
+            _discountDetails.Add(discountRow);
         }
         /// <summary>
         /// An empty list returns early and leaves the current rows and selection untouched.

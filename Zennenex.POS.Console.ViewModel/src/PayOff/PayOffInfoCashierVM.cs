@@ -180,8 +180,8 @@ namespace Zennenex.POS.Console.ViewModel.PayOff
                 }
                 else if (item.CompanyCardId != null)
                 {
-                    var poss = CompanyCards.Single(x => x.Id == item.CompanyCardId).Name;
-                    type += " - " + poss;
+                    var companyCard = CompanyCards.Single(x => x.Id == item.CompanyCardId).Name;
+                    type += " - " + companyCard;
                 }
                 // The detail amount is read with .Value, so every stored detail must have an
                 // amount.

@@ -401,10 +401,10 @@ namespace Zennenex.POS.Console.ViewModel.Reservation
                 // not clash with itself.
                 var fromTime = new TimeSpan(Reservation.FromTime.Hour, Reservation.FromTime.Minute, Reservation.FromTime.Second);
                 var toTime = new TimeSpan(Reservation.ToDate.Hour, Reservation.ToDate.Minute, Reservation.ToDate.Second);
-                var from2 = Reservation.FromDate.Date + fromTime;
-                var to = Reservation.FromDate.Date + toTime;
+                var fromDateTime = Reservation.FromDate.Date + fromTime;
+                var toDateTime = Reservation.FromDate.Date + toTime;
 
-                var duplicateReserveId = POS.BusinessLogic.Console.Reservation.Reservation.CheckReservationDateAndTable(from2, to,
+                var duplicateReserveId = POS.BusinessLogic.Console.Reservation.Reservation.CheckReservationDateAndTable(fromDateTime, toDateTime,
                     Reservation.Table.Id, Reservation.Model.Id);
                 // A positive result is the id of the conflicting reservation.
                 if (duplicateReserveId > 0)

@@ -179,9 +179,9 @@ namespace Zennenex.POS.Console.ViewModel.Member.DebtorMember
         private void OnPayOff()
         {
             //1- چک کردن حداقل یک فاکتور باید درخواست شود
-            var r = Validations();
+            var isValid = Validations();
 
-            if (r)
+            if (isValid)
             {
                 // چک می شود که اگر فاکتورهای نسیه زیر رو دارد مجوز تسویه دارد یا خیر
 
@@ -243,8 +243,8 @@ namespace Zennenex.POS.Console.ViewModel.Member.DebtorMember
         private void OnPrintInvoice()
         {
             //1- چک کردن حداقل یک فاکتور باید درخواست شود
-            var r = Validations();
-            if (r)
+            var isValid = Validations();
+            if (isValid)
             {
                 foreach (var f in SelectedInvoices)
                 {
@@ -263,8 +263,8 @@ namespace Zennenex.POS.Console.ViewModel.Member.DebtorMember
         private void OnPrintInvoiceA5()
         {
             //1- چک کردن حداقل یک فاکتور باید درخواست شود
-            var r = Validations();
-            if (r)
+            var isValid = Validations();
+            if (isValid)
             {
                 foreach (var f in SelectedInvoices)
                 {

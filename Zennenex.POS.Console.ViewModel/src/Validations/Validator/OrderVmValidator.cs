@@ -92,8 +92,8 @@ namespace Zennenex.POS.Console.ViewModel.Validations.Validator
                 var invoiceDbVersion = invoiceService.GetInvoiceById(Services.CurrentSettings.CurrentUser.Session, entity.Model.Id, includeProperties: $"{nameof(FACTURE.FACTURE_CONTAINER)}.{nameof(FACTURE_CONTAINER.WARE)}");
                 // Absolute values compare magnitude, so a negative quantity is measured by its
                 // size; a ware not in the stored invoice counts as stored 0.
-                var x = entity.Model.FactureContainers.Where(w => Math.Abs(w.Quantity ?? 0) > Math.Abs((invoiceDbVersion.FACTURE_CONTAINER.FirstOrDefault(o => o.WARE_ID == w.WareId)?.FACTURE_CONTAINER_WARE_QUANTITY_VC ?? 0)));
-                newAdditionFactureContainers = x.Where(o => finishedWare.Any(j =>j.WARE_ID == o.WareId)).ToList();
+                var increasedContainers = entity.Model.FactureContainers.Where(w => Math.Abs(w.Quantity ?? 0) > Math.Abs((invoiceDbVersion.FACTURE_CONTAINER.FirstOrDefault(o => o.WARE_ID == w.WareId)?.FACTURE_CONTAINER_WARE_QUANTITY_VC ?? 0)));
+                newAdditionFactureContainers = increasedContainers.Where(o => finishedWare.Any(j =>j.WARE_ID == o.WareId)).ToList();
                 if (newAdditionFactureContainers.Any())
                 {
                     brokenRule = new BrokenRule
@@ -281,9 +281,9 @@ namespace Zennenex.POS.Console.ViewModel.Validations.Validator
                     string invalidFoodNames = invalidOfferedFoodListItem.Select(w => w.Food.FoodName)
                         .Aggregate((i, j) => i + delimiter + j);
 
-                    var dr = ConsoleWindow.DialogBoxHelper.ShowDialog(MessageBoxVm.CreateInfoMessageBox(
+                    var answer = ConsoleWindow.DialogBoxHelper.ShowDialog(MessageBoxVm.CreateInfoMessageBox(
                         new Exception("محصولات زیر در منوی جدید وجود ندارند. آیا از فاکتور حذف شوند؟" + Environment.NewLine + Environment.NewLine + invalidFoodNames), MessageBoxButton.YesNo));
-                    if (dr.HasValue && dr.Value)
+                    if (answer.HasValue && answer.Value)
                     {
                         foreach (var item in invalidOfferedFoodListItem)
                         {
