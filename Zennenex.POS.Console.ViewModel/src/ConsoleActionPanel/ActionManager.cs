@@ -296,7 +296,7 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
             var reciptFrm = new AddEditRecieptBillFrm();
             reciptFrm.SetRecieverAccount(CurrentSettings.CurrentUser.AccountId);
             reciptFrm.CanSelectRecieverAccount = false;
-            ((System.Windows.Forms.Form)reciptFrm).ShowDialog();
+            reciptFrm.ShowDialog();
         }
 
         private void PaymentCommand(OrderPageVm orderpage)
@@ -304,7 +304,7 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
             var paymentFrm = new AddEditPaymentBillFrm();
             paymentFrm.SetPayerAccount(CurrentSettings.CurrentUser.AccountId);
             paymentFrm.CanSelectPayerAccount = false;
-            ((System.Windows.Forms.Form)paymentFrm).ShowDialog();
+            paymentFrm.ShowDialog();
         }
 
         private static bool CanOpenCashBox(OrderPageVm orderpage)
@@ -908,7 +908,7 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
                     || orderpage.CurrentOrder.OrderDetails.ServiceType == ServiceType.Packaging))
                 {
                     var presentMember = new AddPresentMember();
-                    ((System.Windows.Forms.Form)presentMember).ShowDialog();
+                    presentMember.ShowDialog();
                     if (presentMember.SavedData)
                     {
                         BusinessLogic.Console.Member.Member.AddToMemberPhonesAndMemberAddress(presentMember.SelectedMember.Id);

@@ -29,15 +29,14 @@ namespace Zennenex.POS.Console.ViewModel.Member
             DeliveredTime = model.DeliverDate ?? DateTime.Now;
             if (model.Driver != null)
                 CourierName = model.Driver.Name;
-            // A null total gives 0, and the cast to int drops any fraction, e.g. 1234.9 shows as
-            // 1234.
-            TotalFacturePrice = (int)model.TotalPrice.GetValueOrDefault();
+            // A null total gives 0.
+            TotalFacturePrice = model.TotalPrice.GetValueOrDefault();
         }
 
         #endregion
 
         #region  Properties
-        public static readonly DependencyProperty TotalFacturePriceProperty = DependencyProperty.Register("TotalFacturePrice", typeof(int), typeof(MemberDeliveredInvoiceVM), new PropertyMetadata((int)0));
+        public static readonly DependencyProperty TotalFacturePriceProperty = DependencyProperty.Register("TotalFacturePrice", typeof(int), typeof(MemberDeliveredInvoiceVM), new PropertyMetadata(0));
         public int TotalFacturePrice
         {
             get { return (int)GetValue(TotalFacturePriceProperty); }

@@ -26,13 +26,13 @@ namespace Zennenex.POS.Console.ViewModel.Member
             // Reads the clock again apart from CreatedOn, so a null invoice date gives 0 here as
             // well.
             Timer = (int)(DateTime.Now - (model.Date ?? DateTime.Now)).TotalMinutes;
-            // A null total gives 0, and any fraction is dropped by the cast.
-            TotalFacturePrice = (int)model.TotalPrice.GetValueOrDefault();
+            // A null total gives 0.
+            TotalFacturePrice = model.TotalPrice.GetValueOrDefault();
         }
         #endregion
 
         #region  Properties
-        public static readonly DependencyProperty TotalFacturePriceProperty = DependencyProperty.Register("TotalFacturePrice", typeof(int), typeof(MemberNotDeliveredInvoiceVM), new PropertyMetadata((int)0));
+        public static readonly DependencyProperty TotalFacturePriceProperty = DependencyProperty.Register("TotalFacturePrice", typeof(int), typeof(MemberNotDeliveredInvoiceVM), new PropertyMetadata(0));
         public int TotalFacturePrice
         {
             get { return (int)GetValue(TotalFacturePriceProperty); }
@@ -56,7 +56,7 @@ namespace Zennenex.POS.Console.ViewModel.Member
         }
 
 
-        public static readonly DependencyProperty TimerProperty = DependencyProperty.Register("Timer", typeof(int), typeof(MemberNotDeliveredInvoiceVM), new PropertyMetadata((int)0));
+        public static readonly DependencyProperty TimerProperty = DependencyProperty.Register("Timer", typeof(int), typeof(MemberNotDeliveredInvoiceVM), new PropertyMetadata(0));
         public int Timer
         {
             get { return (int)GetValue(TimerProperty); }

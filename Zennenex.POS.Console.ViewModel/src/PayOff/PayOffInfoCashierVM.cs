@@ -610,9 +610,8 @@ namespace Zennenex.POS.Console.ViewModel.PayOff
                     ToDateTime, null);
 
                 // System cash is invoice cash plus reservation cash, cash receipt bills and card
-                // credit, minus cash payment bills. The receipt total is cast to int to fit this
-                // sum.
-                totalCash = factureCashPoses + reservationCashPoses + (int)payOffCashReceiptBills + totalCashCardCredit - payOffCashPaymentBills;
+                // credit, minus cash payment bills.
+                totalCash = factureCashPoses + reservationCashPoses + payOffCashReceiptBills + totalCashCardCredit - payOffCashPaymentBills;
 
                 var strCash = "";
                 var strBank = "";
