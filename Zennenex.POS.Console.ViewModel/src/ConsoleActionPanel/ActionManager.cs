@@ -88,9 +88,6 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
         /// <summary> Initializes the "Actions".</summary>
         public void InitializeActions()
         {
-            // count is incremented but never read.
-            var count = 1;
-
             foreach (var action in BusinessLogic.Console.ConsoleActionPanel.ConsoleAction.GetAllActions())
             {
                 // ActionID values are cast directly to ConsoleActionKind, so stored ids must match
@@ -120,7 +117,6 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
                 actionVm = SetCommandWithConsoleActionKind(actionVm, actionKind);
                 // Dictionary.Add throws if two stored actions map to the same kind.
                 Actions.Add(actionKind, actionVm);
-                count++;
             }
         }
 

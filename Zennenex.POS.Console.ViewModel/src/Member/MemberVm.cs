@@ -256,7 +256,6 @@ namespace Zennenex.POS.Console.ViewModel.Member
             DependencyProperty.Register("DefaultAddress", typeof(AddressVm), typeof(MemberVm),
        new PropertyMetadata(null, (DependencyObject d, DependencyPropertyChangedEventArgs e) =>
         {
-            var o = e.NewValue;
         }));
         public AddressVm DefaultAddress
         {

@@ -68,7 +68,6 @@ namespace Zennenex.POS.Console.ViewModel.StateMachine
             {
 
                 var properties = source.GetType().GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).Where(f => f.CanWrite);
-                var sou = source.GetType().GetProperties().Where(f => f.PropertyType.IsGenericType);
                 foreach (var property in properties)
                 { property.SetValue(destination, property.GetValue(source)); }
 

@@ -43,8 +43,7 @@ namespace Zennenex.POS.Console.ViewModel.Validations.Validator
         /// </summary>
         public bool IsValid(Member.MemberVm entity)
         {
-            bool isValid = !BrokenRules(entity).Any();
-            return isValid;
+            return !BrokenRules(entity).Any();
         }
 
         #endregion IValidator<Member.MemberVm> Members

@@ -341,8 +341,7 @@ namespace Zennenex.POS.Console.ViewModel.Validations.Validator
         /// </summary>
         public bool IsValid(Order.OrderVm entity)
         {
-            bool isValid = !BrokenRules(entity).Any();
-            return isValid;
+            return !BrokenRules(entity).Any();
         }
 
         #endregion IValidator<OrderVm> Members
