@@ -1194,7 +1194,7 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
         {
             ConsoleWindowVm.Instance.CheckLoadMemberDependenciesSuccessfully();
 
-            if (orderpage.CurrentOrder.Member == null || orderpage.CurrentOrder.Member.MemberSubscriptionCode == 1)
+            if (orderpage.CurrentOrder.Member == null || orderpage.CurrentOrder.Member.MemberSubscriptionCode == (int)MemberSubscriptionCode.General)
             {
                 var memberVm = new MemberVm();
                 var memberEditorVm = new MemberEditorVm(memberVm);
@@ -1234,7 +1234,7 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleActionPanel
 
             var searchMemberPageVm = new SearchMemberPageVm();
 
-            if (orderpage.CurrentOrder.Member != null && orderpage.CurrentOrder.Member.MemberSubscriptionCode != 1)
+            if (orderpage.CurrentOrder.Member != null && orderpage.CurrentOrder.Member.MemberSubscriptionCode != (int)MemberSubscriptionCode.General)
                 searchMemberPageVm.SearchMember.SelectedMember = orderpage.CurrentOrder.Member;
 
             var reply = DialogBoxHelper.ShowDialog<SearchMemberPageVm>(searchMemberPageVm);

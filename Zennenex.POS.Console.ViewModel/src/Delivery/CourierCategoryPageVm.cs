@@ -86,7 +86,7 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
         public CourierCategoryPageVm()
         {
             // Only outputs with DriverCategoryTypeId 2 are listed as courier categories.
-            foreach (var courierCategory in ConsoleWindowVm.Instance.FactureOutputs.Where(w => w.DriverCategoryTypeId == 2))
+            foreach (var courierCategory in ConsoleWindowVm.Instance.FactureOutputs.Where(w => w.DriverCategoryTypeId == (int)Zennenex.Infrastructure.Enums.FactureOutputType.Courier))
                 _courierCategories.Add(new CourierCategoryVm(courierCategory));
            
             CloseFrmCommand = DialogActionCommand.CreateCancelCommand(this);

@@ -276,7 +276,7 @@ namespace Zennenex.POS.Console.ViewModel.Reservation
                 {
                     // Only outputs whose driver category type id is 1 supply the tables offered
                     // here.
-                    foreach (var driverCategory in ConsoleWindowVm.Instance.FactureOutputs.Where(w => w.DriverCategoryTypeId == 1).SelectMany(s => s.Drivers))
+                    foreach (var driverCategory in ConsoleWindowVm.Instance.FactureOutputs.Where(w => w.DriverCategoryTypeId == (int)FactureOutputType.Saloon).SelectMany(s => s.Drivers))
                     {
                         _tables.Add(driverCategory);
                     }

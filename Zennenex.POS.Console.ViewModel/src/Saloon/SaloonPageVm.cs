@@ -74,7 +74,7 @@ namespace Zennenex.POS.Console.ViewModel.Saloon
             OrdersTable = new OrdersTableVm();
 
             // Only categories with DriverCategoryTypeId 1 become saloons, ordered by name.
-            this._lSaloonCategory = ConsoleWindowVm.Instance.FactureOutputs.Where(w => w.DriverCategoryTypeId == 1).OrderBy(a => a.Name);
+            this._lSaloonCategory = ConsoleWindowVm.Instance.FactureOutputs.Where(w => w.DriverCategoryTypeId == (int)FactureOutputType.Saloon).OrderBy(a => a.Name);
 
             foreach (var driverCategory in this._lSaloonCategory)
             {
@@ -224,7 +224,7 @@ namespace Zennenex.POS.Console.ViewModel.Saloon
                             // A FactureOutputState of 0 leaves the order off the table. A null
                             // Model or Driver makes the comparison null != 0, which is true, so
                             // such an order is still added.
-                            if (order?.Model?.Driver?.FactureOutputState != 0)
+                            if (order?.Model?.Driver?.FactureOutputState != (int)TableStatus.Empty)
                             {
                                 table.AddOrderToTable(order);
                             }
@@ -804,7 +804,7 @@ namespace Zennenex.POS.Console.ViewModel.Saloon
         {
 
             // Categories of type 1 are the saloons, the same filter the constructor uses.
-            var lSaloonCategory = Zennenex.POS.BusinessLogic.Console.Delivery.DriverCategory.GetAllDriverCategories().Where(w => w.DriverCategoryTypeId == 1).OrderBy(a => a.Name);
+            var lSaloonCategory = Zennenex.POS.BusinessLogic.Console.Delivery.DriverCategory.GetAllDriverCategories().Where(w => w.DriverCategoryTypeId == (int)FactureOutputType.Saloon).OrderBy(a => a.Name);
             foreach (var sln in Saloons)
             {
                 foreach (var table in sln.Tables)

@@ -50,7 +50,7 @@ namespace Zennenex.POS.Console.ViewModel.Saloon
                         Shape = (TableShapes)driver.TableShape,
                         Status = (TableStatus)driver.FactureOutputState,
                         IsModifiedChenge = false,
-                        IsEmptyTable = driver.FactureOutputState == 0 ? true : false,
+                        IsEmptyTable = driver.FactureOutputState == (int)TableStatus.Empty ? true : false,
                         saloon =Model.Name
                     });
                 }
