@@ -9,8 +9,8 @@ using Zennenex.POS.SettingController.Business.Services;
 namespace Zennenex.POS.Console.View
 {
     /// <summary>
-    /// The sales console's start: binds 062's modules and loads the settings (App.config:
-    /// LORVIROBankConnectionString), binds 062's NewBusiness services (unit of work, invoices, sign-in),
+    /// The sales console's start: binds Zennenex.POS's modules and loads the settings (App.config:
+    /// LORVIROBankConnectionString), binds Zennenex.POS's NewBusiness services (unit of work, invoices, sign-in),
     /// signs the cashier in, then shows ConsoleWindow over ConsoleWindowVm in the console mode the
     /// settings hold (ServiceKind), with every dialog view model registered to DialogWindow (and, for the
     /// pages' multi-view dialogs, DialogWindow to edit, ReadOnlyDialogWindow to read), and starts the

@@ -25,7 +25,7 @@ using Zennenex.POS.Grouping.WareGrouping.ViewModel.SmartGroup;
 namespace Zennenex.POS.Console.View
 {
     /// <summary>
-    /// Maps every view model that 067 passes to ShowDialog to the dialog view TView (App passes
+    /// Maps every view model that the view-model layer passes to ShowDialog to the dialog view TView (App passes
     /// DialogWindow). DialogService looks a view up by the type named at the call, so a view model
     /// shown under another type needs that type here.
     /// </summary>
@@ -54,12 +54,12 @@ namespace Zennenex.POS.Console.View
             service.Register<SaloonPageVm, TView>();
             service.Register<TableSelectorVm, TView>();
             service.Register<TempOrderPageVm, TView>();
-            // Not shown by 067 itself: ConsoleWindow opens the default-action list page through it.
+            // Not shown by the view-model layer itself: ConsoleWindow opens the default-action list page through it.
             service.Register<DefaultActionListPageVm, TView>();
         }
 
         /// <summary>
-        /// Maps every view model that 067's pages pass to IDialogMultiViewService.ShowDialog to a view per
+        /// Maps every view model that the view-model pages pass to IDialogMultiViewService.ShowDialog to a view per
         /// mode it is shown in: TEditView for Mode.Edit, TReadView for Mode.Read (App passes DialogWindow and
         /// ReadOnlyDialogWindow). The service keys each mode by its view type, so the two views are two types.
         /// </summary>

@@ -13,7 +13,7 @@ using Zennenex.Utility;
 namespace Zennenex.POS.Console.View
 {
     /// <summary>
-    /// The cashier's sign-in: 062's SecurityService.Login for this PC; the server's refusal is shown
+    /// The cashier's sign-in: Zennenex.POS's SecurityService.Login for this PC; the server's refusal is shown
     /// above OK. The signed-in user becomes CurrentSettings.CurrentUser with his USERS row (the
     /// console reads UserData["USERS_ID"] and ["USER_GROUP_ID"]; UserLogIn writes the login token
     /// into it), and UserLogIn marks him logged in.
