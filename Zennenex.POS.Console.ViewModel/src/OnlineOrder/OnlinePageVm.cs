@@ -19,7 +19,7 @@ namespace Zennenex.POS.Console.ViewModel.OnlineOrder
 {
     using MessageBoxButton = Zennenex.POS.Console.ViewModel.Tools.MessageBoxButton;
     using MessageBoxImage = Zennenex.POS.Console.ViewModel.Tools.MessageBoxImage;
-    // Inside Zennenex.POS the bare name Online is the namespace Zennenex.POS.Online, not 062's class.
+    // Inside Zennenex.POS the bare name Online is the namespace Zennenex.POS.Online, not Zennenex.POS's class.
     using Online = Zennenex.POS.BusinessLogic.Console.Online.Online;
 
     /// <summary>

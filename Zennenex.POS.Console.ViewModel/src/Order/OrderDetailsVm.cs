@@ -66,7 +66,7 @@ namespace Zennenex.POS.Console.ViewModel.Order
         }
 
         /// <summary>
-        /// Writes the items and amounts into the order's invoice and takes its total as 062's
+        /// Writes the items and amounts into the order's invoice and takes its total as Zennenex.POS's
         /// invoice business calculates it.
         /// </summary>
         public void UpdateTotalPayment()

@@ -96,7 +96,7 @@ namespace Zennenex.POS.Console.ViewModel.Order
         }
 
         /// <summary>
-        /// The order takes the discount 062's rules pick among the member's discount groups and its
+        /// The order takes the discount Zennenex.POS's rules pick among the member's discount groups and its
         /// own percent, on the order's wares and delivery fee; none leaves the order's discount.
         /// </summary>
         public void CalculationsMemberDiscountaAndShowDiscountInformation()
@@ -117,7 +117,7 @@ namespace Zennenex.POS.Console.ViewModel.Order
             var selected = discounts.FirstOrDefault(d => d.DiscountInfo.IsSelected);
             if (selected == null)
                 return;
-            // The price is the invoice's flat discount: 016's total reads a percent first (an edited invoice may hold one).
+            // The price is the invoice's flat discount: Zennenex.POS.Sales.Business's total reads a percent first (an edited invoice may hold one).
             CurrentOrder.OrderDetails.DiscountPrice.Value = selected.DiscountMaster.Price.GetValueOrDefault();
             model.DiscountPercent = 0;
             model.DiscountSourceTypeId = (Zennenex.POS.Model.Discount.Enums.DiscountSourceType)selected.DiscountInfo.DiscountType;

@@ -103,7 +103,7 @@ namespace Zennenex.POS.Console.ViewModel.Order
 
         /// <summary>
         /// A new order of the mode's service kind, with the settings' service and tax percents
-        /// (the delivery fee comes with the member's region) and a zero discount percent (016's
+        /// (the delivery fee comes with the member's region) and a zero discount percent (Zennenex.POS.Sales.Business's
         /// total reads a percent before the typed discount price, and null counts as one).
         /// </summary>
         public static OrderVm CreateEmptyOrderVm(ConsoleMode orderMode)

@@ -19,7 +19,7 @@ namespace Zennenex.POS.Console.ViewModel.PayOff
     /// Pay-off dialog over one or more invoices: the amounts received by cash, bank card, company
     /// card or credit card are entered against the amount due, and OK settles the invoices. The
     /// rules (what may be received, when an invoice counts as settled, the card transactions) are
-    /// 062's InvoicePay; this page only shows its state and hands it the user's entries.
+    /// Zennenex.POS's InvoicePay; this page only shows its state and hands it the user's entries.
     /// </summary>
     public class PayOffPageVm : DependencyObject, IDialogCloseRequested
     {

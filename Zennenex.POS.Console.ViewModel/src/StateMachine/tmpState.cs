@@ -1,7 +1,7 @@
 namespace Zennenex.POS.Console.ViewModel.StateMachine
 {
     /// <summary>
-    /// Single-member enum, not used in the code shown.
+    /// Single-member enum that nothing uses.
     /// </summary>
     public enum tmpState
     {

@@ -111,7 +111,7 @@ namespace Zennenex.POS.Console.ViewModel.Validations.Validator
                 }
             }
 
-            // 062's inventory check refuses a short ware outright; it gives no "full" warning.
+            // Zennenex.POS's inventory check refuses a short ware outright; it gives no "full" warning.
             bool isFull = false;
             string basket_error;
             bool canUpdateInvoice = Invoice.WareInventoryCanUpdateInvoice(entity.Model, out basket_error);
