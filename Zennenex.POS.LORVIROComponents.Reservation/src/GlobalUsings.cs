@@ -1,2 +1,2 @@
-// The form names the settings by their short namespace (Services.CurrentSettings), as 062 does.
+// The form names the settings by their short namespace (Services.CurrentSettings), as Zennenex.POS does.
 global using Services = Zennenex.POS.SettingController.Business.Services;
