@@ -11,7 +11,7 @@ using Zennenex.POS.SettingController.Business.Services;
 namespace Zennenex.POS.LORVIROComponents
 {
     /// <summary>
-    /// Pays off one or more invoices through 062's InvoicePay: the cashier adds the amounts received
+    /// Pays off one or more invoices through Zennenex.POS's InvoicePay: the cashier adds the amounts received
     /// in cash, on a bank terminal, on a company card or on a credit card until nothing remains;
     /// OK marks the invoices paid (the caller saves them). The bank, company card and credit card
     /// buttons follow the licence flags the caller sets.
