@@ -50,7 +50,7 @@ namespace Console.Tests
         {
         }
 
-        // DialogService looks a view up by the type argument of ShowDialog, so the calls are read from 067's IL.
+        // DialogService looks a view up by the type argument of ShowDialog, so the calls are read from Zennenex.POS.Console.ViewModel's IL.
         private static readonly string[] services = { "IDialogService", "DialogService", "DialogBoxHelper" };
 
         [Fact]

@@ -24,7 +24,7 @@ using GroupMaster = Zennenex.POS.Model.Grouping.EntityModels.GroupMaster;
 
 namespace Console.Tests
 {
-    /// <summary>Grouping and discount pages over 062's business classes, with the services they reach bound to fakes.</summary>
+    /// <summary>Grouping and discount pages over Zennenex.POS's business classes, with the services they reach bound to fakes.</summary>
     public class GroupingTests
     {
         private class Fake<T> : RealProxy

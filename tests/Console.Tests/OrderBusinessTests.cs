@@ -65,7 +65,7 @@ namespace Console.Tests
             };
             parked.Model.MemberId = 5;
             var tempOrder = parked.ConvertOrderToTempOrder(parked.Model, "Sara");
-            // The stored temp order comes back with its member (062's TempOrder.GetAll includes it).
+            // The stored temp order comes back with its member (Zennenex.POS's TempOrder.GetAll includes it).
             tempOrder.Member = new Member { Id = 5, Name = "Sara", Descriptions = "", MemberPhones = new List<MemberPhone>() };
 
             var recalled = OrderVm.CreateOrderVmFromTempOrder(tempOrder);

@@ -10,7 +10,7 @@ using Xunit;
 namespace Console.Tests
 {
     /// <summary>
-    /// The console's views (066 Views/*.xaml, read as XML) against 067's view-models, read through a
+    /// The console's views (Zennenex.POS.Console.View's Views/*.xaml, read as XML) against Zennenex.POS.Console.ViewModel's view-models, read through a
     /// MetadataLoadContext over the reference assemblies (Mono has no PresentationFramework to load them to run).
     /// </summary>
     public class ViewBindingTests
@@ -35,7 +35,7 @@ namespace Console.Tests
             var window = XDocument.Load(Path.Combine(views, "ConsoleWindow.xaml")).Root;
             Check(window, viewModels.GetType("Zennenex.POS.Console.ViewModel.ConsoleWindowVm"), viewModels, wrong);
 
-            // Every dialog view-model (what 067 passes to ShowDialog) has its view.
+            // Every dialog view-model (what Zennenex.POS.Console.ViewModel passes to ShowDialog) has its view.
             var shown = templates.Elements().Where(e => e.Name.LocalName == "DataTemplate")
                 .Select(e => Resolve(e, Regex.Match((string)e.Attribute("DataType"), @"\{x:Type (\S+)\}").Groups[1].Value, viewModels)).ToList();
             foreach (var dialog in viewModels.GetTypes().Where(t => t.IsClass && t.GetInterfaces().Any(i => i.Name == "IDialogCloseRequested")))
@@ -80,7 +80,7 @@ namespace Console.Tests
             foreach (var child in element.Elements()) Check(child, type, viewModels, wrong);
         }
 
-        /// <summary>A type of 067, or of the other assembly its prefix names (a row of 080's model, say).</summary>
+        /// <summary>A type of Zennenex.POS.Console.ViewModel, or of the other assembly its prefix names (a row of Zennenex.POS.Model, say).</summary>
         private static Type Resolve(XElement element, string name, Assembly viewModels)
         {
             var prefixed = name.Split(':');
