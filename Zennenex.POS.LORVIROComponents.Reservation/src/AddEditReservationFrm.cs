@@ -185,8 +185,7 @@ namespace Zennenex.POS.LORVIROComponents.Reservation
         {
             get
             {
-                bool canSave = true;
-                return canSave;
+                return true;
             }
         }
 
