@@ -466,8 +466,8 @@ namespace Zennenex.POS.LORVIROComponents.Reservation
         /// </summary>
         private void textBoxEarnestMoney_KeyPress(object sender, KeyPressEventArgs e)
         {
-            string st = "1234567890";
-            if (!st.Contains(e.KeyChar.ToString()) && e.KeyChar != (char)8)
+            string digits = "1234567890";
+            if (!digits.Contains(e.KeyChar.ToString()) && e.KeyChar != (char)8)
             {
                 e.Handled = true;
             }
