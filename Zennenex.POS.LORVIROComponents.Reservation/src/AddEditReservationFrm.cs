@@ -461,13 +461,13 @@ namespace Zennenex.POS.LORVIROComponents.Reservation
 
         #region  TextBoxEarnestMoney
         /// <summary>
-        /// Only digits and backspace (char 8) are let through. Pasted text skips this check and is
+        /// Only digits and backspace are let through. Pasted text skips this check and is
         /// reformatted in TextChanged instead.
         /// </summary>
         private void textBoxEarnestMoney_KeyPress(object sender, KeyPressEventArgs e)
         {
             string digits = "1234567890";
-            if (!digits.Contains(e.KeyChar.ToString()) && e.KeyChar != (char)8)
+            if (!digits.Contains(e.KeyChar.ToString()) && e.KeyChar != (char)Keys.Back)
             {
                 e.Handled = true;
             }
