@@ -19,12 +19,12 @@ namespace Zennenex.POS.Sales.UserInterface.WinForms
             // connection through the container.
             DIContainer.Current.Kernel.Bind<IConnectionStringProvider>().ToConstant(provider);
             new Zennenex.POS.SettingController.Data.SqlServer.SqlServerInitializer().Initialize();
-            ((IServiceInitializer)new Zennenex.POS.SettingController.Business.ModuleInitializer()).Initialize();
+            new Zennenex.POS.SettingController.Business.ModuleInitializer().Initialize();
 
             // Branching is initialized after the settings module; keep this order.
             new Zennenex.POS.Branching.Data.SqlServer.SqlServerInitializer().Initialize();
 
-            ((IServiceInitializer)new Zennenex.POS.Branching.Business.ModuleInitializer()).Initialize();
+            new Zennenex.POS.Branching.Business.ModuleInitializer().Initialize();
         }
 
     }
