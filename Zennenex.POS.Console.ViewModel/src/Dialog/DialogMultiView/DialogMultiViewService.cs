@@ -19,7 +19,7 @@ namespace Zennenex.POS.Console.ViewModel.Dialog.DialogMultiView
 
         public IDictionary<Type, Dictionary<Type, Mode>> Mappings { get; }
 
-        public void Register<TViewModel>(Dictionary<Type, Mode> aa) where TViewModel : IDialogCloseRequested
+        public void Register<TViewModel>(Dictionary<Type, Mode> types) where TViewModel : IDialogCloseRequested
         {
             if (Mappings.ContainsKey(typeof(TViewModel)))
             {
@@ -27,15 +27,15 @@ namespace Zennenex.POS.Console.ViewModel.Dialog.DialogMultiView
                     "");
             }
 
-            Mappings.Add(typeof(TViewModel), aa);
+            Mappings.Add(typeof(TViewModel), types);
         }
 
         public bool? ShowDialog<TViewModel>(TViewModel viewModel, Mode mode) where TViewModel : IDialogCloseRequested
         {
             Type dialogPageType = null;
-            Mappings.TryGetValue(typeof(TViewModel), out var tmpTypes);
+            Mappings.TryGetValue(typeof(TViewModel), out var viewModes);
             // When several views share the requested mode, the last one enumerated wins.
-            foreach (var type in tmpTypes)
+            foreach (var type in viewModes)
                 if (type.Value == mode)
                     dialogPageType = type.Key;
             // Returns null when no view is registered for the mode, without opening anything.

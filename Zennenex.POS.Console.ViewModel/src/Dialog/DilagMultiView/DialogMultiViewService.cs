@@ -23,22 +23,22 @@ namespace Zennenex.POS.Console.ViewModel.Dialog.DilagMultiView
         /// <summary>
         /// A view model type can be registered only once; registering it a second time throws.
         /// </summary>
-        public void Register<TViewModel>(Dictionary<Type, Mode> aa) where TViewModel : IDialogRequestClose
+        public void Register<TViewModel>(Dictionary<Type, Mode> types) where TViewModel : IDialogRequestClose
         {
             if (Mappings.ContainsKey(typeof(TViewModel)))
             {
                 throw new ArgumentException("");
             }
 
-            Mappings.Add(typeof(TViewModel), aa);
+            Mappings.Add(typeof(TViewModel), types);
         }
 
         public bool? ShowDialog<TViewModel>(TViewModel viewModel,Mode mode) where TViewModel : IDialogRequestClose
         {
              Type type=null;
-            // If the view model was never registered, aa stays null and the loop throws.
-            Mappings.TryGetValue(typeof(TViewModel),out Dictionary<Type,Mode> aa);
-            foreach (var item in aa)
+            // If the view model was never registered, viewModes stays null and the loop throws.
+            Mappings.TryGetValue(typeof(TViewModel),out Dictionary<Type,Mode> viewModes);
+            foreach (var item in viewModes)
             {
                 // If several window types share the mode, the last one in the table wins.
                 if (item.Value == mode)
