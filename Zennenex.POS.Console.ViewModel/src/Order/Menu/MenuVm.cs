@@ -66,13 +66,13 @@ namespace Zennenex.POS.Console.ViewModel.Order.Menu
         /// <summary>
         /// Same search as GetFoodById, but matched on Barcode.
         /// </summary>
-        public FoodVm GetFoodByBarcode(string id)
+        public FoodVm GetFoodByBarcode(string barcode)
         {
             foreach (FoodCategoryVm category in _foodCategories)
             {
                 foreach (FoodVm food in category._foods)
                 {
-                    if (food.Model.Barcode == id)
+                    if (food.Model.Barcode == barcode)
                     {
                         return food;
                     }
