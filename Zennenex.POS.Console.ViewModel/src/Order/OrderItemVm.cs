@@ -139,9 +139,9 @@ namespace Zennenex.POS.Console.ViewModel.Order
 
         public static OrderItemVm CreateOrderItemVmFromModel(FactureContainer model, FoodVm food, int orderItemIndex)
         {
-            var mVm = CreateOrderItemVm(food, orderItemIndex, model);
-            mVm.UpdateVmBasicPriceOrderItem();
-            return mVm;
+            var orderItemVm = CreateOrderItemVm(food, orderItemIndex, model);
+            orderItemVm.UpdateVmBasicPriceOrderItem();
+            return orderItemVm;
         }
 
         public static OrderItemVm CreateOrderItemVmWithoutModel(FoodVm food, int orderItemIndex, OrderVm order)

@@ -131,19 +131,19 @@ namespace Zennenex.POS.Console.ViewModel.Reservation
         {
             // Clearing first stops a reload from adding duplicate rows.
             _orders.Clear();
-            foreach (var tr in BusinessLogic.Console.Reservation.Reservation.GetAll().OrderBy(a => a.FromDate).ToList())
+            foreach (var reservation in BusinessLogic.Console.Reservation.Reservation.GetAll().OrderBy(a => a.FromDate).ToList())
             {
                 var facture = new Facture();
-                facture.Member = tr.Member;
-                facture.MemberId = tr.MemberId;
-                facture.Member = tr.Member;
+                facture.Member = reservation.Member;
+                facture.MemberId = reservation.MemberId;
+                facture.Member = reservation.Member;
                 facture.IsReserved = true;
-                facture.ReservationId = tr.Id;
-                facture.EarnestMoneyPrice = tr.EarnestMoney;
+                facture.ReservationId = reservation.Id;
+                facture.EarnestMoneyPrice = reservation.EarnestMoney;
                 // The tax percent is read once per reservation, so every order uses the setting at
                 // the time of the reload.
                 facture.TaxPercent = Invoice.GetTaxPrice();
-                foreach (var reservationContainer in tr.ReservationContainers)
+                foreach (var reservationContainer in reservation.ReservationContainers)
                 {
                     var factureContainer = new FactureContainer
                     {
@@ -178,7 +178,7 @@ namespace Zennenex.POS.Console.ViewModel.Reservation
                 var orderVm = OrderVm.CreateOrderVm(facture, consoleMode, false);
                 // Each order keeps a ReservationVM of its source reservation; Print, Delete and
                 // Edit read the reservation id through it.
-                orderVm.Reservation = new ReservationVM(tr);
+                orderVm.Reservation = new ReservationVM(reservation);
                 _orders.Add(orderVm);
             }
 

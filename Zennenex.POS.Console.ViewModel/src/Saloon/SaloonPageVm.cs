@@ -362,10 +362,10 @@ namespace Zennenex.POS.Console.ViewModel.Saloon
                                     // The invoice is refetched by id with a range of exactly that
                                     // id and a page size of 1, so the full Facture is used instead
                                     // of the summary from GetInvoiceOnTable.
-                                    var oVM = OrderVm.CreateOrderVmWithUpdateDriver(Invoice.GetFactures(null, null, null, null, null, null, invoice.Id, invoice.Id, null, null, 0, 1, null, null, null, null, null, false).FirstOrDefault(), ConsoleMode.Console, true);
+                                    var orderVm = OrderVm.CreateOrderVmWithUpdateDriver(Invoice.GetFactures(null, null, null, null, null, null, invoice.Id, invoice.Id, null, null, 0, 1, null, null, null, null, null, false).FirstOrDefault(), ConsoleMode.Console, true);
                                     if (GarconPageVm != null && GarconPageVm.Garcons != null)
-                                        oVM.UpdateVmFromModelGarcon(GarconPageVm.Garcons.ToList());
-                                    table.Orders.Add(oVM);
+                                        orderVm.UpdateVmFromModelGarcon(GarconPageVm.Garcons.ToList());
+                                    table.Orders.Add(orderVm);
                                     RefreshTimer();
                                 }
                             }

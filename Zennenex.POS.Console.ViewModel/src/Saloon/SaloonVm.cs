@@ -33,9 +33,9 @@ namespace Zennenex.POS.Console.ViewModel.Saloon
                 if (driver.Id != 1 && driver.Id != 10000)
                 { 
                 driverlist.Add(driver);
-                    int l=0, t=0;
+                    int left=0, top=0;
                     // ReSharper disable once InconsistentNaming
-                    Zennenex.POS.BusinessLogic.Console.Saloon.Saloon.ReadFromXML(driver.Id, ref l, ref t);
+                    Zennenex.POS.BusinessLogic.Console.Saloon.Saloon.ReadFromXML(driver.Id, ref left, ref top);
                     // One server date is fetched per table, so tables built in the same pass may
                     // differ slightly in EntryTime.
                     var now = Zennenex.POS.BusinessLogic.Console.Invoice.Invoice.GetServerDate();
@@ -46,7 +46,7 @@ namespace Zennenex.POS.Console.ViewModel.Saloon
                         EntryTime = now,
                         FactureTotal = 7600,
                         GarsonName = driver.Name,
-                        Location = new Point(l, t),
+                        Location = new Point(left, top),
                         Shape = (TableShapes)driver.TableShape,
                         Status = (TableStatus)driver.FactureOutputState,
                         IsModifiedChenge = false,

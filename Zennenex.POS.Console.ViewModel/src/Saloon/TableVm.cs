@@ -334,9 +334,9 @@ namespace Zennenex.POS.Console.ViewModel.Saloon
 
         public void UpdateVmfromModel()
         {
-            int l = 0, t = 0;
-            Zennenex.POS.BusinessLogic.Console.Saloon.Saloon.ReadFromXML(Id, ref l, ref t);
-            Location = new Point(l, t);
+            int left = 0, top = 0;
+            Zennenex.POS.BusinessLogic.Console.Saloon.Saloon.ReadFromXML(Id, ref left, ref top);
+            Location = new Point(left, top);
             Shape = (TableShapes)_model.TableShape;
             // A null IsActive counts as active, so the table is not deleted.
             IsDeleted = !(_model.IsActive ?? true);
