@@ -380,8 +380,8 @@ namespace Zennenex.POS.Console.ViewModel.Member
                 return;
             }
 
-            var tmpAddress = AddressEditor.Clone() as AddressVm;
-            Member.AddressContainer.Insert(0, tmpAddress);
+            var addressCopy = AddressEditor.Clone() as AddressVm;
+            Member.AddressContainer.Insert(0, addressCopy);
 
             if (Member.DefaultAddress == null)
             {

@@ -537,10 +537,10 @@ namespace Zennenex.POS.Console.ViewModel.PayOff
 
                 // Each list entry becomes one detail row. The enum is stored as a byte, which
                 // matches the int-to-enum cast used when loading.
-                var tempLists = new List<PayOffDetailCashier>();
+                var payOffDetails = new List<PayOffDetailCashier>();
                 foreach (var model in UserInsertedPayOff)
                 {
-                    tempLists.Add(new PayOffDetailCashier()
+                    payOffDetails.Add(new PayOffDetailCashier()
                     {
                         Amount = model.Amount,
                         BankId = model.BankId,
@@ -549,7 +549,7 @@ namespace Zennenex.POS.Console.ViewModel.PayOff
                     });
                 }
 
-                payOffInfoCashier.PayOffDetailCashiers = tempLists;
+                payOffInfoCashier.PayOffDetailCashiers = payOffDetails;
                 PayOffInfo.Add(payOffInfoCashier);
 
                 // Printing happens after the record is saved. PrintReport handles its own errors,

@@ -493,8 +493,8 @@ namespace Zennenex.POS.Console.ViewModel.Grouping.WareGrouping
             // every entry twice. It relies on UpdateVmFromModel having filled the id lists first.
             if (_model.GroupType == (int)GroupType.Smart)
             {
-                List<WareCategory> tmpList = Zennenex.POS.BusinessLogic.Console.Order.Menu.FoodCategory.GetWareCategory(WareCategoryIds);
-                foreach (WareCategory item in tmpList)
+                List<WareCategory> wareCategories = Zennenex.POS.BusinessLogic.Console.Order.Menu.FoodCategory.GetWareCategory(WareCategoryIds);
+                foreach (WareCategory item in wareCategories)
                 {
                     // Builds a fresh view model from an empty entity and copies only the id and
                     // name, so any other fields keep their defaults.
@@ -503,8 +503,8 @@ namespace Zennenex.POS.Console.ViewModel.Grouping.WareGrouping
             }
             else if (_model.GroupType == (int)GroupType.Manual)
             {
-                List<WareInfo> tmpList = Zennenex.POS.BusinessLogic.Console.Order.Menu.Food.GetFoods(WareIds);
-                foreach (WareInfo item in tmpList)
+                List<WareInfo> wares = Zennenex.POS.BusinessLogic.Console.Order.Menu.Food.GetFoods(WareIds);
+                foreach (WareInfo item in wares)
                 {
                     // As with categories, only WareId and FoodName are copied onto a view model
                     // built from an empty Ware.
