@@ -124,7 +124,7 @@ namespace DatasetControler
 			//  update table
 			try
 			{
-				SqlDataAdapter sd=(SqlDataAdapter)GetDataAdapterOfTable(TableName);
+				SqlDataAdapter sd=GetDataAdapterOfTable(TableName);
 				
 				// The row-state filter casts DataRowState to DataViewRowState, so it relies on the
 				// two enums sharing values for Added, Deleted and Modified; passing Unchanged or a
