@@ -178,7 +178,7 @@ namespace PcPosClassLibrary
             for (int i = 0; i < hexString.Length - 1; i += 2)
             {
                 String hex = hexString.Substring(i, 2);
-                Byte bytevalue = (byte)Convert.ToByte(hex, 16);
+                Byte bytevalue = Convert.ToByte(hex, 16);
                 sendBytes[i / 2] = bytevalue;
             }
             try
