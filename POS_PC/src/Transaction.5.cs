@@ -82,7 +82,7 @@ namespace POS_PC
                 data1++;
                 for (i = 0; i < Temp.Length; i++)
                 {
-                    SendMsg[data1] = (byte)Temp[i];
+                    SendMsg[data1] = Temp[i];
                     data1++;
                 }
 
@@ -527,7 +527,7 @@ namespace POS_PC
                 data1++;
                 for (i = 0; i < Temp.Length; i++)
                 {
-                    SendMsg[data1] = (byte)Temp[i];
+                    SendMsg[data1] = Temp[i];
                     data1++;
                 }
 
