@@ -109,9 +109,9 @@ namespace QuadaNo
 			xmlDataGrid1.XmlSchemaStream =s1   ;
 			xmlDataGrid1.XmlFileName = "account.xml";
 			xmlDataGrid1.DataMember = "element1";
-			((DataGridTextBoxColumn)xmlDataGrid1.dataGridTextBoxColumn1).MappingName = "name";
-			((DataGridTextBoxColumn)xmlDataGrid1.dataGridTextBoxColumn1).HeaderText = "نام کالا";
-			((DataGridTextBoxColumn)xmlDataGrid1.dataGridTextBoxColumn1).Width = 90;
+			xmlDataGrid1.dataGridTextBoxColumn1.MappingName = "name";
+			xmlDataGrid1.dataGridTextBoxColumn1.HeaderText = "نام کالا";
+			xmlDataGrid1.dataGridTextBoxColumn1.Width = 90;
 			// Only rows matching this filter appear in the first grid.
 			xmlDataGrid1.XmlDataFilter = "Name = '1'";
 

@@ -325,12 +325,12 @@ namespace QuadaNo.MasterDetailControls
 		}
 		public int grdDetail2Col1Width
 		{
-			get {return (int)grdDetail2Col1.Width;}
+			get {return grdDetail2Col1.Width;}
 			set {grdDetail2Col1.Width = value ;}
 		}
 		public int grdDetail2Col2Width
 		{
-			get {return (int)grdDetail2Col2.Width;}
+			get {return grdDetail2Col2.Width;}
 			set {grdDetail2Col2.Width =value ;}
 		}
 		#endregion

@@ -472,7 +472,7 @@ namespace QuadaNo.TreeViews
 		private void DeleteNode(TreeNodeWithID treeNode)
 		{
 			BeforeDeleteNodeArgs e = new BeforeDeleteNodeArgs();
-			e.Node = (TreeNodeWithID) treeNode;
+			e.Node = treeNode;
 			OnBeforeDeleteNode(e);
 			if (e.Cancel)
 			{
