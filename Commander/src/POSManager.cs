@@ -343,9 +343,7 @@ namespace Commander
             if (printType != null && printType.HasValue)
                 tlvManager.ADD(TagUtility.PrintType, (byte)printType);
 
-            ResponseBean result = SendCommandAndGetResponse(tlvManager.Serialize());
-
-            return result;
+            return SendCommandAndGetResponse(tlvManager.Serialize());
         }
         public ResponseBean PurchaseByInvoiceNumber(String amount, String additionalData, string invoiceNumber, CodePages? codePage, PrintTypes? printType, bool? fixFarsiString)
         {
@@ -404,9 +402,7 @@ namespace Commander
             if (printType != null && printType.HasValue)
                 tlvManager.ADD(TagUtility.PrintType, (byte)printType);
 
-            ResponseBean result = SendCommandAndGetResponse(tlvManager.Serialize());
-
-            return result;
+            return SendCommandAndGetResponse(tlvManager.Serialize());
         }
         /// <summary>
         /// Sends a bare START command with no tags, through the same open, send and close cycle.
@@ -415,9 +411,7 @@ namespace Commander
         {
             TLVManager tlvManager = new TLVManager();
             tlvManager.SetCommand("START");
-            ResponseBean result = SendCommandAndGetResponse(tlvManager.Serialize());
-
-            return result;
+            return SendCommandAndGetResponse(tlvManager.Serialize());
         }
 
         /// <summary>
