@@ -43,8 +43,7 @@ namespace Zennenex.LegacyInventory.Business.Services
             // An unknown id gives an empty list, never null.
             if (description == null)
                 return new List<Ware>();
-            var wares = description.WareDescriptions.Select(wd => wd.Ware).ToList();
-            return wares;
+            return description.WareDescriptions.Select(wd => wd.Ware).ToList();
         }
 
         public List<WareCategory> GetSelectedWareCategories(int id)
@@ -52,8 +51,7 @@ namespace Zennenex.LegacyInventory.Business.Services
             var description = _repository.GetSingle(d => d.Id == id, new string[] { "WareCategoryDescriptions.WareCategory" });
             if (description == null)
                 return new List<WareCategory>();
-            var wareCategories = description.WareCategoryDescriptions.Select(wcd => wcd.WareCategory).ToList();
-            return wareCategories;
+            return description.WareCategoryDescriptions.Select(wcd => wcd.WareCategory).ToList();
         }
 
         public List<DescriptionFormula> GetDescriptionFormulas(int id)
@@ -63,8 +61,7 @@ namespace Zennenex.LegacyInventory.Business.Services
             var description = _repository.GetSingle(d => d.Id == id, new string[] { "Formulas.Item.PrimaryUnit", "Formulas.Item.SecondaryUnit" });
             if (description == null)
                 return new List<DescriptionFormula>();
-            var descriptionFormulas = description.Formulas.ToList();
-            return descriptionFormulas;
+            return description.Formulas.ToList();
         }
 
         /// <summary>

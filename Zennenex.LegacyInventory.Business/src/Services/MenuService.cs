@@ -169,8 +169,7 @@ namespace Zennenex.LegacyInventory.Business.Services
                 return new List<MenuContainer>();
             else
             {
-                var menuContainers = menu.MenuContainers.ToList();
-                return menuContainers;
+                return menu.MenuContainers.ToList();
             }
         }
 

@@ -34,8 +34,7 @@ namespace Zennenex.LegacyInventory.Business.Services
             var unit = _repository.GetSingle(u => u.Id == id, "PrimaryUnitRelations.SecondaryUnit");
             if (unit == null) return new List<Model.UnitRelation>();
 
-            var result = unit.PrimaryUnitRelations.ToList();
-            return result;
+            return unit.PrimaryUnitRelations.ToList();
         }
 
         /// <summary>
@@ -93,8 +92,7 @@ namespace Zennenex.LegacyInventory.Business.Services
             var unit = _repository.GetSingle(u => u.Id == id, "PrimaryUnitRelations.SecondaryUnit");
             if (unit == null) return new List<Unit>();
 
-            var result = unit.PrimaryUnitRelations.Select(pur => pur.SecondaryUnit).ToList();
-            return result;
+            return unit.PrimaryUnitRelations.Select(pur => pur.SecondaryUnit).ToList();
         }
     }
 }

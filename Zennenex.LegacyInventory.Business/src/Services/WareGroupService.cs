@@ -22,8 +22,7 @@ namespace Zennenex.LegacyInventory.Business.Services
             var result = _repository.GetSingle(wp => wp.Id == id, "WareGroupWares.Ware.WareCategory");
             if (result == null)
                 return new List<Ware>();
-            var wares = result.WareGroupWares.Select(wd => wd.Ware).ToList();
-            return wares;
+            return result.WareGroupWares.Select(wd => wd.Ware).ToList();
         }
 
         /// <summary>

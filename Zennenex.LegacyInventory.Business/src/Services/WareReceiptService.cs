@@ -41,8 +41,7 @@ namespace Zennenex.LegacyInventory.Business.Services
                 container.Id = 0;
                 container.WareReceiptId = entity.Id;
             }
-            var result = _repository.EditWithContainers(entity);
-            return result;
+            return _repository.EditWithContainers(entity);
         }
     }
 }

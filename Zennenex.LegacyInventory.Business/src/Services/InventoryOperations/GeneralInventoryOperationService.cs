@@ -74,9 +74,7 @@ namespace Zennenex.LegacyInventory.Business.Services.InventoryOperations
 
         public virtual List<InventoryTransaction> GetInventoryTransactions(int id)
         {
-            var inventoryTransactions = _inventoryTransactionService.Get(ModuleProperties.InventoryModuleId, InventoryTransactionTypeId, id).ToList();
-
-            return inventoryTransactions;
+            return _inventoryTransactionService.Get(ModuleProperties.InventoryModuleId, InventoryTransactionTypeId, id).ToList();
         }
     }
 }
