@@ -73,8 +73,7 @@ namespace Zennenex.LegacyInventory.UserInterface.WinForms.Forms
 
         public Zennenex.Infrastructure.UserInterface.ValidationResult ValidateInput()
         {
-            ValidationResult result = new ValidationResult();
-            return result;
+            return new ValidationResult();
         }
 
         #endregion
