@@ -71,8 +71,7 @@ namespace RenleLio
             var client = new ZennenexStore.ZennenexStoreClient(channel);
             try
             {
-                var res = await client.ChangeProductStatusAsync(new productStatusRequest(){Count = 0, Status = false, ClientId = wareId});
-                return res;
+                return await client.ChangeProductStatusAsync(new productStatusRequest(){Count = 0, Status = false, ClientId = wareId});
             }
             finally
             {
@@ -86,8 +85,7 @@ namespace RenleLio
             var client = new ZennenexStore.ZennenexStoreClient(channel);
             try
             {
-                var res = await client.ChangeProductStatusAsync(new productStatusRequest(){Count = count, Status = true, ClientId = wareId});
-                return res;
+                return await client.ChangeProductStatusAsync(new productStatusRequest(){Count = count, Status = true, ClientId = wareId});
             }
             finally
             {
@@ -101,8 +99,7 @@ namespace RenleLio
             var client = new ZennenexStore.ZennenexStoreClient(channel);
             try
             {
-                var res = await client.ChangeStoreStatusAsync(new storeStatusRequest(){Status = false});
-                return res;
+                return await client.ChangeStoreStatusAsync(new storeStatusRequest(){Status = false});
             }
             finally
             {
@@ -116,8 +113,7 @@ namespace RenleLio
             var client = new ZennenexStore.ZennenexStoreClient(channel);
             try
             {
-                var res = await client.ChangeStoreStatusAsync(new storeStatusRequest(){Status = true});
-                return res;
+                return await client.ChangeStoreStatusAsync(new storeStatusRequest(){Status = true});
             }
             finally
             {
@@ -149,8 +145,7 @@ namespace RenleLio
             var client = new ZennenexStore.ZennenexStoreClient(channel);
             try
             {
-                var res = await client.ChangeOrderStatusAsync(request);
-                return res;
+                return await client.ChangeOrderStatusAsync(request);
             }
             finally
             {
