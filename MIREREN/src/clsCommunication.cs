@@ -145,7 +145,7 @@ namespace MIREREN
         {
             // Write the default port and speed when the PortNumber value is missing (null) or
             // reads back as the -1 fallback, so the reads below always find a stored value.
-            if (Conversions.ToBoolean(Operators.OrObject(Operators.CompareObjectEqual(Registry.GetValue("HKEY_CURRENT_USER\\PCPOS_Settings", "PortNumber", -1), null, TextCompare: false), Operators.CompareObjectEqual(Registry.GetValue("HKEY_CURRENT_USER\\PCPOS_Settings", "PortNumber", -1), -1, TextCompare: false))))
+            if (Conversions.ToBoolean(Operators.OrObject(Operators.CompareObjectEqual(Registry.GetValue(keyName, "PortNumber", -1), null, TextCompare: false), Operators.CompareObjectEqual(Registry.GetValue(keyName, "PortNumber", -1), -1, TextCompare: false))))
             {
                 COMSetting();
             }
@@ -153,7 +153,7 @@ namespace MIREREN
             // The serial port name is "COM" plus the stored number, e.g. 3 gives "COM3", with
             // 115200 as the speed fallback. The line is fixed at 8 data bits, no parity, one stop
             // bit.
-            srPort = new SerialPort("COM" + Registry.GetValue("HKEY_CURRENT_USER\\PCPOS_Settings", "PortNumber", 1).ToString(), Conversions.ToInteger(Registry.GetValue("HKEY_CURRENT_USER\\PCPOS_Settings", "BuadRate", 115200).ToString()), Parity.None, 8, StopBits.One);
+            srPort = new SerialPort("COM" + Registry.GetValue(keyName, "PortNumber", 1).ToString(), Conversions.ToInteger(Registry.GetValue(keyName, "BuadRate", 115200).ToString()), Parity.None, 8, StopBits.One);
             tc = new TcpClient();
         }
 
@@ -161,13 +161,13 @@ namespace MIREREN
         {
             get
             {
-                return Conversions.ToInteger(Registry.GetValue("HKEY_CURRENT_USER\\PCPOS_Settings", "PortNumber", 1));
+                return Conversions.ToInteger(Registry.GetValue(keyName, "PortNumber", 1));
             }
             set
             {
                 // The setter stores the number as a string, and the getter converts it back. 1 is
                 // returned when the value is absent.
-                Registry.SetValue("HKEY_CURRENT_USER\\PCPOS_Settings", "PortNumber", value.ToString());
+                Registry.SetValue(keyName, "PortNumber", value.ToString());
             }
         }
 
@@ -177,11 +177,11 @@ namespace MIREREN
             get
             {
                 // Reads the same "BuadRate" value name that the constructor and COMSetting use.
-                return Conversions.ToInteger(Registry.GetValue("HKEY_CURRENT_USER\\PCPOS_Settings", "BuadRate", 1));
+                return Conversions.ToInteger(Registry.GetValue(keyName, "BuadRate", 1));
             }
             set
             {
-                Registry.SetValue("HKEY_CURRENT_USER\\PCPOS_Settings", "BuadRate", value.ToString());
+                Registry.SetValue(keyName, "BuadRate", value.ToString());
             }
         }
 
@@ -214,13 +214,13 @@ namespace MIREREN
         {
             get
             {
-                _IPAddress = Registry.GetValue("HKEY_CURRENT_USER\\PCPOS_Settings", "IPAddress", "0.0.0.0").ToString();
+                _IPAddress = Registry.GetValue(keyName, "IPAddress", "0.0.0.0").ToString();
                 return _IPAddress;
             }
             set
             {
                 _IPAddress = value;
-                Registry.SetValue("HKEY_CURRENT_USER\\PCPOS_Settings", "IPAddress", _IPAddress.ToString());
+                Registry.SetValue(keyName, "IPAddress", _IPAddress.ToString());
             }
         }
 
@@ -228,13 +228,13 @@ namespace MIREREN
         {
             get
             {
-                _IPPort = Convert.ToInt32(Registry.GetValue("HKEY_CURRENT_USER\\PCPOS_Settings", "IPPort", 1).ToString());
+                _IPPort = Convert.ToInt32(Registry.GetValue(keyName, "IPPort", 1).ToString());
                 return _IPPort;
             }
             set
             {
                 _IPPort = value;
-                Registry.SetValue("HKEY_CURRENT_USER\\PCPOS_Settings", "IPPort", _IPPort.ToString());
+                Registry.SetValue(keyName, "IPPort", _IPPort.ToString());
             }
         }
 
@@ -242,8 +242,8 @@ namespace MIREREN
         {
             // These defaults are stored as integers, while the property setters store strings. The
             // getters convert either form.
-            Registry.SetValue("HKEY_CURRENT_USER\\PCPOS_Settings", "PortNumber", 1);
-            Registry.SetValue("HKEY_CURRENT_USER\\PCPOS_Settings", "BuadRate", 115200);
+            Registry.SetValue(keyName, "PortNumber", 1);
+            Registry.SetValue(keyName, "BuadRate", 115200);
         }
 
         public int ethernetSendMessage(byte[] msg)
