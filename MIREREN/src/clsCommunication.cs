@@ -282,16 +282,16 @@ namespace MIREREN
         public byte[] ethernetRecieveMessage()
         {
             // The buffer has one spare slot, and at most 512 bytes are read.
-            byte[] array = new byte[512 + 1];
-            byte[] array2 = new byte[0];
-            ASCIIEncoding aSCIIEncoding = new ASCIIEncoding();
+            byte[] received = new byte[512 + 1];
+            byte[] payload = new byte[0];
+            ASCIIEncoding ascii = new ASCIIEncoding();
             try
             {
                 int total = 0;
                 int got;
                 do
                 {
-                    got = stm.Read(array, total, 512 - total);
+                    got = stm.Read(received, total, 512 - total);
                     total += got;
                 }
                 while (got > 0 && total < 3);
@@ -301,35 +301,35 @@ namespace MIREREN
                     // "012", 12 bytes are copied from indices 3 to 14 into an array of 13 bytes,
                     // so the last element stays zero. A non-numeric prefix throws and falls to the
                     // catch, which returns the empty array.
-                    int num2 = int.Parse(aSCIIEncoding.GetString(array, 0, 3));
-                    array2 = new byte[num2 + 1];
-                    while (got > 0 && total < Math.Min(num2 + 3, 512))
+                    int payloadLength = int.Parse(ascii.GetString(received, 0, 3));
+                    payload = new byte[payloadLength + 1];
+                    while (got > 0 && total < Math.Min(payloadLength + 3, 512))
                     {
-                        got = stm.Read(array, total, 512 - total);
+                        got = stm.Read(received, total, 512 - total);
                         total += got;
                     }
-                    int num3 = num2 + 3 - 1;
-                    for (int num = 3; num <= num3; num++)
+                    int lastIndex = payloadLength + 3 - 1;
+                    for (int i = 3; i <= lastIndex; i++)
                     {
-                        array2[num - 3] = array[num];
+                        payload[i - 3] = received[i];
                     }
                 }
                 // Each exchange closes the client, so the next send connects again.
                 tc.Close();
-                return array2;
+                return payload;
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 tc.Close();
                 ProjectData.ClearProjectError();
-                return array2;
+                return payload;
             }
         }
 
         public void open()
         {
-            int num = 0;
+            int readTimeout = 0;
             checked
             {
                 srPort.WriteBufferSize = 4096;
@@ -338,14 +338,14 @@ namespace MIREREN
                 // or a negative value is passed through unchanged as milliseconds.
                 if (_TimeOut > 0)
                 {
-                    num = _TimeOut * 1000;
+                    readTimeout = _TimeOut * 1000;
                 }
                 else
                 {
-                    num = _TimeOut;
+                    readTimeout = _TimeOut;
                 }
 
-                srPort.ReadTimeout = num;
+                srPort.ReadTimeout = readTimeout;
                 srPort.Open();
             }
         }
@@ -366,11 +366,11 @@ namespace MIREREN
             {
                 // The array has one slot more than the bytes waiting, e.g. 7 waiting gives 8
                 // bytes, with the byte already read placed first.
-                int num = srPort.BytesToRead + 1;
-                bufOut = new byte[num - 1 + 1];
+                int length = srPort.BytesToRead + 1;
+                bufOut = new byte[length - 1 + 1];
                 bufOut[0] = firstByte;
-                int num2 = num - 1;
-                for (int i = 1; i <= num2; i++)
+                int lastIndex = length - 1;
+                for (int i = 1; i <= lastIndex; i++)
                 {
                     bufOut[i] = (byte)srPort.ReadByte();
                 }
@@ -402,8 +402,8 @@ namespace MIREREN
         {
             // With no state argument, the callback receives the timer itself, which TimerProc
             // casts and disposes. A period of 0 makes it fire only once.
-            Timer @object = new Timer(TimerProc);
-            @object.Change(dueTime, 0);
+            Timer timer = new Timer(TimerProc);
+            timer.Change(dueTime, 0);
         }
 
         private void TimerProc(object state)
