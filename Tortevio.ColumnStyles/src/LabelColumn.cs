@@ -95,7 +95,7 @@ namespace Tortevio.ColumnStyles
 		/// on the same cell raises nothing. Only Abort and Commit clear it, and while it is set
 		/// ConcedeFocus leaves the edit state in place.
 		/// </summary>
-		private bool	flag				    = false;
+		private bool	clickedInEdit				    = false;
 		private string	format					= "F2";
 		private bool	respectReadOnly			= true;
 		private bool	disabledWhenReadOnly	= true;
@@ -329,8 +329,8 @@ namespace Tortevio.ColumnStyles
 		/// ColumnStartedEditing marks the row as changed before handlers run.
 		/// </summary>
 		void OnSpaceBarPressed(object sender, EventArgs e){
-			if ((IsEditing) & (flag==false)){
-				flag = true;
+			if ((IsEditing) & (clickedInEdit==false)){
+				clickedInEdit = true;
 				ColumnStartedEditing(label);
 				OnLabelClicked(currentRow, EditingControlRow, customObject);
 			}
@@ -342,8 +342,8 @@ namespace Tortevio.ColumnStyles
 			if (e.Button == MouseButtons.Left) LabelClick(control, new EventArgs());
 		}
 		void LabelClick(object control, EventArgs e){
-			if ((IsEditing) & (flag==false)){
-				flag = true;
+			if ((IsEditing) & (clickedInEdit==false)){
+				clickedInEdit = true;
 				ColumnStartedEditing(label);
 				OnLabelClicked(currentRow, EditingControlRow, customObject);
 			}
@@ -362,7 +362,7 @@ namespace Tortevio.ColumnStyles
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected override void ConcedeFocus() {
-			if (flag == false) {
+			if (clickedInEdit == false) {
 				IsEditing	= false;
 				label.Bounds = Rectangle.Empty;
 			}
@@ -371,13 +371,13 @@ namespace Tortevio.ColumnStyles
 		protected override void Abort(int rowNum) {
 			label.Bounds	= Rectangle.Empty;
 			IsEditing		= false;
-			flag		= false;
+			clickedInEdit		= false;
 		}
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected override bool Commit(System.Windows.Forms.CurrencyManager source, int rowNum) {
 			label.Bounds	= Rectangle.Empty;
 			IsEditing		= false;
-			flag		= false;
+			clickedInEdit		= false;
 			return true;			
 		}
 		[EditorBrowsable(EditorBrowsableState.Never)]
