@@ -564,11 +564,11 @@ namespace POS_PC
                     temp_value = MerchantadditionalData.Length;
                     // The additional data is sent as UTF-8 text, not hex-decoded like the
                     // bill-payment merchant message.
-                    byte[] bufffff = System.Text.Encoding.UTF8.GetBytes(MerchantadditionalData);
-                    if (bufffff.Length > 255)
+                    byte[] utf8Bytes = System.Text.Encoding.UTF8.GetBytes(MerchantadditionalData);
+                    if (utf8Bytes.Length > 255)
                         return return_codes.ERR_PC_INVALID_INPUT_MERCHANT_FIELD;
-                    Merchantadditionaltemp = new Byte[bufffff.Length];
-                    System.Array.Copy(bufffff, Merchantadditionaltemp, bufffff.Length);
+                    Merchantadditionaltemp = new Byte[utf8Bytes.Length];
+                    System.Array.Copy(utf8Bytes, Merchantadditionaltemp, utf8Bytes.Length);
                 }
                 catch (Exception e)
                 {
