@@ -21,7 +21,7 @@ namespace PPCServerAndroid
             new ServiceInitializer().Initialize();
             // The waiter licence check (062's LockService) asks the licence server on this host.
             LicenseController.Instance.Initialize(ConfigurationManager.AppSettings["LicenseServerAddress"]);
-            // The sales, members and saloon modules the service hands on to, as 062's console joins them.
+            // The sales, members and saloon modules the service hands on to, as Zennenex.POS's console joins them.
             var connectionStringProvider = new ConnectionStringProvider();
             connectionStringProvider.SetConnectionString(ConnectionUtility.ConnectionString);
             DIContainer.Current.Kernel.Bind<IConnectionStringProvider>().ToConstant(connectionStringProvider);

@@ -20,7 +20,7 @@ using Zennenex.RabbitMQ.Sender.Producers;
 namespace PPCServerWCFService
 {
     /// <summary>
-    /// The handheld service's business: each call runs for the caller's session over 062's NewBusiness
+    /// The handheld service's business: each call runs for the caller's session over Zennenex.POS's NewBusiness
     /// services and unit of work, and the sales, members and saloon services beside them.
     /// </summary>
     public class PPCWCFService
@@ -447,7 +447,7 @@ namespace PPCServerWCFService
         }
 
         /// <summary>
-        /// Prints the order of the table's invoice in the kitchens (027's PrintController).
+        /// Prints the order of the table's invoice in the kitchens (Zennenex.POS.PrintController.Accounting's PrintController).
         /// </summary>
         public bool PrintOrder(int tableId, bool isEdited, byte[] factureRowVersion)
         {
