@@ -11,7 +11,7 @@ namespace Zennenex.Infrastructure.Enums
         DigitalMenu,
         DigitalMenuManager,
         NormalAndroid,
-        // The names 062's DeviceService gives the same devices: web clients are PCs, waiters'
+        // The names Zennenex.POS's DeviceService gives the same devices: web clients are PCs, waiters'
         // handhelds are mobiles, digital menus run on tablets.
         Web = Pc,
         Mobile = Waiter,
@@ -63,7 +63,7 @@ namespace Zennenex.Infrastructure.Enums
         Logout,
         Expired,
         Killed,
-        // As 062's session service names them: closed by the user, or by the system when a newer
+        // As Zennenex.POS's session service names them: closed by the user, or by the system when a newer
         // session replaces it.
         Manual = Logout,
         Automatic = Killed,

@@ -62,7 +62,7 @@ namespace Zennenex.Infrastructure.Enums
         /// </summary>
         OnlineSmartWifi,
 
-        // The names 062's discount selection gives: the cashier's own discount is the manual one,
+        // The names Zennenex.POS's discount selection gives: the cashier's own discount is the manual one,
         // the member's is the member default; charge and trust customers are their own sources.
         UserDiscount = Manual,
         MemberDiscount = MemberDefaultDiscount,

@@ -2,7 +2,7 @@ namespace Zennenex.Infrastructure.Enums
 {
     /// <summary>
     /// An online interface by its id, which the console takes for its type: Telrotec is the
-    /// Velrabex platform (083's OnlineInterfaceType.VelraBex, its Velrabex client).
+    /// Velrabex platform (Zennenex.POS.Online.Lorviro's OnlineInterfaceType.VelraBex, its Velrabex client).
     /// </summary>
     public enum OnlineInterfaceName
     {

@@ -9,7 +9,7 @@ namespace Zennenex.Infrastructure.Enums
         RoundUp,
         RoundAutomatic,
         Nearest,
-        // The names 016's invoice rounding uses, by what each does: Ceil takes the lower step,
+        // The names Zennenex.POS.Sales.Business's invoice rounding uses, by what each does: Ceil takes the lower step,
         // Normal the higher, Floor the nearest.
         Ceil = RoundDown,
         Normal = RoundUp,
