@@ -1047,7 +1047,7 @@ namespace PcPosDll
                     // loop then stops polling and sleeps until SignalAutoResetEvent fires or the
                     // timeout ends, and after that resumes reading. Any other status, or a null
                     // result, polls again at once.
-                    if (SyncCardInfo()?.PcPosStatusCode == 4)
+                    if (SyncCardInfo()?.PcPosStatusCode == (int)FrameExchangeResponse.Success)
                     {
                         _isWaitingForCardInfo = false;
                         _isWaitingForTransaction = true;

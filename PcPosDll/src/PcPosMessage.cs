@@ -39,7 +39,7 @@ namespace PcPosDll
 
                 List<byte> Frame = new List<byte>();
 
-                var list = Utility.SkipWhile<byte>(InBuffer, value => value != 2);
+                var list = Utility.SkipWhile<byte>(InBuffer, value => value != (byte)PacketType.Stx);
 
                 Frame.AddRange(list);
 
@@ -51,7 +51,7 @@ namespace PcPosDll
                 if (int.TryParse(Encoding.ASCII.GetString(Frame.GetRange(FramePduLen.Header, FramePduLen.Length).ToArray()), out PduLen))
                 {
 
-                    if (!Frame.GetRange(FramePduLen.Header + FramePduLen.Length + PduLen - FramePduLen.Footer - FramePduLen.Lrc, FramePduLen.Footer).ToArray().GetValue(0).Equals((byte)3))
+                    if (!Frame.GetRange(FramePduLen.Header + FramePduLen.Length + PduLen - FramePduLen.Footer - FramePduLen.Lrc, FramePduLen.Footer).ToArray().GetValue(0).Equals((byte)PacketType.Etx))
                     {
                         return new Tuple<PacketError, PacketType, byte[]>(PacketError.MsgFooterError, PacketType.Unkonwn, new byte[0]);
                     }
@@ -174,34 +174,34 @@ namespace PcPosDll
 
                     byte[] Encrypted = encryptor.TransformFinalBlock(InputMessage.ToArray(), 0, InputMessage.ToArray().Length);
 
-                    Frame.Add((byte)2);
+                    Frame.Add((byte)PacketType.Stx);
                     Frame.AddRange(Encoding.ASCII.GetBytes((FramePduLen.Version + FramePduLen.Lrc + FramePduLen.Footer + FramePduLen.Footer + Encrypted.Length).ToString().PadLeft(FramePduLen.Length, ' ')));
                     Frame.AddRange(Encoding.ASCII.GetBytes(version));
                     Frame.Add((byte)type);
                     Frame.AddRange(Encrypted);
-                    Frame.Add((byte)3);
+                    Frame.Add((byte)PacketType.Etx);
                     Frame.Add(CalLrc(Frame.GetRange(FramePduLen.Header, FramePduLen.Length + FramePduLen.Version + FramePduLen.PacketType + Encrypted.Length).ToArray()));
                     return Frame.ToArray();
                 }
                 else if (version.Equals("000"))
                 {
-                    Frame.Add((byte)2);
+                    Frame.Add((byte)PacketType.Stx);
                     Frame.AddRange(Encoding.ASCII.GetBytes((FramePduLen.Version + FramePduLen.Lrc + FramePduLen.Footer + FramePduLen.Footer + inBuffer.Length).ToString().PadLeft(FramePduLen.Length, ' ')));
                     Frame.AddRange(Encoding.ASCII.GetBytes(version));
                     Frame.Add((byte)type);
                     Frame.AddRange(inBuffer);
-                    Frame.Add((byte)3);
+                    Frame.Add((byte)PacketType.Etx);
                     Frame.Add(CalLrc(Frame.GetRange(FramePduLen.Header, FramePduLen.Length + FramePduLen.Version + FramePduLen.PacketType + inBuffer.Length).ToArray()));
                     return Frame.ToArray();
                 }
                 else if (version.Equals("002"))
                 {
-                    Frame.Add((byte)2);
+                    Frame.Add((byte)PacketType.Stx);
                     Frame.AddRange(Encoding.ASCII.GetBytes((FramePduLen.Version + FramePduLen.Lrc + FramePduLen.Footer + FramePduLen.Footer + inBuffer.Length).ToString().PadLeft(FramePduLen.Length, ' ')));
                     Frame.AddRange(Encoding.ASCII.GetBytes("002"));
                     Frame.Add((byte)type);
                     Frame.AddRange(inBuffer);
-                    Frame.Add((byte)3);
+                    Frame.Add((byte)PacketType.Etx);
                     Frame.Add(CalLrc(Frame.GetRange(FramePduLen.Header, FramePduLen.Length + FramePduLen.Version + FramePduLen.PacketType + inBuffer.Length).ToArray()));
                     return Frame.ToArray();
                 }
