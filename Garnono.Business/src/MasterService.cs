@@ -38,14 +38,14 @@ namespace Garnono.Business
                 // Branches must be loaded here, since the lookup below searches Zennenex.Branches.
                 ZennenexDbChanged();
                 Branch branch = Zennenex.Branches.Where(x => x.Id == branchId).FirstOrDefault();
-                string selectedDatabaseiji = string.Empty;
+                string selectedDatabase = string.Empty;
                 var config = Config.CreateGlobalConfig();
                 // The global config, when flagged, overrides per-branch settings for the target
                 // database, customer and account ids; otherwise the chosen branch's own settings
                 // are read.
                 if ((bool)config[BranchConfigEnum.IsInputFromGarnono])
                 {
-                    selectedDatabaseiji = config[BranchConfigEnum.GarnonoDatabase].ToString(); // GarnonoDatabase
+                    selectedDatabase = config[BranchConfigEnum.GarnonoDatabase].ToString(); // GarnonoDatabase
                     // Convert.ToInt32 throws on a missing or non-numeric setting, so an
                     // unconfigured branch makes construction fail.
                     customerId = Convert.ToInt32(config[BranchConfigEnum.CustomerId].ToString());
@@ -58,7 +58,7 @@ namespace Garnono.Business
                 {
                     // Branch may be null if no branch matches branchId; this path then throws.
                     SettingDataService.ReadBranchSettings(branch);
-                    selectedDatabaseiji = branch.BranchSettings[BranchConfigEnum.GarnonoDatabase].ToString(); // GarnonoDatabase
+                    selectedDatabase = branch.BranchSettings[BranchConfigEnum.GarnonoDatabase].ToString(); // GarnonoDatabase
                     customerId = Convert.ToInt32(branch.BranchSettings[BranchConfigEnum.CustomerId].ToString());
                     _SAId = Convert.ToInt32(branch.BranchSettings[BranchConfigEnum.SasId].ToString());
                     _SFAId = Convert.ToInt32(branch.BranchSettings[BranchConfigEnum.SfaId].ToString());
@@ -66,7 +66,7 @@ namespace Garnono.Business
                     _stockroomId = Convert.ToInt32(branch.BranchSettings[BranchConfigEnum.SelectedStockroomId].ToString());
                 }
 
-                Database database = new Database() { Name = selectedDatabaseiji };
+                Database database = new Database() { Name = selectedDatabase };
                 // The database must be set before fiscal periods are listed, because
                 // GetFiscalPeriods reads from the selected Garnono database.
                 GarnonoDbChanged(database);
