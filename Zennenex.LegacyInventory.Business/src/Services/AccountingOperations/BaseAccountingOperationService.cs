@@ -48,7 +48,7 @@ namespace Zennenex.LegacyInventory.Business.Services.AccountingOperations
                 var accountingBill = new AccountingBill
                 {
                     Date = accountingInfo.Date,
-                    Descriptions = accountingInfo.Descipriotns,
+                    Descriptions = accountingInfo.Descriptions,
                     FinancialYearId = _financialYearService.GetActiveFinancialYear().Id,
                     OwnerUserId = accountingInfo.UserId,
                 };
@@ -70,7 +70,7 @@ namespace Zennenex.LegacyInventory.Business.Services.AccountingOperations
                     AccountId = legacyArticle.AccountId,
                     AccountingBillId = accountingBillId,
                     ArticleTypeId = this.AccountingArticleTypeId,
-                    Descriptions = accountingInfo.Descipriotns,
+                    Descriptions = accountingInfo.Descriptions,
                     ForeignId = id,
                     Price = legacyArticle.Price
                 });

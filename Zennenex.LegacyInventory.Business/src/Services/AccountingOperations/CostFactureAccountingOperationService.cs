@@ -47,7 +47,7 @@ namespace Zennenex.LegacyInventory.Business.Services.AccountingOperations
             {
                 UserId = costFacture.OwnerUserId,
                 Date = costFacture.Date.Value,
-                Descipriotns = string.Format("بابت فاکتور هزینه شماره {0}", costFacture.SerialNumber)
+                Descriptions = string.Format("بابت فاکتور هزینه شماره {0}", costFacture.SerialNumber)
             };
 
             return accountingInfo;

@@ -47,7 +47,7 @@ namespace Zennenex.LegacyInventory.Business.Services.AccountingOperations
             {
                 UserId = exitAssignment.OwnerUserId,
                 Date = exitAssignment.Date.Value,
-                Descipriotns = string.Format("بابت حواله خروج شماره {0}", exitAssignment.SerialNumber)
+                Descriptions = string.Format("بابت حواله خروج شماره {0}", exitAssignment.SerialNumber)
             };
 
             return accountingInfo;

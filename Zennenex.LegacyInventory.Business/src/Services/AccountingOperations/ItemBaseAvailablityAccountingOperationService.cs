@@ -64,7 +64,7 @@ namespace Zennenex.LegacyInventory.Business.Services.AccountingOperations
             {
                 UserId = 1,
                 Date = financialYearStartDate,
-                Descipriotns = string.Format("بابت موجودی اولیه ماده {0}", itemBaseAvailablity.Name)
+                Descriptions = string.Format("بابت موجودی اولیه ماده {0}", itemBaseAvailablity.Name)
             };
 
             return accountingInfo;

@@ -35,7 +35,7 @@ namespace Zennenex.LegacyInventory.Business.Services.AccountingOperations
             {
                 UserId = purchaseFacture.OwnerUserId,
                 Date = purchaseFacture.Date.Value,
-                Descipriotns = string.Format("بابت فاکتور خرید شماره {0}", purchaseFacture.SerialNumber)
+                Descriptions = string.Format("بابت فاکتور خرید شماره {0}", purchaseFacture.SerialNumber)
             };
 
             return accountingInfo;

@@ -35,7 +35,7 @@ namespace Zennenex.LegacyInventory.Business.Services.AccountingOperations
             {
                 UserId = returnPurchaseFacture.OwnerUserId,
                 Date = returnPurchaseFacture.Date.Value,
-                Descipriotns = string.Format("بابت فاکتور برگشت از خرید شماره {0}", returnPurchaseFacture.SerialNumber)
+                Descriptions = string.Format("بابت فاکتور برگشت از خرید شماره {0}", returnPurchaseFacture.SerialNumber)
             };
 
             return accountingInfo;

@@ -35,7 +35,7 @@ namespace Zennenex.LegacyInventory.Business.Services.AccountingOperations
             {
                 UserId = utilizableExitAssignment.OwnerUserId,
                 Date = utilizableExitAssignment.Date.Value,
-                Descipriotns = string.Format("بابت حواله خروج مواد مصرفی شماره {0}", utilizableExitAssignment.SerialNumber)
+                Descriptions = string.Format("بابت حواله خروج مواد مصرفی شماره {0}", utilizableExitAssignment.SerialNumber)
             };
 
             return accountingInfo;

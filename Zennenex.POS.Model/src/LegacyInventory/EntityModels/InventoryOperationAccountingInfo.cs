@@ -8,7 +8,7 @@ namespace Zennenex.POS.Model.LegacyInventory.EntityModels
     public class InventoryOperationAccountingInfo
     {
         public DateTime Date { get; set; }
-        public string Descipriotns { get; set; }
+        public string Descriptions { get; set; }
         public int UserId { get; set; }
     }
 }
