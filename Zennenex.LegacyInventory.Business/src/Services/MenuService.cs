@@ -22,7 +22,7 @@ namespace Zennenex.LegacyInventory.Business.Services
         IDescriptionRepository _descriptionRepository;
         IWareDescriptionRepository _wareDescriptionRepository;
         IWareCategoryDescriptionRepository _wareCategoryDescriptionRepository;
-        ISettingControllerService _settingCotnrollerService;
+        ISettingControllerService _settingControllerService;
 
         public MenuService(IMenuRepository repository,
                            IDescriptionRepository descriptionRepository,
@@ -36,7 +36,7 @@ namespace Zennenex.LegacyInventory.Business.Services
             _wareCategoryDescriptionRepository = wareCategoryDescriptionRepository;
             _wareDescriptionRepository = wareDescriptionRepository;
             _wareRepository = wareRepository;
-            _settingCotnrollerService = settingControllerService;
+            _settingControllerService = settingControllerService;
         }
 
         public List<WareCategory> GetWareCategories(int menuId)
@@ -131,7 +131,7 @@ namespace Zennenex.LegacyInventory.Business.Services
         /// </summary>
         public List<Description> GetDescriptions(int wareId)
         {
-            switch (_settingCotnrollerService.GlobalSettings
+            switch (_settingControllerService.GlobalSettings
                                          .SelectDescriptionType)
             {
                 case SelectDescriptionTypes.AllDescriptions:
