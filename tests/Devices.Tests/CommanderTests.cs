@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Devices.Tests
 {
-    /// <summary>004 Commander (Keshavarzi): TLV frames of the Tosan protocol stand-in over a serial line.</summary>
+    /// <summary>Commander (Keshavarzi): TLV frames of the Tosan protocol stand-in over a serial line.</summary>
     public class CommanderTests
     {
         static ResponseBean Purchase(Func<TLVManager, byte[]> reply)

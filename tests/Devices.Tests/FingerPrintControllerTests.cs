@@ -6,7 +6,7 @@ using Zennenex.FingerPrint.Business;
 namespace Devices.Tests
 {
     /// <summary>
-    /// 054 FingerPrintController with the Suprema stand-in. Enrolling (Save) asks SQL Server's Fingerprints
+    /// FingerPrintController with the Suprema stand-in. Enrolling (Save) asks SQL Server's Fingerprints
     /// table for the last serial before the template reaches the Suprema store, so the test stops at capture.
     /// </summary>
     public class FingerPrintControllerTests

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Devices.Tests
 {
-    /// <summary>033/018: enrolling three scans of a finger through the BioNetACS scanner stand-in.</summary>
+    /// <summary>QuaroBex.Enroll3Finger/QuaroBex.FingerReader: enrolling three scans of a finger through the BioNetACS scanner stand-in.</summary>
     public class FingerprintTests
     {
         static void CreateHandles(Control control)

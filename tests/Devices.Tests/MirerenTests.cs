@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Devices.Tests
 {
-    /// <summary>019 MIREREN (Saderat) over Ethernet: the address and port come from HKCU\PCPOS_Settings (Mono's registry).</summary>
+    /// <summary>MIREREN (Saderat) over Ethernet: the address and port come from HKCU\PCPOS_Settings (Mono's registry).</summary>
     public class MirerenTests
     {
         [Fact]

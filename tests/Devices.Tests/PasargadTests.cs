@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Devices.Tests
 {
-    /// <summary>039 PcPosClassLibrary (Pasargad): 16-byte header with the payload length, FS-separated payload, SHA-1 digest; serial over a pty pair.</summary>
+    /// <summary>PcPosClassLibrary (Pasargad): 16-byte header with the payload length, FS-separated payload, SHA-1 digest; serial over a pty pair.</summary>
     public class PasargadTests
     {
         static byte[] Frame(string payload)

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Devices.Tests
 {
-    /// <summary>046 Telbebex.Pc2Pos over LAN: the PC listens, the terminal connects, swipes (0x89), gets the amount (0x91), answers (0x92).</summary>
+    /// <summary>Telbebex.Pc2Pos over LAN: the PC listens, the terminal connects, swipes (0x89), gets the amount (0x91), answers (0x92).</summary>
     public class Pc2PosTests
     {
         static byte[] Ascii(string s) => Encoding.ASCII.GetBytes(s);

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Devices.Tests
 {
-    /// <summary>041 PcPosDll (Melli): STX/length/version/type frames with LRC, acknowledged each way, over LAN.</summary>
+    /// <summary>PcPosDll (Melli): STX/length/version/type frames with LRC, acknowledged each way, over LAN.</summary>
     public class PcPosDllTests
     {
         static readonly PcPosMessage Frames = new PcPosMessage();

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Devices.Tests
 {
-    /// <summary>040 PCPOSdll_lan: "RQ" tag/length/value request on port 8080 and the tagged reply.</summary>
+    /// <summary>PCPOSdll_lan: "RQ" tag/length/value request on port 8080 and the tagged reply.</summary>
     public class PcPosLanTests
     {
         static response Pay(string reply)

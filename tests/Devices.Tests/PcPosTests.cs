@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Devices.Tests
 {
-    /// <summary>031 PcPos (Eghtesad Novin): the "@@PNA@@" length-prefixed frame over LAN.</summary>
+    /// <summary>PcPos (Eghtesad Novin): the "@@PNA@@" length-prefixed frame over LAN.</summary>
     public class PcPosTests
     {
         static string Frame(params string[] fields) => "@@PNA@@" + string.Concat(fields.Select(f => f.Length.ToString("00") + f));

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Devices.Tests
 {
-    /// <summary>042 POS_PC: length-prefixed TLV frames closed by a CRC-16 (ARC), over TCP (the PC listens, the terminal connects).</summary>
+    /// <summary>POS_PC: length-prefixed TLV frames closed by a CRC-16 (ARC), over TCP (the PC listens, the terminal connects).</summary>
     public class PosPcTests
     {
         /// <summary>CRC-16/ARC: polynomial 0x8005 reflected, initial 0, the check value of "123456789" is 0xBB3D.</summary>

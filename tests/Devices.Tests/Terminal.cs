@@ -16,7 +16,7 @@ namespace Devices.Tests
         public static (int Port, Task Done) Tcp(Action<NetworkStream> serve, int port = 0)
         {
             var listener = new TcpListener(IPAddress.Loopback, port);
-            // A fixed port (040's 8080) may be held a moment by another test run on this machine.
+            // A fixed port (PCPOSdll_lan's 8080) may be held a moment by another test run on this machine.
             for (int i = 0; ; i++)
                 try { listener.Start(); break; }
                 catch (SocketException) when (port != 0 && i < 100) { Thread.Sleep(200); }

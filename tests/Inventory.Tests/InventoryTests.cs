@@ -69,7 +69,7 @@ namespace Inventory.Tests
     {
         static InventoryTests()
         {
-            // As 057's and 068's ZennenexModuleInitializer join the modules; the server is this machine's.
+            // As Zennenex.LegacyInventory.UserInterface.WinForms's and LORVIRO's ZennenexModuleInitializer join the modules; the server is this machine's.
             var provider = new ConnectionStringProvider();
             provider.SetConnectionString("Data Source=localhost;Initial Catalog=LORVIRO;Integrated Security=True;Connect Timeout=3");
             DIContainer.Current.Kernel.Bind<IConnectionStringProvider>().ToConstant(provider);
