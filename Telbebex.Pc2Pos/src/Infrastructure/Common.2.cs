@@ -27,8 +27,8 @@ namespace Telbebex.Pc2Pos.Infrastructure
                 string fileContent = System.IO.File.ReadAllText(file.FullName , Encoding.UTF8);
                 // The lazy match stops at the first closing quote, so only the value attribute is
                 // replaced.
-                string ss = @"value=""(.+?)""";
-                string newAttValue = System.Text.RegularExpressions.Regex.Replace(System.Text.RegularExpressions.Regex.Match(fileContent, "<add key=\"AuthorizationId\".+?>").Value, ss,
+                string valuePattern = @"value=""(.+?)""";
+                string newAttValue = System.Text.RegularExpressions.Regex.Replace(System.Text.RegularExpressions.Regex.Match(fileContent, "<add key=\"AuthorizationId\".+?>").Value, valuePattern,
                              "value=\"" + currValue.ToString().PadLeft(6, '0') + "\"");
                 // Only the first AuthorizationId element found is rewritten.
                 fileContent = fileContent.Replace(System.Text.RegularExpressions.Regex.Match(fileContent, "<add key=\"AuthorizationId\".+?>").Value,
