@@ -1541,172 +1541,172 @@ namespace PcPosClassLibrary
             RecievedData recievedData = new RecievedData();
             switch (errorNum)
             {
-                case (int)errorTypes2.AlreadyReversed:
+                case (int)responseCodes.AlreadyReversed:
                         recievedData = new RecievedData { ErrorMessage = "خطا : already reversed", HasError = true, ErrorCode = 25 };                     
                     break;
-                case (int)errorTypes2.InvalidMerchant:
+                case (int)responseCodes.InvalidMerchant:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Invalid Merchant", HasError = true, ErrorCode = 3 };
                     break;
-                case (int)errorTypes2.SystemBusy:
+                case (int)responseCodes.SystemBusy:
                      recievedData = new RecievedData { ErrorMessage = "خطا : System Busy", HasError = true, ErrorCode = 9 };
                     break;
-                case (int)errorTypes2.TransactionInvalid:
+                case (int)responseCodes.TransactionInvalid:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Transaction Invalid", HasError = true, ErrorCode = 12 };
                     break;
-                case (int)errorTypes2.IncorrectAmount:
+                case (int)responseCodes.IncorrectAmount:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Incorrect Amount", HasError = true, ErrorCode = 13 };
                     break;
-                case (int)errorTypes2.InvalidCardNumber:
+                case (int)responseCodes.InvalidCardNumber:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Invalid Card Number", HasError = true, ErrorCode = 14 };
                     break;
-                case (int)errorTypes2.ReenterTransaction:
+                case (int)responseCodes.ReenterTransaction:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Reenter Transaction", HasError = true, ErrorCode = 19 };
                     break;
-                case (int)errorTypes2.RecordNotFound:
+                case (int)responseCodes.RecordNotFound:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Record Not Found", HasError = true, ErrorCode = 25 };
                     break;
-                case (int)errorTypes2.InvalidRequiredData:
+                case (int)responseCodes.InvalidRequiredData:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Invalid Required Data", HasError = true, ErrorCode = 30 };
                     break;
-                case (int)errorTypes2.InvalidAquirer:
+                case (int)responseCodes.InvalidAquirer:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Invalid Acquirer", HasError = true, ErrorCode = 31 };
                     break;
-                case (int)errorTypes2.ExpiredCard33:
+                case (int)responseCodes.ExpiredCard33:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Expired Card 33", HasError = true, ErrorCode = 33 };
                     break;
-                case (int)errorTypes2.NotApproval:
+                case (int)responseCodes.NotApproval:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Not Approval", HasError = true, ErrorCode = 34 };
                     break;
-                case (int)errorTypes2.RestrictedCard36:
+                case (int)responseCodes.RestrictedCard36:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Restricted Card 36", HasError = true, ErrorCode = 36 };
                     break;
-                case (int)errorTypes2.ExceededPinRetry:
+                case (int)responseCodes.ExceededPinRetry:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Exceeded Pin Retry", HasError = true, ErrorCode = 38 };
                     break;
-                case (int)errorTypes2.UnrecognizedAccountInfo:
+                case (int)responseCodes.UnrecognizedAccountInfo:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Unrecognized Account Info", HasError = true, ErrorCode = 39 };
                     break;
-                case (int)errorTypes2.LostCard:
+                case (int)responseCodes.LostCard:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Lost Card", HasError = true, ErrorCode = 41 };
                     break;
-                case (int)errorTypes2.StolenCard:
+                case (int)responseCodes.StolenCard:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Stolen Card", HasError = true, ErrorCode = 43 };
                     break;
-                case (int)errorTypes2.InsufficientFunds:
+                case (int)responseCodes.InsufficientFunds:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Insufficient Funds", HasError = true, ErrorCode = 51 };
                     break;
-                case (int)errorTypes2.ExpiredCard54:
+                case (int)responseCodes.ExpiredCard54:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Expired Card 54", HasError = true, ErrorCode = 54 };
                     break;
-                case (int)errorTypes2.IncorrectPIN:
+                case (int)responseCodes.IncorrectPIN:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Incorrect PIN", HasError = true, ErrorCode = 55 };
                     break;
-                case (int)errorTypes2.NoCardRecord:
+                case (int)responseCodes.NoCardRecord:
                      recievedData = new RecievedData { ErrorMessage = "خطا : No Card Record", HasError = true, ErrorCode = 56 };
                     break;
-                case (int)errorTypes2.ServiceNotAllowedOnCard:
+                case (int)responseCodes.ServiceNotAllowedOnCard:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Service Not Allowed On Card", HasError = true, ErrorCode = 57 };
                     break;
-                case (int)errorTypes2.CardNotAllowedOnTerminal:
+                case (int)responseCodes.CardNotAllowedOnTerminal:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Card Not Allowed On Terminal", HasError = true, ErrorCode = 58 };
                     break;
-                case (int)errorTypes2.WithdrawalAmount:
+                case (int)responseCodes.WithdrawalAmount:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Withdrawal Amount", HasError = true, ErrorCode = 61 };
                     break;
-                case (int)errorTypes2.RestrictedCard62:
+                case (int)responseCodes.RestrictedCard62:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Restricted Card 62", HasError = true, ErrorCode = 62 };
                     break;
-                case (int)errorTypes2.RestrictedWithdrawalNo:
+                case (int)responseCodes.RestrictedWithdrawalNo:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Restricted Withdrawal No", HasError = true, ErrorCode = 65 };
                     break;
-                case (int)errorTypes2.InactiveAccount:
+                case (int)responseCodes.InactiveAccount:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Inactive Account", HasError = true, ErrorCode = 66 };
                     break;
-                case (int)errorTypes2.CaptureCard:
+                case (int)responseCodes.CaptureCard:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Capture Card", HasError = true, ErrorCode = 67 };
                     break;
-                case (int)errorTypes2.ReceivedTooLate:
+                case (int)responseCodes.ReceivedTooLate:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Received Too Late", HasError = true, ErrorCode = 68 };
                     break;
-                case (int)errorTypes2.ExceededPasswordRetry:
+                case (int)responseCodes.ExceededPasswordRetry:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Exceeded Password Retry", HasError = true, ErrorCode = 75 };
                     break;
-                case (int)errorTypes2.IncorrectInterchangeAmount:
+                case (int)responseCodes.IncorrectInterchangeAmount:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Incorrect Interchange Amount", HasError = true, ErrorCode = 76 };
                     break;
-                case (int)errorTypes2.InvalidWorkingDay:
+                case (int)responseCodes.InvalidWorkingDay:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Invalid Working Day", HasError = true, ErrorCode = 77 };
                     break;
-                case (int)errorTypes2.InactiveCard:
+                case (int)responseCodes.InactiveCard:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Inactive Card", HasError = true, ErrorCode = 78 };
                     break;
-                case (int)errorTypes2.UndefinedAccount:
+                case (int)responseCodes.UndefinedAccount:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Undefined Account", HasError = true, ErrorCode = 79 };
                     break;
-                case (int)errorTypes2.InternalError:
+                case (int)responseCodes.InternalError:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Internal Error", HasError = true, ErrorCode = 80 };
                     break;
-                case (int)errorTypes2.NoResponse:
+                case (int)responseCodes.NoResponse:
                      recievedData = new RecievedData { ErrorMessage = "خطا : No Response", HasError = true, ErrorCode = 84 };
                     break;
-                case (int)errorTypes2.CutoffInProgress:
+                case (int)responseCodes.CutoffInProgress:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Cutoff In Progress", HasError = true, ErrorCode = 90 };
                     break;
-                case (int)errorTypes2.TimeOut:
+                case (int)responseCodes.TimeOut:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Time Out", HasError = true, ErrorCode = 91 };
                     break;
-                case (int)errorTypes2.InvalidCardIssuer:
+                case (int)responseCodes.InvalidCardIssuer:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Invalid Card Issuer", HasError = true, ErrorCode = 92 };
                     break;
-                case (int)errorTypes2.IncompleteTransaction:
+                case (int)responseCodes.IncompleteTransaction:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Incomplete Transaction", HasError = true, ErrorCode = 93 };
                     break;
-                case (int)errorTypes2.DuplicateMessage:
+                case (int)responseCodes.DuplicateMessage:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Duplicate Message", HasError = true, ErrorCode = 94 };
                     break;
-                case (int)errorTypes2.IncorrectOldPIN:
+                case (int)responseCodes.IncorrectOldPIN:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Incorrect Old PIN", HasError = true, ErrorCode = 95 };
                     break;
-                case (int)errorTypes2.AllChargeSold:
+                case (int)responseCodes.AllChargeSold:
                      recievedData = new RecievedData { ErrorMessage = "خطا : All Charge Sold", HasError = true, ErrorCode = 97 };
                     break;
-                case (int)errorTypes2.ChargeNotAvailable:
+                case (int)responseCodes.ChargeNotAvailable:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Charge Not Available", HasError = true, ErrorCode = 98 };
                     break;
-                case (int)errorTypes2.IncorrectBillPaymentID:
+                case (int)responseCodes.IncorrectBillPaymentID:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Incorrect Bill Payment ID", HasError = true, ErrorCode = 99 };
                     break;
-                case (int)errorTypes2.InvalidTransactionAmountTE:
+                case (int)responseCodes.InvalidTransactionAmountTE:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Invalid Transaction Amount (Terminal Error)", HasError = true, ErrorCode = 120 };
                     break;
-                case (int)errorTypes2.InvalidTerminalPasswordTE:
+                case (int)responseCodes.InvalidTerminalPasswordTE:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Invalid Terminal Password (Terminal Error)", HasError = true, ErrorCode = 121 };
                     break;
-                case (int)errorTypes2.InvalidBillIDTE:
+                case (int)responseCodes.InvalidBillIDTE:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Invalid Bill ID (Terminal Error)", HasError = true, ErrorCode = 122 };
                     break;
-                case (int)errorTypes2.InvalidPaymentIDTE:
+                case (int)responseCodes.InvalidPaymentIDTE:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Invalid Payment ID (Terminal Error)", HasError = true, ErrorCode = 123 };
                     break;
-                case (int)errorTypes2.InsufficientTransactionDataTE:
+                case (int)responseCodes.InsufficientTransactionDataTE:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Insufficient Transaction Data (Terminal Error)", HasError = true, ErrorCode = 124 };
                     break;
-                case (int)errorTypes2.InvalideVoucherCodeTE:
+                case (int)responseCodes.InvalideVoucherCodeTE:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Invalid eVoucher Code (Terminal Error) ", HasError = true, ErrorCode = 125 };
                     break;
-                case (int)errorTypes2.TransactionNotFoundTE:
+                case (int)responseCodes.TransactionNotFoundTE:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Transaction Not Found (Terminal Error) ", HasError = true, ErrorCode = 126 };
                     break;
-                case (int)errorTypes2.CardReaderOrGetPinTimeoutTE:
+                case (int)responseCodes.CardReaderOrGetPinTimeoutTE:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Card Reader Or Get Pin Time out(Terminal Error)", HasError = true, ErrorCode = 127 };
                     break;
-                case (int)errorTypes2.TransactionCancelByUserTE:
+                case (int)responseCodes.TransactionCancelByUserTE:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Transaction Cancel By User(Terminal Error)", HasError = true, ErrorCode = 128 };
                     break;
-                case (int)errorTypes2.OtherErrorTE:
+                case (int)responseCodes.OtherErrorTE:
                      recievedData = new RecievedData { ErrorMessage = "خطا : Other Error(Terminal Error)", HasError = true, ErrorCode = 129 };
                     break;
-                case (int)errorTypes2.CancelByPos:
+                case (int)responseCodes.CancelByPos:
                     recievedData = new RecievedData { ErrorMessage = "خطا : cancel by pos", HasError = true, ErrorCode = 129 };
                    break;
             }
@@ -1719,337 +1719,337 @@ namespace PcPosClassLibrary
             int ErrorCode = 0;
             if (receivedData[4].ToString() == "3" && receivedData[5].ToString() == "99")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.CancelByPos);
+                ErrorCode = Convert.ToInt16(responseCodes.CancelByPos);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
            
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "48" && receivedData[22].ToString() == "50")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.AlreadyReversed);
+                ErrorCode = Convert.ToInt16(responseCodes.AlreadyReversed);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "48" && receivedData[22].ToString() == "51")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.InvalidMerchant);
+                ErrorCode = Convert.ToInt16(responseCodes.InvalidMerchant);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "48" && receivedData[22].ToString() == "57")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.SystemBusy);
+                ErrorCode = Convert.ToInt16(responseCodes.SystemBusy);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "49" && receivedData[22].ToString() == "50")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.TransactionInvalid);
+                ErrorCode = Convert.ToInt16(responseCodes.TransactionInvalid);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "49" && receivedData[22].ToString() == "51")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.IncorrectAmount);
+                ErrorCode = Convert.ToInt16(responseCodes.IncorrectAmount);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "49" && receivedData[22].ToString() == "52")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.InvalidCardNumber);
+                ErrorCode = Convert.ToInt16(responseCodes.InvalidCardNumber);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "49" && receivedData[22].ToString() == "57")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.ReenterTransaction);
+                ErrorCode = Convert.ToInt16(responseCodes.ReenterTransaction);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "50" && receivedData[22].ToString() == "53")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.RecordNotFound);
+                ErrorCode = Convert.ToInt16(responseCodes.RecordNotFound);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "51" && receivedData[22].ToString() == "48")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.InvalidRequiredData);
+                ErrorCode = Convert.ToInt16(responseCodes.InvalidRequiredData);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "51" && receivedData[22].ToString() == "49")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.InvalidAquirer);
+                ErrorCode = Convert.ToInt16(responseCodes.InvalidAquirer);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "51" && receivedData[22].ToString() == "51")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.ExpiredCard33);
+                ErrorCode = Convert.ToInt16(responseCodes.ExpiredCard33);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "51" && receivedData[22].ToString() == "52")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.NotApproval);
+                ErrorCode = Convert.ToInt16(responseCodes.NotApproval);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "51" && receivedData[22].ToString() == "54")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.RestrictedCard36);
+                ErrorCode = Convert.ToInt16(responseCodes.RestrictedCard36);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "51" && receivedData[22].ToString() == "56")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.ExceededPinRetry);
+                ErrorCode = Convert.ToInt16(responseCodes.ExceededPinRetry);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "51" && receivedData[22].ToString() == "57")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.UnrecognizedAccountInfo);
+                ErrorCode = Convert.ToInt16(responseCodes.UnrecognizedAccountInfo);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
            
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "52" && receivedData[22].ToString() == "49")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.LostCard);
+                ErrorCode = Convert.ToInt16(responseCodes.LostCard);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "52" && receivedData[22].ToString() == "51")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.StolenCard);
+                ErrorCode = Convert.ToInt16(responseCodes.StolenCard);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "53" && receivedData[22].ToString() == "49")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.InsufficientFunds);
+                ErrorCode = Convert.ToInt16(responseCodes.InsufficientFunds);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "53" && receivedData[22].ToString() == "52")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.ExpiredCard54);
+                ErrorCode = Convert.ToInt16(responseCodes.ExpiredCard54);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "53" && receivedData[22].ToString() == "53")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.IncorrectPIN);
+                ErrorCode = Convert.ToInt16(responseCodes.IncorrectPIN);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "53" && receivedData[22].ToString() == "54")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.NoCardRecord);
+                ErrorCode = Convert.ToInt16(responseCodes.NoCardRecord);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "53" && receivedData[22].ToString() == "55")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.ServiceNotAllowedOnCard);
+                ErrorCode = Convert.ToInt16(responseCodes.ServiceNotAllowedOnCard);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "53" && receivedData[22].ToString() == "56")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.CardNotAllowedOnTerminal);
+                ErrorCode = Convert.ToInt16(responseCodes.CardNotAllowedOnTerminal);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "54" && receivedData[22].ToString() == "49")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.WithdrawalAmount);
+                ErrorCode = Convert.ToInt16(responseCodes.WithdrawalAmount);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "54" && receivedData[22].ToString() == "50")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.RestrictedCard62);
+                ErrorCode = Convert.ToInt16(responseCodes.RestrictedCard62);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "54" && receivedData[22].ToString() == "53")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.RestrictedWithdrawalNo);
+                ErrorCode = Convert.ToInt16(responseCodes.RestrictedWithdrawalNo);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "54" && receivedData[22].ToString() == "54")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.InactiveAccount);
+                ErrorCode = Convert.ToInt16(responseCodes.InactiveAccount);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "54" && receivedData[22].ToString() == "55")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.CaptureCard);
+                ErrorCode = Convert.ToInt16(responseCodes.CaptureCard);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "54" && receivedData[22].ToString() == "56")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.ReceivedTooLate);
+                ErrorCode = Convert.ToInt16(responseCodes.ReceivedTooLate);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "55" && receivedData[22].ToString() == "53")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.ExceededPasswordRetry);
+                ErrorCode = Convert.ToInt16(responseCodes.ExceededPasswordRetry);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "55" && receivedData[22].ToString() == "54")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.IncorrectInterchangeAmount);
+                ErrorCode = Convert.ToInt16(responseCodes.IncorrectInterchangeAmount);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "55" && receivedData[22].ToString() == "55")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.InvalidWorkingDay);
+                ErrorCode = Convert.ToInt16(responseCodes.InvalidWorkingDay);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "55" && receivedData[22].ToString() == "56")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.InactiveCard);
+                ErrorCode = Convert.ToInt16(responseCodes.InactiveCard);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "55" && receivedData[22].ToString() == "57")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.UndefinedAccount);
+                ErrorCode = Convert.ToInt16(responseCodes.UndefinedAccount);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "56" && receivedData[22].ToString() == "48")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.InternalError);
+                ErrorCode = Convert.ToInt16(responseCodes.InternalError);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "56" && receivedData[22].ToString() == "52")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.NoResponse);
+                ErrorCode = Convert.ToInt16(responseCodes.NoResponse);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "57" && receivedData[22].ToString() == "48")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.CutoffInProgress);
+                ErrorCode = Convert.ToInt16(responseCodes.CutoffInProgress);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
            
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "57" && receivedData[22].ToString() == "49")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.TimeOut);
+                ErrorCode = Convert.ToInt16(responseCodes.TimeOut);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "57" && receivedData[22].ToString() == "50")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.InvalidCardIssuer);
+                ErrorCode = Convert.ToInt16(responseCodes.InvalidCardIssuer);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "57" && receivedData[22].ToString() == "51")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.IncompleteTransaction);
+                ErrorCode = Convert.ToInt16(responseCodes.IncompleteTransaction);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "57" && receivedData[22].ToString() == "52")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.DuplicateMessage);
+                ErrorCode = Convert.ToInt16(responseCodes.DuplicateMessage);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "57" && receivedData[22].ToString() == "53")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.IncorrectOldPIN);
+                ErrorCode = Convert.ToInt16(responseCodes.IncorrectOldPIN);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "57" && receivedData[22].ToString() == "55")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.AllChargeSold);
+                ErrorCode = Convert.ToInt16(responseCodes.AllChargeSold);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "57" && receivedData[22].ToString() == "56")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.ChargeNotAvailable);
+                ErrorCode = Convert.ToInt16(responseCodes.ChargeNotAvailable);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "48" && receivedData[21].ToString() == "57" && receivedData[22].ToString() == "57")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.IncorrectBillPaymentID);
+                ErrorCode = Convert.ToInt16(responseCodes.IncorrectBillPaymentID);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "49" && receivedData[21].ToString() == "50" && receivedData[22].ToString() == "48")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.InvalidTransactionAmountTE);
+                ErrorCode = Convert.ToInt16(responseCodes.InvalidTransactionAmountTE);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "49" && receivedData[21].ToString() == "50" && receivedData[22].ToString() == "49")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.InvalidTerminalPasswordTE);
+                ErrorCode = Convert.ToInt16(responseCodes.InvalidTerminalPasswordTE);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "49" && receivedData[21].ToString() == "50" && receivedData[22].ToString() == "50")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.InvalidBillIDTE);
+                ErrorCode = Convert.ToInt16(responseCodes.InvalidBillIDTE);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "49" && receivedData[21].ToString() == "50" && receivedData[22].ToString() == "51")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.InvalidPaymentIDTE);
+                ErrorCode = Convert.ToInt16(responseCodes.InvalidPaymentIDTE);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "49" && receivedData[21].ToString() == "50" && receivedData[22].ToString() == "52")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.InsufficientTransactionDataTE);
+                ErrorCode = Convert.ToInt16(responseCodes.InsufficientTransactionDataTE);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "49" && receivedData[21].ToString() == "50" && receivedData[22].ToString() == "53")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.InvalideVoucherCodeTE);
+                ErrorCode = Convert.ToInt16(responseCodes.InvalideVoucherCodeTE);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "49" && receivedData[21].ToString() == "50" && receivedData[22].ToString() == "54")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.TransactionNotFoundTE);
+                ErrorCode = Convert.ToInt16(responseCodes.TransactionNotFoundTE);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "49" && receivedData[21].ToString() == "50" && receivedData[22].ToString() == "55")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.CardReaderOrGetPinTimeoutTE);
+                ErrorCode = Convert.ToInt16(responseCodes.CardReaderOrGetPinTimeoutTE);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "49" && receivedData[21].ToString() == "50" && receivedData[22].ToString() == "56")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.TransactionCancelByUserTE);
+                ErrorCode = Convert.ToInt16(responseCodes.TransactionCancelByUserTE);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             
             else if (receivedData[20].ToString() == "49" && receivedData[21].ToString() == "50" && receivedData[22].ToString() == "57")
             {
-                ErrorCode = Convert.ToInt16(errorTypes2.OtherErrorTE);
+                ErrorCode = Convert.ToInt16(responseCodes.OtherErrorTE);
                 recievedData = setErrorTransactionStatus(ErrorCode);
             }
             return recievedData;

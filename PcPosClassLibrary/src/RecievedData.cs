@@ -16,7 +16,7 @@ namespace PcPosClassLibrary
     /// Numeric terminal response codes; each member's value is the code itself, so values must not
     /// be renumbered. Names ending in TE hold codes 120 to 129, and CancelByPos is 999.
     /// </summary>
-    public enum errorTypes2
+    public enum responseCodes
     {
         AlreadyReversed = 2,
         InvalidMerchant = 3,
