@@ -32,7 +32,7 @@ namespace PcPosDll
         public EventHandler<PosResult> OnTransactionResult;
         public EventHandler<PosLogsResult> OnLogResult;
         public EventHandler<PosCardInfoResult> OnCardInfoResult;
-        public String PcPosMessageVersion = "000";
+        public String PcPosMessageVersion = FrameVersion.Sadad;
         public PcPosCommand()
         {
             // Sets |DataDirectory| for the whole AppDomain. This affects any connection string in
@@ -60,11 +60,11 @@ namespace PcPosDll
                 if (value != "")
                 {
                     P3500.PosSerialNo = value;
-                    PcPosMessageVersion = "001";
+                    PcPosMessageVersion = FrameVersion.SadadEncryption;
                 }
                 else
                 {
-                    PcPosMessageVersion = "000";
+                    PcPosMessageVersion = FrameVersion.Sadad;
                     P3500.PosSerialNo = "";
                 }
             }
@@ -321,7 +321,7 @@ namespace PcPosDll
                 try
                 {
                     var timeout = new[] { 6000, 6000, 6000 };
-                    var inmRequest = P3500.CreatePcPosFrame(new byte[0], PacketType.Inm, PosSerialNo, "002");
+                    var inmRequest = P3500.CreatePcPosFrame(new byte[0], PacketType.Inm, PosSerialNo, FrameVersion.SadadV2);
                     var job = P3500.Send(pPcPosStream, inmRequest, timeout, pCancel, pConnectionType, true);
                     PosCardInfoResult inmResult;
                     job.Wait();
@@ -334,7 +334,7 @@ namespace PcPosDll
                     }
 
                     var cardInfoRequestData = RequestCardInfoDetailes.SerializeRequestData();
-                    var requestPacket = P3500.CreatePcPosFrame(cardInfoRequestData, PacketType.Request, PosSerialNo, "002");
+                    var requestPacket = P3500.CreatePcPosFrame(cardInfoRequestData, PacketType.Request, PosSerialNo, FrameVersion.SadadV2);
                     var requestJob = P3500.Send(pPcPosStream, requestPacket, timeout, pCancel, pConnectionType, true);
                     requestJob.Wait();
 
@@ -404,7 +404,7 @@ namespace PcPosDll
                 try
                 {
                     var timeout = new[] { 6000, 6000, 6000 };
-                    var inmRequest = P3500.CreatePcPosFrame(new byte[0], PacketType.Inm, PosSerialNo, "002");
+                    var inmRequest = P3500.CreatePcPosFrame(new byte[0], PacketType.Inm, PosSerialNo, FrameVersion.SadadV2);
                     var job = P3500.Send(pPcPosStream, inmRequest, timeout, pCancel, pConnectionType, true);
                     PosLogsResult result;
                     job.Wait();
@@ -418,7 +418,7 @@ namespace PcPosDll
                     }
 
                     var inmRequestData = RequestDetailes.SerializeRequestData();
-                    var requestPacket = P3500.CreatePcPosFrame(inmRequestData, PacketType.Request, PosSerialNo, "002");
+                    var requestPacket = P3500.CreatePcPosFrame(inmRequestData, PacketType.Request, PosSerialNo, FrameVersion.SadadV2);
                     var requestJob = P3500.Send(pPcPosStream, requestPacket, timeout, pCancel, pConnectionType, true);
                     requestJob.Wait();
                     

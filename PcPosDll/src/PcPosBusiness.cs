@@ -71,7 +71,7 @@ namespace PcPosDll
             {
                 Directory.CreateDirectory(_logPath + @"\..\");
             }
-            _posCommand = new PcPosCommand { PcPosMessageVersion = "000" };
+            _posCommand = new PcPosCommand { PcPosMessageVersion = FrameVersion.Sadad };
         }
 
         #region IDisposable
@@ -153,28 +153,28 @@ namespace PcPosDll
                     {
                         if (value.Length == 0)
                         {
-                            _posCommand.PcPosMessageVersion = "000";
-                            _posCommand.P3500.PcPosMessageVersion = "000";
+                            _posCommand.PcPosMessageVersion = FrameVersion.Sadad;
+                            _posCommand.P3500.PcPosMessageVersion = FrameVersion.Sadad;
                             _posCommand.PosSerialNo = "";
                         }
                         else
                         {
                             _posCommand.PosSerialNo = value.ToLower().PadRight(16, ' ');
-                            _posCommand.PcPosMessageVersion = "001";
-                            _posCommand.P3500.PcPosMessageVersion = "001";
+                            _posCommand.PcPosMessageVersion = FrameVersion.SadadEncryption;
+                            _posCommand.P3500.PcPosMessageVersion = FrameVersion.SadadEncryption;
                         }
                     }
                     else
                     {
-                        _posCommand.PcPosMessageVersion = "000";
-                        _posCommand.P3500.PcPosMessageVersion = "000";
+                        _posCommand.PcPosMessageVersion = FrameVersion.Sadad;
+                        _posCommand.P3500.PcPosMessageVersion = FrameVersion.Sadad;
                         _posCommand.PosSerialNo = "";
                     }
                 }
                 catch (Exception ex)
                 {
-                    _posCommand.PcPosMessageVersion = "000";
-                    _posCommand.P3500.PcPosMessageVersion = "000";
+                    _posCommand.PcPosMessageVersion = FrameVersion.Sadad;
+                    _posCommand.P3500.PcPosMessageVersion = FrameVersion.Sadad;
                     _posCommand.PosSerialNo = "";
                     Console.WriteLine(ex.ToString());
                     using (StreamWriter sw = File.AppendText(_logPath))
@@ -1772,7 +1772,7 @@ namespace PcPosDll
                 _posCommand.OnLogResult = null;
                 _posCommand.SaleDetailes.MessageType = "0200";
                 _posCommand.SaleDetailes.ProccessingCode = "000000";
-                _posCommand.RequestDetailes.FunctionCode = "0001";
+                _posCommand.RequestDetailes.FunctionCode = FunctionCodeV1.LastTransactionReq;
                 // An empty or null LastTransactionCount is sent as "05". Any other text is sent
                 // unchanged.
                 _posCommand.RequestDetailes.LastTransactionCount =
@@ -1854,7 +1854,7 @@ namespace PcPosDll
                     _cancelTransaction = new JobCancellationTokenSource();
 
                     _posCommand.OnLogResult = OnLogResult;
-                    _posCommand.RequestDetailes.FunctionCode = "0001";
+                    _posCommand.RequestDetailes.FunctionCode = FunctionCodeV1.LastTransactionReq;
                     _posCommand.RequestDetailes.LastTransactionCount =
                         string.IsNullOrEmpty(LastTransactionCount) ? "05" : LastTransactionCount;
                     _posCommand.RequestDetailes.LastTransactionType = LastTransactionType;

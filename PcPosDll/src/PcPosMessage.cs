@@ -25,7 +25,7 @@ namespace PcPosDll
 
         public string PosSerialNo;
 
-        public string PcPosMessageVersion = "000"; //? By default Message version
+        public string PcPosMessageVersion = FrameVersion.Sadad; //? By default Message version
 
         #endregion
         
@@ -64,11 +64,11 @@ namespace PcPosDll
 
                     List<byte> VersionRec = Frame.GetRange(FramePduLen.Header + FramePduLen.Length, FramePduLen.Version);
 
-                    if (!Encoding.ASCII.GetString(VersionRec.ToArray()).Equals("300"))
+                    if (!Encoding.ASCII.GetString(VersionRec.ToArray()).Equals(FrameVersion.Khadamat))
                     {
                         IsHnadShakeOn = true;
                     }
-                    else if (!Encoding.ASCII.GetString(VersionRec.ToArray()).Equals("300"))
+                    else if (!Encoding.ASCII.GetString(VersionRec.ToArray()).Equals(FrameVersion.Khadamat))
                     {
                         IsHnadShakeOn = false;
                     }
@@ -142,7 +142,7 @@ namespace PcPosDll
                 throw;
             }
         }
-        public byte[] CreatePcPosFrame(byte[] inBuffer, PacketType type, string SerialNo, string version = "000")
+        public byte[] CreatePcPosFrame(byte[] inBuffer, PacketType type, string SerialNo, string version = FrameVersion.Sadad)
         {
             try
             {
@@ -151,7 +151,7 @@ namespace PcPosDll
                 byte[] key = new byte[16] { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
                 List<byte> Frame = new List<byte>();
 
-                if (version.Equals("001"))
+                if (version.Equals(FrameVersion.SadadEncryption))
                 {
                     byte[] SerialNumber = Encoding.ASCII.GetBytes(SerialNo);
                     InputMessage.AddRange(Encoding.ASCII.GetBytes(inBuffer.Length.ToString("000")));
@@ -183,7 +183,7 @@ namespace PcPosDll
                     Frame.Add(CalLrc(Frame.GetRange(FramePduLen.Header, FramePduLen.Length + FramePduLen.Version + FramePduLen.PacketType + Encrypted.Length).ToArray()));
                     return Frame.ToArray();
                 }
-                else if (version.Equals("000"))
+                else if (version.Equals(FrameVersion.Sadad))
                 {
                     Frame.Add((byte)PacketType.Stx);
                     Frame.AddRange(Encoding.ASCII.GetBytes((FramePduLen.Version + FramePduLen.Lrc + FramePduLen.Footer + FramePduLen.Footer + inBuffer.Length).ToString().PadLeft(FramePduLen.Length, ' ')));
@@ -194,11 +194,11 @@ namespace PcPosDll
                     Frame.Add(CalLrc(Frame.GetRange(FramePduLen.Header, FramePduLen.Length + FramePduLen.Version + FramePduLen.PacketType + inBuffer.Length).ToArray()));
                     return Frame.ToArray();
                 }
-                else if (version.Equals("002"))
+                else if (version.Equals(FrameVersion.SadadV2))
                 {
                     Frame.Add((byte)PacketType.Stx);
                     Frame.AddRange(Encoding.ASCII.GetBytes((FramePduLen.Version + FramePduLen.Lrc + FramePduLen.Footer + FramePduLen.Footer + inBuffer.Length).ToString().PadLeft(FramePduLen.Length, ' ')));
-                    Frame.AddRange(Encoding.ASCII.GetBytes("002"));
+                    Frame.AddRange(Encoding.ASCII.GetBytes(FrameVersion.SadadV2));
                     Frame.Add((byte)type);
                     Frame.AddRange(inBuffer);
                     Frame.Add((byte)PacketType.Etx);
