@@ -1392,7 +1392,7 @@ public class clsMessage : clsMessage._clsMessage
         }
         else
         {
-            if (com.ConnType == 0)
+            if (com.ConnType == (int)clsCommunication.connectionType.COM_USB)
             {
                 com.open();
                 com.send(bufOrg, bufferLen);
@@ -1423,7 +1423,7 @@ public class clsMessage : clsMessage._clsMessage
         try
         {
             byte[]? buffer;
-            if (com.ConnType == 0)
+            if (com.ConnType == (int)clsCommunication.connectionType.COM_USB)
             {
                 com.open();
                 buffer = com.receive();
@@ -1448,7 +1448,7 @@ public class clsMessage : clsMessage._clsMessage
         }
         catch (Exception)
         {
-            if (com.ConnType == 0)
+            if (com.ConnType == (int)clsCommunication.connectionType.COM_USB)
                 com.close();
             result = -1;
         }
