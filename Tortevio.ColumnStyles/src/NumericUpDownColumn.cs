@@ -990,12 +990,12 @@ namespace Tortevio.ColumnStyles
 							S2.ThemePainter.DrawEditBox(g, rect, isDisabled, backBrush, false);
 
 							buttonRect = rect;
-							bool flag = true;
+							bool buttonsOnRight = true;
 							// Buttons go on the right for right-aligned buttons in left-to-right
 							// layout, or left-aligned buttons in right-to-left layout, since the
 							// layout mirrors.
-							flag = ((numericUpDown.UpDownAlign == LeftRightAlignment.Right) && !alignToRight) | ((numericUpDown.UpDownAlign != LeftRightAlignment.Left) ? false : alignToRight);
-							if (flag)
+							buttonsOnRight = ((numericUpDown.UpDownAlign == LeftRightAlignment.Right) && !alignToRight) | ((numericUpDown.UpDownAlign != LeftRightAlignment.Left) ? false : alignToRight);
+							if (buttonsOnRight)
 							{
 								// A 16-pixel button strip sits 2 pixels in from the edge and is
 								// split into equal up and down halves.
