@@ -255,10 +255,10 @@ namespace POS_PC
                 // "0036".
                 int total_len = len + 4;
                 byteOut = new byte[total_len];
-                string str4 = "";
-                str4 = total_len.ToString().PadLeft(4, '0');
+                string lengthPrefix = "";
+                lengthPrefix = total_len.ToString().PadLeft(4, '0');
                 tlv_item = null;
-                tlv_item = System.Text.Encoding.ASCII.GetBytes(str4);
+                tlv_item = System.Text.Encoding.ASCII.GetBytes(lengthPrefix);
 
                 // After this loop j is 4, so the copy below starts right after the prefix.
                 for (j = 0; j < tlv_item.Length; j++)
@@ -781,10 +781,10 @@ namespace POS_PC
                 len = j;
                 int total_len = len + 4;
                 byteOut = new byte[total_len];
-                string str4 = "";
-                str4 = total_len.ToString().PadLeft(4, '0');
+                string lengthPrefix = "";
+                lengthPrefix = total_len.ToString().PadLeft(4, '0');
                 tlv_item = null;
-                tlv_item = System.Text.Encoding.ASCII.GetBytes(str4);
+                tlv_item = System.Text.Encoding.ASCII.GetBytes(lengthPrefix);
 
                 for (j = 0; j < tlv_item.Length; j++)
                 {

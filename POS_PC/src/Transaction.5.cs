@@ -30,7 +30,7 @@ namespace POS_PC
             int i, j;
             int iLen = 0;
             int iLen2 = 0;
-            string str1 = "";
+            string lengthPrefix = "";
             string CommunicationType = POS_PC.Globals.POSPC_CommunicationType;
 
             // Checks run in this order so that a bad communication setting or bad input returns
@@ -203,10 +203,10 @@ namespace POS_PC
                 // bytes make iLen 32, so the prefix is "0036" and 36 bytes are sent.
                 iLen2 = iLen + 4;
                 SendMsg2 = new Byte[iLen2];
-                str1 = "";
-                str1 = iLen2.ToString().PadLeft(4, '0');
+                lengthPrefix = "";
+                lengthPrefix = iLen2.ToString().PadLeft(4, '0');
                 Temp3 = null;
-                Temp3 = System.Text.Encoding.ASCII.GetBytes(str1);
+                Temp3 = System.Text.Encoding.ASCII.GetBytes(lengthPrefix);
                 for (j = 0; j < Temp3.Length; j++)
                     SendMsg2[j] = Temp3[j];
                 for (i = 0; i < iLen; i++)
@@ -458,7 +458,7 @@ namespace POS_PC
             int i, j;
             int iLen = 0;
             int iLen2 = 0; 
-            string str1 = "";
+            string lengthPrefix = "";
             string CommunicationType = POS_PC.Globals.POSPC_CommunicationType;
 
             CheckCommuTypeRet = CheckCommuType();
@@ -637,10 +637,10 @@ namespace POS_PC
                 // give "0044".
                 iLen2 = iLen + 4;
                 SendMsg2 = new Byte[iLen2];
-                str1 = "";
-                str1 = iLen2.ToString().PadLeft(4, '0');
+                lengthPrefix = "";
+                lengthPrefix = iLen2.ToString().PadLeft(4, '0');
                 Temp3 = null;
-                Temp3 = System.Text.Encoding.ASCII.GetBytes(str1);  
+                Temp3 = System.Text.Encoding.ASCII.GetBytes(lengthPrefix);  
                 for (j = 0; j < Temp3.Length; j++)
                     SendMsg2[j] = Temp3[j];
 
