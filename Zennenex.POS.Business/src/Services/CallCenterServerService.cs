@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using System.ServiceModel;
 using Zennenex.POS.Business.Interfaces;
 using Zennenex.POS.Model;
+using EventTypes = Zennenex.POS.Model.CallCenter.EventTypes;
+using MessageTypes = Zennenex.POS.Model.CallCenter.MessageTypes;
 using ZennenexCallCenterServer = Zennenex.POS.Business.WebServiceClients.ZennenexCallCenterServer;
 
 namespace Zennenex.POS.Business.Services
@@ -153,7 +155,7 @@ namespace Zennenex.POS.Business.Services
             CallCenterFactureLog factureLog = new CallCenterFactureLog()
             {
                 FactureId = factureId,
-                EventTypeId = 1,                
+                EventTypeId = (int)EventTypes.ServerFactureAdded,                
                 Date= DateTime.Now,
                 BranchId = (int)branchId
             };
@@ -162,7 +164,7 @@ namespace Zennenex.POS.Business.Services
             // Add message
             CallCenterMessage callCenterMessage = new CallCenterMessage()
             {
-                MessageTypeId = 11,
+                MessageTypeId = (int)MessageTypes.ServerFactureAdded,
                 ForeignId = factureId,
                 CreateDate = DateTime.Now,
                 BranchId = (int)branchId
@@ -194,7 +196,7 @@ namespace Zennenex.POS.Business.Services
             CallCenterFactureLog factureLog = new CallCenterFactureLog()
             {
                 FactureId = factureId,
-                EventTypeId = 6,
+                EventTypeId = (int)EventTypes.ServerFactureEdited,
                 Date = DateTime.Now,
                 BranchId = branchId
             };
@@ -203,7 +205,7 @@ namespace Zennenex.POS.Business.Services
             // Add message
             CallCenterMessage callCenterMessage = new CallCenterMessage()
             {
-                MessageTypeId = 12,
+                MessageTypeId = (int)MessageTypes.ServerFactureEdited,
                 ForeignId = factureId,
                 CreateDate = DateTime.Now,
                 BranchId = branchId
@@ -227,7 +229,7 @@ namespace Zennenex.POS.Business.Services
             CallCenterFactureLog factureLog = new CallCenterFactureLog()
             {
                 FactureId = factureId,
-                EventTypeId = 11,
+                EventTypeId = (int)EventTypes.ServerFactureDeleted,
                 Date = DateTime.Now,
                 BranchId = branchId
             };
@@ -236,7 +238,7 @@ namespace Zennenex.POS.Business.Services
             // Add message
             CallCenterMessage callCenterMessage = new CallCenterMessage()
             {
-                MessageTypeId = 13,
+                MessageTypeId = (int)MessageTypes.ServerFactureDeleted,
                 ForeignId = factureId,
                 CreateDate = DateTime.Now,
                 BranchId = branchId
@@ -456,7 +458,7 @@ namespace Zennenex.POS.Business.Services
             CallCenterFactureLog factureLog = new CallCenterFactureLog()
             {
                 FactureId = factureId,
-                EventTypeId = 4,
+                EventTypeId = (int)EventTypes.ClientAddedFactureAccepted,
                 Date = DateTime.Now,
                 BranchId = branchId
             };
@@ -482,7 +484,7 @@ namespace Zennenex.POS.Business.Services
             CallCenterFactureLog factureLog = new CallCenterFactureLog()
             {
                 FactureId = factureId,
-                EventTypeId = 5,
+                EventTypeId = (int)EventTypes.ClientAddedFactureRejected,
                 Date = DateTime.Now,
                 BranchId = branchId
             };
@@ -506,7 +508,7 @@ namespace Zennenex.POS.Business.Services
             CallCenterFactureLog factureLog = new CallCenterFactureLog()
             {
                 FactureId = factureId,
-                EventTypeId = 9,
+                EventTypeId = (int)EventTypes.ClientEditedFactureAccepted,
                 Date = DateTime.Now,
                 BranchId = branchId
             };
@@ -528,7 +530,7 @@ namespace Zennenex.POS.Business.Services
             CallCenterFactureLog factureLog = new CallCenterFactureLog()
             {
                 FactureId = factureId,
-                EventTypeId = 10,
+                EventTypeId = (int)EventTypes.ClientEditedFactureRejected,
                 Date = DateTime.Now,
                 BranchId = branchId
             };
@@ -552,7 +554,7 @@ namespace Zennenex.POS.Business.Services
             CallCenterFactureLog factureLog = new CallCenterFactureLog()
             {
                 FactureId = factureId,
-                EventTypeId = 14,
+                EventTypeId = (int)EventTypes.ClientDeletedFactureAccepted,
                 Date = DateTime.Now,
                 BranchId = branchId
             };
@@ -572,7 +574,7 @@ namespace Zennenex.POS.Business.Services
             CallCenterFactureLog factureLog = new CallCenterFactureLog()
             {
                 FactureId = factureId,
-                EventTypeId = 15,
+                EventTypeId = (int)EventTypes.ClientAcceptedFactureDelivered,
                 Date = DateTime.Now,
                 BranchId = branchId
             };
@@ -592,7 +594,7 @@ namespace Zennenex.POS.Business.Services
             CallCenterFactureLog factureLog = new CallCenterFactureLog()
             {
                 FactureId = factureId,
-                EventTypeId = 16,
+                EventTypeId = (int)EventTypes.ClientAcceptedFacturePaidOff,
                 Date = DateTime.Now,
                 BranchId = branchId
             };
