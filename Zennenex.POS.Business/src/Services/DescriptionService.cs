@@ -18,7 +18,7 @@ namespace Zennenex.POS.Business.Services
 
         public DescriptionService()
         {
-            _repository = new DescriptionRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            _repository = new DescriptionRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
         }
 
         public Description Add(Description description)

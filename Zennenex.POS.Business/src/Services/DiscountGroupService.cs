@@ -17,7 +17,7 @@ namespace Zennenex.POS.Business.Services
 
         public DiscountGroupService()
         {
-            _repository = new DiscountGroupRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            _repository = new DiscountGroupRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
         }
 
         public List<DiscountGroup> GetAll()

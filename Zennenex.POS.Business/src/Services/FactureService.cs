@@ -16,7 +16,7 @@ namespace Zennenex.POS.Business.Services
     {
         public Model.Facture Insert(Model.Facture facture)
         {
-            FactureRepository repository = new FactureRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            FactureRepository repository = new FactureRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
             repository.Add(facture);
             // Reloads after adding so the caller gets the stored invoice, including the id
             // assigned on save.
@@ -25,14 +25,14 @@ namespace Zennenex.POS.Business.Services
 
         public Model.Facture Edit(Model.Facture facture)
         {
-            FactureRepository repository = new FactureRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            FactureRepository repository = new FactureRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
             repository.Edit(facture);
             return repository.Get(facture.Id);
         }
 
         public Model.Facture Get(int id)
         {
-            FactureRepository repository = new FactureRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            FactureRepository repository = new FactureRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
             return repository.Get(id);
         }
 
@@ -41,7 +41,7 @@ namespace Zennenex.POS.Business.Services
         /// </summary>
         public Model.Facture GetLastFacture(int userId)
         {
-            FactureRepository repository = new FactureRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            FactureRepository repository = new FactureRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
             // On an empty table the nullable max yields null, so the id falls back to 0 and Get is
             // asked for id 0.
             int factureId = repository.GetAll().Max(f => (int?)f.Id) ?? 0;
@@ -50,7 +50,7 @@ namespace Zennenex.POS.Business.Services
 
         public Model.Facture GetPreviousFacture(int userId, int currentFactureId)
         {
-            FactureRepository repository = new FactureRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            FactureRepository repository = new FactureRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
             // When no earlier invoice exists, FirstOrDefault gives 0 and Get(0) is called. Deleted
             // invoices are not filtered out.
             int factureId = repository.GetAll().Where(f => f.Id < currentFactureId).OrderByDescending(f => f.Id).Select(f => f.Id).FirstOrDefault();
@@ -59,7 +59,7 @@ namespace Zennenex.POS.Business.Services
 
         public Model.Facture GetNextFacture(int userId, int currentFactureId)
         {
-            FactureRepository repository = new FactureRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            FactureRepository repository = new FactureRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
             // Same as the previous lookup but ascending; past the last invoice the id becomes 0.
             int factureId = repository.GetAll().Where(f => f.Id > currentFactureId).OrderBy(f => f.Id).Select(f => f.Id).FirstOrDefault();
             return repository.Get(factureId);
@@ -71,7 +71,7 @@ namespace Zennenex.POS.Business.Services
         /// </summary>
         public Model.Facture DeleteFacture(int factureId)
         {
-            FactureRepository repository = new FactureRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            FactureRepository repository = new FactureRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
             Model.Facture facture = repository.Get(factureId);
 
             if (facture == null)
@@ -88,7 +88,7 @@ namespace Zennenex.POS.Business.Services
         /// </summary>
         public void ChangeDeliveryPrices(int factureId, int deliveryPaymentPrice, int driverSharePrice)
         {
-            FactureRepository repository = new FactureRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            FactureRepository repository = new FactureRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
             Model.Facture facture = repository.GetAll().Where(f => f.Id == factureId).FirstOrDefault();
 
             if (facture == null)
@@ -101,7 +101,7 @@ namespace Zennenex.POS.Business.Services
 
         public Model.Facture GetByServerId(int serverFactureId)
         {
-            FactureRepository repository = new FactureRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            FactureRepository repository = new FactureRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
             return repository.GetByServerId(serverFactureId);
 
         } 

@@ -15,7 +15,7 @@ namespace Zennenex.POS.Business.Services
 
         public FullMenuService()
         {
-            _repository = new OverallMenuRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            _repository = new OverallMenuRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
         }
 
         public FullMenu GetFullMenu(int menuId)

@@ -16,7 +16,7 @@ namespace Zennenex.POS.Business.Services
         private IMemberIntroductionMethodRepository _repository;
         public MemberIntroductionMethodService()
         {
-            _repository = new MemberIntroductionMethodRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            _repository = new MemberIntroductionMethodRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
         }
 
         public MemberIntroductionMethod AddWithIdentity(MemberIntroductionMethod introductionMethod)

@@ -16,7 +16,7 @@ namespace Zennenex.POS.Business.Services
         private IMemberKindRepository _repository;
         public MemberKindService()
         {
-            _repository = new MemberKindRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            _repository = new MemberKindRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
         }
 
         public MemberKind AddWithIdentity(MemberKind memberKind)

@@ -19,7 +19,7 @@ namespace Zennenex.POS.Business.Services
 
         public MemberSearchService()
         {
-            _repository = new MemberRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            _repository = new MemberRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
         }
 
         public Member SearchMemberById(int memberId)

@@ -18,7 +18,7 @@ namespace Zennenex.POS.Business.Services
 
         public MemberService()
         {
-            _repository = new MemberRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            _repository = new MemberRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
         }
 
 

@@ -13,7 +13,7 @@ namespace Zennenex.POS.Business.Services
     {
         public double GetTotalFacturePrice(int memberId)
         {
-            MemberSummaryBoardRepository repository = new MemberSummaryBoardRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            MemberSummaryBoardRepository repository = new MemberSummaryBoardRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
             return repository.GetTotalFacturePrice(memberId);
         }
 
@@ -22,13 +22,13 @@ namespace Zennenex.POS.Business.Services
         /// </summary>
         public double GetTotalDebitPrice(int memberId)
         {
-            MemberSummaryBoardRepository repository = new MemberSummaryBoardRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            MemberSummaryBoardRepository repository = new MemberSummaryBoardRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
             return repository.GetTotalDebitPrice(memberId);
         }
 
         public List<MemberSummaryBoardLastOrderItem> GetLastOrder(int memberId)
         {
-            MemberSummaryBoardRepository repository = new MemberSummaryBoardRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            MemberSummaryBoardRepository repository = new MemberSummaryBoardRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
             return repository.GetLastOrder(memberId);
         }
 
@@ -37,7 +37,7 @@ namespace Zennenex.POS.Business.Services
         /// </summary>
         public List<MemberSummaryBoardFavoriteWares> GetFavoriteWares(int memberId, int waresCount)
         {
-            MemberSummaryBoardRepository repository = new MemberSummaryBoardRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            MemberSummaryBoardRepository repository = new MemberSummaryBoardRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
             return repository.GetFavoriteWares(memberId, waresCount);
         }
     }

@@ -19,7 +19,7 @@ namespace Zennenex.POS.Business.Services
 
         public MenuService()
         {
-            _repository = new MenuRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            _repository = new MenuRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
         }
 
         public List<Menu> GetAll()

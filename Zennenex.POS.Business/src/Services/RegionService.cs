@@ -17,7 +17,7 @@ namespace Zennenex.POS.Business.Services
         private IRegionRepository _repository;
         public RegionService()
         {
-            _repository = new RegionRepository((IUnitOfWork)new ZennenexPosEntities(Setting.Settings.ConnectionString));
+            _repository = new RegionRepository(new ZennenexPosEntities(Setting.Settings.ConnectionString));
         }
 
         public Region AddWithIdentity(Region region)
