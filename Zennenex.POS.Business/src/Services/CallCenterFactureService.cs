@@ -133,9 +133,7 @@ namespace Zennenex.POS.Business.Services
             // A deleted row is kept only when it is the only row for its FactureId; when a live
             // row for the same order is also in the list, the deleted one is dropped. Example:
             // rows (5, deleted) and (5, active) give only the active row.
-            var result = temp.Where(f => f.IsDeleted == false || temp.Where(f2 => f2.Id == f.Id).Count() == 1).ToList();
-
-            return result;
+            return temp.Where(f => f.IsDeleted == false || temp.Where(f2 => f2.Id == f.Id).Count() == 1).ToList();
         }
 
         public List<FactureSummary> GetFactureSummariesWaitingForBranch(DateTime fromDate, DateTime toDate)
@@ -168,9 +166,7 @@ namespace Zennenex.POS.Business.Services
                     IsDeleted = f.IsDeleted
                 }).ToList();
 
-            var result = temp.Where(f => f.IsDeleted == false || temp.Where(f2 => f2.Id == f.Id).Count() == 1).ToList();
-
-            return result;
+            return temp.Where(f => f.IsDeleted == false || temp.Where(f2 => f2.Id == f.Id).Count() == 1).ToList();
         }
 
         public List<FactureSummary> GetFactureSummariesAcceptedWaitingForDelivery(DateTime fromDate, DateTime toDate)
@@ -201,9 +197,7 @@ namespace Zennenex.POS.Business.Services
                     IsDeleted = f.IsDeleted
                 }).ToList();
 
-            var result = temp.Where(f => f.IsDeleted == false || temp.Where(f2 => f2.Id == f.Id).Count() == 1).ToList();
-
-            return result;
+            return temp.Where(f => f.IsDeleted == false || temp.Where(f2 => f2.Id == f.Id).Count() == 1).ToList();
         }
 
         public List<FactureSummary> GetFactureSummariesDelivered(DateTime fromDate, DateTime toDate)
@@ -230,9 +224,7 @@ namespace Zennenex.POS.Business.Services
                     IsDeleted = f.IsDeleted
                 }).ToList();
 
-            var result = temp.Where(f => f.IsDeleted == false || temp.Where(f2 => f2.Id == f.Id).Count() == 1).ToList();
-
-            return result;
+            return temp.Where(f => f.IsDeleted == false || temp.Where(f2 => f2.Id == f.Id).Count() == 1).ToList();
         }
 
         public List<FactureSummary> GetFactureSummariesRejected(DateTime fromDate, DateTime toDate)
@@ -267,9 +259,7 @@ namespace Zennenex.POS.Business.Services
                     EditRejectDescription = f.EditRejectDescription
                 }).ToList();
 
-            var result = temp.Where(f => f.IsDeleted == false || temp.Where(f2 => f2.Id == f.Id).Count() == 1).ToList();
-
-            return result;
+            return temp.Where(f => f.IsDeleted == false || temp.Where(f2 => f2.Id == f.Id).Count() == 1).ToList();
         }
 
         public CallCenterFacture GetDeleted(int branchId, int factureId)

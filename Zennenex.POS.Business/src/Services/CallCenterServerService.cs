@@ -248,9 +248,7 @@ namespace Zennenex.POS.Business.Services
 
         public CallCenterFacture GetActiveCallCenterFacture(int factureId)
         {
-            CallCenterFacture result = _callCenterFactureService.GetActiveFacture(factureId);
-            
-            return result;
+            return _callCenterFactureService.GetActiveFacture(factureId);
         }
 
         /// <summary>
