@@ -35,8 +35,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Saloon
                 ITableService serviceTable = Infrastructure.DependencyInjection.Controller.GetService<ITableService>();
                 // Loads every table with its category and filters in memory; returns null when no
                 // table matches.
-                Model.Saloon.EntityModels.Table selectedTable = serviceTable.GetAll(new string[] { "TableCategory" }).Where(a => a.Id == tableId).FirstOrDefault();
-                return selectedTable;
+                return serviceTable.GetAll(new string[] { "TableCategory" }).Where(a => a.Id == tableId).FirstOrDefault();
             }
             catch (Exception ex)
             {

@@ -47,8 +47,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Discount.Services
             try
             {
 
-                var result = _repository.GetDiscounts();
-                return result;
+                return _repository.GetDiscounts();
                 
             }
             catch (Exception ex)
@@ -63,8 +62,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Discount.Services
         {
             try
             {
-                var res = _repository.EditDiscount(entity);
-                return res;
+                return _repository.EditDiscount(entity);
             }
             catch (Exception ex)
             {
@@ -77,8 +75,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Discount.Services
         {
             try
             {
-                bool result = _repository.DeleteDiscountMaster(discountMasterId);
-                return result;
+                return _repository.DeleteDiscountMaster(discountMasterId);
 
             }
             catch (Exception ex)
@@ -101,8 +98,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Discount.Services
                 {
                     return new List<DiscountMaster>();
                 }
-                var result = _repository.CalculationsMemberDiscount(MemberId);
-                return result;
+                return _repository.CalculationsMemberDiscount(MemberId);
             }
             catch (Exception ex)
             {
