@@ -56,7 +56,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupFiltering
     [DbColumn("GroupBy")]
     public BaseEntityGroupBy GroupBy { get; set; }
 
-    public Enum QueryStringType => (Enum)EnumFiltering.PriceOfBuyingInPeriodFiltering;
+    public Enum QueryStringType => EnumFiltering.PriceOfBuyingInPeriodFiltering;
 
     public PriceOfBuyingInPeriodFiltering(
       BaseEntityFiltering FromPrice,
@@ -69,7 +69,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupFiltering
       // getdate())" with a greater-or-equal comparison.
       this.PeriodCount = PeriodCount == null ? null : new BaseEntityFiltering(new SqlLiteral("dateadd(day, -" + PeriodCount.Value.ToString() + ", getdate())"), Comparison.GreaterThanEquals, StatementType.And);
       // Only rows whose accounting kind equals 0 are counted.
-      this.Revocation = new BaseEntityFiltering((object) 0, Comparison.Equals);
+      this.Revocation = new BaseEntityFiltering(0, Comparison.Equals);
       // Caps the window at the current time so that later-dated rows are excluded.
       this.DateTimeNow = new BaseEntityFiltering(new SqlLiteral("getdate()"), Comparison.LessThanEquals, StatementType.And);
       this.GroupBy = new BaseEntityGroupBy(new List<string>()
@@ -87,7 +87,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupFiltering
         // Builds one instance lazily and only to read the type name.
         if (PriceOfBuyingInPeriodFiltering._className == null)
           PriceOfBuyingInPeriodFiltering._className = new PriceOfBuyingInPeriodFiltering();
-        return ((object) PriceOfBuyingInPeriodFiltering._className).GetType().Name;
+        return PriceOfBuyingInPeriodFiltering._className.GetType().Name;
       }
     }
 
@@ -103,17 +103,17 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupFiltering
       SelectQueryBuilder selectQueryBuilder)
     {
       if (items == null || items.Count <= 0)
-        return (PriceOfBuyingInPeriodFiltering) null;
+        return null;
       List<AttributeName> columnMapping = ReadMappings.GetColumnMapping<PriceOfBuyingInPeriodFiltering>(new PriceOfBuyingInPeriodFiltering());
-      BaseEntityFiltering fromPrice = (BaseEntityFiltering) null;
-      BaseEntityFiltering toPrice = (BaseEntityFiltering) null;
-      BaseEntityFiltering periodCount = (BaseEntityFiltering) null;
+      BaseEntityFiltering fromPrice = null;
+      BaseEntityFiltering toPrice = null;
+      BaseEntityFiltering periodCount = null;
       using (List<WhereClauseData>.Enumerator enumerator = items.GetEnumerator())
       {
         while (enumerator.MoveNext())
         {
           WhereClauseData current = enumerator.Current;
-          string propertyName = columnMapping.Where<AttributeName>((Func<AttributeName, bool>) (w => w.DbColumnName == current.field)).FirstOrDefault<AttributeName>().PropertyName;
+          string propertyName = columnMapping.Where<AttributeName>(w => w.DbColumnName == current.field).FirstOrDefault<AttributeName>().PropertyName;
           if (propertyName != null)
           {
             switch (propertyName)

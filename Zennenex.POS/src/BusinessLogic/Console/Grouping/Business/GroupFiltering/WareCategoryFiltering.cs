@@ -16,7 +16,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupFiltering
     [DbColumn("WARE_CATEGORY_ID")]
     public List<BaseEntityFiltering> WareCategoryIds { get; set; }
 
-    public Enum QueryStringType => (Enum) EnumFiltering.WareCategoryFiltering;
+    public Enum QueryStringType => EnumFiltering.WareCategoryFiltering;
 
     public WareCategoryFiltering(List<BaseEntityFiltering> WareCategoryIds)
     {
@@ -29,7 +29,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupFiltering
       {
         if (WareCategoryFiltering._className == null)
           WareCategoryFiltering._className = new WareCategoryFiltering();
-        return ((object) WareCategoryFiltering._className).GetType().Name;
+        return WareCategoryFiltering._className.GetType().Name;
       }
     }
 
@@ -44,7 +44,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupFiltering
       List<WhereClauseData> items,
       SelectQueryBuilder selectQueryBuilder)
     {
-      return (WareCategoryFiltering) null;
+      return null;
     }
   }
 }
