@@ -126,10 +126,10 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
             try
             {
                 var _groupService = Controller.GetService<IGroupMasterService>();
-                string str = GenerateWareCategoryFilterGroupToString(filter);
+                string queryText = GenerateWareCategoryFilterGroupToString(filter);
                 entity.QueryStrings = new List<QueryString>();
                 QueryString queryString = new QueryString();
-                queryString.Value = str;
+                queryString.Value = queryText;
                 entity.QueryStrings.Add(queryString);
                 return _groupService.CreateSmartGroup(entity);
             }
@@ -178,7 +178,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
             try
             {
                 SelectQueryBuilder selectQueryBuilder = new SelectQueryBuilder();
-                List<BaseEntityData> list = new List<BaseEntityData>();
+                List<BaseEntityData> filters = new List<BaseEntityData>();
                 foreach (QueryString item in queryStrings)
                 {
                     EnumFiltering enumFiltering = (EnumFiltering)item.QueryType;
@@ -186,10 +186,10 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
                     // An unrecognised QueryType, or a query that yields no clauses, leaves null in
                     // the list rather than skipping the entry.
                     BaseEntityData baseEntityData = CreateFilteringClassTypeList(items, selectQueryBuilder, enumFiltering);
-                    list.Add(baseEntityData);
+                    filters.Add(baseEntityData);
                 }
 
-                return list;
+                return filters;
             }
             catch (Exception ex)
             {
@@ -223,8 +223,8 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
             try
             {
                 SelectQueryBuilder selectQueryBuilder = new SelectQueryBuilder();
-                List<WhereClauseData> list = new List<WhereClauseData>();
-                List<string> list2 = new List<string>();
+                List<WhereClauseData> whereClauses = new List<WhereClauseData>();
+                List<string> groupByColumns = new List<string>();
                 List<AttributeName> columnMapping = ReadMappings.GetColumnMapping(filter);
                 foreach (AttributeName item in columnMapping)
                 {
@@ -238,13 +238,13 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
                             whereClauseData.compareValue = baseEntityFiltering.Value;
                             whereClauseData.@operator = baseEntityFiltering.Comparison;
                             whereClauseData.EntityType = baseEntityFiltering.EntityType;
-                            list.Add(whereClauseData);
+                            whereClauses.Add(whereClauseData);
                         }
                         else if (item.Data.GetType() == typeof(BaseEntityGroupBy))
                         {
-                            foreach (string item2 in ((BaseEntityGroupBy)item.Data).Value)
+                            foreach (string column in ((BaseEntityGroupBy)item.Data).Value)
                             {
-                                list2.Add(item2);
+                                groupByColumns.Add(column);
                             }
                         }
                     }
@@ -253,21 +253,21 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
                 // Clauses are added in SQL order: WHERE first, then GROUP BY, then HAVING.
                 // Aggregate conditions such as count(...) must be marked Having to land after the
                 // grouping.
-                foreach (WhereClauseData item3 in list.Where((WhereClauseData w) => w.EntityType == StatementType.Normal))
+                foreach (WhereClauseData clause in whereClauses.Where((WhereClauseData w) => w.EntityType == StatementType.Normal))
                 {
-                    selectQueryBuilder.AddWhere(item3.field, item3.@operator, item3.compareValue);
+                    selectQueryBuilder.AddWhere(clause.field, clause.@operator, clause.compareValue);
                 }
 
                 // GroupBy is only called when there are columns, so filters without grouping
                 // produce a plain WHERE query.
-                if (list2.Count > 0)
+                if (groupByColumns.Count > 0)
                 {
-                    selectQueryBuilder.GroupBy(list2.ToArray());
+                    selectQueryBuilder.GroupBy(groupByColumns.ToArray());
                 }
 
-                foreach (WhereClauseData item4 in list.Where((WhereClauseData w) => w.EntityType == StatementType.Having))
+                foreach (WhereClauseData clause in whereClauses.Where((WhereClauseData w) => w.EntityType == StatementType.Having))
                 {
-                    selectQueryBuilder.AddHaving(item4.field, item4.@operator, item4.compareValue);
+                    selectQueryBuilder.AddHaving(clause.field, clause.@operator, clause.compareValue);
                 }
 
                 return selectQueryBuilder.BuildQuery();
@@ -288,9 +288,9 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
             try
             {
                 SelectQueryBuilder selectQueryBuilder = new SelectQueryBuilder();
-                List<WhereClauseData> list = new List<WhereClauseData>();
+                List<WhereClauseData> whereClauses = new List<WhereClauseData>();
                 WhereClause clause = default(WhereClause);
-                bool flag = false;
+                bool isWhereAdded = false;
                 string dbColumnName = string.Empty;
                 List<AttributeName> columnMapping = ReadMappings.GetColumnMapping(filter);
                 if (columnMapping != null)
@@ -305,16 +305,16 @@ namespace Zennenex.POS.BusinessLogic.Console.Grouping.Business
                     whereClauseData.field = dbColumnName;
                     whereClauseData.compareValue = wareCategoryId.Value;
                     whereClauseData.@operator = wareCategoryId.Comparison;
-                    list.Add(whereClauseData);
+                    whereClauses.Add(whereClauseData);
                 }
-                foreach (WhereClauseData item in list)
+                foreach (WhereClauseData item in whereClauses)
                 {
                     // The first id opens the WHERE clause; each later id is OR-ed onto that same
                     // clause, so the ids do not AND together.
-                    if (!flag)
+                    if (!isWhereAdded)
                     {
                         clause = selectQueryBuilder.AddWhere(item.field, item.@operator, item.compareValue);
-                        flag = true;
+                        isWhereAdded = true;
                     }
                     else
                     {
