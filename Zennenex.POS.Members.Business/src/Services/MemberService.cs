@@ -38,54 +38,46 @@ namespace Zennenex.POS.Members.Business.Services
         {
             // Exact match on either Tell or Mobile after trimming the stored value; the argument
             // itself is not trimmed, so " 0912" never matches "0912".
-            var currentMember = _repository.GetMany(m => (m.Tell.Trim() == tell || m.Mobile.Trim() == tell) && (MemberStatus == null || m.IsActive == MemberStatus)).OrderBy(m => m.Tell).Take(50).ToList();
-            return currentMember;
+            return _repository.GetMany(m => (m.Tell.Trim() == tell || m.Mobile.Trim() == tell) && (MemberStatus == null || m.IsActive == MemberStatus)).OrderBy(m => m.Tell).Take(50).ToList();
         }
 
         public List<Member> SearchMemberByTell(string tell, bool? MemberStatus)
         {
             // Tell matches as a substring but Mobile only exactly, so a partial mobile number
             // finds nothing here.
-            var currentMember = _repository.GetMany(m => (m.Tell.Trim().Contains(tell) || m.Mobile.Trim() == tell) && (MemberStatus == null || m.IsActive == MemberStatus)).OrderBy(m => m.Tell).Take(50).ToList();
-            return currentMember;
+            return _repository.GetMany(m => (m.Tell.Trim().Contains(tell) || m.Mobile.Trim() == tell) && (MemberStatus == null || m.IsActive == MemberStatus)).OrderBy(m => m.Tell).Take(50).ToList();
         }
 
         public Member SearchMemberById(int id, bool? MemberStatus)
         {
             // A null MemberStatus ignores IsActive; true or false keeps only members with that
             // flag.
-            var currentMember = _repository.GetSingle(m => m.Id == id && (MemberStatus == null || m.IsActive == MemberStatus));
-            return currentMember;
+            return _repository.GetSingle(m => m.Id == id && (MemberStatus == null || m.IsActive == MemberStatus));
         }
 
         public List<Member> SearchMemberByName(string name, bool searchPartial, bool? MemberStatus)
         {
-            // searchPartial matches the name anywhere; otherwise only as a prefix, despite the
-            // variable name below.
+            // searchPartial matches the name anywhere; otherwise only as a prefix.
             if (searchPartial)
             {
-                var currentMembersWithPartialSearch = _repository.GetMany(m => m.Name.Contains(name) && (MemberStatus == null || m.IsActive == MemberStatus)).OrderBy(m => m.Name).Take(50).ToList();
-                return currentMembersWithPartialSearch;
+                return _repository.GetMany(m => m.Name.Contains(name) && (MemberStatus == null || m.IsActive == MemberStatus)).OrderBy(m => m.Name).Take(50).ToList();
             }
 
-            var currentMembersWithCompleteSearch = _repository.GetMany(m => m.Name.StartsWith(name) && (MemberStatus == null || m.IsActive == MemberStatus)).OrderBy(m => m.Name).Take(50).ToList();
-            return currentMembersWithCompleteSearch;
+            return _repository.GetMany(m => m.Name.StartsWith(name) && (MemberStatus == null || m.IsActive == MemberStatus)).OrderBy(m => m.Name).Take(50).ToList();
         }
 
 
         public List<Member> SearchMemberByMobile(string mobile, bool? MemberStatus)
         {
             // Prefix match, so "0912" returns every mobile starting with those digits, at most 50.
-            var currentMember = _repository.GetMany(m => m.Mobile.StartsWith(mobile) && (MemberStatus == null || m.IsActive == MemberStatus)).OrderBy(m => m.Mobile).Take(50).ToList();
-            return currentMember;
+            return _repository.GetMany(m => m.Mobile.StartsWith(mobile) && (MemberStatus == null || m.IsActive == MemberStatus)).OrderBy(m => m.Mobile).Take(50).ToList();
         }
 
         public List<Member> SearchMemberByNatinoalCode(string nationalCode, bool? MemberStatus)
         {
             // Results are ordered by Mobile, not NationalCode, so the 50 kept depend on mobile
             // order.
-            var currentMember = _repository.GetMany(m => m.NationalCode.StartsWith(nationalCode) && (MemberStatus == null || m.IsActive == MemberStatus)).OrderBy(m => m.Mobile).Take(50).ToList();
-            return currentMember;
+            return _repository.GetMany(m => m.NationalCode.StartsWith(nationalCode) && (MemberStatus == null || m.IsActive == MemberStatus)).OrderBy(m => m.Mobile).Take(50).ToList();
         }
 
         public double GetTotalFacturePrice(int memberId)
