@@ -20,8 +20,7 @@ namespace Zennenex.POS.Delivery.Data.SqlServer
 
                 // The read uses the same context, so it sees the row just written by the
                 // procedure.
-                var result = context.Regions.Where(r => r.Id == entity.Id).FirstOrDefault();
-                return result;
+                return context.Regions.Where(r => r.Id == entity.Id).FirstOrDefault();
             }
         }
     }
