@@ -46,8 +46,7 @@ namespace Zennenex.POS.DiscountCloud
                             var responseString = response.Content.ReadAsStringAsync().Result;
                             // Throws if the body is not a JSON object, which the catch turns into
                             // an empty token.
-                            var token = JsonConvert.DeserializeObject<DayaLogin>(responseString).access_token;
-                            return token;
+                            return JsonConvert.DeserializeObject<DayaLogin>(responseString).access_token;
                         }
                     }
                 }

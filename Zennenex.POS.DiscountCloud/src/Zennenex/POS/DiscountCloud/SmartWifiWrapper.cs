@@ -175,8 +175,7 @@ namespace Zennenex.POS.DiscountCloud
             {
                 discountPercentPrice = (int)((long)totalPrice * discountPercent / 100);
             }
-            int price = discountPercentPrice + discountPrice;
-            return price;
+            return discountPercentPrice + discountPrice;
         }
     }
 }
