@@ -152,8 +152,7 @@ namespace Zennenex.POS.Members.Data.SqlServer
         {
             using (MembersContext context = this.Context)
             {
-                MemberDefaultAddressAndPhones memberDefaultAddressAndPhones = context.LoadDefaultPhonesAndAddresses(memberId);
-                return memberDefaultAddressAndPhones;
+                return context.LoadDefaultPhonesAndAddresses(memberId);
             }
         }
 

@@ -515,8 +515,7 @@ namespace Zennenex.POS.Members.Data.SqlServer
 
         public virtual List<MemberSummaryBoardLastOrderItem> GetLastOrder(int memberId)
         {
-            var lastOrders = Database.SqlQuery<MemberSummaryBoardLastOrderItem>("exec MemberSummaryBoardLastOrder @MemberId", new SqlParameter("memberId", memberId)).ToList();
-            return lastOrders;
+            return Database.SqlQuery<MemberSummaryBoardLastOrderItem>("exec MemberSummaryBoardLastOrder @MemberId", new SqlParameter("memberId", memberId)).ToList();
         }
 
         /// <summary>
@@ -539,9 +538,7 @@ namespace Zennenex.POS.Members.Data.SqlServer
 
             SqlParameter idx = new SqlParameter("index", index);
             SqlParameter tk = new SqlParameter("take", take);
-            var member = Database.SqlQuery<DebtorMember>("exec SearchMemberDebit @index, @take, @searchText", idx, tk, _searchText).ToList();
-
-            return member;
+            return Database.SqlQuery<DebtorMember>("exec SearchMemberDebit @index, @take, @searchText", idx, tk, _searchText).ToList();
         }
 
         /// <summary>
