@@ -43,16 +43,14 @@ namespace Zennenex.POS.Saloon.Data
         {
             var param = new SqlParameter("tableId ", tableID);
             // Returns Guid.Empty when the procedure yields no row.
-            Guid returnValue = Database.SqlQuery<Guid>("exec dbo.TableChangeToken @tableId", param).FirstOrDefault();
-            return returnValue;
+            return Database.SqlQuery<Guid>("exec dbo.TableChangeToken @tableId", param).FirstOrDefault();
         }
 
         public Guid? GetTableToken(int tableID)
         {
             var param = new SqlParameter("tableId ", tableID);
             // Returns null when the procedure yields no row or a null token.
-            Guid? returnValue = Database.SqlQuery<Guid?>("exec dbo.TableGetToken @tableId", param).FirstOrDefault();
-            return returnValue;
+            return Database.SqlQuery<Guid?>("exec dbo.TableGetToken @tableId", param).FirstOrDefault();
         }
     }
 }
