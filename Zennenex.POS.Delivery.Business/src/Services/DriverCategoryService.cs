@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using Zennenex.Infrastructure.BusinessLogic;
+using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.Delivery.Business.Shared;
 using Zennenex.POS.Delivery.Data.Shared;
 using Zennenex.POS.Model.Delivery.EntityModels;
@@ -26,28 +27,28 @@ namespace Zennenex.POS.Delivery.Business.Services
         public override DriverCategory GetSingle(Expression<Func<DriverCategory, bool>> filter)
         {
             return base.GetMany(filter)
-                .Where(dc => dc.DriverCategoryTypeId == 2)
+                .Where(dc => dc.DriverCategoryTypeId == (int)FactureOutputType.Courier)
                 .FirstOrDefault();
         }
 
         public override DriverCategory GetSingle(Expression<Func<DriverCategory, bool>> filter, params string[] includePathes)
         {
             return base.GetMany(filter, includePathes)
-                .Where(dc => dc.DriverCategoryTypeId == 2)
+                .Where(dc => dc.DriverCategoryTypeId == (int)FactureOutputType.Courier)
                 .FirstOrDefault();
         }
 
         public override List<DriverCategory> GetMany(Expression<Func<DriverCategory, bool>> filter)
         {
             return base.GetMany(filter)
-                .Where(dc => dc.DriverCategoryTypeId == 2)
+                .Where(dc => dc.DriverCategoryTypeId == (int)FactureOutputType.Courier)
                 .ToList();
         }
 
         public override List<DriverCategory> GetMany(Expression<Func<DriverCategory, bool>> filter, params string[] includePathes)
         {
             return base.GetMany(filter, includePathes)
-                .Where(dc => dc.DriverCategoryTypeId == 2)
+                .Where(dc => dc.DriverCategoryTypeId == (int)FactureOutputType.Courier)
                 .ToList();
         }
 
@@ -57,7 +58,7 @@ namespace Zennenex.POS.Delivery.Business.Services
         public override List<DriverCategory> GetAll()
         {
             return base.GetAll()
-                .Where(dc => dc.DriverCategoryTypeId == 2)
+                .Where(dc => dc.DriverCategoryTypeId == (int)FactureOutputType.Courier)
                 .ToList();
         }
 
@@ -67,7 +68,7 @@ namespace Zennenex.POS.Delivery.Business.Services
         public override List<DriverCategory> GetAll(params string[] includePathes)
         {
             return base.GetAll(includePathes)
-                .Where(dc => dc.DriverCategoryTypeId == 2)
+                .Where(dc => dc.DriverCategoryTypeId == (int)FactureOutputType.Courier)
                 .ToList();
         }
 

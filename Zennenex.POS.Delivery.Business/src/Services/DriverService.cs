@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using Zennenex.Infrastructure.BusinessLogic;
+using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.Delivery.Business.Shared;
 using Zennenex.POS.Delivery.Data.Shared;
 using Zennenex.POS.Model.Delivery.EntityModels;
@@ -25,22 +26,22 @@ namespace Zennenex.POS.Delivery.Business.Services
         /// </summary>
         public override Driver GetSingle(Expression<Func<Driver, bool>> filter)
         {
-            return base.GetMany(filter, "DriverCategory").Where(dc => dc.DriverCategory != null && dc.DriverCategory.DriverCategoryTypeId == 2).FirstOrDefault();
+            return base.GetMany(filter, "DriverCategory").Where(dc => dc.DriverCategory != null && dc.DriverCategory.DriverCategoryTypeId == (int)FactureOutputType.Courier).FirstOrDefault();
         }
 
         public override Driver GetSingle(Expression<Func<Driver, bool>> filter, params string[] includePathes)
         {
-            return base.GetMany(filter, (includePathes ?? new string[0]).Concat(new[] { "DriverCategory" }).ToArray()).Where(dc => dc.DriverCategory != null && dc.DriverCategory.DriverCategoryTypeId == 2).FirstOrDefault();
+            return base.GetMany(filter, (includePathes ?? new string[0]).Concat(new[] { "DriverCategory" }).ToArray()).Where(dc => dc.DriverCategory != null && dc.DriverCategory.DriverCategoryTypeId == (int)FactureOutputType.Courier).FirstOrDefault();
         }
 
         public override List<Driver> GetMany(Expression<Func<Driver, bool>> filter)
         {
-            return base.GetMany(filter, "DriverCategory").Where(dc => dc.DriverCategory != null && dc.DriverCategory.DriverCategoryTypeId == 2).ToList();
+            return base.GetMany(filter, "DriverCategory").Where(dc => dc.DriverCategory != null && dc.DriverCategory.DriverCategoryTypeId == (int)FactureOutputType.Courier).ToList();
         }
 
         public override List<Driver> GetMany(Expression<Func<Driver, bool>> filter, params string[] includePathes)
         {
-            return base.GetMany(filter, (includePathes ?? new string[0]).Concat(new[] { "DriverCategory" }).ToArray()).Where(dc => dc.DriverCategory != null && dc.DriverCategory.DriverCategoryTypeId == 2).ToList();
+            return base.GetMany(filter, (includePathes ?? new string[0]).Concat(new[] { "DriverCategory" }).ToArray()).Where(dc => dc.DriverCategory != null && dc.DriverCategory.DriverCategoryTypeId == (int)FactureOutputType.Courier).ToList();
         }
 
         /// <summary>
@@ -49,12 +50,12 @@ namespace Zennenex.POS.Delivery.Business.Services
         /// </summary>
         public override List<Driver> GetAll()
         {
-            return base.GetMany(d => (d.DriverCategory.DriverCategoryTypeId == 2));
+            return base.GetMany(d => (d.DriverCategory.DriverCategoryTypeId == (int)FactureOutputType.Courier));
         }
 
         public override List<Driver> GetAll(params string[] includePathes)
         {
-            return base.GetMany(d => (d.DriverCategory.DriverCategoryTypeId == 2), includePathes);
+            return base.GetMany(d => (d.DriverCategory.DriverCategoryTypeId == (int)FactureOutputType.Courier), includePathes);
         }
         /// <summary>
         /// Unfiltered counterpart of GetSingle that returns couriers of any group.
