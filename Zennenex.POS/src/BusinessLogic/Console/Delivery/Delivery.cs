@@ -1,6 +1,7 @@
 using log4net;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.Infrastructure.Setting;
+using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.Delivery.Business.Shared;
 using Zennenex.POS.Model.Delivery.EntityModels;
 using System;
@@ -51,7 +52,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Delivery
                 // Only category type 2 is listed here, sorted by name, with the related drivers
                 // loaded.
                 var driverCategories = driverCategoryServices.GetAll(new[] { "Drivers" })
-                .Where(c => c.DriverCategoryTypeId == 2)
+                .Where(c => c.DriverCategoryTypeId == (int)FactureOutputType.Courier)
                 .OrderBy(c => c.Name)
                 .ToList();
                 foreach (var driverCategory in driverCategories)

@@ -1,5 +1,6 @@
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.Infrastructure.Setting;
+using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.Delivery.Business.Shared;
 using Zennenex.POS.Model.Delivery.EntityModels;
 using System;
@@ -30,7 +31,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Delivery
                 IDriverCategoryService driverCategoryServices = Controller.GetService<IDriverCategoryService>();
                 // Only category type 1 is listed here, sorted by name.
                 var driversCategories = driverCategoryServices.GetAllFactureOutputKinds(new[] { "Drivers" })
-                    .Where(w => w.DriverCategoryTypeId == 1)
+                    .Where(w => w.DriverCategoryTypeId == (int)FactureOutputType.Saloon)
                     .OrderBy(d => d.Name)
                     .ToList();
                 // Removes the driver with Id 1 from the first category that holds it, then stops.
