@@ -371,7 +371,7 @@ namespace Zennenex.POS.Business.Services
                 FactureOutputId = 1,
                 MemberId = facture.MemberId,
                 ServerId = facture.Id,
-                ServiceKind = 2, // خدمات رستوران فعال باشد
+                ServiceKind = (int)Model.Facture.ServiceKinds.Restaurant, // خدمات رستوران فعال باشد
                 ServiceTaxPercent = 0,
                 ServiceTaxPrice = 0,
                 SourceTypeId = (int)Model.Facture.FactureSourceTypeIds.CallCenter,
