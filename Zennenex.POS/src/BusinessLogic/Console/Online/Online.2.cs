@@ -14,8 +14,8 @@ using Facture = Zennenex.POS.Model.Sales.EntityModels.Facture;
 namespace Zennenex.POS.BusinessLogic.Console.Online
 {
     /// <summary>
-    /// The console's online-order page over the online tables (083's OnlineService) and the
-    /// platforms' clients (083's OnlineGateway): the pending, accepted and rejected lists, accept and
+    /// The console's online-order page over the online tables (Zennenex.POS.Online.Lorviro's OnlineService) and the
+    /// platforms' clients (its OnlineGateway): the pending, accepted and rejected lists, accept and
     /// reject, the store's open status, and a watch on the OnlineOrder table.
     /// </summary>
     public static partial class Online
@@ -121,7 +121,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Online
 
         /// <summary>
         /// Accepts a waiting order on its platform at the given total, with the preparation and
-        /// delivery times its Velrabex record holds (as 084's dialog offers them: none to prepare a
+        /// delivery times its Velrabex record holds (as Zennenex.POS.Online.UI.Forms's dialog offers them: none to prepare a
         /// DELIVERY order). ReCall when another station has already handled it; Success when the
         /// order is accepted with its invoice, which then replaces the given order; UnSuccess while
         /// the platform has not confirmed it yet.

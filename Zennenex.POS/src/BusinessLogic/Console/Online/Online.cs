@@ -4,7 +4,7 @@ using Zennenex.POS.Sales.Data.SqlServer;
 namespace Zennenex.POS.BusinessLogic.Console.Online
 {
     /// <summary>
-    /// Online orders of the console. The print controller (085) reads an invoice's online-order
+    /// Online orders of the console. The print controller (Zennenex.POS.PrintController) reads an invoice's online-order
     /// source from here.
     /// </summary>
     public static partial class Online
