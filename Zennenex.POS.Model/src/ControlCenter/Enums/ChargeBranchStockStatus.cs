@@ -6,7 +6,7 @@ namespace Zennenex.POS.Model.ControlCenter.Enums
     public enum ChargeBranchStockStatus
     {
         Draft = 0,
-        // The name a branch gives a received shipment not yet charged (024).
+        // The name a branch gives a received shipment not yet charged (Zennenex.POS.ControlCenter.Business).
         NotCharged = Draft,
         Sent = 1,
         Error = 2,

@@ -8,11 +8,11 @@ namespace Zennenex.POS.Model.LegacyInventory.EntityModels
         SendRequest = 1,
         SetAsDelivered = 2,
         SetAsWaitingForDelivery = 3,
-        // The name the control center (024) gives it.
+        // The name the control center (Zennenex.POS.ControlCenter.Business) gives it.
         SetWaitingForDelivery = SetAsWaitingForDelivery,
-        // A purchase invoice was made from the delivered request (056's CreatePurchaseFacture).
+        // A purchase invoice was made from the delivered request (Zennenex.LegacyInventory.Business's CreatePurchaseFacture).
         PurchaseFacture = 4,
-        // The name the item-request service (056) gives SendRequest.
+        // The name the item-request service (Zennenex.LegacyInventory.Business) gives SendRequest.
         RequestReadyForSend = SendRequest
     }
 }

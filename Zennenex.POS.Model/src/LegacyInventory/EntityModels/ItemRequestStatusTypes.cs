@@ -15,12 +15,12 @@ namespace Zennenex.POS.Model.LegacyInventory.EntityModels
         WaitingForDelivery = 6,
         Delivered = 7,
         AcceptedAtFactoryReadyToSend = 8,
-        // The names the item-request service (056) gives the same states.
+        // The names the item-request service (Zennenex.LegacyInventory.Business) gives the same states.
         Sent = SentWaitingForResult,
         AcceptedAtCentralOffice = AcceptedAtCentralOfficeWaitingForFactoryProcess,
         AcceptedAtFactory = AcceptedAtFactoryReadyToSend,
         Done = Delivered,
-        // The names the control center (024) gives a request received from a branch and one delivered.
+        // The names the control center (Zennenex.POS.ControlCenter.Business) gives a request received from a branch and one delivered.
         Received = WaitingForProcess,
         ReceivedToGoal = Delivered,
     }

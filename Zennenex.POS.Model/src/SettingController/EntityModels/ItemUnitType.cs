@@ -7,10 +7,10 @@ namespace Zennenex.POS.Model.SettingController.EntityModels
     {
         Primary = 1,
         Secondary = 2,
-        // The names the item-request service (056) uses.
+        // The names the item-request service (Zennenex.LegacyInventory.Business) uses.
         PrimaryUnitType = Primary,
         SecondaryUnitType = Secondary,
-        // The name the control-center branch settings (024) use.
+        // The name the control-center branch settings (Zennenex.POS.ControlCenter.Business) use.
         Unit = Primary
     }
 }
