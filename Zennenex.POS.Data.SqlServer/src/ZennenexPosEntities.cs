@@ -12,7 +12,7 @@ using Zennenex.POS.Model;
 namespace Zennenex.POS.Data.SqlServer
 {
     /// <summary>
-    /// EF6 context over the older model (080/Legacy). Tables and columns are those the newer model (080) names for
+    /// EF6 context over the older model (Zennenex.POS.Model.Legacy). Tables and columns are those the newer model (Zennenex.POS.Model) names for
     /// the class and property of the same name ([Table]/[Column]); what it does not name keeps EF's default.
     /// </summary>
     public class ZennenexPosEntities : DbContext, IUnitOfWork, IDbModelCacheKeyProvider
@@ -26,7 +26,7 @@ namespace Zennenex.POS.Data.SqlServer
         }
 
         /// <summary>
-        /// Takes a SQL Server connection string, or the entity connection string 060's Settings hands out
+        /// Takes a SQL Server connection string, or the entity connection string Zennenex.POS.Business's Settings hands out
         /// (its provider connection string is used).
         /// </summary>
         public ZennenexPosEntities(string connectionString) : this(connectionString, false)

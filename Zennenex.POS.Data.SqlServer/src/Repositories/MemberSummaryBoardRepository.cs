@@ -6,7 +6,7 @@ using Zennenex.POS.Model;
 namespace Zennenex.POS.Data.SqlServer.Repositories
 {
     /// <summary>
-    /// The member summary board's figures, from the database's MemberSummaryBoard* procedures (as 079 reads them).
+    /// The member summary board's figures, from the database's MemberSummaryBoard* procedures (as Zennenex.POS.Members.Data reads them).
     /// </summary>
     public class MemberSummaryBoardRepository
     {

@@ -5,7 +5,7 @@ using System.Reflection;
 namespace Zennenex.POS.Data.SqlServer.Repositories
 {
     /// <summary>
-    /// What every repository of 060 offers over its table; each change is saved at once.
+    /// What every repository of Zennenex.POS.Business offers over its table; each change is saved at once.
     /// </summary>
     public interface IRepository<T> where T : class
     {
