@@ -6,7 +6,7 @@ using Zennenex.POS.Saloon.Business.Shared;
 namespace Zennenex.POS.Saloon.Business
 {
     /// <summary>
-    /// Binds the saloon services; IGarconService is served by 062's Console.Saloon.GarconService.
+    /// Binds the saloon services; IGarconService is served by Zennenex.POS's Console.Saloon.GarconService.
     /// </summary>
     public class ModuleInitializer : IServiceInitializer
     {
