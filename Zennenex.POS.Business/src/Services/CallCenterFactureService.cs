@@ -104,7 +104,7 @@ namespace Zennenex.POS.Business.Services
         {
             // An order is ready when its newest pending change has not been sent: a plain add not
             // yet sent, an edit not yet sent, or a delete not yet sent.
-            var temp = _repository.GetAll()
+            var summaries = _repository.GetAll()
                 .Where(f =>
                         f.Facture.Date >= fromDate &&
                         f.Facture.Date <= toDate &&
@@ -133,14 +133,14 @@ namespace Zennenex.POS.Business.Services
             // A deleted row is kept only when it is the only row for its FactureId; when a live
             // row for the same order is also in the list, the deleted one is dropped. Example:
             // rows (5, deleted) and (5, active) give only the active row.
-            return temp.Where(f => f.IsDeleted == false || temp.Where(f2 => f2.Id == f.Id).Count() == 1).ToList();
+            return summaries.Where(f => f.IsDeleted == false || summaries.Where(f2 => f2.Id == f.Id).Count() == 1).ToList();
         }
 
         public List<FactureSummary> GetFactureSummariesWaitingForBranch(DateTime fromDate, DateTime toDate)
         {
             // Waiting means sent but with no branch reply yet; a delete has no rejected flag, so
             // only acceptance ends its wait.
-            var temp = _repository.GetAll()
+            var summaries = _repository.GetAll()
                 .Where(f =>
                         f.Facture.Date >= fromDate &&
                         f.Facture.Date <= toDate &&
@@ -166,12 +166,12 @@ namespace Zennenex.POS.Business.Services
                     IsDeleted = f.IsDeleted
                 }).ToList();
 
-            return temp.Where(f => f.IsDeleted == false || temp.Where(f2 => f2.Id == f.Id).Count() == 1).ToList();
+            return summaries.Where(f => f.IsDeleted == false || summaries.Where(f2 => f2.Id == f.Id).Count() == 1).ToList();
         }
 
         public List<FactureSummary> GetFactureSummariesAcceptedWaitingForDelivery(DateTime fromDate, DateTime toDate)
         {
-            var temp = _repository.GetAll()
+            var summaries = _repository.GetAll()
                 .Where(f =>
                         f.Facture.Date >= fromDate &&
                         f.Facture.Date <= toDate &&
@@ -197,12 +197,12 @@ namespace Zennenex.POS.Business.Services
                     IsDeleted = f.IsDeleted
                 }).ToList();
 
-            return temp.Where(f => f.IsDeleted == false || temp.Where(f2 => f2.Id == f.Id).Count() == 1).ToList();
+            return summaries.Where(f => f.IsDeleted == false || summaries.Where(f2 => f2.Id == f.Id).Count() == 1).ToList();
         }
 
         public List<FactureSummary> GetFactureSummariesDelivered(DateTime fromDate, DateTime toDate)
         {
-            var temp = _repository.GetAll()
+            var summaries = _repository.GetAll()
                 .Where(f =>
                         f.Facture.Date >= fromDate &&
                         f.Facture.Date <= toDate &&
@@ -224,12 +224,12 @@ namespace Zennenex.POS.Business.Services
                     IsDeleted = f.IsDeleted
                 }).ToList();
 
-            return temp.Where(f => f.IsDeleted == false || temp.Where(f2 => f2.Id == f.Id).Count() == 1).ToList();
+            return summaries.Where(f => f.IsDeleted == false || summaries.Where(f2 => f2.Id == f.Id).Count() == 1).ToList();
         }
 
         public List<FactureSummary> GetFactureSummariesRejected(DateTime fromDate, DateTime toDate)
         {
-            var temp = _repository.GetAll()
+            var summaries = _repository.GetAll()
                 .Where(f =>
                         f.Facture.Date >= fromDate &&
                         f.Facture.Date <= toDate &&
@@ -259,7 +259,7 @@ namespace Zennenex.POS.Business.Services
                     EditRejectDescription = f.EditRejectDescription
                 }).ToList();
 
-            return temp.Where(f => f.IsDeleted == false || temp.Where(f2 => f2.Id == f.Id).Count() == 1).ToList();
+            return summaries.Where(f => f.IsDeleted == false || summaries.Where(f2 => f2.Id == f.Id).Count() == 1).ToList();
         }
 
         public CallCenterFacture GetDeleted(int branchId, int factureId)
