@@ -393,7 +393,7 @@ VALUES  (" + int.Parse(item, CultureInfo.InvariantCulture) + @")
                 cmd.Parameters.AddWithValue("@TempgroupTypes", tempgroupTypes);
                 
 
-                var variable = default(Nullable<Int32>);
+                var noValue = default(Nullable<Int32>);
 
                
                 
@@ -404,15 +404,15 @@ VALUES  (" + int.Parse(item, CultureInfo.InvariantCulture) + @")
                     {
                         GroupMasterId = Convert.ToInt32(dReader["GroupMasterId"]),
                         GroupMasterGroupName = dReader["GroupMasterGroupName"] == DBNull.Value ? "" : dReader["GroupMasterGroupName"].ToString(),
-                        GroupMasterGroupType = dReader["GroupMasterGroupType"] == DBNull.Value ? variable : Convert.ToInt32(dReader["GroupMasterGroupType"]),
-                        GroupMasterEntityType = dReader["GroupMasterEntityType"] == DBNull.Value ? variable : Convert.ToInt32(dReader["GroupMasterEntityType"]),
+                        GroupMasterGroupType = dReader["GroupMasterGroupType"] == DBNull.Value ? noValue : Convert.ToInt32(dReader["GroupMasterGroupType"]),
+                        GroupMasterEntityType = dReader["GroupMasterEntityType"] == DBNull.Value ? noValue : Convert.ToInt32(dReader["GroupMasterEntityType"]),
                         GroupMasterGroupDescription = dReader["GroupMasterGroupDescription"] == DBNull.Value ? "" : dReader["GroupMasterGroupDescription"].ToString(),
                         GroupMasterIsActive = dReader["GroupMasterIsActive"] == DBNull.Value ? false : Convert.ToBoolean(dReader["GroupMasterIsActive"]),
 
                         GroupDetailId = dReader["GroupDetailId"] == DBNull.Value ? 0 : Convert.ToInt32(dReader["GroupDetailId"]),
                         GroupDetailGroupMasterId = dReader["GroupDetailGroupMasterId"] == DBNull.Value ? 0 : Convert.ToInt32(dReader["GroupDetailGroupMasterId"]),
-                        GroupDetailMemberId = dReader["GroupDetailMemberId"] == DBNull.Value ? variable : Convert.ToInt32(dReader["GroupDetailMemberId"]),
-                        GroupDetailWareId = dReader["GroupDetailWareId"] == DBNull.Value ? variable : Convert.ToInt32(dReader["GroupDetailWareId"]),
+                        GroupDetailMemberId = dReader["GroupDetailMemberId"] == DBNull.Value ? noValue : Convert.ToInt32(dReader["GroupDetailMemberId"]),
+                        GroupDetailWareId = dReader["GroupDetailWareId"] == DBNull.Value ? noValue : Convert.ToInt32(dReader["GroupDetailWareId"]),
 
                         QueryStringId = dReader["QueryStringId"] == DBNull.Value ? 0 : Convert.ToInt32(dReader["QueryStringId"]),
                         QueryStringGroupMasterId = dReader["QueryStringGroupMasterId"] == DBNull.Value ? 0 : Convert.ToInt32(dReader["QueryStringGroupMasterId"]),
