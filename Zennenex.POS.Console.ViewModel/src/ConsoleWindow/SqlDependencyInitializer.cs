@@ -28,7 +28,7 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleWindow
                     // The online listener starts only when online ordering is enabled.
                     if (CurrentSettings.IsOnlineEnable)
                     {
-                        BusinessLogic.Console.Online.Online.StartTblDependencyFacture();
+                        BusinessLogic.Console.Online.Online.StartTblDependencyOnlineOrder();
                     }
 
                     return null;

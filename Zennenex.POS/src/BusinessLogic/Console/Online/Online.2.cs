@@ -216,7 +216,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Online
         /// Watches the OnlineOrder table and raises ChangeOnlineOrdersEventHandler with each changed
         /// order read again with its interface, member, invoice and lines.
         /// </summary>
-        public static void StartTblDependencyFacture()
+        public static void StartTblDependencyOnlineOrder()
         {
             _tblDependencyOnlineOrder = new SqlTableDependency<OnlineOrder>(CurrentSettings.ConnectionString, "OnlineOrder");
             _tblDependencyOnlineOrder.OnChanged += TblDependencyOnlineOrder_OnChanged;
