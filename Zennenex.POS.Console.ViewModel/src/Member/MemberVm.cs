@@ -475,7 +475,7 @@ namespace Zennenex.POS.Console.ViewModel.Member
             {
                 // Looks up the account name only when an account is set. Otherwise AccountName
                 // keeps its current value.
-                AccountName = Account.GetAccountByName(Model.AccountId);
+                AccountName = Account.GetAccountNameById(Model.AccountId);
             }
             CreatedOn = Model.JoinDate;
             NationalCode = Model.NationalCode;

@@ -13,12 +13,12 @@ namespace Zennenex.POS.BusinessLogic.Console.Account
         /// Returns the name of the account with the given id; any failure, including no match, is
         /// logged and rethrown as ApplicationException.
         /// </summary>
-        public static string GetAccountByName(int? acountId)
+        public static string GetAccountNameById(int? accountId)
         {
             try
             {
                 var service = Controller.GetService<IAccountService>();
-                var accountItem = service.GetSingle(a => a.Id == acountId);
+                var accountItem = service.GetSingle(a => a.Id == accountId);
                 return accountItem.Name;
             }
             catch (Exception e)

@@ -12,17 +12,17 @@ namespace Zennenex.POS.BusinessLogic.Console.Acount
         public static string LogAppenderName = Zennenex.Infrastructure.Setting.Settings.LogAppenderName;
         private static readonly log4net.ILog Logger = log4net.LogManager.GetLogger(LogAppenderName);
         /// <summary>
-        /// Returns the account's Name for the given id, despite the method name. A null id compares
+        /// Returns the account's Name for the given id. A null id compares
         /// as a lookup for a null Id.
         /// </summary>
-        public string GetAcountByName( int? acountId)
+        public string GetAccountNameById( int? accountId)
         {
             
             try
             {
                 // If GetSingle yields null for an unknown id, reading Name throws, which surfaces
                 // as an ApplicationException with that message.
-                return Controller.GetService<IAccountService>().GetSingle(a => a.Id == acountId).Name;
+                return Controller.GetService<IAccountService>().GetSingle(a => a.Id == accountId).Name;
             }
             catch (Exception ex)
             {
