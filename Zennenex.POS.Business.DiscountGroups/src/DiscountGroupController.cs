@@ -636,7 +636,7 @@ namespace Zennenex.POS.Business
                 return null;
 
             DiscountGroupAllWaresDiscount discount = facture.Member.DiscountGroup.DiscountGroupAllWaresDiscounts.ElementAt<DiscountGroupAllWaresDiscount>(0);
-            int discountedCount = 0;
+            int discountablePrice = 0;
             int totalRestaurantDiscountPrice = 0;
             int totalGroupDiscountPrice = 0;
             // Every line is reset first, so lines outside the discounted units end with no
@@ -720,9 +720,9 @@ namespace Zennenex.POS.Business
                     totalRestaurantDiscountPrice = discount.RestaurantDiscountPercent * -(int)facture.FactureContainers.Sum(fc => fc.Quantity);
                 }
 
-                // Despite its name, this holds the total line value, not a count. It becomes
+                // The total line value. It becomes
                 // DiscountablePrice below, and zero means nothing to record.
-                discountedCount = -(int)facture.FactureContainers.Sum(fc => fc.Quantity * (fc.Price + fc.DescriptionsPrice));
+                discountablePrice = -(int)facture.FactureContainers.Sum(fc => fc.Quantity * (fc.Price + fc.DescriptionsPrice));
             }
             else
             {
@@ -791,7 +791,7 @@ namespace Zennenex.POS.Business
                         }
                         // This adds price times units, matching the unlimited branch, so
                         // DiscountablePrice is always a money value.
-                        discountedCount += count * price;
+                        discountablePrice += count * price;
                         remainingCount -= count;
                     }
                     else
@@ -843,14 +843,14 @@ namespace Zennenex.POS.Business
 
                             totalRestaurantDiscountPrice += discountPrice;
                         }
-                        discountedCount += remainingCount * price;
+                        discountablePrice += remainingCount * price;
                         remainingCount = 0;
                     }
                 }
             }
 
             // An empty facture, or lines with zero value, produce no usage.
-            if (discountedCount == 0)
+            if (discountablePrice == 0)
                 return null;
 
             DiscountGroupUsage usage = new DiscountGroupUsage()
@@ -862,7 +862,7 @@ namespace Zennenex.POS.Business
                                                 IsRestaurantDiscountAppliedOnFacture = facture.Member.DiscountGroup.ApplyRestaurantDiscountOnFacture,
                                                 GroupDiscountPrice = totalGroupDiscountPrice,
                                                 IsGroupDiscountAppliedOnFacture = facture.Member.DiscountGroup.ApplyGroupDiscountOnFacture,
-                                                DiscountablePrice = discountedCount
+                                                DiscountablePrice = discountablePrice
                                             };
 
             context.AddToDiscountGroupUsages(usage);
