@@ -330,7 +330,7 @@ namespace Zennenex.POS.Console.ViewModel.PayOff
 
         private void LoadRelatedInfos()
         {
-            BankPoses = new BusinessLogic.Console.Bank.Bank().GetAll();
+            BankPoses = new BusinessLogic.Console.Bank.Bank().GetActive();
             CompanyCards = new BusinessLogic.Console.Company.Company().GetAll();
             CashierInfoPayOffTypes = LoadCashierInfoPayOffType();
         }

@@ -15,9 +15,9 @@ namespace Zennenex.POS.BusinessLogic.Console.Bank
         public static string LogAppenderName = Zennenex.Infrastructure.Setting.Settings.LogAppenderName;
         private static readonly log4net.ILog Logger = log4net.LogManager.GetLogger(LogAppenderName);
         /// <summary>
-        /// Despite the name, only terminals whose Status is true are returned, not every row.
+        /// Only terminals whose Status is true are returned, not every row.
         /// </summary>
-        public List<BankPos> GetAll()
+        public List<BankPos> GetActive()
         {
             try
             {

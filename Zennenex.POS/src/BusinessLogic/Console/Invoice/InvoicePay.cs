@@ -298,7 +298,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice {
                 return;
             }
             var bankService = new POS.BusinessLogic.Console.Bank.Bank();
-            BanksPOS = bankService.GetAll();
+            BanksPOS = bankService.GetActive();
         }
 
         private void LoadCompanyCard() {
