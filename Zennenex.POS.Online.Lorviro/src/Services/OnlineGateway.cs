@@ -13,7 +13,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
     public class OnlineGateway : IOnlineClient
     {
         private static IOnlineClient _instance;
-        private IOnlineClient _telrotecClient;
+        private IOnlineClient _velrabexClient;
         private IOnlineClient _elefoodClient;
         private IOnlineClient _kioskClient;
         private bool _isConnected;
@@ -34,13 +34,13 @@ namespace Zennenex.POS.Online.Lorviro.Services
         #region Constructor
         private OnlineGateway()
         {
-            _telrotecClient = new VelrabexClient();
-            _telrotecClient.ConnectionStatusChanged += client_ConnectionStatusChanged;
-            _telrotecClient.NewOrderReceived += client_NewOrderReceived;
-            _telrotecClient.NewOrderAccepted += client_NewOrderAccepted;
+            _velrabexClient = new VelrabexClient();
+            _velrabexClient.ConnectionStatusChanged += client_ConnectionStatusChanged;
+            _velrabexClient.NewOrderReceived += client_NewOrderReceived;
+            _velrabexClient.NewOrderAccepted += client_NewOrderAccepted;
             // Only Velrabex is hooked to NewMessageReceived, so the gateway raises that event for
             // Velrabex messages only.
-            _telrotecClient.NewMessageReceived += client_NewMessageReceived;
+            _velrabexClient.NewMessageReceived += client_NewMessageReceived;
             
             _elefoodClient = new ElefoodClient();
             _elefoodClient.ConnectionStatusChanged += client_ConnectionStatusChanged;
@@ -100,7 +100,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
         /// </summary>
         public void StartConnection(OnlineService onlineService)
         {
-            _telrotecClient.StartConnection(onlineService);
+            _velrabexClient.StartConnection(onlineService);
             if (_isConnected)
                 return;
             _kioskClient.StartConnection(onlineService);
@@ -119,7 +119,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
         /// </summary>
         public void ActivateWare(int wareId, OnlineService onlineService)
         {
-                _telrotecClient.ActivateWare(wareId, onlineService);
+                _velrabexClient.ActivateWare(wareId, onlineService);
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
         public void DeactivateWare(int wareId, OnlineService onlineService)
         {
 
-                _telrotecClient.DeactivateWare(wareId, onlineService);
+                _velrabexClient.DeactivateWare(wareId, onlineService);
             
         }
 
@@ -198,7 +198,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 case 1:
                     return _kioskClient;
                 case 2:
-                    return _telrotecClient;
+                    return _velrabexClient;
                 case 3:
                     return _elefoodClient;
                 default:

@@ -145,12 +145,12 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 {
                     // Decline failed as an invalid operation, so orders still at status 0 are
                     // marked Failed.
-                    foreach (var telrotecOrder in onlineService.VelrabexOrders.FindWhere(o => o.OrderCode == failOrder.OrderCode.ToString() && o.OnlineOrder.OrderStatus == 0).ToList())
+                    foreach (var velrabexOrder in onlineService.VelrabexOrders.FindWhere(o => o.OrderCode == failOrder.OrderCode.ToString() && o.OnlineOrder.OrderStatus == 0).ToList())
                     {
-                        var order = onlineService.OnlineOrders.Get(telrotecOrder.OnlineOrderId);
+                        var order = onlineService.OnlineOrders.Get(velrabexOrder.OnlineOrderId);
                         if (order != null)
                         {
-                            telrotecOrder.OnlineOrder.OrderStatus = (int)OrderStatusType.Failed;
+                            velrabexOrder.OnlineOrder.OrderStatus = (int)OrderStatusType.Failed;
                             onlineService.OnlineOrders.Update(order);
                         }
                     }
@@ -220,30 +220,30 @@ namespace Zennenex.POS.Online.Lorviro.Services
 
         public void PickOrder(int onlineOrderId, OnlineService onlineService)
         {
-            var telrotecOrder = onlineService.VelrabexOrders.FindWhere(o => o.OnlineOrderId == onlineOrderId).FirstOrDefault();
+            var velrabexOrder = onlineService.VelrabexOrders.FindWhere(o => o.OnlineOrderId == onlineOrderId).FirstOrDefault();
 
-            if (telrotecOrder == null)
+            if (velrabexOrder == null)
                 return;
             // An order that already has a PickDate is never picked a second time.
-            if (telrotecOrder.PickDate != null)
+            if (velrabexOrder.PickDate != null)
                 return;
 
-            var res = OrderManager.PickOrder(telrotecOrder.OrderCode, _userId, _vendorId, DEVICE_ID, new Tuple<string, string>(_accessToken, _refreshToken));
+            var res = OrderManager.PickOrder(velrabexOrder.OrderCode, _userId, _vendorId, DEVICE_ID, new Tuple<string, string>(_accessToken, _refreshToken));
             if (res.Status == true)
             {
                 if (res.Response == true)
                 {
-                    telrotecOrder.PickDate = DateTime.Now;
-                    onlineService.VelrabexOrders.Update(telrotecOrder);
+                    velrabexOrder.PickDate = DateTime.Now;
+                    onlineService.VelrabexOrders.Update(velrabexOrder);
                 }
             }
         }
 
         public void AcceptOrder(int onlineOrderId, int regionId, int deliveryPrice, int totalPrice, int preparationTime, int deliveryTime, OnlineService onlineService)
         {
-            var telrotecOrder = onlineService.VelrabexOrders.FindWhere(o => o.OnlineOrderId == onlineOrderId).FirstOrDefault();
+            var velrabexOrder = onlineService.VelrabexOrders.FindWhere(o => o.OnlineOrderId == onlineOrderId).FirstOrDefault();
 
-            if (telrotecOrder == null)
+            if (velrabexOrder == null)
                 return;
 
             var order = onlineService.OnlineOrders.Find(o => o.Id == onlineOrderId);
@@ -253,15 +253,15 @@ namespace Zennenex.POS.Online.Lorviro.Services
             // The total is rebuilt from the stored price, shifted by how much the staff-chosen
             // delivery price differs from the stored one; the totalPrice argument passed in is
             // never used.
-            int diffDeliveryPrice = deliveryPrice - (int)telrotecOrder.DeliveryPrice;
-            totalPrice = (int)telrotecOrder.Price + diffDeliveryPrice;
+            int diffDeliveryPrice = deliveryPrice - (int)velrabexOrder.DeliveryPrice;
+            totalPrice = (int)velrabexOrder.Price + diffDeliveryPrice;
 
             logger.Info("send accept order id : " + onlineOrderId);
             // Amounts go back to the platform in its own unit, which is why they are divided by
             // 10.
-            var result = OrderManager.AcceptOrder(_vendorId, telrotecOrder.OrderCode, deliveryPrice / 10, (int)telrotecOrder.PackingPrice/10, totalPrice / 10,
-                0, deliveryTime, preparationTime, telrotecOrder.AddressId,
-                telrotecOrder.Subscription, DEVICE_TYPE, new Tuple<string, string>(_accessToken, _refreshToken));
+            var result = OrderManager.AcceptOrder(_vendorId, velrabexOrder.OrderCode, deliveryPrice / 10, (int)velrabexOrder.PackingPrice/10, totalPrice / 10,
+                0, deliveryTime, preparationTime, velrabexOrder.AddressId,
+                velrabexOrder.Subscription, DEVICE_TYPE, new Tuple<string, string>(_accessToken, _refreshToken));
 
             logger.Info("Get accept order id : " + onlineOrderId + " status: " + result.Status.ToString() + " response : " + result.Response.ToString());
 
@@ -270,20 +270,20 @@ namespace Zennenex.POS.Online.Lorviro.Services
 
             // AcceptorComputerName marks this machine as the one that accepted; didIAcceptedOrder
             // later compares against it, so only that machine builds the invoice.
-            telrotecOrder.AcceptDate = DateTime.Now;
-            telrotecOrder.AcceptorComputerName = Environment.MachineName;
-            onlineService.VelrabexOrders.Update(telrotecOrder);
+            velrabexOrder.AcceptDate = DateTime.Now;
+            velrabexOrder.AcceptorComputerName = Environment.MachineName;
+            onlineService.VelrabexOrders.Update(velrabexOrder);
             // Subscription is parsed as an int; a value that is not numeric throws here after the
             // platform has already accepted the order.
-            int memberId = int.Parse(telrotecOrder.Subscription);
+            int memberId = int.Parse(velrabexOrder.Subscription);
             var member = onlineService.Members.Find(m => m.MEMBER_ID == memberId);
             if (member != null)
             {
                 // The member's region and delivery fee are updated only when the phones show the
                 // order is for that same customer.
-                if (telrotecOrder.InPlaceDelivery || (member.MEMBER_MOBILE_VC ?? "").Equals(telrotecOrder.CellPhone))
+                if (velrabexOrder.InPlaceDelivery || (member.MEMBER_MOBILE_VC ?? "").Equals(velrabexOrder.CellPhone))
                 {
-                    if (member.MEMBER_TELL_VC.Equals(telrotecOrder.AddressPhone.Replace("+98","")))
+                    if (member.MEMBER_TELL_VC.Equals(velrabexOrder.AddressPhone.Replace("+98","")))
                     {
                         member.REGION_ID = regionId;
                         member.MEMBER_DELIVERY_PAYMENT_IN = deliveryPrice;
@@ -292,7 +292,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 }
             }
 
-            var address = onlineService.VelrabexAddresses.FindWhere(a => a.VelrabexAddressId == telrotecOrder.AddressId).FirstOrDefault();
+            var address = onlineService.VelrabexAddresses.FindWhere(a => a.VelrabexAddressId == velrabexOrder.AddressId).FirstOrDefault();
             if (address != null)
             {
                 address.RegionId = regionId;
@@ -303,60 +303,60 @@ namespace Zennenex.POS.Online.Lorviro.Services
 
         public void RejectOrder(int onlineOrderId, int causeOfRejectId, string comment, OnlineService onlineService)
         {
-            var telrotecOrder = onlineService.VelrabexOrders.Find(o => o.OnlineOrderId == onlineOrderId);
+            var velrabexOrder = onlineService.VelrabexOrders.Find(o => o.OnlineOrderId == onlineOrderId);
             // Find on the cause row is not null-checked, and ExternalId.Value throws when the
             // cause has no external id.
             var externalId = onlineService.CauseOfRejects.Find(c => c.Id == causeOfRejectId).ExternalId;
 
-            if (telrotecOrder == null)
+            if (velrabexOrder == null)
                 return;
 
             // The order is marked rejected locally only when the platform confirms the decline.
-            var result = OrderManager.NeedForCallOrder(_vendorId, telrotecOrder.OrderCode, externalId.Value, comment, new Tuple<string, string>(_accessToken, _refreshToken));
+            var result = OrderManager.NeedForCallOrder(_vendorId, velrabexOrder.OrderCode, externalId.Value, comment, new Tuple<string, string>(_accessToken, _refreshToken));
 
             if (result.Status == false || result.Response == false)
                 return;
 
 
-            telrotecOrder.RejectDate = DateTime.Now;
-            telrotecOrder.RejectReasonId = externalId;
-            telrotecOrder.RejectComment = comment;
-            onlineService.VelrabexOrders.Update(telrotecOrder);
+            velrabexOrder.RejectDate = DateTime.Now;
+            velrabexOrder.RejectReasonId = externalId;
+            velrabexOrder.RejectComment = comment;
+            onlineService.VelrabexOrders.Update(velrabexOrder);
 
-            telrotecOrder.OnlineOrder.OrderStatus = (int)OrderStatusType.RejectedByOperator;
-            telrotecOrder.OnlineOrder.CauseOfRejectComment = comment;
-            onlineService.OnlineOrders.Update(telrotecOrder.OnlineOrder);
+            velrabexOrder.OnlineOrder.OrderStatus = (int)OrderStatusType.RejectedByOperator;
+            velrabexOrder.OnlineOrder.CauseOfRejectComment = comment;
+            onlineService.OnlineOrders.Update(velrabexOrder.OnlineOrder);
         }
 
         public void RejectAcceptedOrder(int factureId, int causeOfRejectId, string comment, OnlineService onlineService)
         {
             // The local order is marked rejected regardless of what ContactUs returns.
-            var telrotecOrder = onlineService.VelrabexOrders.Find(o => o.OnlineOrder.FactureId == factureId);
+            var velrabexOrder = onlineService.VelrabexOrders.Find(o => o.OnlineOrder.FactureId == factureId);
             var externalId = onlineService.CauseOfRejects.Find(c => c.Id == causeOfRejectId).ExternalId;
 
-            if (telrotecOrder == null)
+            if (velrabexOrder == null)
                 return;
 
             var result = VendorManager.ContactUs(_vendorId);
 
-            telrotecOrder.RejectDate = DateTime.Now;
-            telrotecOrder.RejectReasonId = externalId;
-            telrotecOrder.RejectComment = comment;
-            onlineService.VelrabexOrders.Update(telrotecOrder);
+            velrabexOrder.RejectDate = DateTime.Now;
+            velrabexOrder.RejectReasonId = externalId;
+            velrabexOrder.RejectComment = comment;
+            onlineService.VelrabexOrders.Update(velrabexOrder);
 
-            telrotecOrder.OnlineOrder.OrderStatus = (int)OrderStatusType.RejectedByOperator;
-            telrotecOrder.OnlineOrder.CauseOfRejectComment = comment;
-            onlineService.OnlineOrders.Update(telrotecOrder.OnlineOrder);
+            velrabexOrder.OnlineOrder.OrderStatus = (int)OrderStatusType.RejectedByOperator;
+            velrabexOrder.OnlineOrder.CauseOfRejectComment = comment;
+            onlineService.OnlineOrders.Update(velrabexOrder.OnlineOrder);
         }
 
         public void OrderIsReady(int factureId, OnlineService onlineService)
         {
-            var telrotecOrder = onlineService.VelrabexOrders.Find(o => o.OnlineOrder.FactureId == factureId);
+            var velrabexOrder = onlineService.VelrabexOrders.Find(o => o.OnlineOrder.FactureId == factureId);
 
-            if (telrotecOrder == null)
+            if (velrabexOrder == null)
                 return;
 
-            var result = OrderManager.OrderIsReady(telrotecOrder.OrderCode);
+            var result = OrderManager.OrderIsReady(velrabexOrder.OrderCode);
         }
 
         public void UpdateMenu(int interfaceId, OnlineService onlineService)
@@ -763,14 +763,14 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 using (LORVIROBankAccountingEntities context = new LORVIROBankAccountingEntities(CurrentSettings.OnlineConnectionString))
                 {
                     OnlineService onlineService = new OnlineService(context);
-                    var telrotecOrder = onlineService.VelrabexOrders.Find(o => o.OrderCode == order.OrderCode);
-                    if (telrotecOrder == null)
+                    var velrabexOrder = onlineService.VelrabexOrders.Find(o => o.OrderCode == order.OrderCode);
+                    if (velrabexOrder == null)
                     {
                         using (var dbContextTransaction = context.Database.BeginTransaction())
                         {
                             try
                             {
-                                telrotecOrder = insertOrderInDb(order, onlineService);
+                                velrabexOrder = insertOrderInDb(order, onlineService);
                                 dbContextTransaction.Commit();
                             }
                             catch (Exception ex)
@@ -782,20 +782,20 @@ namespace Zennenex.POS.Online.Lorviro.Services
                             }
                         }
                     }
-                    else if (telrotecOrder.StatusCode != order.StatusCode)
+                    else if (velrabexOrder.StatusCode != order.StatusCode)
                     {
                         // The changed status is set in memory only and is persisted only if the
                         // ack succeeds.
-                        telrotecOrder.StatusCode = order.StatusCode;
+                        velrabexOrder.StatusCode = order.StatusCode;
                     }
 
                     var result = VMSCore.Business.OrderManager.AckOrder(order.OrderCode, _userId, _vendorId, new Tuple<string, string>(_accessToken, _refreshToken));
                     if (result.Status == true && result.Response == true)
                     {
-                        telrotecOrder.AckDate = DateTime.Now;
-                        onlineService.VelrabexOrders.Update(telrotecOrder);
+                        velrabexOrder.AckDate = DateTime.Now;
+                        onlineService.VelrabexOrders.Update(velrabexOrder);
 
-                        onNewOrderReceived(new OnlineOrderEventArgs(telrotecOrder.OnlineOrder.Id));
+                        onNewOrderReceived(new OnlineOrderEventArgs(velrabexOrder.OnlineOrder.Id));
                     }
                 }
             }
@@ -825,14 +825,14 @@ namespace Zennenex.POS.Online.Lorviro.Services
             if (order.PaymentType == PaymentType.Online)
                 onlinePaymentMethod = PaymentMethodType.Paid;
 
-            var telrotecAddress = onlineService.VelrabexAddresses.FindWhere(a => a.VelrabexAddressId == order.AddressId).FirstOrDefault();
+            var velrabexAddress = onlineService.VelrabexAddresses.FindWhere(a => a.VelrabexAddressId == order.AddressId).FirstOrDefault();
 
             var onlineOrder = new Models.OnlineOrder
             {
                 DateCreated = DateTime.Now,
                 MemberId = memberId,
-                AddressId = telrotecAddress?.MemberAddressId,
-                RegionId = telrotecAddress?.RegionId,
+                AddressId = velrabexAddress?.MemberAddressId,
+                RegionId = velrabexAddress?.RegionId,
                 OnlineInterfaceId = virtualInterface.OnlineInterfaceId,
                 OrderStatus = (int)OrderStatusType.Created,
                 PaymentMethod = (byte)onlinePaymentMethod,
@@ -856,7 +856,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 });
             }
 
-            var telrotecOrder = new OnlineOrdersVelrabex
+            var velrabexOrder = new OnlineOrdersVelrabex
             {
                 OnlineOrderId = order.OrderId,
                 AddressId = order.AddressId,
@@ -897,9 +897,9 @@ namespace Zennenex.POS.Online.Lorviro.Services
 
             };
 
-            onlineService.VelrabexOrders.Add(telrotecOrder);
+            onlineService.VelrabexOrders.Add(velrabexOrder);
             logger.Info($"Create OnlineOrder and OnlineOrderVelraBex: {order.OrderCode}");
-            return telrotecOrder;
+            return velrabexOrder;
         }
 
         /// <summary>
@@ -1033,14 +1033,14 @@ namespace Zennenex.POS.Online.Lorviro.Services
         /// </summary>
         private void processMemberAddresses(Order order, int memberId, OnlineService onlineService)
         {
-            var telrotecAddress = onlineService.VelrabexAddresses.FindWhere(a => a.VelrabexAddressId == order.AddressId).FirstOrDefault();
-            if (telrotecAddress != null)
+            var velrabexAddress = onlineService.VelrabexAddresses.FindWhere(a => a.VelrabexAddressId == order.AddressId).FirstOrDefault();
+            if (velrabexAddress != null)
             {
-                telrotecAddress.Address = order.UserAddress;
-                telrotecAddress.AddressPhone = order.AddressPhone.Replace("+98", "");
-                onlineService.VelrabexAddresses.Update(telrotecAddress);
+                velrabexAddress.Address = order.UserAddress;
+                velrabexAddress.AddressPhone = order.AddressPhone.Replace("+98", "");
+                onlineService.VelrabexAddresses.Update(velrabexAddress);
 
-                var memberAddress = onlineService.Addresses.FindWhere(a => a.Id == telrotecAddress.MemberAddressId).FirstOrDefault();
+                var memberAddress = onlineService.Addresses.FindWhere(a => a.Id == velrabexAddress.MemberAddressId).FirstOrDefault();
                 if (memberAddress != null)
                 {
                     memberAddress.MemberAddress = order.UserAddress;
@@ -1057,7 +1057,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 };
                 onlineService.Addresses.Add(newAddress);
 
-                telrotecAddress = new OnlineVelrabexAddress
+                velrabexAddress = new OnlineVelrabexAddress
                 {
                     MemerId = memberId,
                     Address = order.UserAddress,
@@ -1066,7 +1066,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
                     MemberAddressId = newAddress.Id,
                     RegionId = 1
                 };
-                onlineService.VelrabexAddresses.Add(telrotecAddress);
+                onlineService.VelrabexAddresses.Add(velrabexAddress);
             }
         }
 
@@ -1086,20 +1086,20 @@ namespace Zennenex.POS.Online.Lorviro.Services
                     return;
                 }
 
-                var telrotecOrder = onlineService.VelrabexOrders.FindWhere(s => s.OrderCode == order.OrderCode)
+                var velrabexOrder = onlineService.VelrabexOrders.FindWhere(s => s.OrderCode == order.OrderCode)
                     .OrderByDescending(s => s.Id).FirstOrDefault();
 
-                if (telrotecOrder == null)
+                if (velrabexOrder == null)
                     return;
 
-                var existingOrder = onlineService.OnlineOrders.Get(telrotecOrder.OnlineOrderId);
+                var existingOrder = onlineService.OnlineOrders.Get(velrabexOrder.OnlineOrderId);
                 if (existingOrder.FactureId != null)
                     return;
 
                 // updateOrder looks up the order that carries an AcceptDate and returns null when
                 // there is none.
-                telrotecOrder = updateOrder(order, onlineService);
-                createFactureAndUpdateOrder(telrotecOrder, onlineService);
+                velrabexOrder = updateOrder(order, onlineService);
+                createFactureAndUpdateOrder(velrabexOrder, onlineService);
             }
         }
 
@@ -1109,28 +1109,28 @@ namespace Zennenex.POS.Online.Lorviro.Services
         /// </summary>
         private bool didIAcceptedOrder(Order order, OnlineService onlineService)
         {
-            var telrotecOrder = onlineService.VelrabexOrders.Find(o => o.OrderCode == order.OrderCode && o.AcceptDate != null);
+            var velrabexOrder = onlineService.VelrabexOrders.Find(o => o.OrderCode == order.OrderCode && o.AcceptDate != null);
 
-            if (telrotecOrder == null || string.IsNullOrEmpty(telrotecOrder.AcceptorComputerName))
+            if (velrabexOrder == null || string.IsNullOrEmpty(velrabexOrder.AcceptorComputerName))
             {
                 return false;
             }
 
-            var didIAccepted = telrotecOrder.AcceptorComputerName.ToLower().Equals(Environment.MachineName.ToLower());
+            var didIAccepted = velrabexOrder.AcceptorComputerName.ToLower().Equals(Environment.MachineName.ToLower());
             logger.Info("didIAcceptedOrder : " + didIAccepted.ToString());
             return didIAccepted;
         }
 
-        private void createFactureAndUpdateOrder(OnlineOrdersVelrabex telrotecOrder , OnlineService onlineService)
+        private void createFactureAndUpdateOrder(OnlineOrdersVelrabex velrabexOrder , OnlineService onlineService)
         {
             // The order of steps matters: the invoice is created first, its id is stored on the
             // online order, and only then is NewOrderAccepted raised with that id.
-            var factureId = createFacture(telrotecOrder);
+            var factureId = createFacture(velrabexOrder);
             logger.Info("Create Facture : " + factureId);
 
-            setOnlineOrderAsAccepted(telrotecOrder, factureId, onlineService);
+            setOnlineOrderAsAccepted(velrabexOrder, factureId, onlineService);
 
-            onNewOrderAccepted(new OnlineOrderEventArgs(telrotecOrder.OnlineOrderId, factureId));
+            onNewOrderAccepted(new OnlineOrderEventArgs(velrabexOrder.OnlineOrderId, factureId));
         }
 
         /// <summary>
@@ -1139,57 +1139,57 @@ namespace Zennenex.POS.Online.Lorviro.Services
         /// </summary>
         private OnlineOrdersVelrabex updateOrder(Order order, OnlineService onlineService)
         {
-            var telrotecOrder = onlineService.VelrabexOrders.Find(o => o.OrderCode == order.OrderCode && o.AcceptDate != null);
+            var velrabexOrder = onlineService.VelrabexOrders.Find(o => o.OrderCode == order.OrderCode && o.AcceptDate != null);
 
-            if (telrotecOrder == null)
+            if (velrabexOrder == null)
                 return null;
 
             // The OnlineOrder's detail collection is already loaded, so createFacture may still
             // read the old rows from it.
-            var telrotecOrderDetails = onlineService.OnlineOrdersDetail.FindWhere(o => o.OrderId == telrotecOrder.OnlineOrderId).ToList();
+            var velrabexOrderDetails = onlineService.OnlineOrdersDetail.FindWhere(o => o.OrderId == velrabexOrder.OnlineOrderId).ToList();
 
-            foreach (var telrotecOrderDetail in telrotecOrderDetails)
+            foreach (var velrabexOrderDetail in velrabexOrderDetails)
             {
-                onlineService.OnlineOrdersDetail.Delete(telrotecOrderDetail.Id);
+                onlineService.OnlineOrdersDetail.Delete(velrabexOrderDetail.Id);
             }
 
 
-            telrotecOrder.AddressId = order.AddressId;
-            telrotecOrder.AddressPhone = order.AddressPhone;
-            telrotecOrder.CellPhone = order.CellPhone;
-            telrotecOrder.Comment = order.Comment;
-            telrotecOrder.ContainerPriceDeltaLimit = order.ContainerPriceDeltaLimit * 10;
-            telrotecOrder.DeliveryDeltaLimit = order.DeliveryDeltaLimit * 10;
-            telrotecOrder.DeliveryPrice = order.DeliveryPrice * 10;
-            telrotecOrder.DeliveryTime = order.DeliveryTime;
-            telrotecOrder.DeltaLimit = order.DeltaLimit * 10;
-            telrotecOrder.DiscountForAll = order.DiscountForAll;
-            telrotecOrder.DiscountType = order.DiscountType;
-            telrotecOrder.DiscountValue = order.DiscountValue * 10;
-            telrotecOrder.ExpeditionType = order.ExpeditionType;
-            telrotecOrder.FullName = order.FullName;
-            telrotecOrder.HasDeliveryPriceTax = order.HasDeliveryPriceTax;
-            telrotecOrder.HasPackingPriceTax = order.HasPackingPriceTax;
-            telrotecOrder.HasProductsPriceTax = order.HasProductsPriceTax;
-            telrotecOrder.InPlaceDelivery = order.DeliveryType == DeliveryType.Delivery ? false : true;
-            telrotecOrder.MaxDeliveryTime = order.MaxDeliveryTime;
-            telrotecOrder.OrderCode = telrotecOrder.OrderCode;
-            telrotecOrder.OrderDate = order.OrderDate;
-            telrotecOrder.PackingPrice = order.PackingPrice * 10;
-            telrotecOrder.PaymentTypeId = (int)order.PaymentType;
-            telrotecOrder.PreparationTime = order.PreparationTime;
-            telrotecOrder.Price = order.Price * 10;
-            telrotecOrder.StatusCode = order.StatusCode;
-            telrotecOrder.Subscription = order.Subscription;
-            telrotecOrder.Tax = order.Tax;
-            telrotecOrder.TaxEnabled = order.TaxEnabled;
-            telrotecOrder.TaxOrder = order.TaxOrder * 10;
-            telrotecOrder.TaxIncluded = order.TaxIncluded;
-            telrotecOrder.UserAddress = order.UserAddress;
-            telrotecOrder.BikerName = order.BikerName;
-            telrotecOrder.AcceptDate = getMiladiAddHourDateTime(0);
+            velrabexOrder.AddressId = order.AddressId;
+            velrabexOrder.AddressPhone = order.AddressPhone;
+            velrabexOrder.CellPhone = order.CellPhone;
+            velrabexOrder.Comment = order.Comment;
+            velrabexOrder.ContainerPriceDeltaLimit = order.ContainerPriceDeltaLimit * 10;
+            velrabexOrder.DeliveryDeltaLimit = order.DeliveryDeltaLimit * 10;
+            velrabexOrder.DeliveryPrice = order.DeliveryPrice * 10;
+            velrabexOrder.DeliveryTime = order.DeliveryTime;
+            velrabexOrder.DeltaLimit = order.DeltaLimit * 10;
+            velrabexOrder.DiscountForAll = order.DiscountForAll;
+            velrabexOrder.DiscountType = order.DiscountType;
+            velrabexOrder.DiscountValue = order.DiscountValue * 10;
+            velrabexOrder.ExpeditionType = order.ExpeditionType;
+            velrabexOrder.FullName = order.FullName;
+            velrabexOrder.HasDeliveryPriceTax = order.HasDeliveryPriceTax;
+            velrabexOrder.HasPackingPriceTax = order.HasPackingPriceTax;
+            velrabexOrder.HasProductsPriceTax = order.HasProductsPriceTax;
+            velrabexOrder.InPlaceDelivery = order.DeliveryType == DeliveryType.Delivery ? false : true;
+            velrabexOrder.MaxDeliveryTime = order.MaxDeliveryTime;
+            velrabexOrder.OrderCode = velrabexOrder.OrderCode;
+            velrabexOrder.OrderDate = order.OrderDate;
+            velrabexOrder.PackingPrice = order.PackingPrice * 10;
+            velrabexOrder.PaymentTypeId = (int)order.PaymentType;
+            velrabexOrder.PreparationTime = order.PreparationTime;
+            velrabexOrder.Price = order.Price * 10;
+            velrabexOrder.StatusCode = order.StatusCode;
+            velrabexOrder.Subscription = order.Subscription;
+            velrabexOrder.Tax = order.Tax;
+            velrabexOrder.TaxEnabled = order.TaxEnabled;
+            velrabexOrder.TaxOrder = order.TaxOrder * 10;
+            velrabexOrder.TaxIncluded = order.TaxIncluded;
+            velrabexOrder.UserAddress = order.UserAddress;
+            velrabexOrder.BikerName = order.BikerName;
+            velrabexOrder.AcceptDate = getMiladiAddHourDateTime(0);
 
-            onlineService.VelrabexOrders.Update(telrotecOrder);
+            onlineService.VelrabexOrders.Update(velrabexOrder);
 
             foreach (var product in order.Products)
             {
@@ -1201,17 +1201,17 @@ namespace Zennenex.POS.Online.Lorviro.Services
                     Quantity = product.Quantity,
                     TaxPercent = order.TaxEnabled && order.HasProductsPriceTax ? (int)(product.Tax *100) : 0,
                     WareId = product.Id,
-                    OrderId = telrotecOrder.OnlineOrderId
+                    OrderId = velrabexOrder.OnlineOrderId
                 };
 
                 onlineService.OnlineOrdersDetail.Add(oDetail);
             }
 
             logger.Info($"Update Order => OrderCode = {order.OrderCode} ,,, OrderStatus = {order.StatusCode} ");
-            return telrotecOrder;
+            return velrabexOrder;
         }
 
-        private int createFacture(OnlineOrdersVelrabex telrotecOrder)
+        private int createFacture(OnlineOrdersVelrabex velrabexOrder)
         {
 
             var salesService = DependencyInjection.Controller.GetService<IFactureService>();
@@ -1224,8 +1224,8 @@ namespace Zennenex.POS.Online.Lorviro.Services
             invoice.IsDeleted = false;
             // Subscription must hold a numeric member id by this point; int.Parse throws
             // otherwise. insertOrderInDb fills it with the member id when it arrives empty.
-            invoice.MemberId = int.Parse(telrotecOrder.Subscription);
-            if (telrotecOrder.InPlaceDelivery)
+            invoice.MemberId = int.Parse(velrabexOrder.Subscription);
+            if (velrabexOrder.InPlaceDelivery)
             {
                 invoice.ServiceKind = ServiceType.Delivery;
             }
@@ -1233,11 +1233,11 @@ namespace Zennenex.POS.Online.Lorviro.Services
             {
                 invoice.ServiceKind = ServiceType.Packaging;
             }
-            invoice.Address = telrotecOrder.UserAddress;
-            invoice.Descriptions = telrotecOrder.Comment;
+            invoice.Address = velrabexOrder.UserAddress;
+            invoice.Descriptions = velrabexOrder.Comment;
             // Cash-after-delivery orders are marked paid off at once under the current user; every
             // other payment type stays unpaid.
-            if(telrotecOrder.PaymentTypeId == (int)PaymentType.Cash)// Cash On Delivery
+            if(velrabexOrder.PaymentTypeId == (int)PaymentType.Cash)// Cash On Delivery
             {
                 invoice.IsPaidOff = true;
                 invoice.PayoffDate = DateTime.Now;
@@ -1249,7 +1249,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             }
 
             invoice.ExtraPaymentPrice = 0;
-            invoice.DeliveryPaymentPrice = (int)telrotecOrder.DeliveryPrice;
+            invoice.DeliveryPaymentPrice = (int)velrabexOrder.DeliveryPrice;
             invoice.FactureOutputId = 1;
             invoice.FacturePrintCount = 0;
             invoice.IsDelivered = false;
@@ -1265,19 +1265,19 @@ namespace Zennenex.POS.Online.Lorviro.Services
             invoice.DescriptionsTotalPrice = 0;
             invoice.SourceTypeId = 5;
 
-            if(telrotecOrder.DiscountValue != 0)
+            if(velrabexOrder.DiscountValue != 0)
             invoice.DiscountSourceTypeId = Model.Discount.Enums.DiscountSourceType.OnlineDiscount;
-            invoice.KitchenDescription = telrotecOrder.Comment;
+            invoice.KitchenDescription = velrabexOrder.Comment;
 
-            var container = telrotecOrder.OnlineOrder.OnlineOrderDetails.ToList();
+            var container = velrabexOrder.OnlineOrder.OnlineOrderDetails.ToList();
 
-            var serviceTaxPrice = (int)telrotecOrder.DeliveryPrice;
-            var discountPrice = telrotecOrder.DiscountValue + container.Sum(o => (o.DiscountPrice ?? 0) * (o.Quantity ?? 0));
-            var totalPacking = (int)telrotecOrder.PackingPrice;
-            var deliveryHasTax = telrotecOrder.HasDeliveryPriceTax;
+            var serviceTaxPrice = (int)velrabexOrder.DeliveryPrice;
+            var discountPrice = velrabexOrder.DiscountValue + container.Sum(o => (o.DiscountPrice ?? 0) * (o.Quantity ?? 0));
+            var totalPacking = (int)velrabexOrder.PackingPrice;
+            var deliveryHasTax = velrabexOrder.HasDeliveryPriceTax;
             // This reads HasPackingPriceTax, not HasProductsPriceTax, and it decides whether
             // packing is taxed in the sums below.
-            var productsHasTax = telrotecOrder.HasPackingPriceTax;
+            var productsHasTax = velrabexOrder.HasPackingPriceTax;
 
             // Gross before discount: line price plus line discount per unit, times quantity, with
             // delivery and packing added only when they are taxed. Example: one item at Price
@@ -1293,21 +1293,21 @@ namespace Zennenex.POS.Online.Lorviro.Services
             var pureTotal = pureTotalPrice - discountPrice;
             // Tax is a fraction (0.09 means 9 percent), applied to the discounted total, and the
             // result is truncated to whole units.
-            var taxPrice = (int)(pureTotal * telrotecOrder.Tax);
-            var deliveryTaxPrice = (int)((deliveryHasTax ? serviceTaxPrice : 0) * telrotecOrder.Tax);
+            var taxPrice = (int)(pureTotal * velrabexOrder.Tax);
+            var deliveryTaxPrice = (int)((deliveryHasTax ? serviceTaxPrice : 0) * velrabexOrder.Tax);
             // Untaxed delivery and packing are added after tax, because they were left out of
             // pureTotal above.
             var rawTotalPrice = pureTotal + taxPrice + (deliveryHasTax ? 0 : serviceTaxPrice) + (productsHasTax ? 0 : totalPacking);
             // RoundedPrice is whatever separates the platform's own total from the total built
-            // here, so the invoice still adds up to telrotecOrder.Price. Example: Price 130800 and
+            // here, so the invoice still adds up to velrabexOrder.Price. Example: Price 130800 and
             // rawTotalPrice 130790 give 10.
-            var roundedPrice = (int)telrotecOrder.Price - rawTotalPrice;
+            var roundedPrice = (int)velrabexOrder.Price - rawTotalPrice;
             // The packing total is written into ServiceTaxPercent and, below, into
             // ServiceTaxPrice; the invoice carries packing in its service-tax fields.
             invoice.ServiceTaxPercent = totalPacking;
             // DiscountPercent receives the absolute discount amount rather than a percentage.
             invoice.DiscountPercent = discountPrice;
-            invoice.TaxPercent = (int)(telrotecOrder.Tax * 100);
+            invoice.TaxPercent = (int)(velrabexOrder.Tax * 100);
 
 
             int counter = 1;
@@ -1330,9 +1330,9 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 // The quantity is stored negated on the invoice row.
                 fc.Quantity = -item.Quantity;
                 fc.RowNumber = counter++;
-                fc.TaxPercent = (double)(int)(telrotecOrder.Tax * 100);
+                fc.TaxPercent = (double)(int)(velrabexOrder.Tax * 100);
                 // Row tax is taken on the discounted unit price times quantity and truncated.
-                fc.TaxPrice = (int)((item.Quantity ?? 0) * (item.Price ?? 0) * telrotecOrder.Tax);
+                fc.TaxPrice = (int)((item.Quantity ?? 0) * (item.Price ?? 0) * velrabexOrder.Tax);
                 fc.UnitPrice = item.Price + item.DiscountPrice;
                 fc.UsePrice2 = false;
                 fc.WareId = item.WareId;
@@ -1439,9 +1439,9 @@ namespace Zennenex.POS.Online.Lorviro.Services
             return Convert.ToInt32(amount * taxPercent / 100);
         }
 
-        private void setOnlineOrderAsAccepted(OnlineOrdersVelrabex telrotecOrder, int factureId, OnlineService onlineService)
+        private void setOnlineOrderAsAccepted(OnlineOrdersVelrabex velrabexOrder, int factureId, OnlineService onlineService)
         {
-            var order = onlineService.OnlineOrders.Find(o => o.Id == telrotecOrder.OnlineOrderId);
+            var order = onlineService.OnlineOrders.Find(o => o.Id == velrabexOrder.OnlineOrderId);
             if (order == null)
             {
                 logger.Info("Online Order Not Accepted : " + factureId);
@@ -1453,7 +1453,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             order.FactureId = factureId;
             onlineService.OnlineOrders.Update(order);
             logger.Info("Online Order Accepted : " + factureId);
-            Log(String.Format("Accepted Telrotec Order => FactureId = {0} ,,, OrderCode = {1}", factureId, telrotecOrder.OrderCode), MethodInfo.GetCurrentMethod());
+            Log(String.Format("Accepted Telrotec Order => FactureId = {0} ,,, OrderCode = {1}", factureId, velrabexOrder.OrderCode), MethodInfo.GetCurrentMethod());
         }
 
         /// <summary>
@@ -1466,22 +1466,22 @@ namespace Zennenex.POS.Online.Lorviro.Services
             {
                 OnlineService onlineService = new OnlineService(context);
 
-                var telrotecOrder = onlineService.VelrabexOrders.FindWhere(s => s.OrderCode == order.OrderCode)
+                var velrabexOrder = onlineService.VelrabexOrders.FindWhere(s => s.OrderCode == order.OrderCode)
                     .OrderByDescending(o => o.OnlineOrderId).FirstOrDefault();
 
-                if (telrotecOrder == null)
+                if (velrabexOrder == null)
                     return;
 
                 var d = getMiladiAddHourDateTime(0);
 
-                telrotecOrder.StatusCode = (int)VelrabexOrderStatus.Canceled;
-                telrotecOrder.RejectDate = d;
-                onlineService.VelrabexOrders.Update(telrotecOrder);
+                velrabexOrder.StatusCode = (int)VelrabexOrderStatus.Canceled;
+                velrabexOrder.RejectDate = d;
+                onlineService.VelrabexOrders.Update(velrabexOrder);
 
-                telrotecOrder.OnlineOrder.OrderStatus = (int)OrderStatusType.Canceled;
-                telrotecOrder.OnlineOrder.DateChecked = d;
-                onlineService.OnlineOrders.Update(telrotecOrder.OnlineOrder);
-                logger.Info("Online Order Canceled : " + telrotecOrder.OrderCode);
+                velrabexOrder.OnlineOrder.OrderStatus = (int)OrderStatusType.Canceled;
+                velrabexOrder.OnlineOrder.DateChecked = d;
+                onlineService.OnlineOrders.Update(velrabexOrder.OnlineOrder);
+                logger.Info("Online Order Canceled : " + velrabexOrder.OrderCode);
             }
 
         }
