@@ -152,13 +152,13 @@ namespace Zennenex.POS.Online.Lorviro.Services
             if (menu == null)
                 throw new Exception("هیچ منویی تعریف نشده است");
 
-            string strSeridliseMenu = new JavaScriptSerializer().Serialize(menu);
+            string serializedMenu = new JavaScriptSerializer().Serialize(menu);
 
             SignModel sign = GenerateSign(onlineService);
             if (sign == null)
                 throw new Exception("رابررسی نمایید url - key خطا هنگام بروزرسانی منو لطفا");
 
-            sign.dataList.Add("menuData", strSeridliseMenu);
+            sign.dataList.Add("menuData", serializedMenu);
 
             // Convert.ToBoolean throws FormatException unless the reply is "true" or "false",
             // ignoring case.

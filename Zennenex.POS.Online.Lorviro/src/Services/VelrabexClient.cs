@@ -391,20 +391,20 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 login(onlineService);
 
             var velrabexCustomerId = _settingController.GlobalSettings.CustomerId;
-            var result3 = MenuManager.UpdateCategory(velrabexCustomerId, categories);
-            if (result3.Status == false)
-                throw new Exception(result3.Message);
+            var categoryResult = MenuManager.UpdateCategory(velrabexCustomerId, categories);
+            if (categoryResult.Status == false)
+                throw new Exception(categoryResult.Message);
 
-            var result4 = MenuManager.UpdateProduct(velrabexCustomerId, products);
-            if (result4.Status == false)
-                throw new Exception(result4.Message);
+            var productResult = MenuManager.UpdateProduct(velrabexCustomerId, products);
+            if (productResult.Status == false)
+                throw new Exception(productResult.Message);
 
             var vendorCategories = new List<VendorCategory>();
             var vendorProducts = new List<VendorProduct>();
-            var result5 = MenuManager.GetMenu(velrabexCustomerId);
-            if (result5.Status == true && result5.Response != null)
+            var menuResult = MenuManager.GetMenu(velrabexCustomerId);
+            if (menuResult.Status == true && menuResult.Response != null)
             {
-                vendorCategories = result5.Response;
+                vendorCategories = menuResult.Response;
                 foreach (var vendorCategory in vendorCategories)
                 {
                     vendorProducts.AddRange(vendorCategory.VendorProducts);
@@ -952,8 +952,8 @@ namespace Zennenex.POS.Online.Lorviro.Services
 
                 if (!string.IsNullOrEmpty(order.CellPhone))
                 {
-                    var memberPhone2 = new Models.MemberPhone { MemberId = currentMemberId, Phone = order.CellPhone };
-                    onlineService.MemberPhones.Add(memberPhone2);
+                    var cellMemberPhone = new Models.MemberPhone { MemberId = currentMemberId, Phone = order.CellPhone };
+                    onlineService.MemberPhones.Add(cellMemberPhone);
                 }
 
                 processMemberAddresses(order, currentMemberId, onlineService);
@@ -1487,17 +1487,17 @@ namespace Zennenex.POS.Online.Lorviro.Services
         }
 
         /// <summary>
-        /// Catches up on orders sent while this client was offline, looking back ourAgo hours. The
+        /// Catches up on orders sent while this client was offline, looking back hoursAgo hours. The
         /// platform is asked for only the first 50 orders in that window.
         /// </summary>
-        private void initOrdersNotreceived(OnlineService onlineService, int ourAgo)
+        private void initOrdersNotreceived(OnlineService onlineService, int hoursAgo)
         {
-            var startDateTime = (DateTime.Now).AddHours(-ourAgo);
-            var property = new CultureInfo("en-US", false);
+            var startDateTime = (DateTime.Now).AddHours(-hoursAgo);
+            var culture = new CultureInfo("en-US", false);
             // The dates are formatted with the en-US culture so the request always carries
             // Gregorian digits and separators, whatever culture the machine uses.
-            string firstDate = startDateTime.ToString("yyyy-MM-dd H:mm:ss", property);
-            string secondDate = DateTime.Now.ToString("yyyy-MM-dd H:mm:ss", property);
+            string firstDate = startDateTime.ToString("yyyy-MM-dd H:mm:ss", culture);
+            string secondDate = DateTime.Now.ToString("yyyy-MM-dd H:mm:ss", culture);
 
             var orders = new List<Order>();
             var result = OrderManager.GetAllOrders(_vendorId, firstDate, secondDate, 0, 50);
@@ -1571,8 +1571,8 @@ namespace Zennenex.POS.Online.Lorviro.Services
         /// </summary>
         private DateTime getMiladiAddHourDateTime(int hour)
         {
-            GregorianCalendar gg = new GregorianCalendar();
-            return gg.AddHours(DateTime.Now, hour);
+            GregorianCalendar calendar = new GregorianCalendar();
+            return calendar.AddHours(DateTime.Now, hour);
         }
 
         #endregion

@@ -43,10 +43,10 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", _token);
 
                 var requesturl = $"{_websiteAddress}/api/v1/Order/ActivateProduct?productForeignId={wareId}";
-                var dict1 = new Dictionary<string, string>();
+                var formFields = new Dictionary<string, string>();
                 // The store reads the product id from the query string, so the form body is sent
                 // empty.
-                var req = new FormUrlEncodedContent(dict1);
+                var req = new FormUrlEncodedContent(formFields);
                 HttpResponseMessage response = client.PostAsync(requesturl, req).Result;
 
                 // Only an exact 200 counts as reachable. Any other status, even another 2xx, is
@@ -87,8 +87,8 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", _token);
 
                 var requesturl = $"{_websiteAddress}/api/v1/Order/DeActivateProduct?productForeignId={wareId}";
-                var dict1 = new Dictionary<string, string>();
-                var req = new FormUrlEncodedContent(dict1);
+                var formFields = new Dictionary<string, string>();
+                var req = new FormUrlEncodedContent(formFields);
                 HttpResponseMessage response = client.PostAsync(requesturl, req).Result;
 
                 if (response.StatusCode == HttpStatusCode.OK)
@@ -151,9 +151,9 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", _token);
 
                 var requesturl = $"{_websiteAddress}/api/App/PickOrder?id={onlineOrder.ForeignId.GetValueOrDefault()}";
-                var dict1 = new Dictionary<string, string>();
+                var formFields = new Dictionary<string, string>();
 
-                var req = new FormUrlEncodedContent(dict1);
+                var req = new FormUrlEncodedContent(formFields);
                 HttpResponseMessage response = client.PostAsync(requesturl, req).Result;
 
                 if (response.StatusCode == HttpStatusCode.OK)
@@ -187,9 +187,9 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 // AcceptOrder does not check for the active interface, and the region, prices and
                 // times it receives are not sent to the store.
                 var requesturl = $"{_websiteAddress}/api/App/AcceptOrder?id={order.ForeignId.GetValueOrDefault()}";
-                var dict1 = new Dictionary<string, string>();
+                var formFields = new Dictionary<string, string>();
 
-                var req = new FormUrlEncodedContent(dict1);
+                var req = new FormUrlEncodedContent(formFields);
                 HttpResponseMessage response = client.PostAsync(requesturl, req).Result;
 
                 if (response.StatusCode == HttpStatusCode.OK)
@@ -245,9 +245,9 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 // The comment is escaped because it goes into the query string; a null comment is
                 // sent as empty.
                 var requesturl = $"{_websiteAddress}/api/App/RejectOrder?id={onlineOrder.ForeignId.GetValueOrDefault()}&comment={Uri.EscapeDataString(comment ?? string.Empty)}";
-                var dict1 = new Dictionary<string, string>();
+                var formFields = new Dictionary<string, string>();
 
-                var req = new FormUrlEncodedContent(dict1);
+                var req = new FormUrlEncodedContent(formFields);
                 HttpResponseMessage response = client.PostAsync(requesturl, req).Result;
 
                 if (response.StatusCode == HttpStatusCode.OK)
@@ -379,9 +379,9 @@ namespace Zennenex.POS.Online.Lorviro.Services
             using (HttpClient client = new HttpClient())
             {
                 var requesturl = _websiteAddress + "/api/Auth/GetToken";
-                var dict1 = new Dictionary<string, string> { { "username", interfaceKargozari.Username }, { "password", interfaceKargozari.Password } };
+                var formFields = new Dictionary<string, string> { { "username", interfaceKargozari.Username }, { "password", interfaceKargozari.Password } };
 
-                var req = new FormUrlEncodedContent(dict1);
+                var req = new FormUrlEncodedContent(formFields);
                 HttpResponseMessage response = client.PostAsync(requesturl, req).Result;
 
                 if (response.StatusCode == HttpStatusCode.OK)
