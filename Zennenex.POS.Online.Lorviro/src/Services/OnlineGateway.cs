@@ -1,4 +1,5 @@
 using Zennenex.POS.Online.Core;
+using Zennenex.POS.Online.Core.Enums;
 using Zennenex.POS.Online.Lorviro.Models;
 using System;
 using System.Collections.Generic;
@@ -195,11 +196,11 @@ namespace Zennenex.POS.Online.Lorviro.Services
         {
             switch (interfaceTypeId)
             {
-                case 1:
+                case (int)OnlineInterfaceType.Kiosk:
                     return _kioskClient;
-                case 2:
+                case (int)OnlineInterfaceType.VelraBex:
                     return _velrabexClient;
-                case 3:
+                case (int)OnlineInterfaceType.EleFood:
                     return _elefoodClient;
                 default:
                     return null;

@@ -108,7 +108,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             telrotecOrder.OnlineOrder.FactureId = newOrUpdatedFactureId;
             telrotecOrder.AcceptDate = GetMiladiAddHourDateTime(0);
             telrotecOrder.AcceptorComputerName = Environment.MachineName;
-            telrotecOrder.OnlineOrder.OrderStatus = 1;
+            telrotecOrder.OnlineOrder.OrderStatus = (int)OrderStatusType.AcceptedByOperator;
 
             onlineService.VelrabexOrders.Update(telrotecOrder);
 
@@ -217,7 +217,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             telrotecOrder.RejectDate = DateTime.Now;
             telrotecOrder.RejectReasonId = reasonId;
             telrotecOrder.RejectComment = comment;
-            telrotecOrder.OnlineOrder.OrderStatus = 2;
+            telrotecOrder.OnlineOrder.OrderStatus = (int)OrderStatusType.RejectedByOperator;
             telrotecOrder.OnlineOrder.CauseOfRejectComment = comment;
             onlineService.VelrabexOrders.Update(telrotecOrder);
         }

@@ -145,7 +145,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 {
                     // Decline failed as an invalid operation, so orders still at status 0 are
                     // marked Failed.
-                    foreach (var velrabexOrder in onlineService.VelrabexOrders.FindWhere(o => o.OrderCode == failOrder.OrderCode.ToString() && o.OnlineOrder.OrderStatus == 0).ToList())
+                    foreach (var velrabexOrder in onlineService.VelrabexOrders.FindWhere(o => o.OrderCode == failOrder.OrderCode.ToString() && o.OnlineOrder.OrderStatus == (int)OrderStatusType.Created).ToList())
                     {
                         var order = onlineService.OnlineOrders.Get(velrabexOrder.OnlineOrderId);
                         if (order != null)

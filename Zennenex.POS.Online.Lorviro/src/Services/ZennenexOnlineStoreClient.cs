@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using Zennenex.POS.Online.Core;
+using Zennenex.POS.Online.Core.Enums;
 using Zennenex.POS.Online.Lorviro.Models;
 using Newtonsoft.Json;
 using Zennenex.POS.Model.Delivery.EntityModels;
@@ -31,7 +32,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
         {
             // Interface type 3 is the one this client serves. If no active one exists, the call
             // does nothing at all instead of raising an error.
-            var interfaceKargozari = onlineService.Interfaces.Find(i => i.InterfaceType == 3 && i.IsActive == true);
+            var interfaceKargozari = onlineService.Interfaces.Find(i => i.InterfaceType == (int)OnlineInterfaceType.EleFood && i.IsActive == true);
 
             if (interfaceKargozari == null)
                 return;
@@ -77,7 +78,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
 
         public void DeactivateWare(int wareId, bool forever, OnlineService onlineService)
         {
-            var interfaceKargozari = onlineService.Interfaces.Find(i => i.InterfaceType == 3 && i.IsActive == true);
+            var interfaceKargozari = onlineService.Interfaces.Find(i => i.InterfaceType == (int)OnlineInterfaceType.EleFood && i.IsActive == true);
 
             if (interfaceKargozari == null)
                 return;
@@ -355,7 +356,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             if (_isConnected)
                 return;
 
-            var interfaceKargozari = onlineService.Interfaces.Find(i => i.InterfaceType == 3);
+            var interfaceKargozari = onlineService.Interfaces.Find(i => i.InterfaceType == (int)OnlineInterfaceType.EleFood);
 
             // An inactive interface or an OnlineStatus of 0 leaves the client disconnected without
             // an error, so _token and _websiteAddress keep whatever they held before.
