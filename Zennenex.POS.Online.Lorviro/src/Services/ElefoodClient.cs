@@ -244,7 +244,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
 
         private OnlineCategoryDto ConvertOnlineCategoryToDto(OnlineCategory category)
         {
-            var result = new OnlineCategoryDto
+            return new OnlineCategoryDto
             {
                 Name = category.Name,
                 Id = category.Id,
@@ -269,8 +269,6 @@ namespace Zennenex.POS.Online.Lorviro.Services
                     })
                     .ToList()
             };
-
-            return result;
         }
 
         /// <summary>
@@ -437,8 +435,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             // replies.
             using (StreamReader sr = new StreamReader(((HttpWebResponse)request.GetResponse()).GetResponseStream()))
             {
-                var result = sr.ReadToEnd();
-                return result;
+                return sr.ReadToEnd();
             }
         }
 
