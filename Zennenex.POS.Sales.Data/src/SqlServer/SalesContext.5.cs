@@ -605,7 +605,7 @@ namespace Zennenex.POS.Sales.Data.SqlServer
             // FactureNumber and Id both take FactureId. TaxPercent is selected by the query but
             // not copied, and RowRevision is not read here, so this object cannot be used for a
             // concurrency check without reloading it.
-            var invoice = new Facture
+            return new Facture
             {
                 FactureOutputId = v.TableId,
                 FactureNumber = v.FactureId,
@@ -624,7 +624,6 @@ namespace Zennenex.POS.Sales.Data.SqlServer
                 OrderPrintCount = v.OrderPrintCount,
                 FacturePrintCount = v.FacturePrintCount
             };
-            return invoice;
         }
 
         /// <summary>

@@ -137,7 +137,7 @@ namespace Zennenex.POS.Sales.Data.SqlServer
         {
             // The function's rows are copied into new instances. The call returns null when the
             // invoice has no online-order source.
-            var result = this.Database.SqlQuery <OnlineOrderSourceInfo>("SELECT * FROM GetOnlineInterface(@FactureId)", new SqlParameter("@FactureId", factureId))
+            return this.Database.SqlQuery <OnlineOrderSourceInfo>("SELECT * FROM GetOnlineInterface(@FactureId)", new SqlParameter("@FactureId", factureId))
                 .Select(x => new OnlineOrderSourceInfo()
                 {
                     OnlineInterfaceId = x.OnlineInterfaceId,
@@ -147,7 +147,6 @@ namespace Zennenex.POS.Sales.Data.SqlServer
                     CouponType = x.CouponType,
                     CouponTitle = x.CouponTitle
                 }).FirstOrDefault();
-            return result;
         }
 
         public void DeleteFacturePreviousVersionContainers(int facturePreviousVersionId)
