@@ -56,8 +56,7 @@ namespace Zennenex.RabbitMQ.Common {
                             }
                             // Base64 text grows in 4-character steps per 3 bytes. For example, 16
                             // IV bytes plus 16 cipher bytes give 44 characters.
-                            var outpupt = Convert.ToBase64String(msOutput.ToArray());
-                            return outpupt;
+                            return Convert.ToBase64String(msOutput.ToArray());
                         }
                     }
                 }
