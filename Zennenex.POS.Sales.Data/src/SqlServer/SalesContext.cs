@@ -174,21 +174,18 @@ namespace Zennenex.POS.Sales.Data.SqlServer
             // SqlClient accepts the parameter name without the leading @ and still binds it to
             // @FactureId in the command text.
             var factureIdParameter = new SqlParameter("FactureId", factureId);
-            var factureContainers = this.Database.SqlQuery<SaloonFactureContainer>("exec dbo.SalesGetFactureContainers @FactureId", factureIdParameter).ToList();
-            return factureContainers;
+            return this.Database.SqlQuery<SaloonFactureContainer>("exec dbo.SalesGetFactureContainers @FactureId", factureIdParameter).ToList();
         }
 
         public virtual List<TableCategoryInfo> GetTableCategoriesInfo()
         {
-            var tableCategoriesInfo = this.Database.SqlQuery<TableCategoryInfo>("exec dbo.SalesGetTableCategoriesInfo").ToList();
-            return tableCategoriesInfo;
+            return this.Database.SqlQuery<TableCategoryInfo>("exec dbo.SalesGetTableCategoriesInfo").ToList();
         }
 
         public virtual List<TableInfo> GetTablesInfo(int saloonId)
         {
             var saloonIdParameter = new SqlParameter("SaloonId", saloonId);
-            var tablesInfo = this.Database.SqlQuery<TableInfo>("exec dbo.SalesGetTablesInfo @SaloonId", saloonIdParameter).ToList();
-            return tablesInfo;
+            return this.Database.SqlQuery<TableInfo>("exec dbo.SalesGetTablesInfo @SaloonId", saloonIdParameter).ToList();
         }
 
         public TableInfo GetTableInfo(int tableId)
@@ -196,24 +193,20 @@ namespace Zennenex.POS.Sales.Data.SqlServer
             var tableIdParameter = new SqlParameter("TableId", tableId);
             // This returns null when the table id matches no row. Only the first row is used if
             // the procedure returns several.
-            var tableInfo = this.Database.SqlQuery<TableInfo>("exec dbo.SalesGetTableInfo @TableId", tableIdParameter).FirstOrDefault();
-
-            return tableInfo;
+            return this.Database.SqlQuery<TableInfo>("exec dbo.SalesGetTableInfo @TableId", tableIdParameter).FirstOrDefault();
         }
 
         public virtual FactureInfo GetFacturesInfo(int factureId)
         {
             var factureIdParameter = new SqlParameter("FactureId", factureId);
             // This returns null when no invoice info comes back for the id.
-            var factureInfo = this.Database.SqlQuery<FactureInfo>("exec dbo.SalesGetFactureInfo @FactureId", factureIdParameter).FirstOrDefault();
-            return factureInfo;
+            return this.Database.SqlQuery<FactureInfo>("exec dbo.SalesGetFactureInfo @FactureId", factureIdParameter).FirstOrDefault();
         }
 
         public virtual List<int> GetFacturesOfTable(int tableId)
         {
             var tableIdParameter = new SqlParameter("TableId", tableId);
-            var factureIds = this.Database.SqlQuery<int>("exec dbo.SalesGetFacturesOfTable @TableId", tableIdParameter).ToList();
-            return factureIds;
+            return this.Database.SqlQuery<int>("exec dbo.SalesGetFacturesOfTable @TableId", tableIdParameter).ToList();
         }
 
         public virtual bool IsExistFutureInvoice()
