@@ -56,9 +56,7 @@ namespace Zennenex.Reporting.Base.Logic
         public List<FilterDefinition> GetAvailableFilters()
         {
             // Always returns a new, empty list, so changes to it never reach this collection.
-            var filterDefinitions = new List<FilterDefinition>();
-
-            return filterDefinitions;
+            return new List<FilterDefinition>();
         }
 
         #endregion
