@@ -42,8 +42,7 @@ namespace Zennenex.Utility
         public static ServiceControllerStatus GetServiceStatus(string serviceName)
         {
             ServiceController sc = new ServiceController(serviceName);
-            var status = sc.Status;
-            return status;
+            return sc.Status;
         }
 
         public static void StartService(string serviceName)

@@ -152,9 +152,7 @@ namespace Zennenex.Utility.LogManager
             // Builds the message through ExceptionHandler, tagging it with code "1" and adding a
             // blank line after it.
             var exception = ExceptionHandler.Result(ex);
-            var result = ExceptionHandler.CreateException(ex, "1", exception.Message) + "\n\n";
-
-            return result;
+            return ExceptionHandler.CreateException(ex, "1", exception.Message) + "\n\n";
         }
 
         public static void SaveTextError(string message)
