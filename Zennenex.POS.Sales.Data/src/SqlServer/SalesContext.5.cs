@@ -258,9 +258,9 @@ namespace Zennenex.POS.Sales.Data.SqlServer
             {
                 // DBNull converts to an empty string through ToString, which is what the following
                 // check catches.
-                string pr = cmd.ExecuteScalar().ToString();
-                if (!string.IsNullOrEmpty(pr))
-                    return Convert.ToInt32(pr);
+                string scalar = cmd.ExecuteScalar().ToString();
+                if (!string.IsNullOrEmpty(scalar))
+                    return Convert.ToInt32(scalar);
                 return 0;
             }
             catch (Exception ex)
@@ -286,9 +286,9 @@ namespace Zennenex.POS.Sales.Data.SqlServer
                 con.Open();
             try
             {
-                string pr = cmd.ExecuteScalar().ToString();
-                if (!string.IsNullOrEmpty(pr))
-                    return Convert.ToInt32(pr);
+                string scalar = cmd.ExecuteScalar().ToString();
+                if (!string.IsNullOrEmpty(scalar))
+                    return Convert.ToInt32(scalar);
                 return 0;
             }
             catch (Exception ex)
@@ -333,9 +333,9 @@ namespace Zennenex.POS.Sales.Data.SqlServer
                 con.Open();
             try
             {
-                string pr = cmd.ExecuteScalar().ToString();
-                if (!string.IsNullOrEmpty(pr))
-                    return Convert.ToInt32(pr);
+                string scalar = cmd.ExecuteScalar().ToString();
+                if (!string.IsNullOrEmpty(scalar))
+                    return Convert.ToInt32(scalar);
                 return 0;
             }
             catch (Exception ex)
@@ -366,9 +366,9 @@ namespace Zennenex.POS.Sales.Data.SqlServer
                 con.Open();
             try
             {
-                string pr = cmd.ExecuteScalar().ToString();
-                if (!string.IsNullOrEmpty(pr))
-                    return Convert.ToInt32(pr) > 0;
+                string scalar = cmd.ExecuteScalar().ToString();
+                if (!string.IsNullOrEmpty(scalar))
+                    return Convert.ToInt32(scalar) > 0;
                 return false;
             }
             catch (Exception ex)
@@ -595,9 +595,9 @@ namespace Zennenex.POS.Sales.Data.SqlServer
             // The money columns are cast to float in SQL so they map onto FactureInfo. They are
             // narrowed back to int below, which truncates any fractional part, for example 1234.9
             // becomes 1234.
-            var v = Database.SqlQuery<FactureInfo>(queryString, new SqlParameter("@factureOutputId", factureOutputId)).FirstOrDefault();
+            var factureInfo = Database.SqlQuery<FactureInfo>(queryString, new SqlParameter("@factureOutputId", factureOutputId)).FirstOrDefault();
 
-            if (v == null)
+            if (factureInfo == null)
             {
                 return null;
             }
@@ -607,22 +607,22 @@ namespace Zennenex.POS.Sales.Data.SqlServer
             // concurrency check without reloading it.
             return new Facture
             {
-                FactureOutputId = v.TableId,
-                FactureNumber = v.FactureId,
-                Id = v.FactureId,
-                Date = v.Date,
-                WaresTotalPrice = (int)v.WaresTotalPrice,
-                DescriptionsTotalPrice = (int?)v.DescriptionsTotalPrice,
-                ServiceTaxPercent = v.ServiceTaxPercent,
-                ServiceTaxPrice = (int?)v.ServiceTaxPrice,
-                DiscountPercent = v.DiscountPercent,
-                DiscountPrice = (int?)v.DiscountPrice,
-                TaxPrice = (int?)v.TaxPrice,
-                RoundedPrice = (int?)v.RoundedPrice,
-                TotalPrice = (int)v.TotalPrice,
-                UserId = v.UserId,
-                OrderPrintCount = v.OrderPrintCount,
-                FacturePrintCount = v.FacturePrintCount
+                FactureOutputId = factureInfo.TableId,
+                FactureNumber = factureInfo.FactureId,
+                Id = factureInfo.FactureId,
+                Date = factureInfo.Date,
+                WaresTotalPrice = (int)factureInfo.WaresTotalPrice,
+                DescriptionsTotalPrice = (int?)factureInfo.DescriptionsTotalPrice,
+                ServiceTaxPercent = factureInfo.ServiceTaxPercent,
+                ServiceTaxPrice = (int?)factureInfo.ServiceTaxPrice,
+                DiscountPercent = factureInfo.DiscountPercent,
+                DiscountPrice = (int?)factureInfo.DiscountPrice,
+                TaxPrice = (int?)factureInfo.TaxPrice,
+                RoundedPrice = (int?)factureInfo.RoundedPrice,
+                TotalPrice = (int)factureInfo.TotalPrice,
+                UserId = factureInfo.UserId,
+                OrderPrintCount = factureInfo.OrderPrintCount,
+                FacturePrintCount = factureInfo.FacturePrintCount
             };
         }
 

@@ -653,7 +653,7 @@ IsNullValue(item.DefaultWareCategoryDiscountPrice));
         internal List<int> GetTotalPurchaseOfMember(int memberId, DateTime minDate)
         {
             SqlConnection conn = new SqlConnection(CurrentSettings.ConnectionString);
-            var r = new List<int>();
+            var totalPrices = new List<int>();
             try
             {
                 if (conn.State != ConnectionState.Open)
@@ -672,10 +672,10 @@ IsNullValue(item.DefaultWareCategoryDiscountPrice));
                 while (dataReader.Read())
                 {
                     if (dataReader[0] != DBNull.Value)
-                        r.Add(Convert.ToInt32(dataReader[0]));
+                        totalPrices.Add(Convert.ToInt32(dataReader[0]));
                 }
                 dataReader.Close();
-                return r;
+                return totalPrices;
             }
             catch (Exception e)
             {

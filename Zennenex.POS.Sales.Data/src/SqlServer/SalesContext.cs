@@ -321,9 +321,9 @@ namespace Zennenex.POS.Sales.Data.SqlServer
                     // is searched, the rows do not need to arrive sorted by default action.
                     if (list.Any(a => a.DefaultActionID == Convert.ToInt32(r["cda1DefaultActionID"])))
                     {
-                        var tt = list.FirstOrDefault(f => f.DefaultActionID == Convert.ToInt32(r["cda1DefaultActionID"]));
+                        var defaultAction = list.FirstOrDefault(f => f.DefaultActionID == Convert.ToInt32(r["cda1DefaultActionID"]));
 
-                        tt.ConsoleDefaultActionSteps.Add(consoleDefaultActionStep);
+                        defaultAction.ConsoleDefaultActionSteps.Add(consoleDefaultActionStep);
                     }
                     else
                     {
