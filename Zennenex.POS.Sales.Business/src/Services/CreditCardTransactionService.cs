@@ -30,12 +30,12 @@ namespace Zennenex.POS.Sales.Business.Services
         }
 
         /// <summary>
-        /// hasTimeLime says whether the date range applies; the dates are passed through
+        /// hasDateLimit says whether the date range applies; the dates are passed through
         /// regardless.
         /// </summary>
-        public int GetTotalCreditCardPayOff(bool hasTimeLime, DateTime fromDate, DateTime toDate)
+        public int GetTotalCreditCardPayOff(bool hasDateLimit, DateTime fromDate, DateTime toDate)
         {
-            return _repository.GetTotalCreditCardPayOff(hasTimeLime, fromDate, toDate);
+            return _repository.GetTotalCreditCardPayOff(hasDateLimit, fromDate, toDate);
         }
     }
 }

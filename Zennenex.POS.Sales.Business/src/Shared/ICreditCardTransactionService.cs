@@ -13,7 +13,7 @@ namespace Zennenex.POS.Sales.Business.Shared
         /// Each has* flag decides whether the matching arguments limit the total. Arguments whose
         /// flag is false are still passed but are not meant to limit the result.
         /// </summary>
-        int GetTotalCreditCardPayOff(bool hasTimeLime, DateTime fromDate, DateTime toDate);
+        int GetTotalCreditCardPayOff(bool hasDateLimit, DateTime fromDate, DateTime toDate);
         /// <summary>
         /// memberTypeId is nullable and has no flag of its own.
         /// </summary>

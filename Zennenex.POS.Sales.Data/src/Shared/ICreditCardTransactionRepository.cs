@@ -11,7 +11,7 @@ namespace Zennenex.POS.Sales.Data.Shared
     /// </summary>
     public interface ICreditCardTransactionRepository : IEntityRepository<CreditCardTransaction>
     {
-        int GetTotalCreditCardPayOff(bool hasTimeLime, DateTime fromDate, DateTime toDate);
+        int GetTotalCreditCardPayOff(bool hasDateLimit, DateTime fromDate, DateTime toDate);
         /// <summary>
         /// Each has* flag pairs with the range or id arguments after it. The memberTypeId argument
         /// is nullable.

@@ -24,13 +24,13 @@ namespace Zennenex.POS.Sales.Data.SqlServer
         }
 
         /// <summary>
-        /// hasTimeLime says whether fromDate and toDate are applied to the total.
+        /// hasDateLimit says whether fromDate and toDate are applied to the total.
         /// </summary>
-        public int GetTotalCreditCardPayOff(bool hasTimeLime, DateTime fromDate, DateTime toDate)
+        public int GetTotalCreditCardPayOff(bool hasDateLimit, DateTime fromDate, DateTime toDate)
         {
             using (var context = Context)
             {
-                return context.GetTotalCreditCardPayOff(hasTimeLime, fromDate, toDate);
+                return context.GetTotalCreditCardPayOff(hasDateLimit, fromDate, toDate);
             }
         }
     }

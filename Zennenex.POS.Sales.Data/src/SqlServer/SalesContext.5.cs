@@ -244,12 +244,12 @@ namespace Zennenex.POS.Sales.Data.SqlServer
         /// yields 0. If the procedure returns no rows, ExecuteScalar gives null and the ToString
         /// call throws.
         /// </summary>
-        public int GetTotalCreditCardPayOff(bool hasTimeLime, DateTime fromDate, DateTime toDate)
+        public int GetTotalCreditCardPayOff(bool hasDateLimit, DateTime fromDate, DateTime toDate)
         {
             var con = new SqlConnection(CurrentSettings.ConnectionString);
             var cmd = new SqlCommand("GET_TOTAL_CARD_CREDIT_PayOff", con);
             cmd.CommandType = CommandType.StoredProcedure;
-            cmd.Parameters.AddWithValue("@hasDateLimit", hasTimeLime);
+            cmd.Parameters.AddWithValue("@hasDateLimit", hasDateLimit);
             cmd.Parameters.AddWithValue("@fromDate", fromDate);
             cmd.Parameters.AddWithValue("@toDate", toDate);
             if (con.State != System.Data.ConnectionState.Open)

@@ -16,19 +16,19 @@ namespace Zennenex.POS.BusinessLogic.Console.CreditCard
         /// <summary>
         /// گرفتن مجموع تسویه مانده پس انداز های تسویه شده از کارتخوان
         /// </summary>
-        /// <param name="hasTimeLime">زمانی که تاریخ محدود باشد</param>
+        /// <param name="hasDateLimit">زمانی که تاریخ محدود باشد</param>
         /// <param name="fromDate"> از تاریخ
         /// </param>
         /// <param name="toDate"> تا تاریخ</param>
         /// <returns>مجموع تسویه مانده پس انداز های تسویه شده از کارتخوان</returns>
-        public static int GetTotalCreditCardPayOff(bool hasTimeLime, DateTime fromDate, DateTime toDate)
+        public static int GetTotalCreditCardPayOff(bool hasDateLimit, DateTime fromDate, DateTime toDate)
         {
             try
             {
                 ICreditCardTransactionService creditCardTransactionService = Controller.GetService<ICreditCardTransactionService>();
                 // The date range is passed through together with the flag; this class does not
                 // check it.
-                return creditCardTransactionService.GetTotalCreditCardPayOff(hasTimeLime, fromDate, toDate);
+                return creditCardTransactionService.GetTotalCreditCardPayOff(hasDateLimit, fromDate, toDate);
             }
             catch (Exception ex)
             {
