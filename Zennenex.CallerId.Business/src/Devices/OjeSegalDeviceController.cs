@@ -40,7 +40,7 @@ namespace Zennenex.CallerId.Business.Devices
         private bool _isUsbValidated = false;
 
 
-        string di;
+        string dllInfo;
         int lines;
         static CIDR.Callback callback_pin;
 
@@ -75,7 +75,7 @@ namespace Zennenex.CallerId.Business.Devices
         {
             if (_isUsbValidated)
                 return null;
-            if (!CIDR.CIDR_GetInfo(out di, out lines))
+            if (!CIDR.CIDR_GetInfo(out dllInfo, out lines))
                 throw new Exception("Error POS_CIDR.dll not found");
             if (lines == 0)
             {
@@ -101,7 +101,7 @@ namespace Zennenex.CallerId.Business.Devices
         }
         public bool Open()
         {
-            bool status = CIDR.CIDR_GetInfo(out di, out lines);
+            bool status = CIDR.CIDR_GetInfo(out dllInfo, out lines);
             // The delegate is kept in a static field so the collector does not free it while
             // native code still calls it. For that reason, only one instance of this controller
             // can receive callbacks at a time.
@@ -171,8 +171,8 @@ namespace Zennenex.CallerId.Business.Devices
         /// </summary>
         public void AddToBuffer(ICidrMessage message)
         {
-            var mm = (OjeSegalMessage)message;
-            OnBufferCompleted(mm.LineHRN,mm.Msg);
+            var ojeSegalMessage = (OjeSegalMessage)message;
+            OnBufferCompleted(ojeSegalMessage.LineHRN,ojeSegalMessage.Msg);
         }
 
         public ParsedBuffer Parse(ICidrMessage buffer)
