@@ -50,9 +50,9 @@ namespace Zennenex.CallerId.Service
         /// Subscribers receive the text twice: once raw here, and once through Log with the time
         /// prefix and the arrow marker.
         /// </summary>
-        internal static void TestLog(string tst) {
-            TestEventOccured?.Invoke(null, tst);
-            Log("===> " + tst);
+        internal static void TestLog(string message) {
+            TestEventOccured?.Invoke(null, message);
+            Log("===> " + message);
         }
 
         /// <summary>
@@ -237,8 +237,8 @@ namespace Zennenex.CallerId.Service
 
         internal static void TildaRegisterationStarted(IEnumerable<DeviceInfo> devices)
         {
-            var tst = string.Join("; ", devices.Select(x => string.Format("Id:{0} {1}", x.Id, x.ToString())));
-            Log("Start -> Searching for these Tilda devices (and maybe more) to register: " + tst, ID.StaticConfig);
+            var deviceList = string.Join("; ", devices.Select(x => string.Format("Id:{0} {1}", x.Id, x.ToString())));
+            Log("Start -> Searching for these Tilda devices (and maybe more) to register: " + deviceList, ID.StaticConfig);
         }
 
         /// <summary>
