@@ -176,14 +176,14 @@ namespace Zennenex.CustomerClub.WinService
                 // Info is expected as five "-**-" separated fields: invoice id, total price,
                 // phone, discount code, used credit. Fewer fields or non-numeric ids throw, and
                 // the loop stops at that row.
-                var spliter = data.Info.Split(new[] { "-**-" }, StringSplitOptions.None);
+                var fields = data.Info.Split(new[] { "-**-" }, StringSplitOptions.None);
                 var req = new ZennenexClubSetDiscountUsedRequest()
                 {
-                    InvoiceId = Convert.ToInt32(spliter[0]),
-                    TotalPrice = Convert.ToInt32(spliter[1]),
-                    Phone = spliter[2],
-                    DiscountCode = spliter[3],
-                    UsedCredit = Convert.ToInt32(spliter[4])
+                    InvoiceId = Convert.ToInt32(fields[0]),
+                    TotalPrice = Convert.ToInt32(fields[1]),
+                    Phone = fields[2],
+                    DiscountCode = fields[3],
+                    UsedCredit = Convert.ToInt32(fields[4])
                 };
 
 
