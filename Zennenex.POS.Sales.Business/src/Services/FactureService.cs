@@ -283,9 +283,9 @@ namespace Zennenex.POS.Sales.Business.Services
         {
             // A repository-less instance is used only to compute prices. It is never used for
             // storage.
-            FactureContainerService fsrv = new FactureContainerService(null);
+            FactureContainerService containerService = new FactureContainerService(null);
 
-            int i = 0;
+            int totalPrice = 0;
             int serviceTax = 0;
             int discount = 0;
             int tax = 0;
@@ -305,7 +305,7 @@ namespace Zennenex.POS.Sales.Business.Services
 
             facture.WaresTotalPrice = totalWarePrice;
             facture.DescriptionsTotalPrice = totalDescriptionPrice;
-            facture.FactureContainers = fsrv.CreateFactureContainer(facture.FactureContainers.ToList(), facture.ServiceTaxPercent ?? 0, discountPercent, facture.DeliveryPaymentPrice ?? 0, facture.TaxPercent ?? 0);
+            facture.FactureContainers = containerService.CreateFactureContainer(facture.FactureContainers.ToList(), facture.ServiceTaxPercent ?? 0, discountPercent, facture.DeliveryPaymentPrice ?? 0, facture.TaxPercent ?? 0);
 
             foreach (var fc in facture.FactureContainers)
             {
@@ -336,11 +336,11 @@ namespace Zennenex.POS.Sales.Business.Services
 
             // Example: wares 1000, descriptions 200, service 120, discount 100, tax 90, delivery
             // 50 gives 1360 before rounding.
-            i = (totalWarePrice + totalDescriptionPrice + (facture.ServiceTaxPrice ?? 0) - (facture.DiscountPrice ?? 0) + (facture.TaxPrice ?? 0) + (calcDeliveryPrice ? (facture.DeliveryPaymentPrice ?? 0) : 0));
+            totalPrice = (totalWarePrice + totalDescriptionPrice + (facture.ServiceTaxPrice ?? 0) - (facture.DiscountPrice ?? 0) + (facture.TaxPrice ?? 0) + (calcDeliveryPrice ? (facture.DeliveryPaymentPrice ?? 0) : 0));
 
-            facture.RoundedPrice = CalculateRounding(i, IsCalculateRoundedPrice);
-            i = i + (facture.RoundedPrice ?? 0);
-            facture.TotalPrice = i;
+            facture.RoundedPrice = CalculateRounding(totalPrice, IsCalculateRoundedPrice);
+            totalPrice = totalPrice + (facture.RoundedPrice ?? 0);
+            facture.TotalPrice = totalPrice;
 
 
             return facture;

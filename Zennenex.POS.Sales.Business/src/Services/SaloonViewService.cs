@@ -146,12 +146,12 @@ namespace Zennenex.POS.Sales.Business.Services
                 foreach (var item in containers)
                 {
                     bool found = false;
-                    foreach (var item2 in result)
+                    foreach (var mergedItem in result)
                     {
-                        if (item.WareId == item2.WareId)
+                        if (item.WareId == mergedItem.WareId)
                         {
                             found = true;
-                            item2.Quantity += item.Quantity;
+                            mergedItem.Quantity += item.Quantity;
                         }
                     }
                     if (!found)
