@@ -192,11 +192,10 @@ DROP TABLE #RESULTS
                                                 (dr[4] == DBNull.Value) ? 1000 : Convert.ToInt32(dr[4]),
                                                 (dr[5] == DBNull.Value) ? "N/A" : Convert.ToString(dr[5]));
 
-                            int lineNum = lineNumber;
                             string phone = Convert.ToString(dr[7]);
                             int? userIdOperator = (dr[8] == DBNull.Value) ? (int?)null : Convert.ToInt32(dr[8]);
 
-                            CallerIdInfo info = CallerIdInfo.CreateCallerID(id, deviceInfo, lineNum, phone, userIdOperator);
+                            CallerIdInfo info = CallerIdInfo.CreateCallerID(id, deviceInfo, lineNumber, phone, userIdOperator);
                             info.Status = (CallStatus)Convert.ToInt32(dr[9]);
 
                             ret.Add(info);
@@ -240,11 +239,10 @@ DROP TABLE #RESULTS
                                                 (dr[7] == DBNull.Value) ? 1000 : Convert.ToInt32(dr[7]),
                                                 (dr[8] == DBNull.Value) ? "N/A" : Convert.ToString(dr[8]));
 
-                            int lineNum = lineNumber;
                             string phone = Convert.ToString(dr[3]);
                             int? userId = (dr[9] == DBNull.Value) ? (int?)null : Convert.ToInt32(dr[9]);
 
-                            CallerIdInfo info = CallerIdInfo.CreateCallerID(id, deviceInfo, lineNum, phone, userId);
+                            CallerIdInfo info = CallerIdInfo.CreateCallerID(id, deviceInfo, lineNumber, phone, userId);
                             info.Status = (CallStatus)Convert.ToInt32(dr[4]);
 
                             ret.Add(info);
