@@ -14,9 +14,9 @@ namespace Zennenex.Utility.Extenstion
             PropertyInfo lastProperty = null;
             // For "Address.City", Address is looked up on value and City on Address's type; any
             // missing segment returns null.
-            foreach (var nestedType in name.Split('.'))
+            foreach (var propertyName in name.Split('.'))
             {
-                lastProperty = type.GetProperty(nestedType, bindingAttr);
+                lastProperty = type.GetProperty(propertyName, bindingAttr);
                 if (lastProperty == null)
                 {
                     return null;
