@@ -18,10 +18,10 @@ select SETTING_VALUE_VC from SETTINGS
 	where SETTING_ID = 1088", con);
                 if (con.State != ConnectionState.Open)
                     con.Open();
-                var pointerId = command.ExecuteScalar();
+                var apiUri = command.ExecuteScalar();
                 // ExecuteScalar returns null when no row matches, so a missing setting throws
                 // NullReferenceException here; a DBNull value yields an empty string.
-                return pointerId.ToString();
+                return apiUri.ToString();
             }
 
             catch (Exception)
