@@ -360,7 +360,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
 
             // An inactive interface or an OnlineStatus of 0 leaves the client disconnected without
             // an error, so _token and _websiteAddress keep whatever they held before.
-            if (interfaceKargozari.IsActive != true || interfaceKargozari.OnlineStatus == 0)
+            if (interfaceKargozari.IsActive != true || interfaceKargozari.OnlineStatus == (byte)StoreStatusType.Offline)
                 return;
 
             // Username is trimmed before the check, so a name of only spaces counts as missing.
