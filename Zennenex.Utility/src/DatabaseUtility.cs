@@ -8,9 +8,9 @@ namespace Zennenex.Utility
         {
             try
             {
-                string str = "SELECT COUNT(*) FROM sysobjects";
+                string query = "SELECT COUNT(*) FROM sysobjects";
                 var conn = new SqlConnection(connectionString);
-                var cmd = new SqlCommand(str, conn);
+                var cmd = new SqlCommand(query, conn);
                 conn.Open();
                 cmd.ExecuteNonQuery();
                 conn.Close();

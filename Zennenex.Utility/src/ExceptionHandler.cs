@@ -26,17 +26,17 @@ namespace Zennenex.Utility
         public static string CreateException(Exception ex, string code, string message)
         {
             StackTrace trace = new StackTrace(ex, true);
-            string strMethoos = "";
+            string strMethods = "";
             string strException = "";
             for (int i = 0; i < trace.FrameCount; i++)
             {
-                strMethoos += i.ToString() + ":" +
+                strMethods += i.ToString() + ":" +
                              trace.GetFrame(i).GetMethod().Name + ":" +
                              trace.GetFrame(i).GetFileLineNumber().ToString() + ":" +
                              trace.GetFrame(i).GetFileColumnNumber().ToString() + "-";
             }
 
-            string[] methods = strMethoos.Split('-');
+            string[] methods = strMethods.Split('-');
 
             strException += "Exception Code = " + code + "\r\n";
             strException += "Exception Message = " + message + "\r\n";
