@@ -1271,13 +1271,13 @@ namespace Zennenex.POS.Online.Lorviro.Services
 
             var container = velrabexOrder.OnlineOrder.OnlineOrderDetails.ToList();
 
-            var serviceTaxPrice = (int)velrabexOrder.DeliveryPrice;
+            var deliveryPrice = (int)velrabexOrder.DeliveryPrice;
             var discountPrice = velrabexOrder.DiscountValue + container.Sum(o => (o.DiscountPrice ?? 0) * (o.Quantity ?? 0));
             var totalPacking = (int)velrabexOrder.PackingPrice;
             var deliveryHasTax = velrabexOrder.HasDeliveryPriceTax;
             // This reads HasPackingPriceTax, not HasProductsPriceTax, and it decides whether
             // packing is taxed in the sums below.
-            var productsHasTax = velrabexOrder.HasPackingPriceTax;
+            var packingHasTax = velrabexOrder.HasPackingPriceTax;
 
             // Gross before discount: line price plus line discount per unit, times quantity, with
             // delivery and packing added only when they are taxed. Example: one item at Price
@@ -1285,8 +1285,8 @@ namespace Zennenex.POS.Online.Lorviro.Services
             // 120000 before the discount is taken off.
             var pureTotalPrice = container.Sum(o => (o.Price ?? 0) * (o.Quantity ?? 0)) +
                                     container.Sum(o => (o.DiscountPrice ?? 0) * (o.Quantity ?? 0)) +
-                                    (deliveryHasTax ? serviceTaxPrice : 0) +
-                                    (productsHasTax ? totalPacking : 0);
+                                    (deliveryHasTax ? deliveryPrice : 0) +
+                                    (packingHasTax ? totalPacking : 0);
 
             // The discount here is the order-level DiscountValue plus every line discount times
             // quantity, so the line discounts added back above are removed again.
@@ -1294,10 +1294,10 @@ namespace Zennenex.POS.Online.Lorviro.Services
             // Tax is a fraction (0.09 means 9 percent), applied to the discounted total, and the
             // result is truncated to whole units.
             var taxPrice = (int)(pureTotal * velrabexOrder.Tax);
-            var deliveryTaxPrice = (int)((deliveryHasTax ? serviceTaxPrice : 0) * velrabexOrder.Tax);
+            var deliveryTaxPrice = (int)((deliveryHasTax ? deliveryPrice : 0) * velrabexOrder.Tax);
             // Untaxed delivery and packing are added after tax, because they were left out of
             // pureTotal above.
-            var rawTotalPrice = pureTotal + taxPrice + (deliveryHasTax ? 0 : serviceTaxPrice) + (productsHasTax ? 0 : totalPacking);
+            var rawTotalPrice = pureTotal + taxPrice + (deliveryHasTax ? 0 : deliveryPrice) + (packingHasTax ? 0 : totalPacking);
             // RoundedPrice is whatever separates the platform's own total from the total built
             // here, so the invoice still adds up to velrabexOrder.Price. Example: Price 130800 and
             // rawTotalPrice 130790 give 10.
