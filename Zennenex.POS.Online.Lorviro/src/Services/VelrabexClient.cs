@@ -556,15 +556,15 @@ namespace Zennenex.POS.Online.Lorviro.Services
             if (_isConnected == true)
                 return;
 
-            var virtualInterface = onlineService.Interfaces.FindWhere(i => i.InterfaceType == (int)OnlineInterfaceType.VelraBex && i.IsActive == true).FirstOrDefault();
-            if (virtualInterface == null)
+            var velrabexInterface = onlineService.Interfaces.FindWhere(i => i.InterfaceType == (int)OnlineInterfaceType.VelraBex && i.IsActive == true).FirstOrDefault();
+            if (velrabexInterface == null)
             {
                 Log("Velrabex interface is deactive.", MethodInfo.GetCurrentMethod());
                 return;
             }
 
             // Username is trimmed without a null check, so a null Username throws here.
-            if (string.IsNullOrEmpty(virtualInterface.Username.Trim()) || string.IsNullOrEmpty(virtualInterface.Password))
+            if (string.IsNullOrEmpty(velrabexInterface.Username.Trim()) || string.IsNullOrEmpty(velrabexInterface.Password))
             {
                 Log("Velrabex userame or password is not set", MethodInfo.GetCurrentMethod());
                 return;
@@ -578,7 +578,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
             BaseInfo.ExpiredRefreshToken -= baseInfo_ExpiredRefreshToken;
             BaseInfo.ChangeToken += baseInfo_ChangeToken;
             BaseInfo.ExpiredRefreshToken += baseInfo_ExpiredRefreshToken;
-            var loginResult = VendorManager.Login(virtualInterface.Username, virtualInterface.Password, DEVICE_ID, "ZennenexPOS");
+            var loginResult = VendorManager.Login(velrabexInterface.Username, velrabexInterface.Password, DEVICE_ID, "ZennenexPOS");
 
             logger.Info($"LoginResult => Status: {loginResult.Status}");
 
@@ -809,7 +809,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
         private OnlineOrdersVelrabex insertOrderInDb(Order order, OnlineService onlineService)
         {
             logger.Info("Insert to db id : " + order.OrderCode);
-            var virtualInterface = onlineService.Interfaces.FindWhere(i => i.InterfaceType == (int)OnlineInterfaceType.VelraBex && i.IsActive == true).FirstOrDefault();
+            var velrabexInterface = onlineService.Interfaces.FindWhere(i => i.InterfaceType == (int)OnlineInterfaceType.VelraBex && i.IsActive == true).FirstOrDefault();
             int memberId = processMemberForOrder(order, onlineService);
 
             // An order with no Subscription gets the local member id, both on the platform and on
@@ -833,7 +833,7 @@ namespace Zennenex.POS.Online.Lorviro.Services
                 MemberId = memberId,
                 AddressId = velrabexAddress?.MemberAddressId,
                 RegionId = velrabexAddress?.RegionId,
-                OnlineInterfaceId = virtualInterface.OnlineInterfaceId,
+                OnlineInterfaceId = velrabexInterface.OnlineInterfaceId,
                 OrderStatus = (int)OrderStatusType.Created,
                 PaymentMethod = (byte)onlinePaymentMethod,
                 DeliveryPlace = (byte)(order.DeliveryType == DeliveryType.Delivery ? DeliveryPlace.Out : DeliveryPlace.In),
