@@ -19,7 +19,7 @@ namespace PPCServerAndroid
         {
             ConnectionUtility.ConnectionString = ConfigurationManager.ConnectionStrings["LORVIRO"].ConnectionString;
             new ServiceInitializer().Initialize();
-            // The waiter licence check (062's LockService) asks the licence server on this host.
+            // The waiter licence check (Zennenex.POS's LockService) asks the licence server on this host.
             LicenseController.Instance.Initialize(ConfigurationManager.AppSettings["LicenseServerAddress"]);
             // The sales, members and saloon modules the service hands on to, as Zennenex.POS's console joins them.
             var connectionStringProvider = new ConnectionStringProvider();
