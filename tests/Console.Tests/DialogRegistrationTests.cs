@@ -11,7 +11,7 @@ using Zennenex.POS.Console.ViewModel.Dialog.DialogMultiView;
 
 namespace Console.Tests
 {
-    /// <summary>The console's start (066) registers a view for every view model 067 shows as a dialog.</summary>
+    /// <summary>The console's start (Zennenex.POS.Console.View) registers a view for every view model Zennenex.POS.Console.ViewModel shows as a dialog.</summary>
     public class DialogRegistrationTests
     {
         private class Registry : IDialogService

@@ -19,7 +19,7 @@ using SalesServiceType = Zennenex.POS.Model.Sales.Enums.ServiceType;
 
 namespace Console.Tests
 {
-    /// <summary>The order page's business (067) over 062's invoice and discount rules, with the settings set in memory.</summary>
+    /// <summary>The order page's business (Zennenex.POS.Console.ViewModel) over Zennenex.POS's invoice and discount rules, with the settings set in memory.</summary>
     public class OrderBusinessTests
     {
         static void Set(string field, object value) =>
