@@ -632,7 +632,7 @@ public class clsMessage : clsMessage._clsMessage
                 }
                 else
                 {
-                    lenVal = 2 + int.Parse(chk);
+                    lenVal = 2 + int.Parse(chk) + 2;
                     msgLenStr = lenVal.ToString().PadLeft(4, '0');
                 }
 
@@ -658,7 +658,7 @@ public class clsMessage : clsMessage._clsMessage
                 bufApp(buf, str2bcd(chk));
                 bufApp(buf, _crequest.spServiceID);
                 bufApp(buf, str2bcd(chk2));
-                bufApp(buf, _crequest.MultiAccData!);
+                bufApp(buf, _crequest.MultiAccData ?? "");
                 if (_crequest.MultiAccTableVer)
                     bufApp(buf, _crequest.MultiAccTableVerData!.PadLeft(4, '0'));
             }
@@ -1049,7 +1049,7 @@ public class clsMessage : clsMessage._clsMessage
                 }
                 else
                 {
-                    lenVal = 2 + int.Parse(chk);
+                    lenVal = 2 + int.Parse(chk) + 2;
                     msgLenStr = lenVal.ToString().PadLeft(4, '0');
                 }
 
@@ -1075,7 +1075,7 @@ public class clsMessage : clsMessage._clsMessage
                 bufApp(buf, str2bcd(chk));
                 bufApp(buf, _crequest.spServiceID);
                 bufApp(buf, str2bcd(chk2));
-                bufApp(buf, _crequest.MultiAccData!);
+                bufApp(buf, _crequest.MultiAccData ?? "");
                 if (_crequest.MultiAccTableVer)
                     bufApp(buf, _crequest.MultiAccTableVerData!.PadLeft(4, '0'));
             }

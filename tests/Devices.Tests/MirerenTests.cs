@@ -72,5 +72,14 @@ namespace Devices.Tests
             gaveUp.Set();
             terminal.Done.Wait();
         }
+
+        [Fact]
+        public void SpecialPaymentFromClassRequestIsBuiltAsFromStruct()
+        {
+            var byStruct = new clsMessage { request = new clsMessage.request_s { msgTyp = clsMessage.msgType.SpecialPayment, bankId = 1, terminalID = "", amount = "15000", spServiceID = "123456789", spPaymentID = "1234567890" } };
+            var byClass = new clsMessage { crequest = new clsrequests { msgTyp = clsMessage.msgType.SpecialPayment, bankId = 1, terminalID = "", amount = "15000", spServiceID = "123456789", spPaymentID = "1234567890" } };
+
+            Assert.Equal(byStruct.CreateMessageBuf(0), byClass.CreateMessageBuf(1));
+        }
     }
 }
