@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using Zennenex.POS.UpdateManager;
 using Zennenex.POS.UpdateManager.Business;
@@ -104,6 +105,26 @@ namespace UpdateManager.Tests
             var commands = UpgradeDatabaseScriptHelper.GetCommands(version);
             Assert.Equal(2, commands.Count);
             Assert.Contains("GoodsCode", commands[0]);
+        }
+
+        [Fact]
+        public void AFileThatCannotBeDeletedInThePreviousExtractFolderFailsTheExtract()
+        {
+            var (_, version) = Install(true);
+            var manager = ZennenexUpdateManager.Instance;
+            manager.VersionInfo = version;
+            string kept = Path.Combine(Consts.DownloadFolderPath, "2", "Package", "Menu.dll");
+            System.Diagnostics.Process.Start("chattr", "+i \"" + kept + "\"").WaitForExit();   // immutable: not even root may delete it
+            try
+            {
+                typeof(ZennenexUpdateManager).GetMethod("extractSetupFiles", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(manager, null);
+            }
+            finally
+            {
+                System.Diagnostics.Process.Start("chattr", "-i \"" + kept + "\"").WaitForExit();
+            }
+
+            Assert.Equal(UpdateManagerStatus.ExtractSetupFilesFailed, manager.Status);
         }
     }
 }

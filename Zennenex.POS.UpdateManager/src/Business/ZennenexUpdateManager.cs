@@ -356,12 +356,12 @@ namespace Zennenex.POS.UpdateManager.Business
                 DownloadHelper.GetDownloadFolder(VersionInfo.LatestVersion),
                 DownloadHelper.GetDownloadFileName(VersionInfo.LatestVersion, UpdateFileType.SetupFile));
             string extractPath = DownloadHelper.GetExtracFolderPath(VersionInfo.LatestVersion);
-            if (Directory.Exists(extractPath))
-            {
-                Directory.Delete(path: extractPath, recursive: true);
-            }
             try
             {
+                if (Directory.Exists(extractPath))
+                {
+                    Directory.Delete(path: extractPath, recursive: true);
+                }
                 ZipFile.ExtractToDirectory(setupFilePath, extractPath);
                 Status = UpdateManagerStatus.ExtractSetupFilesSucceeded;
                 _logger.Log("Setup files extracted.");
