@@ -88,6 +88,38 @@ namespace UpdateManager.Tests
         }
 
         [Fact]
+        public void TheUpdateCheckSendsTheConnectionStringWithoutItsPassword()
+        {
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            string address = "http://localhost:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add(address + "/");
+            listener.Start();
+            try
+            {
+                Consts.UpdateServerBaseAddress = address;
+                Settings.MainAssemblyPath = typeof(Consts).Assembly.Location;
+                Settings.ConnectionString = "Data Source=db.example;Initial Catalog=LORVIROBank;User ID=pos;Password=Kitchen42";
+                var manager = Zennenex.POS.UpdateManager.Business.ZennenexUpdateManager.Instance;
+                manager.Status = UpdateManagerStatus.Initialized;
+                manager.CheckForUpdate();
+                var context = listener.GetContext();
+                string sent = new StreamReader(context.Request.InputStream).ReadToEnd();
+                context.Response.Close();
+                for (int i = 0; i < 100 && manager.Status == UpdateManagerStatus.CheckingForUpdate; i++) Thread.Sleep(50);
+
+                Assert.Contains("LORVIROBank", sent);
+                Assert.DoesNotContain("Kitchen42", sent);
+            }
+            finally
+            {
+                listener.Close();
+            }
+        }
+
+        [Fact]
         public void AMissingTemplateFailsTheCustomFileUploadWithAnError()
         {
             var manager = new CustomFileManager(new Zennenex.POS.UpdateManager.ServiceClient.ZennenexUpdateServer.Model.ApplicationVersionInfo { Version = "2.0" });

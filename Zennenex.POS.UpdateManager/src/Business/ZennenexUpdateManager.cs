@@ -524,6 +524,8 @@ namespace Zennenex.POS.UpdateManager.Business
             _logger.Log("Checking for update...");
             Status = UpdateManagerStatus.CheckingForUpdate;
             ZennenexUpdateServerProxy proxy = new ZennenexUpdateServerProxy();
+            var usageConnectionString = new System.Data.SqlClient.SqlConnectionStringBuilder(Settings.ConnectionString);
+            usageConnectionString.Remove("Password");
 
             CheckForUpdateInput input = new CheckForUpdateInput
             {
@@ -531,7 +533,7 @@ namespace Zennenex.POS.UpdateManager.Business
                 {
                     AppName = "LORVIRO",
                     ComputerName = Environment.MachineName,
-                    ConnectionString = Settings.ConnectionString,
+                    ConnectionString = usageConnectionString.ConnectionString,
                     CustomerId = ZennenexPosSettingsManager.CustomerId,
                     CustomerName = ZennenexPosSettingsManager.CustomerName,
                     LocalIpAddress = NetworkUtility.GetLocalIPv4(),
