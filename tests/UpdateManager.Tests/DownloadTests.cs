@@ -102,6 +102,7 @@ namespace UpdateManager.Tests
                 Consts.UpdateServerBaseAddress = address;
                 Settings.MainAssemblyPath = typeof(Consts).Assembly.Location;
                 Settings.ConnectionString = "Data Source=db.example;Initial Catalog=LORVIROBank;User ID=pos;Password=Kitchen42";
+                Consts.UpdateManagerLogFilePath = Path.Combine(Path.GetTempPath(), "UpgradeManagerLog.txt");   // read when the manager is first made
                 var manager = Zennenex.POS.UpdateManager.Business.ZennenexUpdateManager.Instance;
                 manager.Status = UpdateManagerStatus.Initialized;
                 manager.CheckForUpdate();

@@ -111,6 +111,7 @@ namespace UpdateManager.Tests
         public void AFileThatCannotBeDeletedInThePreviousExtractFolderFailsTheExtract()
         {
             var (_, version) = Install(true);
+            Consts.UpdateManagerLogFilePath = Path.Combine(Path.GetTempPath(), "UpgradeManagerLog.txt");   // read when the manager is first made
             var manager = ZennenexUpdateManager.Instance;
             manager.VersionInfo = version;
             string kept = Path.Combine(Consts.DownloadFolderPath, "2", "Package", "Menu.dll");
