@@ -67,6 +67,18 @@ namespace Garnono.Tests
         }
 
         [Fact]
+        public void IncrementOfASingleLevelCodeAtItsMaximumGrowsThatLevel()
+        {
+            var code = new MerchandiseCode("99");
+            Assert.True(code.Increment());
+            Assert.Equal("100", code.ToString());
+
+            var common = new Garnono.Common.Models.MerchandiseCode("99");
+            Assert.True(common.Increment());
+            Assert.Equal("100", common.ToString());
+        }
+
+        [Fact]
         public void FoodSyncStrategiesPairFoodsByMenuContainerOrByWare()
         {
             Connection.ZennenexDatabaseName = "Pos";

@@ -82,8 +82,9 @@ namespace Garnono.Common.Models
             var lastVal = _values.Last();
             var lParcel = Convert.ToInt32(lastVal) + 1/*inc*/;
             // When the width would grow ("99" to "100"), the second-to-last segment is incremented
-            // instead and the last reset to its width's 1; with one segment this throws.
-            if (lParcel.ToString().Length > lastVal.Length)
+            // instead and the last reset to its width's 1; a single segment has none above it, so
+            // it grows wider instead ("99" to "100").
+            if (lParcel.ToString().Length > lastVal.Length && _values.Length > 1)
             {
                 // reached to end (for example!). go to upside! return false.
 

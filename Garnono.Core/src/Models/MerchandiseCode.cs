@@ -44,8 +44,9 @@ namespace Garnono.Core.Models
 
             // When the incremented number needs more digits than the segment, carry into the level
             // above. For example, ["04","99"] becomes ["05","01"]: the parent goes up by one and
-            // the last level restarts at 1. The method then returns false.
-            if (num.ToString().Length > str.Length)
+            // the last level restarts at 1. The method then returns false. A code with a single
+            // level has none above it, so that level grows wider instead: ["99"] becomes ["100"].
+            if (num.ToString().Length > str.Length && _values.Length > 1)
             {
                 string str1 = _values[_values.Length - 2],
                        str2;
