@@ -42,6 +42,32 @@ namespace Reporting.Tests
         }
 
         [Fact]
+        public void DataBinding_RereadsTheFileOfASchemaWithARelation()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            var data = new DataSet("accounts");
+            var table = data.Tables.Add("element1");
+            table.Columns.Add("Name");
+            table.Columns.Add("Count", typeof(int));
+            var lines = data.Tables.Add("line");
+            lines.Columns.Add("Name");
+            data.Relations.Add("element1_line", table.Columns["Name"], lines.Columns["Name"]);
+            table.Rows.Add("1", 5);
+            data.WriteXmlSchema(Path.Combine(dir, "s.xsd"));
+            data.WriteXml(Path.Combine(dir, "account.xml"));
+
+            var grid = new XmlDataGrid { XmlSchemaFileName = Path.Combine(dir, "s.xsd"), XmlFileName = Path.Combine(dir, "account.xml"), DataMember = "element1" };
+            var schemaFailed = false;
+            grid.XmlSchemaFileNot += (s, e) => schemaFailed = true;
+            grid.DataBinding();
+            var loaded = ((DataRowView)grid.dataGrid.BindingContext[grid.dataGrid.DataSource, grid.dataGrid.DataMember].Current).Row.Table;
+            loaded.Rows[0]["Count"] = 9;
+            grid.DataBinding();
+            Assert.False(schemaFailed);
+            Assert.Equal(5, loaded.Rows[0]["Count"]);
+        }
+
+        [Fact]
         public void SizeablePanelKeepsTheGapOfAWidthTaggedChild()
         {
             var panel = new SizeablePanle { Width = 400 };

@@ -198,14 +198,19 @@ namespace QuadaNo.DataGrids
 				// A non-empty schema file name takes precedence; the stream is used only when the
 				// name is empty. A null or unseekable stream fails here and is reported like a
 				// missing schema file.
-				if (this.xmlSchemaFileName != "")
+				if (this.dataSet.Tables.Count > 0)
+				{
+					// Bound before, as Cancel does: Clear kept the schema's tables, and reading the
+					// schema into them again fails on its relations.
+				}
+				else if (this.xmlSchemaFileName != "")
 				{
 					this.dataSet.ReadXmlSchema(this.xmlSchemaFileName);
 				}
 				else
 				{
-					// Rewound so that rebinding, as Cancel does, reads the schema from its start
-					// again.
+					// Rewound so that the schema is read from its start, wherever the stream was
+					// left.
 					this.xmlSchemaStream.Position = 0 ;
 					this.dataSet.ReadXmlSchema(xmlSchemaStream) ;
 				}
