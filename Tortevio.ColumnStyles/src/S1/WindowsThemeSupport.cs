@@ -35,7 +35,7 @@ namespace Tortevio.ColumnStyles.S1
 		/// </summary>
 		private static unsafe bool UseXPThemes()
 		{
-			int hTheme = 0;
+			IntPtr hTheme = IntPtr.Zero;
 			if (themesSupported && OSFeature.Themes != null)
 			{
 				int majorVersion = System.Environment.OSVersion.Version.Major;
@@ -73,12 +73,12 @@ namespace Tortevio.ColumnStyles.S1
 					}	
 					catch
 					{
-						hTheme = 0;
+						hTheme = IntPtr.Zero;
 					}
 				}
 			}
 
-			return (hTheme != 0);
+			return (hTheme != IntPtr.Zero);
 		}
 
 		#endregion Private Static Methods
@@ -134,7 +134,7 @@ namespace Tortevio.ColumnStyles.S1
 					iStateId = (int)XPThemeSupport.EditTextStates.Disabled;
 				//Get the theme handle
 				IntPtr hWnd = (IntPtr)0;
-				int hTheme = XPThemeSupport.OpenThemeData(hWnd, Class);
+				IntPtr hTheme = XPThemeSupport.OpenThemeData(hWnd, Class);
 
 				// The HDC must be released before any further GDI+ call on g, so the brush fills
 				// come after ReleaseHdc.
@@ -257,7 +257,7 @@ namespace Tortevio.ColumnStyles.S1
 					iStateId = (int)XPThemeSupport.ComboBoxStates.Disabled;
 				//Get the theme handle
 				IntPtr hWnd = (IntPtr)0;
-				int hTheme = XPThemeSupport.OpenThemeData(hWnd, Class);
+				IntPtr hTheme = XPThemeSupport.OpenThemeData(hWnd, Class);
 
 				IntPtr hDC = g.GetHdc();
 				XPThemeSupport.DrawThemeBackground(hTheme, hDC, iPartId, iStateId, ref newRect, clip);
@@ -349,7 +349,7 @@ namespace Tortevio.ColumnStyles.S1
 					iStateId = (int)XPThemeSupport.PushButtonStates.Disabled;
 				//Get the theme handle
 				IntPtr hWnd = (IntPtr)0;
-				int hTheme = XPThemeSupport.OpenThemeData(hWnd, Class);
+				IntPtr hTheme = XPThemeSupport.OpenThemeData(hWnd, Class);
 
 				IntPtr hDC = g.GetHdc();
 				XPThemeSupport.DrawThemeBackground(hTheme, hDC, iPartId, iStateId, ref newRect, clip);
@@ -450,7 +450,7 @@ namespace Tortevio.ColumnStyles.S1
 
 				//Get the theme handle
 				IntPtr hWnd = (IntPtr)0;
-				int hTheme = XPThemeSupport.OpenThemeData(hWnd, Class);
+				IntPtr hTheme = XPThemeSupport.OpenThemeData(hWnd, Class);
 
 				IntPtr hDC = g.GetHdc();
 				XPThemeSupport.DrawThemeBackground(hTheme, hDC, iPartId, iStateId, ref newRect, clip);
@@ -486,7 +486,7 @@ namespace Tortevio.ColumnStyles.S1
 
 				//Get the theme handle
 				IntPtr hWnd = (IntPtr)0;
-				int hTheme = XPThemeSupport.OpenThemeData(hWnd, Class);
+				IntPtr hTheme = XPThemeSupport.OpenThemeData(hWnd, Class);
 
 				IntPtr hDC = g.GetHdc();
 				XPThemeSupport.DrawThemeBackground(hTheme, hDC, iPartId, iStateId, ref newRect, clip);
@@ -550,7 +550,7 @@ namespace Tortevio.ColumnStyles.S1
 
 				//Get the theme handle
 				IntPtr hWnd = (IntPtr)0;
-				int hTheme = XPThemeSupport.OpenThemeData(hWnd, Class);
+				IntPtr hTheme = XPThemeSupport.OpenThemeData(hWnd, Class);
 
 				IntPtr hDC = g.GetHdc();
 				XPThemeSupport.DrawThemeBackground(hTheme, hDC, iPartId, iStateId, ref newRect, clip);

@@ -27,17 +27,17 @@ namespace Tortevio.ColumnStyles.S1
 		/// Width and Height.
 		/// </summary>
 		[DllImport("uxtheme.dll", EntryPoint="DrawThemeBackground")]
-		public static extern int DrawThemeBackground(int hTheme, IntPtr hdc, int iPartId, int iStateId, ref Rectangle pRect, ref Rectangle pClipRect);
+		public static extern int DrawThemeBackground(IntPtr hTheme, IntPtr hdc, int iPartId, int iStateId, ref Rectangle pRect, ref Rectangle pClipRect);
 
 		/// <summary>
 		/// Returns 0 when no theme data matches the class or theming is off. Callers treat 0 as "no
 		/// theme".
 		/// </summary>
 		[DllImport("uxtheme.dll", EntryPoint="OpenThemeData")]
-		public static extern int OpenThemeData(IntPtr hWnd, [MarshalAs(UnmanagedType.LPWStr)] string pszClassList);
+		public static extern IntPtr OpenThemeData(IntPtr hWnd, [MarshalAs(UnmanagedType.LPWStr)] string pszClassList);
 
 		[DllImport("uxtheme.dll", EntryPoint="CloseThemeData")]
-		public static extern int CloseThemeData(int hTheme);
+		public static extern int CloseThemeData(IntPtr hTheme);
 
 		[DllImport("uxtheme.dll", EntryPoint="IsAppThemed")]
 		public static extern bool IsAppThemed();
@@ -49,7 +49,7 @@ namespace Tortevio.ColumnStyles.S1
 		public static extern int GetThemeAppProperties();
 
 		[DllImport("uxtheme.dll", EntryPoint="DrawThemeText")]
-		public static extern int DrawThemeText(int hTheme, IntPtr hdc, int iPartId, int iStateId, [MarshalAs(UnmanagedType.LPWStr)] string pszText, int iCharCount, [MarshalAs(UnmanagedType.U4)] int dwTextFlags, [MarshalAs(UnmanagedType.U4)] int dwTextFlags2, ref Rectangle pRect);
+		public static extern int DrawThemeText(IntPtr hTheme, IntPtr hdc, int iPartId, int iStateId, [MarshalAs(UnmanagedType.LPWStr)] string pszText, int iCharCount, [MarshalAs(UnmanagedType.U4)] int dwTextFlags, [MarshalAs(UnmanagedType.U4)] int dwTextFlags2, ref Rectangle pRect);
 
 		#endregion External Methods 
 		#region Public Static Methods (1) 
@@ -64,7 +64,7 @@ namespace Tortevio.ColumnStyles.S1
 		/// <param name="iStateId"></param>
 		/// <param name="pRect"></param>
 		/// <param name="clipRect"></param>
-		public static int DrawThemeBackground(int hTheme, IntPtr hdc, int iPartId, int iStateId, ref Rectangle pRect, RectangleF clipRect)
+		public static int DrawThemeBackground(IntPtr hTheme, IntPtr hdc, int iPartId, int iStateId, ref Rectangle pRect, RectangleF clipRect)
 		{
 			// The clip is truncated to whole pixels and then converted to right and bottom.
 			// Example: (0,0,100.7,20.2) gives right=100, bottom=20.

@@ -44,7 +44,7 @@ namespace Tortevio.ColumnStyles.S2
         /// </summary>
         static bool IsThemingActive()
         {
-            int theme = 0;
+            System.IntPtr theme = System.IntPtr.Zero;
             if (themesAvailable && OSFeature.Themes != null)
             {
                 int major = System.Environment.OSVersion.Version.Major;
@@ -93,11 +93,11 @@ namespace Tortevio.ColumnStyles.S2
                     }
                     catch
                     {
-                        theme = 0;
+                        theme = System.IntPtr.Zero;
                     }
                 }
             }
-            return (theme != 0);
+            return (theme != System.IntPtr.Zero);
         }
 
         public static void DrawEditBox(Graphics g, Rectangle rect)
@@ -130,7 +130,7 @@ namespace Tortevio.ColumnStyles.S2
                 int partId = 1;
                 // State 4 is the disabled look for read-only; state 1 is normal.
                 int stateId = !readOnly ? 1 : 4;
-                int hTheme = XPThemeSupport.OpenThemeData(System.IntPtr.Zero, @class);
+                System.IntPtr hTheme = XPThemeSupport.OpenThemeData(System.IntPtr.Zero, @class);
                 System.IntPtr hDC = g.GetHdc();
                 XPThemeSupport.DrawThemeBackground(hTheme, hDC, partId, stateId, ref r, vr);
                 g.ReleaseHdc(hDC);
@@ -183,7 +183,7 @@ namespace Tortevio.ColumnStyles.S2
                 string @class = "COMBOBOX";
                 int partId = 1;
                 int stateId = !readOnly ? 1 : 4;
-                int hTheme = XPThemeSupport.OpenThemeData(System.IntPtr.Zero, @class);
+                System.IntPtr hTheme = XPThemeSupport.OpenThemeData(System.IntPtr.Zero, @class);
                 System.IntPtr hDC = g.GetHdc();
                 XPThemeSupport.DrawThemeBackground(hTheme, hDC, partId, stateId, ref r, vr);
                 g.ReleaseHdc(hDC);
@@ -206,7 +206,7 @@ namespace Tortevio.ColumnStyles.S2
                 string @class = "BUTTON";
                 int partId = 1;
                 int stateId = !readOnly ? 1 : 4;
-                int hTheme = XPThemeSupport.OpenThemeData(System.IntPtr.Zero, @class);
+                System.IntPtr hTheme = XPThemeSupport.OpenThemeData(System.IntPtr.Zero, @class);
                 System.IntPtr hDC = g.GetHdc();
                 XPThemeSupport.DrawThemeBackground(hTheme, hDC, partId, stateId, ref r, vr);
                 g.ReleaseHdc(hDC);
@@ -236,7 +236,7 @@ namespace Tortevio.ColumnStyles.S2
                 // part.
                 int partId = (style == ScrollButton.Up) ? 1 : 2;
                 int stateId = !readOnly ? 1 : 4;
-                int hTheme = XPThemeSupport.OpenThemeData(System.IntPtr.Zero, @class);
+                System.IntPtr hTheme = XPThemeSupport.OpenThemeData(System.IntPtr.Zero, @class);
                 System.IntPtr hDC = g.GetHdc();
                 XPThemeSupport.DrawThemeBackground(hTheme, hDC, partId, stateId, ref r, vr);
                 g.ReleaseHdc(hDC);
@@ -268,7 +268,7 @@ namespace Tortevio.ColumnStyles.S2
                 // Each arrow direction has its own run of theme states; read-only uses the
                 // disabled state of that run instead of the normal one.
                 int stateId = (readOnly) ? ((style == ScrollButton.Up) ? 4 : 8) : ((style == ScrollButton.Up) ? 1 : 5);
-                int hTheme = XPThemeSupport.OpenThemeData(System.IntPtr.Zero, @class);
+                System.IntPtr hTheme = XPThemeSupport.OpenThemeData(System.IntPtr.Zero, @class);
                 System.IntPtr hDC = g.GetHdc();
                 XPThemeSupport.DrawThemeBackground(hTheme, hDC, partId, stateId, ref r, vr);
                 g.ReleaseHdc(hDC);
@@ -318,7 +318,7 @@ namespace Tortevio.ColumnStyles.S2
                 // whatever readOnly is.
                 int partId = (vertical) ? 7 : 5;
                 int stateId = 1;
-                int hTheme = XPThemeSupport.OpenThemeData(System.IntPtr.Zero, @class);
+                System.IntPtr hTheme = XPThemeSupport.OpenThemeData(System.IntPtr.Zero, @class);
                 System.IntPtr hDC = g.GetHdc();
                 XPThemeSupport.DrawThemeBackground(hTheme, hDC, partId, stateId, ref r, vr);
                 g.ReleaseHdc(hDC);
@@ -412,7 +412,7 @@ namespace Tortevio.ColumnStyles.S2
                             break;
                     }
                 }
-                int hTheme = XPThemeSupport.OpenThemeData(System.IntPtr.Zero, @class);
+                System.IntPtr hTheme = XPThemeSupport.OpenThemeData(System.IntPtr.Zero, @class);
                 System.IntPtr hDC = g.GetHdc();
                 XPThemeSupport.DrawThemeBackground(hTheme, hDC, partId, stateId, ref r, vr);
                 g.ReleaseHdc(hDC);

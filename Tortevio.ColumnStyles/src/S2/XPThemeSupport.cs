@@ -16,7 +16,7 @@ namespace Tortevio.ColumnStyles.S2
 		/// hold right and bottom, not width and height.
 		/// </summary>
 		[DllImport("uxtheme.dll")]
-		public static extern int DrawThemeBackground(int hTheme, 
+		public static extern int DrawThemeBackground(System.IntPtr hTheme, 
 			System.IntPtr hdc, int iPartId, int iStateId, 
 			ref Rectangle pRect, ref Rectangle pClipRect);
 
@@ -25,14 +25,14 @@ namespace Tortevio.ColumnStyles.S2
 		/// non-zero handle to the drawing calls.
 		/// </summary>
 		[DllImport("uxtheme.dll")]
-		public static extern int OpenThemeData(System.IntPtr hWnd, 
+		public static extern System.IntPtr OpenThemeData(System.IntPtr hWnd, 
 			[MarshalAs(UnmanagedType.LPWStr)] string pszClassList);
 
 		/// <summary>
 		/// Each handle from OpenThemeData should be released here once drawing is done.
 		/// </summary>
 		[DllImport("uxtheme.dll")]
-		public static extern int CloseThemeData(int hTheme); 
+		public static extern int CloseThemeData(System.IntPtr hTheme); 
 
 		[DllImport("uxtheme.dll")] 
 		public static extern bool IsAppThemed();
@@ -45,7 +45,7 @@ namespace Tortevio.ColumnStyles.S2
 
 
 		[DllImport("uxtheme.dll")] 
-		public static extern int DrawThemeText(int hTheme, System.IntPtr hdc,
+		public static extern int DrawThemeText(System.IntPtr hTheme, System.IntPtr hdc,
 			int iPartId, int iStateId, [MarshalAs(UnmanagedType.LPWStr)] string pszText,
 			int iCharCount, [MarshalAs(UnmanagedType.U4)] int dwTextFlags,
 			[MarshalAs(UnmanagedType.U4)] int dwTextFlags2, ref Rectangle pRect);
@@ -55,7 +55,7 @@ namespace Tortevio.ColumnStyles.S2
 		/// width, height, so the width and height are turned into edges first. For example, a clip
 		/// at (10, 20) sized 30 by 40 becomes right 40 and bottom 60.
 		/// </summary>
-		public static int DrawThemeBackground(int hTheme, 
+		public static int DrawThemeBackground(System.IntPtr hTheme, 
 			System.IntPtr hdc, int iPartId, int iStateId, 
 			ref Rectangle pRect, RectangleF clipRect)
 		{
