@@ -322,7 +322,8 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice {
                     Id = GetSingleFacture.BankPosId ?? 0,
                     Name = BanksPOS.Where(b => b.Id == GetSingleFacture.BankPosId).First().Name,
                     MemberBranchId = 0,
-                    TransactionNumber = ""
+                    TransactionNumber = Controller.GetService<IBankPosTransactionService>().GetSingle(t => t.FactureId == GetSingleFacture.Id
+                        && t.BankPosId == GetSingleFacture.BankPosId)?.TransactionNumber ?? ""
                 });
 
                 totalReceive += (GetSingleFacture.PaidOffByBankPosPrice ?? 0);
