@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Transactions;
 using Ninject;
 using Handheld.Tests;
 using Xunit;
@@ -83,6 +84,34 @@ namespace PosBusiness.Tests
                 .On("GetMany", a => stored.Where(((System.Linq.Expressions.Expression<Func<ReservationEntity, bool>>)a[0]).Compile()).ToList()).Object);
 
             Assert.Equal(1, Zennenex.POS.BusinessLogic.Console.Reservation.Reservation.CheckReservationDateAndTable(day.AddHours(13), day.AddHours(15), 7, 4));
+        }
+
+        [Fact]
+        public void ParkedOrderKeepsItsStoredItemsWhenItsSaveFails()
+        {
+            var stored = new List<TempOrderItem> { new TempOrderItem { Id = 1, TempOrderId = 5 }, new TempOrderItem { Id = 2, TempOrderId = 5 } };
+            DIContainer.Current.Kernel.Rebind<ITempOrderItemService>().ToConstant(new Fake<ITempOrderItemService>().On("GetMany", a => stored.ToList())
+                .On("Delete", a => { Write.OnCommit(() => stored.Remove((TempOrderItem)a[0])); return true; }).Object);
+            DIContainer.Current.Kernel.Rebind<ITempOrderService>().ToConstant(new Fake<ITempOrderService>().On("Edit", a => throw new Exception("save failed")).Object);
+
+            Assert.Throws<ApplicationException>(() => Zennenex.POS.BusinessLogic.Console.TempOrder.TempOrder.Edit(new TempOrder { Id = 5 }));
+            Assert.Equal(2, stored.Count);
+        }
+
+        /// <summary>A stored write: done at once outside a transaction, else when the transaction commits.</summary>
+        private class Write : IEnlistmentNotification
+        {
+            private readonly Action _apply;
+            private Write(Action apply) { _apply = apply; }
+            public static void OnCommit(Action apply)
+            {
+                if (Transaction.Current == null) apply();
+                else Transaction.Current.EnlistVolatile(new Write(apply), EnlistmentOptions.None);
+            }
+            public void Prepare(PreparingEnlistment enlistment) { enlistment.Prepared(); }
+            public void Commit(Enlistment enlistment) { _apply(); enlistment.Done(); }
+            public void Rollback(Enlistment enlistment) { enlistment.Done(); }
+            public void InDoubt(Enlistment enlistment) { enlistment.Done(); }
         }
     }
 }

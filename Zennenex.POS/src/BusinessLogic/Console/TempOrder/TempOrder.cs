@@ -4,6 +4,7 @@ using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.POS.Sales.Business.Shared;
 using Zennenex.POS.Model.Sales.EntityModels;
 using System.Linq.Expressions;
+using System.Transactions;
 using log4net;
 using Zennenex.Infrastructure.Setting;
 
@@ -84,25 +85,29 @@ namespace Zennenex.POS.BusinessLogic.Console.TempOrder
             {
                 // Items are replaced rather than merged. Every stored item of this order is
                 // deleted first, then the order is saved, then the saved order's items are added
-                // again.
+                // again, all in one transaction, so a failure in any step keeps the stored items.
                 var tempOrderItemsService = Controller.GetService<ITempOrderItemService>();
 
-                // Stored items are looked up by tempOrder.Id, so the argument must already carry
-                // its id.
-                var tempOrderItemsService_Work = tempOrderItemsService.GetMany(c => c.TempOrderId == tempOrder.Id);
-                foreach (var tempOrderItemsService_WorkItem in tempOrderItemsService_Work)
+                using (var scope = new TransactionScope())
                 {
-                    tempOrderItemsService.Delete(tempOrderItemsService_WorkItem);
-                }
+                    // Stored items are looked up by tempOrder.Id, so the argument must already carry
+                    // its id.
+                    var tempOrderItemsService_Work = tempOrderItemsService.GetMany(c => c.TempOrderId == tempOrder.Id);
+                    foreach (var tempOrderItemsService_WorkItem in tempOrderItemsService_Work)
+                    {
+                        tempOrderItemsService.Delete(tempOrderItemsService_WorkItem);
+                    }
 
-                var tempOrderService = Controller.GetService<ITempOrderService>();
-                tempOrder = tempOrderService.Edit(tempOrder);
+                    var tempOrderService = Controller.GetService<ITempOrderService>();
+                    tempOrder = tempOrderService.Edit(tempOrder);
 
-                // Items come from the object Edit returns. A null TempOrderItems collection throws
-                // here and surfaces as an ApplicationException.
-                foreach (var tempOrderItem in tempOrder.TempOrderItems)
-                {
-                    tempOrderItemsService.Add(tempOrderItem);
+                    // Items come from the object Edit returns. A null TempOrderItems collection throws
+                    // here and surfaces as an ApplicationException.
+                    foreach (var tempOrderItem in tempOrder.TempOrderItems)
+                    {
+                        tempOrderItemsService.Add(tempOrderItem);
+                    }
+                    scope.Complete();
                 }
 
                 return tempOrder;
