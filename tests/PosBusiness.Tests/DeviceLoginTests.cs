@@ -105,5 +105,14 @@ namespace PosBusiness.Tests
             Assert.Throws<Exception>(() => Controller.GetService<ISessionService>().RequestSession(600, 7, "waiter 2.0"));
             Assert.DoesNotContain("CreateNewSession", _sessions.Calls);
         }
+
+        [Fact]
+        public void WaiterIsLookedUpByTheUserItBelongsTo()
+        {
+            var waiters = new Fake<Zennenex.POS.Data.Repository.IWaiterRepository>().On("GetWaiterByUserId", a => new FACTURE_INCHARGE { FACTURE_INCHARGE_ID = 3 });
+            _uow.On("get_Waiter", a => waiters.Object);
+
+            Assert.Equal(3, new Zennenex.POS.NewBusiness.Sale.WaiterService().GetWaiterByUserId(null, 7)?.FACTURE_INCHARGE_ID);
+        }
     }
 }

@@ -23,9 +23,7 @@ namespace Zennenex.POS.NewBusiness.Sale
         {
             using (var unitOfWork = Controller.GetService<IUnitOfWork>().SetSession(session))
             {
-                // The user id is passed to the lookup by waiter id, so this returns whatever
-                // waiter has that id.
-                return unitOfWork.Waiter.GetWaiterById(userId);
+                return unitOfWork.Waiter.GetWaiterByUserId(userId);
             }
         }
 
