@@ -114,5 +114,18 @@ namespace PosBusiness.Tests
 
             Assert.Equal(3, new Zennenex.POS.NewBusiness.Sale.WaiterService().GetWaiterByUserId(null, 7)?.FACTURE_INCHARGE_ID);
         }
+
+        [Fact]
+        public void UpdatedSettingIsSavedWithItsNewValue()
+        {
+            SETTINGS updated = null;
+            var settings = new Fake<ISettingRepository>().On("GetSettingById", a => new SETTINGS { SETTING_ID = (int)a[0], SETTING_VALUE_VC = "old" })
+                .On("Update", a => { updated = (SETTINGS)a[0]; return null; });
+            _uow.On("get_Setting", a => settings.Object);
+
+            new Zennenex.POS.NewBusiness.Setting.SettingService().UpdateSetting(null, 12, "new");
+
+            Assert.Equal("new", updated.SETTING_VALUE_VC);
+        }
     }
 }

@@ -29,13 +29,14 @@ namespace Zennenex.POS.NewBusiness.Setting
         }
 
         /// <summary>
-        /// Looks up the setting by id, hands it to the repository's Update, then saves.
+        /// Looks up the setting by id, sets its value, hands it to the repository's Update, then saves.
         /// </summary>
         public void UpdateSetting(Session session, int id, string newValue)
         {
             using (var uow = Controller.GetService<IUnitOfWork>().SetSession(session))
             {
                 var setting = uow.Setting.GetSettingById(id);
+                setting.SETTING_VALUE_VC = newValue;
                 uow.Setting.Update(setting);
                 uow.Save();
             }
