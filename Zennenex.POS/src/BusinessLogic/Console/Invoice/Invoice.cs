@@ -797,11 +797,17 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice
                 {
                     CurrentSettings.CustomInvoiceNumber = 2;
                 }
-                PrintController printController = new PrintController(invoice.Id);
-                printController.PrintFacture(false);
-                PrintBarcode(printController, invoice);
-                CurrentSettings.InvoicePrinters = invoiceBackUp;
-                CurrentSettings.CustomInvoice = customInvoicebackup;
+                try
+                {
+                    PrintController printController = new PrintController(invoice.Id);
+                    printController.PrintFacture(false);
+                    PrintBarcode(printController, invoice);
+                }
+                finally
+                {
+                    CurrentSettings.InvoicePrinters = invoiceBackUp;
+                    CurrentSettings.CustomInvoice = customInvoicebackup;
+                }
             }
             catch (Exception ex)
             {
