@@ -3,13 +3,17 @@ using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Windows;
 using Ninject;
 using Xunit;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.POS.BusinessLogic.Console.Discount.Services.IServices;
 using Zennenex.Infrastructure.Enums;
+using Zennenex.POS.Console.ViewModel;
 using Zennenex.POS.Console.ViewModel.Member;
 using Zennenex.POS.Console.ViewModel.Order;
+using Zennenex.POS.Console.ViewModel.Order.Menu;
+using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.POS.Model.Members.EntityModels;
 using Zennenex.POS.Model.Sales.EntityModels;
 using Zennenex.POS.SettingController.Business.Classes;
@@ -122,6 +126,34 @@ namespace Console.Tests
             Assert.Contains("order.Member", changed);
             Assert.Contains("details.TotalPayment", changed);
             Assert.Contains("page.TotalPriceLable", changed);
+        }
+
+        [Fact]
+        public void ASavedLineKeepsItsTastesSurchargeWhenLoadedAndWhenATasteIsAdded()
+        {
+            var instance = typeof(ConsoleWindowVm).GetProperty("Instance");
+            // A console window without its start, holding only the order page and menu a line writes back through.
+            var window = (ConsoleWindowVm)FormatterServices.GetUninitializedObject(typeof(ConsoleWindowVm));
+            typeof(DependencyObject).GetConstructor(System.Type.EmptyTypes).Invoke(window, null);
+            window.OrderPage = (OrderPageVm)FormatterServices.GetUninitializedObject(typeof(OrderPageVm));
+            window.Menu = (MenuVm)FormatterServices.GetUninitializedObject(typeof(MenuVm));
+            var model = new FactureContainer { Id = 12, WareId = 3, Quantity = -2, UnitPrice = 15000, DescriptionPrice = 5000 };
+            model.FactureContainerDescriptions.Add(new FactureContainerDescription { DescriptionId = 8, Description = new Description { Id = 8, Name = "Spicy", Price = 2000 } });
+            model.FactureContainerDescriptions.Add(new FactureContainerDescription { DescriptionId = 9, Description = new Description { Id = 9, Name = "Cheese", Price = 3000 } });
+            instance.SetValue(null, window);
+            try
+            {
+                // FoodVm's type needs PresentationCore, which Mono lacks; the line is built without its food.
+                var line = (OrderItemVm)typeof(OrderItemVm).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(FactureContainer) }, null).Invoke(new object[] { model });
+                Assert.Equal(5000, model.DescriptionPrice);
+
+                line.OrderItemTastes.Add(new OrderItemTasteVm(new FactureContainerDescription { DescriptionId = 10, Description = new Description { Id = 10, Name = "Sauce", Price = 1000 } }, "Sauce"));
+                Assert.Equal(6000, model.DescriptionPrice);
+            }
+            finally
+            {
+                instance.SetValue(null, null);
+            }
         }
     }
 }

@@ -96,8 +96,9 @@ namespace Zennenex.POS.Console.ViewModel.Order
         {
             if (e.Action == NotifyCollectionChangedAction.Add)
             {
-                // UpdateModelFromVm sets DescriptionPrice to 0. The loop below then adds the price
-                // of each new taste whose DescriptionId is not already on the model.
+                // UpdateModelFromVm sets DescriptionPrice to the sum of the tastes already on the
+                // model. The loop below then adds the price of each new taste whose DescriptionId
+                // is not already on the model.
                 UpdateModelFromVm();
 
                 foreach (OrderItemTasteVm item in e.NewItems)
@@ -133,7 +134,7 @@ namespace Zennenex.POS.Console.ViewModel.Order
             // written.
             Model.MenuId = ConsoleWindowVm.Instance.OrderPage.Menu.MenuID;
             Model.Descriptions = CustomTaste;
-            Model.DescriptionPrice = 0;
+            Model.DescriptionPrice = Model.FactureContainerDescriptions.Sum(d => d.Description.Price);
             Model.UsePrice2 = UsePrice2;
         }
 
