@@ -44,7 +44,7 @@ namespace Zennenex.POS.Console.ViewModel.Saloon
                     {
                         TableName = driver.Name,
                         EntryTime = now,
-                        FactureTotal = 7600,
+                        FactureTotal = 0,
                         GarsonName = driver.Name,
                         Location = new Point(left, top),
                         Shape = (TableShapes)driver.TableShape,

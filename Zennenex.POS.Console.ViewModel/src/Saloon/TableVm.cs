@@ -405,6 +405,7 @@ namespace Zennenex.POS.Console.ViewModel.Saloon
             {
                 SumPriceOrders = SumPriceOrders + order.OrderDetails.TotalPayment;
             }
+            FactureTotal = SumPriceOrders;
 
              InvoiceNumbers = string.Join(", ", Orders.Select(a => a.InvoiceNumber).ToList());
 
@@ -458,6 +459,7 @@ namespace Zennenex.POS.Console.ViewModel.Saloon
             {
                 SumPriceOrders = SumPriceOrders + order.OrderDetails.TotalPayment;
             }
+            FactureTotal = SumPriceOrders;
 
             InvoiceNumbers= string.Join(", ", Orders.Select(a => a.InvoiceNumber).ToList());
 
