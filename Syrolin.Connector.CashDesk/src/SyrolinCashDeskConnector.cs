@@ -20,11 +20,11 @@ namespace Syrolin.Connector.CashDesk
             if (OnModifyInvoice == null)
                 return response;
 
-            // Listeners receive the caller's original invoice, not the discounted copy returned in
-            // the response.
+            // Listeners receive the discounted copy returned in the response; the caller's
+            // invoice keeps its own values.
             OnModifyInvoice?.Invoke(this, new CheckInvoiceResponse()
             {
-                Invoice = invoice
+                Invoice = response.Invoice
             });
 
             return response;

@@ -19,7 +19,7 @@ namespace Reporting.Tests
 
             var sent = connector.SendInvoice(invoice, PaymentType.Cash);
             Assert.Equal(225000, sent.Invoice.PayableAmount);
-            Assert.Same(invoice, modified.Invoice);
+            Assert.Same(sent.Invoice, modified.Invoice);
             Assert.Equal(250000, invoice.PayableAmount);
 
             Assert.Equal("F-1", connector.CheckInvoice("F-1").InvoicePayment.InvoiceID);
@@ -27,6 +27,18 @@ namespace Reporting.Tests
             var paid = connector.Pay(new InvoicePayment { InvoiceID = "F-1" }, PaymentType.Cart);
             Assert.Same(paid, verified);
             Assert.Equal(paid.Invoice.Amount, paid.InvoicePayment.Amount);
+        }
+
+        [Fact]
+        public void SendInvoice_ModifyListenersGetTheDiscountedInvoice()
+        {
+            var connector = new SyrolinCashDeskConnector();
+            CheckInvoiceResponse modified = null;
+            connector.OnModifyInvoice += (s, e) => modified = e;
+
+            connector.SendInvoice(new Invoice { ID = "F-2", Amount = 250000, PayableAmount = 250000 }, PaymentType.Cash);
+
+            Assert.Equal(225000, modified.Invoice.PayableAmount);
         }
     }
 }
