@@ -6,6 +6,7 @@ using Xunit;
 using Zennenex.Accounting.Business.Services;
 using Zennenex.Accounting.Business.Shared;
 using Zennenex.Accounting.Data.Shared;
+using Zennenex.BaseInventory.Business.Shared;
 using Zennenex.Infrastructure.Data;
 using Zennenex.POS.ControlCenter.Business.Services.Common;
 using Zennenex.POS.ControlCenter.Business.Services.Server;
@@ -13,7 +14,9 @@ using Zennenex.POS.ControlCenter.Business.Shared.Common;
 using Zennenex.POS.ControlCenter.Data.Shared;
 using Zennenex.POS.Model.Accounting.DTO;
 using Zennenex.POS.Model.Accounting.EntityModels;
+using Zennenex.POS.Model.BaseInventory.EntityModels;
 using Zennenex.POS.Model.ControlCenter.EntityModels;
+using Zennenex.POS.Model.LegacyInventory.DTO;
 
 namespace ControlCenter.Tests
 {
@@ -33,19 +36,24 @@ namespace ControlCenter.Tests
     }
     public class ConfigurationRepository : ListRepository<ControlCenterBranchConfiguration>, IControlCenterBranchConfigurationRepository { }
     public class AccountRepository : ListRepository<Account>, IAccountRepository { }
+    public class BaseItemCategoryService : ListRepository<InventoryItemCategory>, IInventoryItemCategoryService { public InventoryItemCategory AddWithIdentity(InventoryItemCategory entity) { return Add(entity); } }
+    public class BaseItemService : ListRepository<InventoryItem>, IInventoryItemService { public InventoryItem AddWithIdentity(InventoryItem entity) { return Add(entity); } }
 
     public class BranchDataUpdaterTests
     {
         readonly ConfigurationRepository _configurations = new ConfigurationRepository();
         readonly AccountRepository _accounts = new AccountRepository();
 
-        // The updater as the module binds it, with the two services UpdateAccount uses.
+        // The updater as the module binds it, with the services UpdateAccount and UpdateItem's
+        // base-inventory lookups use.
         BranchDataUpdaterService Updater()
         {
             var services = new Dictionary<Type, object>
             {
                 { typeof(IControlCenterBranchConfigurationService), new ControlCenterBranchConfigurationService(_configurations) },
                 { typeof(IAccountService), new AccountService(_accounts, null) },
+                { typeof(IInventoryItemCategoryService), new BaseItemCategoryService() },
+                { typeof(IInventoryItemService), new BaseItemService() },
             };
             var ctor = typeof(BranchDataUpdaterService).GetConstructors().Single();
             var args = ctor.GetParameters().Select(p => services.TryGetValue(p.ParameterType, out var s) ? s : null).ToArray();
@@ -98,6 +106,18 @@ namespace ControlCenter.Tests
 
             Assert.True(Updater().UpdateAccount(3, new AccountDto { Id = 12, Name = "System" }).IsSucceed);
             Assert.Empty(_accounts.Rows);
+        }
+
+        [Fact]
+        public void ItemWhoseBaseCategoryHasNotArrivedFailsOnTheBaseCategory()
+        {
+            _configurations.Add(new ControlCenterBranchConfiguration { BranchId = 3, IsInventoryControlledAtServer = true });
+
+            var result = Updater().UpdateItem(3, new ItemDto { Id = 300, ItemCategoryId = 20, InventoryItemCategoryId = 40, InventoryItemId = 50 });
+
+            Assert.False(result.IsSucceed);
+            Assert.Equal(UpdatedDataType.InventoryItemCategories, result.DataType);
+            Assert.Equal(40, result.EntityId);
         }
 
         [Fact]

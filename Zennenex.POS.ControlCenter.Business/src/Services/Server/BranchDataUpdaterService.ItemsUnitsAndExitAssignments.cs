@@ -42,7 +42,7 @@ namespace Zennenex.POS.ControlCenter.Business.Services.Server
 
             if (baseItemCategory == null)
             {
-                return UpdatedEntityResult.Failed(UpdatedDataType.LegacyItemCategory, entity.ItemCategoryId);
+                return UpdatedEntityResult.Failed(UpdatedDataType.InventoryItemCategories, entity.InventoryItemCategoryId);
             }
             if (baseItem == null)
             {

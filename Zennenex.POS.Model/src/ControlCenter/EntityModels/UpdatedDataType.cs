@@ -54,6 +54,7 @@ namespace Zennenex.POS.Model.ControlCenter.EntityModels
         CostAccount = 212,
         Inventories = 213,
         InventoryItems = 214,
+        InventoryItemCategories = 215,
 
         #endregion
 
