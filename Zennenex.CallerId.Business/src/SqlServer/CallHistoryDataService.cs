@@ -68,12 +68,15 @@ WHERE
     CallStatus = {1} OR ((UserId = @userId OR UserId IS NULL) AND CallStatus = {2})
 
 UNION
-SELECT TOP @recordsCount ipc.Id, DeviceId, DeviceType, Port, LineCount, ComputerName, LineNumber, PhoneNumber, UserId, CallStatus 
+SELECT * FROM (
+SELECT TOP (@recordsCount) ipc.Id, DeviceId, DeviceType, Port, LineCount, ComputerName, LineNumber, PhoneNumber, UserId, CallStatus 
 FROM dbo.InboundPhoneCalls AS ipc LEFT OUTER JOIN dbo.CallerIdDevices AS cid ON ipc.DeviceId = cid.Id
 WHERE 
     ((UserId = @userId OR UserId IS NULL) AND CallStatus = {3}) 
     OR CallStatus = {4}
 ORDER BY ipc.Id DESC
+) AS LatestCalls
+ORDER BY Id DESC
 ", CallOperationDataService.AUTO_MISS, (int)CallStatus.Incoming, (int)CallStatus.Answered, (int)CallStatus.Finished, (int)CallStatus.Missed);
         
 
@@ -119,8 +122,9 @@ DROP TABLE #RESULTS
                 {
                     List<CallerIdInfo> ret = new List<CallerIdInfo>();
 
-                    SqlCommand cmd = conn.GetCommand(GET_UNACCEPTED_PHONE_CALLS.Replace("@recordsCount", extraCount.ToString()));
+                    SqlCommand cmd = conn.GetCommand(GET_UNACCEPTED_PHONE_CALLS);
                     cmd.Parameters.AddWithValue("@userId", userId);
+                    cmd.Parameters.AddWithValue("@recordsCount", extraCount);
 
                     SqlDataReader dr = cmd.ExecuteReader();
 
