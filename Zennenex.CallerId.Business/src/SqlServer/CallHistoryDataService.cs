@@ -50,12 +50,13 @@ ORDER BY id DESC ";
 
 
         /// <summary>
-        /// Has no ORDER BY, so which 100 rows come back is left to the server.
+        /// The latest 100 calls, newest first.
         /// </summary>
         private static string GET_100_PHONE_CALLS =
 @"
 SELECT TOP 100 ipc.Id, DeviceId, LineNumber, PhoneNumber, CallStatus, DeviceType, Port, LineCount, ComputerName, UserId
-FROM dbo.InboundPhoneCalls AS ipc LEFT OUTER JOIN dbo.CallerIdDevices AS cid ON ipc.DeviceId = cid.Id";
+FROM dbo.InboundPhoneCalls AS ipc LEFT OUTER JOIN dbo.CallerIdDevices AS cid ON ipc.DeviceId = cid.Id
+ORDER BY ipc.Id DESC";
 
 
         private static string GET_UNACCEPTED_PHONE_CALLS =
