@@ -150,8 +150,8 @@ namespace Zennenex.POS.PrintController.Accounting
 
                     // wareNames holds the printed lines (ware names and note chunks). quantities holds the
                     // current quantities, quantityDifferences the quantity change, and isDescriptions marks whether
-                    // each line is a note. All four are appended together, so they stay
-                    // index-aligned.
+                    // each line is a note. The edit passes append all four together, so they stay
+                    // index-aligned; a first print leaves quantityDifferences empty.
                     var poPrintOrderUC = new PrintOrderUCOnlyEdit();
                     var wareNames = new ArrayList();
                     var quantities = new ArrayList();
@@ -510,9 +510,8 @@ namespace Zennenex.POS.PrintController.Accounting
                     }
                     else
                     {
-                        // When the order is not edited, this branch adds nothing to wareNames. wareNames
-                        // stays empty, so the count check below sends no ticket for a first-time
-                        // order from this method.
+                        // When the order is not edited, every line of this printer's places is added, unmarked,
+                        // with its note chunks; quantityDifferences stays empty.
                         var boolPlaceFoodId = new bool[intPprinterPlacefoodId.Length];
                         var boolPlaceAllFoodId = true;
 
@@ -540,6 +539,9 @@ namespace Zennenex.POS.PrintController.Accounting
                                 {
                                     if (boolOutput)
                                     {
+                                        wareNames.Add(row.WARERow.WARE_NAME_VC);
+                                        quantities.Add(row.FACTURE_CONTAINER_WARE_QUANTITY_VC);
+                                        isDescriptions.Add(false);
                                         if (!row.IsALL_DESCRIPTIONS_VCNull() && !string.IsNullOrEmpty(row.ALL_DESCRIPTIONS_VC))
                                         {
                                             var descriptionStartIndex = 0;
@@ -561,6 +563,9 @@ namespace Zennenex.POS.PrintController.Accounting
                                                     }
                                                 }
                                                 descriptionStartIndex = descriptionStartIndex + 35;
+                                                wareNames.Add(descriptionLine);
+                                                quantities.Add(0);
+                                                isDescriptions.Add(true);
                                                 descriptionLine = "";
                                             }
                                         }
@@ -570,7 +575,7 @@ namespace Zennenex.POS.PrintController.Accounting
                         }
                     }
 
-                    // A ticket is sent only when at least one line changed for this printer, so
+                    // A ticket is sent only when at least one line was added for this printer, so
                     // printers with nothing to change are silent.
                     if (wareNames.Count != 0)
                     {

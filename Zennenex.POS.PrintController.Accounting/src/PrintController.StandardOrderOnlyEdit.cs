@@ -128,6 +128,9 @@ namespace Zennenex.POS.PrintController.Accounting
                         {
                             if (!isEdited || MultiFolderDatasetPreviousVersion == null)
                             {
+                                sWareNameList.Add(StringUtility.TrimLongStringLenght(drFactureContainer.WARERow.WARE_NAME_VC, 24));
+                                sFactorQuantityList.Add(drFactureContainer.FACTURE_CONTAINER_WARE_QUANTITY_VC);
+                                isDescription.Add(false);
                                 if (!drFactureContainer.IsALL_DESCRIPTIONS_VCNull() && !String.IsNullOrEmpty(drFactureContainer.ALL_DESCRIPTIONS_VC))
                                 {
                                     int descriptionStartIndex = 0;
@@ -152,6 +155,9 @@ namespace Zennenex.POS.PrintController.Accounting
                                             }
                                         }
                                         descriptionStartIndex = descriptionStartIndex + 35;
+                                        sWareNameList.Add(description);
+                                        sFactorQuantityList.Add(0);
+                                        isDescription.Add(true);
                                         description = "";
                                     }
                                 }

@@ -124,5 +124,29 @@ namespace Printing.Tests
 
             Assert.False(new DefaultModeMixedOrderPrintStrategy(context).Print());
         }
+
+        [Fact]
+        public void OnlyEditMode_PlaceTicketWithoutAPreviousVersionCarriesTheLinesOfThePlace()
+        {
+            var order = Order((1, 10, 3), (2, 11, 1), (3, 13, 1));
+            var facture = order.FACTURE.NewFACTURERow();
+            facture.FACTURE_ID = 51;
+            facture.FactureNumber = 13;
+            facture.FACTURE_SERVICE_KIND_IN = 1;
+            facture.FACTURE_TIMEDATE_DT = new DateTime(2024, 3, 20, 12, 30, 0);
+            facture.FACTURE_ACCOUNTING_KIND_IN = false;
+            order.FACTURE.AddFACTURERow(facture);
+            var controller = new Zennenex.POS.PrintController.Accounting.PrintController();
+            var flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            controller.GetType().GetProperty("MultiFolderDataset", flags).SetValue(controller, order);
+            // No printer is installed here: the ticket ends on a "printer not found" box, closed as it opens.
+            using (var closer = new System.Windows.Forms.Timer { Interval = 200, Enabled = true })
+            {
+                closer.Tick += (s, e) => { foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList()) form.Close(); };
+                controller.GetType().GetMethod("PrintStandardOrderOnlyEdit", flags).Invoke(controller, new object[] { true, order.GIVE_FOOD_PLACE.FindByGIVE_FOOD_PLACE_ID(Grill), true });
+            }
+
+            Assert.Equal(1, controller.GetType().GetField("printedTicketCount", flags).GetValue(controller));
+        }
     }
 }
