@@ -12,7 +12,7 @@ using Zennenex.POS.Sales.Business.Shared;
 
 namespace Console.Tests
 {
-    /// <summary>A hall of the saloon page (067) over 062's Invoice with the server answered in memory.</summary>
+    /// <summary>A hall of the saloon page (Zennenex.POS.Console.ViewModel) over Zennenex.POS's Invoice with the server answered in memory.</summary>
     public class SaloonVmTests
     {
         [Fact]
