@@ -1023,7 +1023,8 @@ namespace PcPosDll
                 throw new NullReferenceException("OnCardInfoResult event must be set.");
             }
 
-            _posCommand.OnTransactionResult = OnSaleResult;
+            // A transaction in progress keeps its own result callback.
+            if (!_isInProgress) _posCommand.OnTransactionResult = OnSaleResult;
             _posCommand.OnCardInfoResult = OnCardInfoResult;
             _isCardInfoStopRequested = false;
             // A stop while no loop was waiting leaves the event set; it is cleared for this loop.
@@ -1144,14 +1145,20 @@ namespace PcPosDll
         #region Sync
 
         /// <summary>
-        /// Reads card details once, with function code "0003". It neither checks nor sets the busy
-        /// flag, so it can run while a transaction holds the flag. It returns null on exception. A
-        /// failed connection returns empty card info with the connection's status.
+        /// Reads card details once, with function code "0003". It does not set the busy flag, but
+        /// while a transaction holds it the read returns status 6 and leaves that transaction's
+        /// token and callback alone. It returns null on exception. A failed connection returns
+        /// empty card info with the connection's status.
         /// </summary>
         public virtual PosCardInfoResult SyncCardInfo()
         {
             try
             {
+                if (_isInProgress)
+                {
+                    return new PosCardInfoResult { CardInfo = string.Empty, PcPosStatusCode = 6 };
+                }
+
                 _cancelTransaction = new JobCancellationTokenSource();
 
                 _posCommand.SaleDetailes.MessageType = "0200";
@@ -1203,8 +1210,9 @@ namespace PcPosDll
         #region Async
 
         /// <summary>
-        /// The async form of SyncCardInfo. An exception raises OnCardInfoResult with empty card
-        /// info and returns null.
+        /// The async form of SyncCardInfo. While a transaction is in progress it raises
+        /// OnCardInfoResult with status 6 and returns null. An exception raises OnCardInfoResult
+        /// with empty card info and returns null.
         /// </summary>
         public virtual Job<PosCardInfoResult> AsyncCardInfo()
         {
@@ -1212,6 +1220,12 @@ namespace PcPosDll
             {
                 try
                 {
+                    if (_isInProgress)
+                    {
+                        OnCardInfoResult?.Invoke(this, new PosCardInfoResult { CardInfo = "", PcPosStatusCode = 6 });
+                        return null;
+                    }
+
                     _cancelTransaction = new JobCancellationTokenSource();
 
                     _posCommand.OnTransactionResult = OnSaleResult;

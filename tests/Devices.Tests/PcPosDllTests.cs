@@ -1,5 +1,7 @@
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using PcPosDll;
@@ -60,6 +62,40 @@ namespace Devices.Tests
 
         [Fact]
         public void MalformedReplyGivesNoResult() => Assert.Null(Sale(Frame(PacketType.Response, "XX")));
+
+        [Fact]
+        public void CardInfoReadDuringBillPaymentLeavesItsResult()
+        {
+            var requested = new ManualResetEventSlim();
+            var reply = new ManualResetEventSlim();
+            var terminal = Terminal.Tcp(s =>
+            {
+                Terminal.ReadAvailable(s);                       // Inm
+                Write(s, Frame(PacketType.Ack, ""));
+                Terminal.ReadAvailable(s);                       // bill payment request
+                Write(s, Frame(PacketType.Ack, ""));
+                requested.Set();
+                reply.Wait(10000);
+                Write(s, Frame(PacketType.Response, Reply("00")));
+                Terminal.ReadAvailable(s);                       // ack
+            });
+            var pos = new PcPosBusiness { PcPosIp = "127.0.0.1", PcPosPort = terminal.Port, PcPosMode = PcPosConnectionType.Lan, Pc2PosAmount = "15000", PcPosRetryTimeOut = new[] { 5000 }, PcPosResponseTimeout = new[] { 20000 } };
+            PosResult paid = null;
+            pos.OnBillPaymentResult += (o, e) => paid = e;
+            var payment = pos.AsyncBillPaymentTransaction();
+            Assert.True(requested.Wait(10000));
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            pos.PcPosPort = ((IPEndPoint)free.LocalEndpoint).Port;   // a second connection finds no terminal
+            free.Stop();
+            var syncRead = pos.SyncCardInfo();
+            pos.AsyncCardInfo().Wait();
+            reply.Set();
+            payment.Wait();
+            terminal.Done.Wait();
+            Assert.Equal("00", paid?.ResponseCode);
+            Assert.Equal(6, syncRead.PcPosStatusCode);
+        }
 
         [Fact]
         public void BadLrcIsRefusedWithNack()
