@@ -25,7 +25,7 @@ namespace Devices.Tests
             return crc;
         }
 
-        static Transaction.return_codes Sale(Func<byte[], byte[]> replyBody, bool breakCrc = false, int split = 0, bool additionalData = false)
+        static Transaction.return_codes Sale(Func<byte[], byte[]> replyBody, bool breakCrc = false, int split = 0, bool additionalData = false, Func<Transaction, Transaction.return_codes> call = null)
         {
             var free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
@@ -56,7 +56,7 @@ namespace Devices.Tests
                 }
             });
             var pc = new Transaction();
-            var result = additionalData ? pc.Debits_Goods_And_Service("15000", "", "", "") : pc.Debits_Goods_And_Service("15000", "", "");
+            var result = call != null ? call(pc) : additionalData ? pc.Debits_Goods_And_Service("15000", "", "", "") : pc.Debits_Goods_And_Service("15000", "", "");
             terminal.Wait();
             return result;
         }
@@ -80,6 +80,13 @@ namespace Devices.Tests
         {
             Assert.Equal(Transaction.return_codes.RET_OK, Sale(Reply("00"), split: 6));
             Assert.Equal(Transaction.return_codes.RET_OK, Sale(Reply("00"), split: 6, additionalData: true));
+        }
+
+        [Fact]
+        public void PaymentAndRefundRepliesSplitAcrossSegments()
+        {
+            Assert.Equal(Transaction.return_codes.RET_OK, Sale(Reply("00"), split: 6, call: pc => pc.Payment("15000", "", "1234567890")));
+            Assert.Equal(Transaction.return_codes.RET_OK, Sale(Reply("00"), split: 6, call: pc => pc.Refund("15000", "123456789012", "")));
         }
 
         [Fact]
