@@ -61,6 +61,36 @@ namespace UpdateManager.Tests
             }
         }
         [Fact]
+        public void StartAfterACancelDownloadsTheCanceledFileAgain()
+        {
+            string served = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(served, "setup"));
+            File.WriteAllBytes(Path.Combine(served, "setup", "Setup.zip"), new byte[50 * 1024 * 1024]);
+            string address;
+            var server = Serve(served, out address);
+            try
+            {
+                string target = Path.Combine(served, "download");
+                var manager = new DownloadManager();
+                manager.SetFiles(new[] { new DownloadFileInfo(address + "/setup/Setup.zip", target, "Setup.zip", UpdateFileType.SetupFile) });
+                manager.Start();
+                manager.Cancel();
+                Thread.Sleep(500);
+                Assert.Equal(DownloadStatus.Canceled, manager.DownloadableFiles[0].Status);
+
+                manager.Start();
+                for (int i = 0; i < 400 && manager.Status == DownloadManagerStatus.InProgress; i++) Thread.Sleep(50);
+                Assert.Equal(DownloadManagerStatus.Finished, manager.Status);
+                Assert.Equal(50 * 1024 * 1024, new FileInfo(Path.Combine(target, "Setup.zip")).Length);
+            }
+            finally
+            {
+                server.Stop();
+                Directory.Delete(served, true);
+            }
+        }
+
+        [Fact]
         public void AFileMissingOnTheServerFailsOnlyAfterItsRetriesAndWithTheirError()
         {
             string served = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));

@@ -77,6 +77,12 @@ namespace Zennenex.POS.UpdateManager.Business.FileDownload
                 onStatusChanged();
             }
 
+            // A file stopped by Cancel ignores StartDownload, so it is queued again.
+            foreach (var f in DownloadableFiles.Where(d => d.Status == DownloadStatus.Canceled))
+            {
+                f.Status = DownloadStatus.NotStarted;
+            }
+
             Status = DownloadManagerStatus.InProgress;
 
             // A first file that already finished is passed over like any later one.
