@@ -68,6 +68,23 @@ namespace Reporting.Tests
         }
 
         [Fact]
+        public void DataBinding_ReportsADataFileThatCannotBeRead()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            var data = new DataSet("accounts");
+            data.Tables.Add("element1").Columns.Add("Name");
+            data.WriteXmlSchema(Path.Combine(dir, "s.xsd"));
+            File.WriteAllText(Path.Combine(dir, "account.xml"), "<accounts><element1><Name>1</Name>");
+
+            var grid = new XmlDataGrid { XmlSchemaFileName = Path.Combine(dir, "s.xsd"), XmlFileName = Path.Combine(dir, "account.xml"), DataMember = "element1" };
+            var failed = false;
+            grid.XmlSchemaFileNot += (s, e) => failed = true;
+            grid.DataBinding();
+            Assert.True(failed);
+            Assert.Null(grid.dataGrid.DataSource);
+        }
+
+        [Fact]
         public void SizeablePanelKeepsTheGapOfAWidthTaggedChild()
         {
             var panel = new SizeablePanle { Width = 400 };

@@ -234,12 +234,20 @@ namespace QuadaNo.DataGrids
             
             try
 			{
-				// The schema is read first so this load fills the declared columns. A missing or
-				// unreadable data file is ignored, leaving the schema's tables empty.
+				// The schema is read first so this load fills the declared columns. A missing data
+				// file is ignored, leaving the schema's tables empty.
 				this.dataSet.ReadXml(this.xmlFileName);
 			}
 			catch
 			{
+				// A data file that exists but cannot be read is reported like a schema failure,
+				// and the grid keeps whatever binding it had.
+				if (File.Exists(this.xmlFileName))
+				{
+					this.OnXmlSchemaFileNot() ;
+
+					return ;
+				}
 			}
 
 			// DataMember must name a schema table, and the table style is mapped to the same name
