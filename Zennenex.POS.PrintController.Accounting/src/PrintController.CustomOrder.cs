@@ -150,6 +150,10 @@ namespace Zennenex.POS.PrintController.Accounting
                     bool isPacketFacture = true;
                     foreach (var facturecontainer in MultiFolderDataset.FACTURE_CONTAINER)
                     {
+                        // Lines deleted by the quantity-only pass in PrintOrder are skipped, here
+                        // and in the two loops below.
+                        if (facturecontainer.RowState == DataRowState.Deleted)
+                            continue;
                         for (int i = 0; i < foodPlaceIds.Length; i++)
                         {
                             if (foodPlaceIds[i] == facturecontainer.WARERow.GIVE_FOOD_PLACE_ID)
@@ -184,7 +188,7 @@ namespace Zennenex.POS.PrintController.Accounting
                         {
                             for (int i = 0; i < MultiFolderDataset.FACTURE_CONTAINER.Rows.Count; i++)
                             {
-                                if (!MultiFolderDataset.FACTURE_CONTAINER[i].WARERow.WARE_NAME_VC.StartsWith("**"))
+                                if (MultiFolderDataset.FACTURE_CONTAINER[i].RowState != DataRowState.Deleted && !MultiFolderDataset.FACTURE_CONTAINER[i].WARERow.WARE_NAME_VC.StartsWith("**"))
                                 {
                                     MultiFolderDataset.FACTURE_CONTAINER[i].WARERow.WARE_NAME_VC = "** " + MultiFolderDataset.FACTURE_CONTAINER[i].WARERow.WARE_NAME_VC;
                                 }
@@ -204,6 +208,8 @@ namespace Zennenex.POS.PrintController.Accounting
                     var isGiveFoodPlacesContain = new List<bool>();
                     for (int i = 0; i < MultiFolderDataset.FACTURE_CONTAINER.Rows.Count; i++)
                     {
+                        if (MultiFolderDataset.FACTURE_CONTAINER[i].RowState == DataRowState.Deleted)
+                            continue;
                         var facturedrows = MultiFolderDataset.WARE.Select("WARE_ID = " + MultiFolderDataset.FACTURE_CONTAINER[i].WARE_ID);
                         for (int j = 0; j < facturedrows.Length; j++)
                         {

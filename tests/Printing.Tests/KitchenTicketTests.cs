@@ -148,5 +148,37 @@ namespace Printing.Tests
 
             Assert.Equal(1, controller.GetType().GetField("printedTicketCount", flags).GetValue(controller));
         }
+
+        [Fact]
+        public void CustomOrder_MixedTicketOfAQuantityOnlyEditMarksTheLinesLeft()
+        {
+            var order = Order((1, 10, 3), (2, 11, 1));
+            var facture = order.FACTURE.NewFACTURERow();
+            facture.FACTURE_ID = 52;
+            facture.FACTURE_SERVICE_KIND_IN = 1;
+            order.FACTURE.AddFACTURERow(facture);
+            order.AcceptChanges();
+            // The quantity-only pass drops the unchanged rice line before the mixed ticket.
+            order.FACTURE_CONTAINER.FindByFACTURE_CONTAINER_ID(2).Delete();
+            var controller = new Zennenex.POS.PrintController.Accounting.PrintController();
+            var flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            controller.GetType().GetProperty("MultiFolderDataset", flags).SetValue(controller, order);
+            var mixed = Zennenex.POS.PrintController.Accounting.Settings.MixedOrderPrint;
+            Zennenex.POS.PrintController.Accounting.Settings.MixedOrderPrint = "P1:1-6-";
+            try
+            {
+                using (var closer = new System.Windows.Forms.Timer { Interval = 200, Enabled = true })
+                {
+                    closer.Tick += (s, e) => { foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList()) form.Close(); };
+                    controller.GetType().GetMethod("PrintStandardMixedCustomOrder", flags).Invoke(controller, new object[] { true });
+                }
+            }
+            finally
+            {
+                Zennenex.POS.PrintController.Accounting.Settings.MixedOrderPrint = mixed;
+            }
+
+            Assert.Equal("** Kebab", order.WARE.FindByWARE_ID(10).WARE_NAME_VC);
+        }
     }
 }
