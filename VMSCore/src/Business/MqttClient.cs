@@ -125,13 +125,13 @@ namespace VMSCore.Business
                 _client.MqttMsgPublishReceived += MessageReceivedCallback;
                 _client.ConnectionClosed += OnCloseCallback;
 
+                _client.Connect(_clientId, _userName, _password, true, MqttMsgBase.QOS_LEVEL_EXACTLY_ONCE, true, _writeTopic, WillMessage, false, KeepAlive);
+
                 _client.Subscribe(new[] {_readTopic}, new[] {MqttMsgBase.QOS_LEVEL_EXACTLY_ONCE});
                 if (!string.IsNullOrWhiteSpace(_readTopicUDID))
                 {
                     _client.Subscribe(new[] { _readTopicUDID }, new[] { MqttMsgBase.QOS_LEVEL_EXACTLY_ONCE });
                 }
-
-                _client.Connect(_clientId, _userName, _password, true, MqttMsgBase.QOS_LEVEL_EXACTLY_ONCE, true, _writeTopic, WillMessage, false, KeepAlive);
 
                 _client.Publish(_writeTopic, Encoding.UTF8.GetBytes(InitMessage), MqttMsgBase.QOS_LEVEL_AT_LEAST_ONCE, false);
                 
