@@ -110,5 +110,24 @@ namespace Online.Tests
             Assert.Equal(77, result.Code);
             Assert.Equal("denied", result.Message);
         }
+
+        [Fact]
+        public void VmsMqttConnectToAClosedBrokerPortReturnsFalse()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var client = new VMSCore.Business.MqttClient("7", "user", "pass", "mqtt", "127.0.0.1", port, "", "");
+            try
+            {
+                Assert.False(client.Connect());
+                Assert.False(client.Connected);
+            }
+            finally
+            {
+                ((System.Timers.Timer)typeof(VMSCore.Business.MqttClient).GetField("_timer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(client)).Dispose();
+            }
+        }
     }
 }

@@ -136,7 +136,7 @@ namespace VMSCore.Business
                 _client.Publish(_writeTopic, Encoding.UTF8.GetBytes(InitMessage), MqttMsgBase.QOS_LEVEL_AT_LEAST_ONCE, false);
                 
                 logger.Info(" Broker: " + _brokerIp + ":" + _brokerPort + " Topic:" + _readTopic + " Connected!");
-                if (!Connected) NetworkConnected(true);
+                if (!Connected) NetworkConnected?.Invoke(true);
                 Connected = true;
             }
             catch (Exception e)
@@ -145,7 +145,7 @@ namespace VMSCore.Business
                 if (Connected)
                 {
                     Connected = false;
-                    NetworkConnected(false);
+                    NetworkConnected?.Invoke(false);
                 }
 
                 _timer.Enabled = true;
@@ -191,7 +191,7 @@ namespace VMSCore.Business
                 LogManager.GetCurrentClassLogger().Info("Connection Closed!");
                 _timer.Enabled = true;
                 Connected = false;
-                NetworkConnected(false);
+                NetworkConnected?.Invoke(false);
             }
             
         }
@@ -209,7 +209,7 @@ namespace VMSCore.Business
             {
                 _timer.Enabled = false;
                 Connected = true;
-                NetworkConnected(true);
+                NetworkConnected?.Invoke(true);
             }
         }
 
