@@ -61,5 +61,32 @@ namespace PosBusiness.Tests
                 listener.Close();
             }
         }
+
+        [Fact]
+        public void DispatchMissionRejectedByTheServiceThrows()
+        {
+            var free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string address = "http://localhost:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add(address);
+            listener.Start();
+            listener.BeginGetContext(ar =>
+            {
+                var context = listener.EndGetContext(ar);
+                context.Response.StatusCode = 500;
+                context.Response.Close();
+            }, null);
+            try
+            {
+                var api = new Zennenex.Infrastructure.Helpers.LogiicoApiHelper { CreateMissionAddress = address + "api/Mission/UpdateMissions" };
+                Assert.Throws<WebException>(() => api.CreateMission(new System.Collections.Generic.List<Zennenex.POS.Model.Sales.EntityModels.Facture>(), "Ali", "0912", 3));
+            }
+            finally
+            {
+                listener.Close();
+            }
+        }
     }
 }

@@ -78,8 +78,8 @@ namespace Zennenex.Infrastructure.Helpers
             return doApiCreateMission(CreateMissionAddress, "POST", "application/json", jsonData);
         }
         /// <summary>
-        /// Returns the response body, or an empty string when the response fails; callers cannot
-        /// tell an empty reply from a failure.
+        /// Returns the response body; a failed response is written to the console and rethrown to
+        /// the caller.
         /// </summary>
         private string doApiCreateMission(string apiAddress, string method, string contentType, string content)
         {
@@ -90,7 +90,7 @@ namespace Zennenex.Infrastructure.Helpers
             // The key travels in the Api_Key header on every request.
             req.Headers.Add("Api_Key", ApiKey);
             // The body is written before the try block, so a connection or write failure here
-            // propagates to the caller instead of returning an empty string.
+            // propagates to the caller without the console message.
             StreamWriter streamWriter = new StreamWriter(req.GetRequestStream(), Encoding.UTF8);
             streamWriter.Write(content);
             streamWriter.Close();
@@ -105,6 +105,7 @@ namespace Zennenex.Infrastructure.Helpers
             {
                 Console.WriteLine("-----------------");
                 Console.WriteLine(ex.Message);
+                throw;
             }
             return output;
         }
