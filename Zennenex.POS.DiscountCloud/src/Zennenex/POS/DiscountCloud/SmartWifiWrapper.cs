@@ -117,7 +117,7 @@ namespace Zennenex.POS.DiscountCloud
         }
         /// <summary>
         /// Relies on GetRealTimeCreditSmartWifiApi having already stored a token, since this method
-        /// never fetches one. The percent argument is accepted but not sent.
+        /// never fetches one. The percent argument is sent as the used percent.
         /// </summary>
         public static bool UseCreditApi(int code, int zennenexBranchId, int factureId, int percent, int usedCredit, out UseCreditApiViewModel result)
         {
@@ -141,6 +141,7 @@ namespace Zennenex.POS.DiscountCloud
                         Code = code,
                         ZennenexBranchId = zennenexBranchId,
                         FactureId = factureId,
+                        UsedPersent = percent,
                         UsedCredit = usedCredit
 
                     };
