@@ -1,10 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Linq;
 using Xunit;
 using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.BusinessLogic.Console.Invoice;
 using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.POS.Model.Sales.EntityModels;
+using Zennenex.POS.SettingController.Business.Classes;
+using Zennenex.POS.SettingController.Business.Services;
 
 namespace PosBusiness.Tests
 {
@@ -39,6 +43,24 @@ namespace PosBusiness.Tests
             Assert.Equal(1300, pay.FactureAmount);
             Assert.Equal(300, pay.RemainAmount);
             Assert.Throws<Exception>(() => pay.PayOffFacture());
+        }
+
+        [Fact]
+        public void SeveralInvoicesPaidByOneBankReceiptAreEachCreditedWhatWasDueAfterTheEarnest()
+        {
+            var table = new DataTable();
+            table.Columns.Add("USERS_ID", typeof(int));
+            var user = new UserClass();
+            user.SetUserData(table.Rows.Add(27));
+            CurrentSettings.CurrentUser = user;
+            var invoices = new[] { new Facture { TotalPrice = 1000, EarnestMoneyPrice = 200 }, new Facture { TotalPrice = 500 } };
+            var pay = new InvoicePay(invoices, false, false, false);
+
+            pay.ReceiveTypes.Add(new InvoicePay.ReceiveType { PayOffType = PayOffType.BankCard, Amount = 1300, Id = 4 });
+            pay.CalculateRemainAmount();
+            pay.PayOffFacture();
+
+            Assert.Equal(new int?[] { 800, 500 }, invoices.Select(f => f.PaidOffByBankPosPrice));
         }
     }
 }

@@ -271,12 +271,12 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice {
                 item.IsPaidOff = true;
                 item.PayoffDate = DateTime.Now;
                 item.PayoffUserId = Convert.ToInt32(CurrentSettings.CurrentUser.UserData["USERS_ID"].ToString());
-                // The one bank or company card receipt is applied to every invoice, each credited
-                // its full TotalPrice rather than a share of the receipt.
+                // The one bank or company card receipt covers every invoice, each credited what it
+                // has due: its TotalPrice less its earnest money.
                 var bank = ReceiveTypes.Where(r => r.PayOffType == PayOffType.BankCard).FirstOrDefault();
                 if (bank != null) {
                     item.BankPosId = bank.Id;
-                    item.PaidOffByBankPosPrice = item.TotalPrice;
+                    item.PaidOffByBankPosPrice = (item.TotalPrice ?? 0) - (item.EarnestMoneyPrice ?? 0);
                 } else {
                     item.BankPosId = null;
                     item.PaidOffByBankPosPrice = 0;
@@ -284,7 +284,7 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice {
                 var companyCard = ReceiveTypes.Where(r => r.PayOffType == PayOffType.CompanyCard).FirstOrDefault();
                 if (companyCard != null) {
                     item.CompanyCardId = companyCard.Id;
-                    item.PaidOffByCompanyCardPrice = item.TotalPrice;
+                    item.PaidOffByCompanyCardPrice = (item.TotalPrice ?? 0) - (item.EarnestMoneyPrice ?? 0);
                 } else {
                     item.CompanyCardId = null;
                     item.PaidOffByCompanyCardPrice = 0;
