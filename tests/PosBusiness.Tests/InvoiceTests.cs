@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.BusinessLogic.Console.Invoice;
@@ -61,6 +62,25 @@ namespace PosBusiness.Tests
             pay.PayOffFacture();
 
             Assert.Equal(new int?[] { 800, 500 }, invoices.Select(f => f.PaidOffByBankPosPrice));
+        }
+
+        [Fact]
+        public void SeveralInvoicesCannotBePaidByCreditCard()
+        {
+            var pay = new InvoicePay(new[] { new Facture { TotalPrice = 1000 }, new Facture { TotalPrice = 500 } }, false, false, false);
+            // Closes the card dialog should it open.
+            var close = new Timer { Interval = 500 };
+            close.Tick += (s, e) => Application.OpenForms.Cast<Form>().ToList().ForEach(f => f.Close());
+            close.Start();
+            try
+            {
+                Assert.Throws<Exception>(() => pay.AddReceiveAmount(PayOffType.CreditCard, 500));
+            }
+            finally
+            {
+                close.Dispose();
+            }
+            Assert.Empty(pay.ReceiveTypes);
         }
     }
 }

@@ -596,6 +596,12 @@ namespace Zennenex.POS.BusinessLogic.Console.Invoice {
         }
 
         private void AddCreditCardAmount(int amount) {
+            // The credit card charge is booked for one invoice only, so several invoices cannot
+            // be paid by credit card.
+            if (IsSingleFacture == false) {
+                throw new Exception("امکان تسویه چند فاکتور با کارت اعتباری وجود ندارد");
+            }
+
             if (amount + ReceiveAmount <= FactureAmount && amount != 0) {
                 if (ReceiveTypes.Where(r => r.PayOffType == PayOffType.CreditCard).Count() > 0) {
                     throw new Exception("امکان اضافه کردن بیش از یک کارت اعتباری وجود ندارد");
