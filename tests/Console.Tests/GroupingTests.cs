@@ -54,14 +54,17 @@ namespace Console.Tests
         }
 
         private static List<GroupMaster> saved = new List<GroupMaster>();
+        private static List<int> deleted = new List<int>();
 
         private static void groups(int newId, params GroupMaster[] stored)
         {
             saved.Clear();
+            deleted.Clear();
             Func<object[], object> save = a => { saved.Add((GroupMaster)a[0]); return newId; };
             DIContainer.Current.Kernel.Rebind<IGroupMasterService>().ToConstant(new Fake<IGroupMasterService>()
                 .On("GetAllGroupMaster", a => stored.Where(g => g.EntityType == (int)a[0]).ToList())
-                .On("CreateSmartGroup", save).On("UpdateGroupMaster", a => save(a) != null).Object);
+                .On("CreateSmartGroup", save).On("UpdateGroupMaster", a => save(a) != null)
+                .On("Delete", a => { deleted.Add(((GroupMaster)a[0]).Id); return true; }).Object);
         }
 
         private static IDialogMultiViewService dialog(Action<object> fill) =>
@@ -94,6 +97,19 @@ namespace Console.Tests
             Assert.Equal(new[] { 1, 30, 3, 10 }, shown);
             Assert.Equal(4, saved.Single().Id);
             Assert.Contains("HAVING (count(facture.member_id) >= 3) AND (count(facture.member_id) <= 20)", saved.Single().QueryStrings.Single().Value);
+        }
+
+        [Fact]
+        public void RemovingAMemberOrWareGroupDeletesItFromStorage()
+        {
+            groups(0, new GroupMaster { Id = 3, GroupName = "VIP", GroupDescription = "", EntityType = 1 });
+            var manual = new ManualGroupsListVm();
+
+            // Mono's DependencyObject.Equals throws (NotImplementedException) when the list then looks up the row to drop.
+            Assert.All(new Action[] { () => manual.RemoveCommand.Execute(manual.ManualGroups.Single()) },
+                remove => Assert.IsType<NotImplementedException>(Record.Exception(remove)));
+
+            Assert.Equal(new[] { 3 }, deleted);
         }
 
         [Fact]

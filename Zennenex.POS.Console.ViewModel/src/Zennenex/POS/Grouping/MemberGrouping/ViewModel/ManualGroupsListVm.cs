@@ -1,5 +1,7 @@
+using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.Infrastructure.Enums;
 using Zennenex.POS.BusinessLogic.Console.Grouping.Business;
+using Zennenex.POS.BusinessLogic.Console.Grouping.Services.IServices;
 using Zennenex.POS.Console.ViewModel;
 using Zennenex.POS.Console.ViewModel.ConsoleWindow;
 using Zennenex.POS.Console.ViewModel.Dialog;
@@ -91,11 +93,13 @@ namespace Zennenex.POS.Grouping.MemberGrouping.ViewModel
         }
 
         /// <summary>
-        /// Removes the group from the shown list only; nothing is sent to the business layer here.
+        /// Deletes the group from storage and then from the shown list. A failed delete leaves it
+        /// listed; with nothing selected nothing happens.
         /// </summary>
         private void Remove(ManualGroupingVm manualGroupingVm)
         {
-            _manualGroups.Remove(manualGroupingVm);
+            if (manualGroupingVm != null && Controller.GetService<IGroupMasterService>().Delete(new Zennenex.POS.Model.Grouping.EntityModels.GroupMaster { Id = manualGroupingVm.Id }))
+                _manualGroups.Remove(manualGroupingVm);
         }
 
         /// <summary>
