@@ -104,12 +104,14 @@ namespace Console.Tests
         {
             groups(0, new GroupMaster { Id = 3, GroupName = "VIP", GroupDescription = "", EntityType = 1 });
             var manual = new ManualGroupsListVm();
+            var smart = new SmartGroupsListVm();
 
             // Mono's DependencyObject.Equals throws (NotImplementedException) when the list then looks up the row to drop.
-            Assert.All(new Action[] { () => manual.RemoveCommand.Execute(manual.ManualGroups.Single()) },
+            Assert.All(new Action[] { () => manual.RemoveCommand.Execute(manual.ManualGroups.Single()),
+                () => smart.RemoveCommand.Execute(smart.SmartGroups.Single()) },
                 remove => Assert.IsType<NotImplementedException>(Record.Exception(remove)));
 
-            Assert.Equal(new[] { 3 }, deleted);
+            Assert.Equal(new[] { 3, 3 }, deleted);
         }
 
         [Fact]

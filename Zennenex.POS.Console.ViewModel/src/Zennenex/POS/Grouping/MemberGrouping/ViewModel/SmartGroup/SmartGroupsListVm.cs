@@ -8,10 +8,12 @@ namespace Zennenex.POS.Grouping.MemberGrouping.ViewModel.SmartGroup
     using Console.ViewModel.Dialog;
     using Console.ViewModel.Member;
     using Console.ViewModel.Tools;
+    using Infrastructure.DependencyInjection;
     using Infrastructure.Enums;
     using Model.Grouping.EntityModels;
     using POS.BusinessLogic.Console.Grouping.Business.GroupFiltering;
     using POS.BusinessLogic.Console.Grouping.Business.GroupFiltering.BaseFiltering;
+    using POS.BusinessLogic.Console.Grouping.Services.IServices;
     using POS.BusinessLogic.Console.Member;
     using POS.Console.ViewModel.Dialog.DialogMultiView;
     using POS.ViewModel;
@@ -95,11 +97,13 @@ namespace Zennenex.POS.Grouping.MemberGrouping.ViewModel.SmartGroup
         }
 
         /// <summary>
-        /// Takes the group out of the in-memory list only. No GroupMasterLogic call is made here.
+        /// Deletes the group from storage, then takes it out of the list. A failed delete leaves it
+        /// listed; with nothing selected nothing happens.
         /// </summary>
         void Remove(SmartGroupVm smartGroupingVm)
         {
-            _smartGroups.Remove(smartGroupingVm);
+            if (smartGroupingVm != null && Controller.GetService<IGroupMasterService>().Delete(new GroupMaster { Id = smartGroupingVm.Id }))
+                _smartGroups.Remove(smartGroupingVm);
         }
 
         /// <summary>
