@@ -16,6 +16,7 @@ using Zennenex.POS.Console.ViewModel.Dialog;
 using Zennenex.POS.Console.ViewModel.Dialog.DialogMultiView;
 using Zennenex.POS.Console.ViewModel.Tools;
 using Zennenex.POS.Console.ViewModel.Discounts;
+using Zennenex.POS.Console.ViewModel.Grouping.WareGrouping;
 using Zennenex.POS.Grouping.MemberGrouping.ViewModel;
 using Zennenex.POS.Grouping.MemberGrouping.ViewModel.SmartGroup;
 using Zennenex.POS.Grouping.WareGrouping.ViewModel;
@@ -102,16 +103,17 @@ namespace Console.Tests
         [Fact]
         public void RemovingAMemberOrWareGroupDeletesItFromStorage()
         {
-            groups(0, new GroupMaster { Id = 3, GroupName = "VIP", GroupDescription = "", EntityType = 1 });
+            groups(0, new GroupMaster { Id = 3, GroupName = "VIP", GroupDescription = "", EntityType = 1 }, new GroupMaster { Id = 7, GroupName = "نوشیدنی", GroupDescription = "", EntityType = 0 });
             var manual = new ManualGroupsListVm();
             var smart = new SmartGroupsListVm();
+            var wares = new GroupingWarePageVm();
 
             // Mono's DependencyObject.Equals throws (NotImplementedException) when the list then looks up the row to drop.
             Assert.All(new Action[] { () => manual.RemoveCommand.Execute(manual.ManualGroups.Single()),
-                () => smart.RemoveCommand.Execute(smart.SmartGroups.Single()) },
+                () => smart.RemoveCommand.Execute(smart.SmartGroups.Single()), () => wares.RemoveCommand.Execute(wares.WareGroups.Single()) },
                 remove => Assert.IsType<NotImplementedException>(Record.Exception(remove)));
 
-            Assert.Equal(new[] { 3, 3 }, deleted);
+            Assert.Equal(new[] { 3, 3, 7 }, deleted);
         }
 
         [Fact]

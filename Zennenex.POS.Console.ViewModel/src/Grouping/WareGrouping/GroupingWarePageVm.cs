@@ -1,7 +1,9 @@
 using EntityType = Zennenex.Infrastructure.Enums.GroupMasterEntityType;
+using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.POS.BusinessLogic.Console.Grouping.Business;
 using Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupFiltering;
 using Zennenex.POS.BusinessLogic.Console.Grouping.Business.GroupFiltering.BaseFiltering;
+using Zennenex.POS.BusinessLogic.Console.Grouping.Services.IServices;
 using Zennenex.POS.Console.ViewModel.Dialog;
 using Zennenex.POS.Console.ViewModel.Dialog.DialogMultiView;
 using Zennenex.POS.Console.ViewModel.Order.Menu;
@@ -68,9 +70,14 @@ namespace Zennenex.POS.Console.ViewModel.Grouping.WareGrouping
 			}
 		}
 
+		/// <summary>
+		/// Deletes the group from storage, then from the list. A failed delete leaves it listed; with
+		/// nothing selected nothing happens.
+		/// </summary>
 		void Remove(WareGroupVm obj)
 		{
-			WareGroups.Remove(obj);
+			if (obj != null && Controller.GetService<IGroupMasterService>().Delete(new Zennenex.POS.Model.Grouping.EntityModels.GroupMaster() { Id = obj.Id }))
+				WareGroups.Remove(obj);
 		}
 	
 		#region private methods
