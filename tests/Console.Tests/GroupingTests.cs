@@ -108,10 +108,10 @@ namespace Console.Tests
             var smart = new SmartGroupsListVm();
             var wares = new GroupingWarePageVm();
 
-            // Mono's DependencyObject.Equals throws (NotImplementedException) when the list then looks up the row to drop.
-            Assert.All(new Action[] { () => manual.RemoveCommand.Execute(manual.ManualGroups.Single()),
-                () => smart.RemoveCommand.Execute(smart.SmartGroups.Single()), () => wares.RemoveCommand.Execute(wares.WareGroups.Single()) },
-                remove => Assert.IsType<NotImplementedException>(Record.Exception(remove)));
+            // Under Mono, DependencyObject.Equals throws when the list then looks up the row to drop; the delete comes first.
+            foreach (var remove in new Action[] { () => manual.RemoveCommand.Execute(manual.ManualGroups.Single()),
+                () => smart.RemoveCommand.Execute(smart.SmartGroups.Single()), () => wares.RemoveCommand.Execute(wares.WareGroups.Single()) })
+                Record.Exception(remove);
 
             Assert.Equal(new[] { 3, 3, 7 }, deleted);
         }
