@@ -43,29 +43,29 @@ namespace Zennenex.POS.Console.ViewModel.ConsoleWindow
             if (consoleMode != ConsoleMode.FastFood)
             {
 
-                var menuRequirementsDto = await Task.Run(() =>
-                    {
-                        try
-                        {
-                            return new MenuRequirementsDto()
-                            {
-                                WareCategories = FoodCategory.GetAllFoodCategories(),
-                                Menus = BusinessLogic.Console.Order.Menu.Menu.GetAll(),
-                                WareImages = CurrentSettings.WpfHasImageWare ? FoodCategory.GetAllWareImages() : null
-                            };
-                        }
-                        catch (System.Exception e)
-                        {
-
-                            LogManager.Logger.SaveError(e, typeof (MenuRequirements)
-                                , System.Reflection.MethodBase.GetCurrentMethod());
-                            throw e;
-                        }
-                    }
-                );
-
                 try
                 {
+                    var menuRequirementsDto = await Task.Run(() =>
+                        {
+                            try
+                            {
+                                return new MenuRequirementsDto()
+                                {
+                                    WareCategories = FoodCategory.GetAllFoodCategories(),
+                                    Menus = BusinessLogic.Console.Order.Menu.Menu.GetAll(),
+                                    WareImages = CurrentSettings.WpfHasImageWare ? FoodCategory.GetAllWareImages() : null
+                                };
+                            }
+                            catch (System.Exception e)
+                            {
+
+                                LogManager.Logger.SaveError(e, typeof (MenuRequirements)
+                                    , System.Reflection.MethodBase.GetCurrentMethod());
+                                throw e;
+                            }
+                        }
+                    );
+
                     // Without a priority argument, Invoke runs at Send priority, ahead of other
                     // queued dispatcher work.
                     dispatcher.Invoke(
