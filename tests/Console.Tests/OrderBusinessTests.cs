@@ -129,7 +129,7 @@ namespace Console.Tests
         }
 
         [Fact]
-        public void ASavedLineKeepsItsTastesSurchargeWhenLoadedAndWhenATasteIsAdded()
+        public void ASavedLineKeepsItsWareMenuAndTastesSurchargeWhenLoadedAndWhenATasteIsAdded()
         {
             var instance = typeof(ConsoleWindowVm).GetProperty("Instance");
             // A console window without its start, holding only the order page and menu a line writes back through.
@@ -137,7 +137,7 @@ namespace Console.Tests
             typeof(DependencyObject).GetConstructor(System.Type.EmptyTypes).Invoke(window, null);
             window.OrderPage = (OrderPageVm)FormatterServices.GetUninitializedObject(typeof(OrderPageVm));
             window.Menu = (MenuVm)FormatterServices.GetUninitializedObject(typeof(MenuVm));
-            var model = new FactureContainer { Id = 12, WareId = 3, Quantity = -2, UnitPrice = 15000, DescriptionPrice = 5000 };
+            var model = new FactureContainer { Id = 12, WareId = 3, MenuId = 4, Quantity = -2, UnitPrice = 15000, DescriptionPrice = 5000 };
             model.FactureContainerDescriptions.Add(new FactureContainerDescription { DescriptionId = 8, Description = new Description { Id = 8, Name = "Spicy", Price = 2000 } });
             model.FactureContainerDescriptions.Add(new FactureContainerDescription { DescriptionId = 9, Description = new Description { Id = 9, Name = "Cheese", Price = 3000 } });
             instance.SetValue(null, window);
@@ -146,6 +146,8 @@ namespace Console.Tests
                 // FoodVm's type needs PresentationCore, which Mono lacks; the line is built without its food.
                 var line = (OrderItemVm)typeof(OrderItemVm).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(FactureContainer) }, null).Invoke(new object[] { model });
                 Assert.Equal(5000, model.DescriptionPrice);
+                Assert.Equal(3, model.WareId);
+                Assert.Equal(4, model.MenuId);
 
                 line.OrderItemTastes.Add(new OrderItemTasteVm(new FactureContainerDescription { DescriptionId = 10, Description = new Description { Id = 10, Name = "Sauce", Price = 1000 } }, "Sauce"));
                 Assert.Equal(6000, model.DescriptionPrice);

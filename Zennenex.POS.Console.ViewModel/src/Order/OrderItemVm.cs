@@ -96,10 +96,12 @@ namespace Zennenex.POS.Console.ViewModel.Order
         {
             if (e.Action == NotifyCollectionChangedAction.Add)
             {
-                // UpdateModelFromVm sets DescriptionPrice to the sum of the tastes already on the
-                // model. The loop below then adds the price of each new taste whose DescriptionId
-                // is not already on the model.
-                UpdateModelFromVm();
+                // Once Food is set, UpdateModelFromVm sets DescriptionPrice to the sum of the tastes
+                // already on the model; before that (a stored line being loaded) the model keeps its
+                // stored ware, menu and price. The loop below then adds the price of each new taste
+                // whose DescriptionId is not already on the model.
+                if (Food != null)
+                    UpdateModelFromVm();
 
                 foreach (OrderItemTasteVm item in e.NewItems)
                 {
