@@ -129,7 +129,7 @@ namespace Console.Tests
         }
 
         [Fact]
-        public void ASavedLineKeepsItsWareMenuAndTastesSurchargeWhenLoadedAndWhenATasteIsAdded()
+        public void ASavedLineKeepsItsWareMenuAndTastesSurchargeWhenLoadedAndWhenATasteIsAddedAndDropsTheSurchargeWhenTheTastesAreCleared()
         {
             var instance = typeof(ConsoleWindowVm).GetProperty("Instance");
             // A console window without its start, holding only the order page and menu a line writes back through.
@@ -151,6 +151,9 @@ namespace Console.Tests
 
                 line.OrderItemTastes.Add(new OrderItemTasteVm(new FactureContainerDescription { DescriptionId = 10, Description = new Description { Id = 10, Name = "Sauce", Price = 1000 } }, "Sauce"));
                 Assert.Equal(6000, model.DescriptionPrice);
+
+                line.OrderItemTastes.Clear();
+                Assert.Equal(0, model.DescriptionPrice);
             }
             finally
             {

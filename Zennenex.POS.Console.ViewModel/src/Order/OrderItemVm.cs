@@ -117,9 +117,10 @@ namespace Zennenex.POS.Console.ViewModel.Order
             }
             else if (e.Action == NotifyCollectionChangedAction.Reset)
             {
-                // Clearing the taste list clears the stored descriptions too. Removing a single
-                // taste does not change the model.
+                // Clearing the taste list clears the stored descriptions and their price too.
+                // Removing a single taste does not change the model.
                 Model.FactureContainerDescriptions.Clear();
+                Model.DescriptionPrice = 0;
             }
         }
 
