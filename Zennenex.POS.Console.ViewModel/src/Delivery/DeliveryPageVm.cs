@@ -1093,8 +1093,9 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
                 WndButtons.Add(button);
             }
 
-            // The courier buttons built above are not passed to this dialog.
-            DialogBoxHelper.ShowDialog(new MessageBoxVm("خطا", new Exception("لطفا پیک مورد نظر خود را انتخاب کنید :"), MessageBoxButton.OK, MessageBoxImage.Error));
+            // The dialog shows a button per courier; choosing one assigns the selected invoices to
+            // that courier.
+            DialogBoxHelper.ShowDialog(new MessageBoxVm("خطا", new Exception("لطفا پیک مورد نظر خود را انتخاب کنید :"), MessageBoxButton.OK, MessageBoxImage.Error) { Buttons = WndButtons });
 
             // The pending list restarts at page 0 and is fetched again after the dialog closes.
             ReloadPendingInvoices();

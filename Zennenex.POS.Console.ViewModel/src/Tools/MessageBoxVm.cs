@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows;
 using Zennenex.POS.Console.ViewModel.Dialog;
 
@@ -6,7 +7,8 @@ namespace Zennenex.POS.Console.ViewModel.Tools
 {
     /// <summary>
     /// The console's message box shown through the dialog service: a title, the message (taken from
-    /// the exception), its buttons and its image; OK/Yes closes it with true, No with false.
+    /// the exception), its buttons, any choice buttons and its image; OK/Yes closes it with true,
+    /// No with false.
     /// </summary>
     public class MessageBoxVm : DependencyObject, IDialogCloseRequested
     {
@@ -60,6 +62,11 @@ namespace Zennenex.POS.Console.ViewModel.Tools
         public string Message { get; private set; }
         public MessageBoxButton Button { get; private set; }
         public MessageBoxImage Image { get; private set; }
+        /// <summary>
+        /// Choices shown beside OK/Cancel, each running its own command (the delivery page's
+        /// couriers); null for a plain message.
+        /// </summary>
+        public List<ButtonVm> Buttons { get; set; }
         public DialogActionCommand OkCommand { get; private set; }
         public DialogActionCommand CancelCommand { get; private set; }
     }
