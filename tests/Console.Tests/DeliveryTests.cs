@@ -102,5 +102,22 @@ namespace Console.Tests
             Assert.NotNull(box.Buttons);
             Assert.Equal(new[] { "Reza", "Ali" }, box.Buttons.Select(b => b.Title));
         }
+
+        [Fact]
+        public void TheChangeCourierDialogOffersEachCourierAndTheOneChosenTakesTheTickedInvoices()
+        {
+            var saved = new List<Facture>();
+            var page = Page(saved);
+            page.SelectedCourier = new CourierVm(new Driver { Id = 8, Name = "Reza" });
+            page.SelectedCourier.Invoices.Add(Invoice(5, 8, true));
+            page.SelectedCourier.Invoices.Add(Invoice(6, 8, false));
+
+            var box = DialogOf(page, "ChangeCourier");
+            Assert.NotNull(box.Buttons);
+            box.Buttons.Single(b => b.Title == "Ali").Command.Execute();
+
+            Assert.Equal(5, Assert.Single(saved).Id);
+            Assert.Equal(9, saved[0].FactureOutputId);
+        }
     }
 }

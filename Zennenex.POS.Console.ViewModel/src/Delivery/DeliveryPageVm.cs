@@ -1137,7 +1137,7 @@ namespace Zennenex.POS.Console.ViewModel.Delivery
                     WndButtons.Add(button);
                 }
 
-                DialogBoxHelper.ShowDialog(new MessageBoxVm("خطا", new Exception("لطفا پیک مورد نظر خود را انتخاب کنید :"), MessageBoxButton.OK, MessageBoxImage.Error));
+                DialogBoxHelper.ShowDialog(new MessageBoxVm("خطا", new Exception("لطفا پیک مورد نظر خود را انتخاب کنید :"), MessageBoxButton.OK, MessageBoxImage.Error) { Buttons = WndButtons });
 
                 // The selected courier's invoices are reloaded after the dialog closes, so the
                 // list shows any reassignment.
