@@ -15,10 +15,7 @@ namespace Zennenex.POS.Data.Repository
 
         public System.Collections.Generic.IEnumerable<BANK_POS> GetBankPosList(int status)
         {
-            using (var unitOfWorkInstance = Controller.GetService<IUnitOfWork>())
-            {
-                return unitOfWorkInstance.BankPos.GetBankPosList(status);
-            }
+            return GetMany(b => b.Bank_POS_Status == (status != 0));
         }
     }
 }
