@@ -311,7 +311,7 @@ namespace Zennenex.POS.Members.Data.SqlServer
                     AccountId = m.ACCOUNT_ID,
                     Address = m.MEMBER_ADDRESS_VC,
                     AlarmCurrentPayment = m.MEMBER_CURRENT_PAYMENT_FOR_ALARM_IN,
-                    AlarmMaximumPayment = m.MEMBER_CURRENT_PAYMENT_FOR_ALARM_IN,
+                    AlarmMaximumPayment = m.MEMBER_MAXIMUM_PAYMENT_FOR_ALARM_IN,
                     BirthdateDay = m.MEMBER_BIRTHDAY_DAY_IN,
                     BirthdateMonth = m.MEMBER_BIRTHDAY_MONTH_IN,
                     BirthdateYear = m.MEMBER_BIRTHDAY_YEAR_IN,
