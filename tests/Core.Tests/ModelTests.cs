@@ -5,6 +5,7 @@ using Zennenex.POS.Model.Accounting.EntityModels;
 using Zennenex.POS.Model.CallCenter;
 using Zennenex.POS.Model.LegacyInventory.EntityModels;
 using Zennenex.POS.Model.Sales.EntityModels;
+using Zennenex.POS.Model.SettingController.EntityModels;
 
 namespace Core.Tests
 {
@@ -41,6 +42,19 @@ namespace Core.Tests
             var copy = (Facture)new Facture { Id = 5, TaxPercent = 9 }.Clone();
 
             Assert.Equal(9, copy.TaxPercent);
+        }
+
+        [Fact]
+        public void ChangedRoundingTypeIsRaisedForSaving()
+        {
+            var settings = new GlobalSetting();
+            GlobalSettingChangedEventArgs raised = null;
+            settings.SettingChanged += (s, e) => raised = e;
+
+            settings.RoundFacturePriceType = RoundPriceType.ToHigher;
+
+            Assert.Equal(2133, raised?.SettingId);
+            Assert.Equal(RoundPriceType.ToHigher, raised.NewValue);
         }
     }
 }

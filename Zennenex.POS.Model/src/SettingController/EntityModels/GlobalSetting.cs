@@ -175,10 +175,10 @@ namespace Zennenex.POS.Model.SettingController.EntityModels
         public bool IsRoundFacturePrice { get { return _isRoundFacturePrice; } set { OnSettingChanged(new GlobalSettingChangedEventArgs(53, value)); _isRoundFacturePrice = value; } }
         public int RoundFacturePriceTo { get { return _roundFacturePriceTo; } set { OnSettingChanged(new GlobalSettingChangedEventArgs(54, value)); _roundFacturePriceTo = value; } }
         /// <summary>
-        /// This setter raises no event, unlike the other rounding settings, so a change here is
-        /// neither saved nor synced by listeners.
+        /// The change is raised with id 2133, the one CurrentSettings keeps the rounding type under
+        /// (GlobalSettings.RoundFacturePriceType).
         /// </summary>
-        public RoundPriceType RoundFacturePriceType { get { return _roundFacturePriceType; } set { _roundFacturePriceType = value; } }
+        public RoundPriceType RoundFacturePriceType { get { return _roundFacturePriceType; } set { OnSettingChanged(new GlobalSettingChangedEventArgs(2133, value)); _roundFacturePriceType = value; } }
 
 
         /// <summary>
