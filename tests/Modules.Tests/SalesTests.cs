@@ -86,6 +86,22 @@ namespace Modules.Tests
         }
 
         [Fact]
+        public void CategoryDiscountOfAHundredOrLessStaysAnAmount()
+        {
+            Modules.Start();
+            var facture = new Facture { ServiceTaxPercent = 0, DiscountPercent = 0, DiscountPrice = 0 };
+            var row = Row(500, 1, false);
+            row.DefaultWareCategoryDiscountPercent = 10;
+            row.DiscountPrice = 50;
+            facture.FactureContainers.Add(row);
+
+            Controller.GetService<IFactureService>().CalculateTotalPayment(facture);
+
+            Assert.Equal(50, row.DiscountPrice);
+            Assert.Equal(10, row.DiscountPercent.Value, 6);
+        }
+
+        [Fact]
         public void CounterAndTakeAwayTablesHoldNoInvoiceWhileMovingATableGoesToSqlServer()
         {
             Modules.Start();

@@ -74,8 +74,9 @@ namespace Zennenex.POS.Sales.Business.Services
                 if (ware.DefaultWareCategoryDiscountPercent > 0)
                 {
                     // A category discount takes priority over the invoice discount. Its existing
-                    // DiscountPrice is turned into a percent of this line's total.
-                    percentDiscount = CalculateDiscountPercent(totalWarePrice, ware.DiscountPrice ?? 0);
+                    // DiscountPrice is an amount, whatever its size, and is turned into a percent
+                    // of this line's total.
+                    percentDiscount = totalWarePrice == 0 ? 0 : ((double)(ware.DiscountPrice ?? 0) / (double)totalWarePrice) * 100;
                 }
                 else if (discount > 0)
                 {
