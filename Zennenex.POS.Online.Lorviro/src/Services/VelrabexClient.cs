@@ -1511,9 +1511,9 @@ namespace Zennenex.POS.Online.Lorviro.Services
             // Order codes the platform returned that have no local row dated inside the window.
             var ordersNotReceivedIdList = orders.Select(o => o.OrderCode).Except(receivedOrders.Select(r => r.OrderCode));
 
-            // Pending is left out here, although processNewOrder treats it as a new order.
+            // New, Created, Pending and Scheduled are taken as new orders, as processNewOrder does.
             foreach (var order in orders.Where(o => ordersNotReceivedIdList.Contains(o.OrderCode) && (o.StatusCode == (int)VelrabexOrderStatus.New || 
-                                                    o.StatusCode == (int)VelrabexOrderStatus.Created || o.StatusCode == (int)VelrabexOrderStatus.Scheduled)))
+                                                    o.StatusCode == (int)VelrabexOrderStatus.Created || o.StatusCode == (int)VelrabexOrderStatus.Pending || o.StatusCode == (int)VelrabexOrderStatus.Scheduled)))
             {
                 logger.Info("Order in off mode : " + order.OrderCode);
                 createNewOnlineOrder(order);
