@@ -1,9 +1,15 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Windows;
 using Ninject;
 using Xunit;
 using Zennenex.Infrastructure.DependencyInjection;
 using Zennenex.Infrastructure.Enums;
+using Zennenex.POS.Console.ViewModel;
+using Zennenex.POS.Console.ViewModel.ConsoleWindow;
+using Zennenex.POS.Console.ViewModel.Dialog;
 using Zennenex.POS.Console.ViewModel.Order;
 using Zennenex.POS.Console.ViewModel.Saloon;
 using Zennenex.POS.Model.Delivery.EntityModels;
@@ -27,6 +33,31 @@ namespace Console.Tests
             hall.Tables.First().AddOrderToTable(order);
 
             Assert.Equal(new[] { 42000, 0 }, hall.Tables.Select(t => t.FactureTotal));
+        }
+
+        [Fact]
+        public void ReloadingATableWhoseDriverIsInactiveHidesItAsDeletedWithoutAsking()
+        {
+            var table = new TableVm(new Driver { Id = 5, Name = "T5", IsActive = false, DriverCategory = new DriverCategory { Id = 2, Name = "Hall" } });
+            var asked = new List<object>();
+            var window = (ConsoleWindowVm)FormatterServices.GetUninitializedObject(typeof(ConsoleWindowVm));
+            typeof(DependencyObject).GetConstructor(Type.EmptyTypes).Invoke(window, null);
+            window.DialogService = new ServiceFake<IDialogService>().On("ShowDialog", a => { asked.Add(a[0]); return false; }).Object;
+            DialogBoxHelper.Initialize(window);
+            try
+            {
+                table.UpdateVmfromModel();
+                // WPF runs IsDeleted's changed-callback on this change; Mono's WindowsBase runs none, so it is run here.
+                TableVm.IsDeletedProperty.GetMetadata(typeof(TableVm)).PropertyChangedCallback(table, new DependencyPropertyChangedEventArgs(TableVm.IsDeletedProperty, false, true));
+            }
+            finally
+            {
+                DialogBoxHelper.Initialize(null);
+            }
+
+            Assert.Empty(asked);
+            Assert.True(table.IsDeleted);
+            Assert.False(table.IsVisible);
         }
     }
 }

@@ -259,7 +259,8 @@ namespace Zennenex.POS.Console.ViewModel.Saloon
                 TableVm tableVm = d as TableVm;
                 if ((bool)e.NewValue == true)
                 {
-                    var result = DialogBoxHelper.ShowDialog(new MessageBoxVm("حذف میز", new Exception("آیا از حذف این میز اطمینان دارید؟ "), Tools.MessageBoxButton.YesNo, Tools.MessageBoxImage.Question));
+                    // A driver stored inactive (a reload) is deleted already, so it is not asked again.
+                    var result = tableVm._model.IsActive == false ? true : DialogBoxHelper.ShowDialog(new MessageBoxVm("حذف میز", new Exception("آیا از حذف این میز اطمینان دارید؟ "), Tools.MessageBoxButton.YesNo, Tools.MessageBoxImage.Question));
 
                     if (result == true)
                     {
